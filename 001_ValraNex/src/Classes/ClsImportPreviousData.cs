@@ -1,0 +1,9 @@
+namespace ValraNex.Classes
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    class ClsImportPreviousData
+    {
+    }
+}

@@ -1,0 +1,671 @@
+using Microsoft.VisualBasic;
+using System;
+using System.Data;
+using System.Windows.Forms;
+
+namespace ValraNex
+{
+    internal partial class ClsImportPreviousDataSch1
+    {
+        private double InterStateSaleTotalAnnualSch1(double vRetID, double nPrd)
+        {
+            DataSet dataSet = new DataSet();
+            double num = 0.0;
+            int num2 = 0;
+            dataSet.Clear();
+            DataSet dataSet2 = dataSet;
+            clsDBConnection obj = obcon;
+            object[] array = new object[9];
+            // Each IIF turns a null column into 0 so one empty field does not make the whole sum
+            // null. Only the first row is read, so with several matching rows the others are
+            // ignored.
+            array[0] = "SELECT IIF(ISNULL(nSalesBrTrans),0,(nSalesBrTrans))+IIF(ISNULL(nSalesExTurnover),0,(nSalesExTurnover))+IIF(ISNULL(nSalesDirectImport),0,(nSalesDirectImport))+IIF(ISNULL(nSalesOutState),0,(nSalesOutState))+IIF(ISNULL(nSalesTurnoverAgCE),0,(nSalesTurnoverAgCE))+IIF(ISNULL(nSalesTurnoverAgI),0,(nSalesTurnoverAgI))+IIF(ISNULL(nSalesTurnoverAgJ),0,(nSalesTurnoverAgJ))+IIF(ISNULL(nSalesTurnoverExmpt),0,(nSalesTurnoverExmpt))+IIF(ISNULL(nSalesOthExmptTurnover),0,(nSalesOthExmptTurnover))  from tblInterStateTurnover  where nCodeNo = ";
+            array[1] = clsCommon.vCodeNo;
+            array[2] = " and nFinYear = ";
+            array[3] = clsCommon.nFyear;
+            array[4] = " and nReturnID=";
+            array[5] = vRetID;
+            array[6] = " and nPeriod= ";
+            array[7] = nPrd;
+            array[8] = " ";
+            dataSet2.Merge(obj.setDataSet(string.Concat(array), "tblInterStateTurnover"));
+            if (dataSet.Tables["tblInterStateTurnover"].Rows.Count > 0)
+            {
+                num += Convert.ToDouble(dataSet.Tables["tblInterStateTurnover"].Rows[num2][0].ToString());
+            }
+            return num;
+        }
+
+        private double SalesGoodsReturnAnnualCSTSch1(double vRetID, double Period1)
+        {
+            DataSet dataSet = new DataSet();
+            ClsVAT clsVAT = new ClsVAT();
+            ClsCST clsCST = new ClsCST();
+            double num = 0.0;
+            double num2 = 0.0;
+            double result = 0.0;
+            double num3 = 0.0;
+            DataSet dataSet2 = dataSet;
+            clsDBConnection obj = obcon;
+            object[] array = new object[9];
+            // Only column 0 of this query is read. The second SUM is fetched but not used.
+            array[0] = "SELECT IIF(ISNULL(SUM(nGoodReturned)),0,SUM(nGoodReturned)),IIF(ISNULL(SUM(nTaxSalesReturn)),0,SUM(nTaxSalesReturn))  from tblSalesWithinInvoice  where nCodeNo = ";
+            array[1] = clsCommon.vCodeNo;
+            array[2] = " and nFinYear = ";
+            array[3] = clsCommon.nFyear;
+            array[4] = " and nReturnID=";
+            array[5] = vRetID;
+            array[6] = " and nPeriod =";
+            array[7] = Period1;
+            array[8] = " ";
+            dataSet2.Merge(obj.setDataSet(string.Concat(array), "tblSalesWithinInvoice"));
+            if (dataSet.Tables["tblSalesWithinInvoice"].Rows.Count > 0)
+            {
+                num = Convert.ToDouble(dataSet.Tables["tblSalesWithinInvoice"].Rows[0][0].ToString());
+            }
+            // The tables are cleared before the second query. Otherwise Merge would append its row
+            // and Rows[0] would still return the first query's value.
+            dataSet.Clear();
+            DataSet dataSet3 = dataSet;
+            clsDBConnection obj2 = obcon;
+            array = new object[8];
+            // nTaxIncluded=0 limits this sum to returns whose tax is charged on top of the value,
+            // so tax already inside nGoodReturned is not counted twice.
+            array[0] = "SELECT IIF(ISNULL(SUM(nTaxSalesReturn)),0,SUM(nTaxSalesReturn))  from tblSalesWithinInvoice  where nCodeNo = ";
+            array[1] = clsCommon.vCodeNo;
+            array[2] = " and nFinYear = ";
+            array[3] = clsCommon.nFyear;
+            array[4] = "  and nTaxIncluded=0 and nReturnID=";
+            array[5] = vRetID;
+            array[6] = " and nPeriod =";
+            array[7] = Period1;
+            dataSet3.Merge(obj2.setDataSet(string.Concat(array), "tblSalesWithinInvoice"));
+            if (dataSet.Tables["tblSalesWithinInvoice"].Rows.Count > 0)
+            {
+                num3 = Convert.ToDouble(dataSet.Tables["tblSalesWithinInvoice"].Rows[0][0].ToString());
+            }
+            // num2 is never assigned, so the result is goods returned plus tax on returns where
+            // tax is not included. For example, 1000 returned plus 50 tax gives 1050.
+            result = Conversion.Val(num) + Conversion.Val(num3) + Conversion.Val(num2);
+            return result;
+        }
+
+        public double TOTAsPerReturn(DataGridView dataGridView1, int vCol, double vRetid, double Prd)
+        {
+            // The grid and column arguments are not used. The total depends only on the return id
+            // and period.
+            double num = Conversion.Val(TotalValue(vRetid, Prd));
+            return num;
+        }
+
+        private void FilldataFromTblRateData(DataGridView dataGridView1)
+        {
+            DataTable dataTable = new DataTable();
+            dataTable = obcon.setDataSet("select * from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule1' ", "tblTableRateData");
+            checked
+            {
+                // Grid rows are written from index 0, so this expects an empty grid. A grid that
+                // already has rows would have its first rows overwritten while new empty rows are
+                // appended.
+                for (int i = 0; i <= dataTable.Rows.Count - 1; i++)
+                {
+                    dataGridView1.Rows.Add(1);
+                    // cRate is parsed with Val, so a blank or non-numeric rate shows as 0.00.
+                    dataGridView1.Rows[i].Cells[1].Value = Conversion.Val(Convert.ToString(dataTable.Rows[i]["cRate"])).ToString("0.00");
+                    dataGridView1.Rows[i].Cells[2].Value = dataTable.Rows[i]["camt1"];
+                    dataGridView1.Rows[i].Cells[3].Value = dataTable.Rows[i]["camt2"];
+                    dataGridView1.Rows[i].Cells[4].Value = dataTable.Rows[i]["camt3"];
+                    dataGridView1.Rows[i].Cells[5].Value = dataTable.Rows[i]["camt4"];
+                    dataGridView1.Rows[i].Cells[7].Value = dataTable.Rows[i]["cremarks"];
+                }
+                // Only the last row gets a serial number: 1 if it is the only row, otherwise the
+                // previous row's serial plus 1. With an empty table and an empty grid, indexing
+                // the last row throws.
+                if (dataGridView1.Rows.Count == 1)
+                {
+                    dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Value = 1;
+                }
+                else
+                {
+                    // Val of a blank or null serial is 0, so when the previous row has no number
+                    // this sets 1.
+                    dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Value = Conversion.Val(dataGridView1.Rows[dataGridView1.Rows.Count - 2].Cells[0].Value) + 1.0;
+                }
+            }
+        }
+
+        public void ComputationOfTaxPayableSchedule2Import(DataGridView dataGridView1)
+        {
+            DataSet dataSet = new DataSet();
+            DataSet dataSet2 = new DataSet();
+            DataSet dataSet3 = new DataSet();
+            double num = 0.0;
+            double num2 = 0.0;
+            dataSet3.Clear();
+            int num3 = 0;
+            bool flag = false;
+            int num4 = 0;
+            ClsScheduleMain clsScheduleMain = new ClsScheduleMain();
+            // The schedule layout is built first, so the turnover rows below are added to a grid
+            // that already has its columns.
+            clsScheduleMain.TaxPayableSchedule1(dataGridView1);
+            // nSchImp is read once per call. A null result becomes an empty string before
+            // Program.val, so a missing option does not stop the import.
+            double num5 = Program.val(obcon.ExecuteResult("Select nSchImp From tblOption") ?? "");
+            DataSet dataSet4 = dataSet;
+            clsDBConnection obj = obcon;
+            object[] array = new object[4];
+            array[0] = "Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =";
+            array[1] = clsCommon.vCodeNo;
+            array[2] = " and nFinYear =";
+            array[3] = clsCommon.nFyear;
+            dataSet4.Merge(obj.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
+            int num6 = 0;
+            // Runs once per distinct period and returns when the index passes the last row. With
+            // no periods, it returns at once and adds nothing to the grid.
+            do
+            {
+                if (num6 <= dataSet.Tables["tblReturnTaxPeriod"].Rows.Count - 1)
+                {
+                    num = Convert.ToDouble(dataSet.Tables["tblReturnTaxPeriod"].Rows[num6]["nPeriod"]);
+                    dataSet2.Clear();
+                    DataSet dataSet5 = dataSet2;
+                    clsDBConnection obj2 = obcon;
+                    array = new object[8];
+                    array[0] = "Select  nTypeDealer From tblReturnTaxPeriod Where nCodeNo =";
+                    array[1] = clsCommon.vCodeNo;
+                    array[2] = " and nFinYear =";
+                    array[3] = clsCommon.nFyear;
+                    array[4] = " and nReturnID=";
+                    array[5] = obCommon.FetchMaxReturnID(num);
+                    array[6] = " and nPeriod = ";
+                    array[7] = num;
+                    dataSet5.Merge(obj2.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
+                    // Rows[0] assumes the latest return for this period has a tblReturnTaxPeriod
+                    // row. If it has none, this throws, and the caller gets no partial result.
+                    num2 = Convert.ToDouble(dataSet2.Tables["tblReturnTaxPeriod"].Rows[0]["nTypeDealer"]);
+                    dataSet3.Clear();
+                    // Dealer type 0 is always imported. Type 2 is imported only when
+                    // tblOption.nSchImp is 1, and any other type is skipped. The same rule is used
+                    // in every annual purchase total below.
+                    if (num2 == 0.0)
+                    {
+                        flag = false;
+                        DataSet dataSet6 = dataSet3;
+                        clsDBConnection obj3 = obcon;
+                        array = new object[9];
+                        array[0] = "SELECT IIF(ISNULL(Sum(nNetTurnOver)),0,Sum(nNetTurnOver)) as `nNetTurnOver`,nRate from tblSalesWithinInvoice where nCodeNo = ";
+                        array[1] = clsCommon.vCodeNo;
+                        array[2] = " and nFinYear = ";
+                        array[3] = clsCommon.nFyear;
+                        array[4] = "  and nReturnID=";
+                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[6] = " and nPeriod=";
+                        array[7] = num;
+                        array[8] = " group by nRate ";
+                        dataSet6.Merge(obj3.setDataSet(string.Concat(array), "tblSalesWithinInvoice"));
+                        if (dataSet3.Tables["tblSalesWithinInvoice"].Rows.Count > 0)
+                        {
+                            int num7 = 0;
+                            // Grid rows are indexed from 0 for every period, so each period writes
+                            // over the rate and turnover cells of the rows the previous period
+                            // filled. Rows.Add still appends a row each time, so the grid grows
+                            // while only the first rows hold values.
+                            while (num7 <= Convert.ToInt32(dataSet3.Tables["tblSalesWithinInvoice"].Rows.Count) - 1)
+                            {
+                                dataGridView1.Rows.Add(1);
+                                dataGridView1.Rows[num7].Cells[1].Value = Convert.ToDouble(dataSet3.Tables["tblSalesWithinInvoice"].Rows[num7]["nRate"]).ToString("0.00");
+                                dataGridView1.Rows[num7].Cells[4].Value = Convert.ToDouble(dataSet3.Tables["tblSalesWithinInvoice"].Rows[num7]["nNetTurnOver"].ToString());
+                                checked
+                                {
+                                    num7++;
+                                }
+                            }
+                        }
+                    }
+                    else if (num2 == 2.0 && num5 == 1.0)
+                    {
+                        flag = false;
+                        DataSet dataSet7 = dataSet3;
+                        clsDBConnection obj4 = obcon;
+                        array = new object[9];
+                        array[0] = "SELECT IIF(ISNULL(Sum(nNetTurnOver)),0,Sum(nNetTurnOver)) as `nNetTurnOver`,nRate from tblSalesWithinInvoice where nCodeNo = ";
+                        array[1] = clsCommon.vCodeNo;
+                        array[2] = " and nFinYear = ";
+                        array[3] = clsCommon.nFyear;
+                        array[4] = "  and nReturnID=";
+                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[6] = " and nPeriod=";
+                        array[7] = num;
+                        array[8] = " group by nRate ";
+                        dataSet7.Merge(obj4.setDataSet(string.Concat(array), "tblSalesWithinInvoice"));
+                        if (dataSet3.Tables["tblSalesWithinInvoice"].Rows.Count > 0)
+                        {
+                            int num8 = 0;
+                            // Same as the type-0 branch. Each period rewrites grid rows from index
+                            // 0 rather than continuing after the rows already added.
+                            while (num8 <= Convert.ToInt32(dataSet3.Tables["tblSalesWithinInvoice"].Rows.Count) - 1)
+                            {
+                                dataGridView1.Rows.Add(1);
+                                dataGridView1.Rows[num8].Cells[1].Value = Convert.ToDouble(dataSet3.Tables["tblSalesWithinInvoice"].Rows[num8]["nRate"]).ToString("0.00");
+                                dataGridView1.Rows[num8].Cells[4].Value = Convert.ToDouble(dataSet3.Tables["tblSalesWithinInvoice"].Rows[num8]["nNetTurnOver"].ToString());
+                                checked
+                                {
+                                    num8++;
+                                }
+                            }
+                        }
+                    }
+                    checked
+                    {
+                        num6++;
+                        continue;
+                    }
+                }
+                return;
+            }
+            while (true);
+        }
+
+        private double PurchaseDetailTaxFree()
+        {
+            DataSet dataSet = new DataSet();
+            DataSet dataSet2 = new DataSet();
+            DataSet dataSet3 = new DataSet();
+            double num = 0.0;
+            double num2 = 0.0;
+            double num3 = 0.0;
+            // The option is read before the loop, so one value covers every period.
+            double num4 = Program.val(obcon.ExecuteResult("Select nSchImp From tblOption") ?? "");
+            DataSet dataSet4 = dataSet2;
+            clsDBConnection obj = obcon;
+            object[] array = new object[4];
+            array[0] = "Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =";
+            array[1] = clsCommon.vCodeNo;
+            array[2] = " and nFinYear =";
+            array[3] = clsCommon.nFyear;
+            dataSet4.Merge(obj.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
+            checked
+            {
+                int num5 = 0;
+                // Purchase tax-free goods-return totals are summed across all distinct periods.
+                // The latest return id of each period, from FetchMaxReturnID, chooses which
+                // return's figures count.
+                while (num5 <= dataSet2.Tables["tblReturnTaxPeriod"].Rows.Count - 1)
+                {
+                    num = Convert.ToDouble(dataSet2.Tables["tblReturnTaxPeriod"].Rows[num5]["nPeriod"]);
+                    dataSet3.Clear();
+                    DataSet dataSet5 = dataSet3;
+                    clsDBConnection obj2 = obcon;
+                    array = new object[8];
+                    array[0] = "Select  nTypeDealer From tblReturnTaxPeriod Where nCodeNo =";
+                    array[1] = clsCommon.vCodeNo;
+                    array[2] = " and nFinYear =";
+                    array[3] = clsCommon.nFyear;
+                    array[4] = " and nReturnID=";
+                    array[5] = obCommon.FetchMaxReturnID(num);
+                    array[6] = " and nPeriod = ";
+                    array[7] = num;
+                    dataSet5.Merge(obj2.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
+                    // Throws if the latest return for the period has no row. Nothing is summed
+                    // after that point.
+                    num3 = Convert.ToDouble(dataSet3.Tables["tblReturnTaxPeriod"].Rows[0]["nTypeDealer"]);
+                    if (num3 == 0.0)
+                    {
+                        dataSet.Clear();
+                        DataSet dataSet6 = dataSet;
+                        clsDBConnection obj3 = obcon;
+                        array = new object[9];
+                        array[0] = "SELECT IIF(ISNULL(SUM(nLessGoodsRet)),0,SUM(nLessGoodsRet))  from tblDetailTaxFree  where nCodeNo = ";
+                        array[1] = clsCommon.vCodeNo;
+                        array[2] = " and nFinYear = ";
+                        array[3] = clsCommon.nFyear;
+                        array[4] = " and nReturnID=";
+                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[6] = " and nPeriod=";
+                        array[7] = num;
+                        // Only rows marked Purchase are counted. Sales rows in the same table are
+                        // left out.
+                        array[8] = " and cFormType ='Purchase'";
+                        dataSet6.Merge(obj3.setDataSet(string.Concat(array), "tblDetailTaxFree"));
+                        if (dataSet.Tables["tblDetailTaxFree"].Rows.Count > 0)
+                        {
+                            // The running total goes through Val, so each per-period sum of 0 from
+                            // an empty result leaves it unchanged.
+                            num2 = Conversion.Val(num2) + Conversion.Val(dataSet.Tables["tblDetailTaxFree"].Rows[0][0].ToString());
+                        }
+                    }
+                    else if (num3 == 2.0 && num4 == 1.0)
+                    {
+                        dataSet.Clear();
+                        DataSet dataSet7 = dataSet;
+                        clsDBConnection obj4 = obcon;
+                        array = new object[9];
+                        array[0] = "SELECT IIF(ISNULL(SUM(nLessGoodsRet)),0,SUM(nLessGoodsRet))  from tblDetailTaxFree  where nCodeNo = ";
+                        array[1] = clsCommon.vCodeNo;
+                        array[2] = " and nFinYear = ";
+                        array[3] = clsCommon.nFyear;
+                        array[4] = " and nReturnID=";
+                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[6] = " and nPeriod=";
+                        array[7] = num;
+                        array[8] = " and cFormType ='Purchase'";
+                        dataSet7.Merge(obj4.setDataSet(string.Concat(array), "tblDetailTaxFree"));
+                        if (dataSet.Tables["tblDetailTaxFree"].Rows.Count > 0)
+                        {
+                            num2 = Conversion.Val(num2) + Conversion.Val(dataSet.Tables["tblDetailTaxFree"].Rows[0][0].ToString());
+                        }
+                    }
+                    num5++;
+                }
+                return num2;
+            }
+        }
+
+        private double PurchaseGoodsReturnAnnualSch1()
+        {
+            DataSet dataSet = new DataSet();
+            DataSet dataSet2 = new DataSet();
+            DataSet dataSet3 = new DataSet();
+            double num = 0.0;
+            double num2 = 0.0;
+            double num3 = 0.0;
+            double num4 = 0.0;
+            double num5 = Program.val(obcon.ExecuteResult("Select nSchImp From tblOption") ?? "");
+            DataSet dataSet4 = dataSet2;
+            clsDBConnection obj = obcon;
+            object[] array = new object[4];
+            array[0] = "Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =";
+            array[1] = clsCommon.vCodeNo;
+            array[2] = " and nFinYear =";
+            array[3] = clsCommon.nFyear;
+            dataSet4.Merge(obj.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
+            checked
+            {
+                int num6 = 0;
+                while (num6 <= dataSet2.Tables["tblReturnTaxPeriod"].Rows.Count - 1)
+                {
+                    num = Convert.ToDouble(dataSet2.Tables["tblReturnTaxPeriod"].Rows[num6]["nPeriod"]);
+                    // Both scratch sets are cleared at the start of each period so Rows[0] reads
+                    // this period's result, not an earlier merged row.
+                    dataSet.Clear();
+                    dataSet3.Clear();
+                    DataSet dataSet5 = dataSet3;
+                    clsDBConnection obj2 = obcon;
+                    array = new object[8];
+                    array[0] = "Select  nTypeDealer From tblReturnTaxPeriod Where nCodeNo =";
+                    array[1] = clsCommon.vCodeNo;
+                    array[2] = " and nFinYear =";
+                    array[3] = clsCommon.nFyear;
+                    array[4] = " and nReturnID=";
+                    array[5] = obCommon.FetchMaxReturnID(num);
+                    array[6] = " and nPeriod = ";
+                    array[7] = num;
+                    dataSet5.Merge(obj2.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
+                    num4 = Convert.ToDouble(dataSet3.Tables["tblReturnTaxPeriod"].Rows[0]["nTypeDealer"]);
+                    if (num4 == 0.0)
+                    {
+                        DataSet dataSet6 = dataSet;
+                        clsDBConnection obj3 = obcon;
+                        array = new object[9];
+                        array[0] = "SELECT IIF(ISNULL(SUM(nGoodReturned)),0,SUM(nGoodReturned))  from tblPurchaseRegister  where nCodeNo = ";
+                        array[1] = clsCommon.vCodeNo;
+                        array[2] = " and nFinYear = ";
+                        array[3] = clsCommon.nFyear;
+                        array[4] = " and nReturnID=";
+                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[6] = " and nPeriod=";
+                        array[7] = num;
+                        array[8] = "  ";
+                        dataSet6.Merge(obj3.setDataSet(string.Concat(array), "tblPurchaseRegister"));
+                        if (dataSet.Tables["tblPurchaseRegister"].Rows.Count > 0)
+                        {
+                            num2 = Conversion.Val(num2) + Conversion.Val(dataSet.Tables["tblPurchaseRegister"].Rows[0][0].ToString());
+                        }
+                        // Cleared between the goods and tax queries because both merge into the
+                        // same table name.
+                        dataSet.Clear();
+                        DataSet dataSet7 = dataSet;
+                        clsDBConnection obj4 = obcon;
+                        array = new object[8];
+                        // This tax sum has no filter beyond code, year, return and period, so it
+                        // covers every purchase register row of that return.
+                        array[0] = "SELECT   IIF(ISNULL(SUM(nTaxAmount)),0,SUM(nTaxAmount))  from tblPurchaseRegister  where nCodeNo = ";
+                        array[1] = clsCommon.vCodeNo;
+                        array[2] = " and nFinYear = ";
+                        array[3] = clsCommon.nFyear;
+                        array[4] = "  and nReturnID=";
+                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[6] = " and nPeriod=";
+                        array[7] = num;
+                        dataSet7.Merge(obj4.setDataSet(string.Concat(array), "tblPurchaseRegister"));
+                        if (dataSet.Tables["tblPurchaseRegister"].Rows.Count > 0)
+                        {
+                            num3 = Conversion.Val(num3) + Conversion.Val(dataSet.Tables["tblPurchaseRegister"].Rows[0][0].ToString());
+                        }
+                    }
+                    else if (num4 == 2.0 && num5 == 1.0)
+                    {
+                        DataSet dataSet8 = dataSet;
+                        clsDBConnection obj5 = obcon;
+                        array = new object[9];
+                        array[0] = "SELECT IIF(ISNULL(SUM(nGoodReturned)),0,SUM(nGoodReturned))  from tblPurchaseRegister  where nCodeNo = ";
+                        array[1] = clsCommon.vCodeNo;
+                        array[2] = " and nFinYear = ";
+                        array[3] = clsCommon.nFyear;
+                        array[4] = " and nReturnID=";
+                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[6] = " and nPeriod=";
+                        array[7] = num;
+                        array[8] = "  ";
+                        dataSet8.Merge(obj5.setDataSet(string.Concat(array), "tblPurchaseRegister"));
+                        if (dataSet.Tables["tblPurchaseRegister"].Rows.Count > 0)
+                        {
+                            num2 = Conversion.Val(num2) + Conversion.Val(dataSet.Tables["tblPurchaseRegister"].Rows[0][0].ToString());
+                        }
+                        dataSet.Clear();
+                        DataSet dataSet9 = dataSet;
+                        clsDBConnection obj6 = obcon;
+                        array = new object[8];
+                        array[0] = "SELECT   IIF(ISNULL(SUM(nTaxAmount)),0,SUM(nTaxAmount))  from tblPurchaseRegister  where nCodeNo = ";
+                        array[1] = clsCommon.vCodeNo;
+                        array[2] = " and nFinYear = ";
+                        array[3] = clsCommon.nFyear;
+                        array[4] = "  and nReturnID=";
+                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[6] = " and nPeriod=";
+                        array[7] = num;
+                        dataSet9.Merge(obj6.setDataSet(string.Concat(array), "tblPurchaseRegister"));
+                        if (dataSet.Tables["tblPurchaseRegister"].Rows.Count > 0)
+                        {
+                            num3 = Conversion.Val(num3) + Conversion.Val(dataSet.Tables["tblPurchaseRegister"].Rows[0][0].ToString());
+                        }
+                    }
+                    num6++;
+                }
+                // Returns goods returned plus tax, summed over qualifying periods. For example,
+                // 800 plus 40 in one period and 200 plus 10 in another gives 1050.
+                return Conversion.Val(num2) + Conversion.Val(num3);
+            }
+        }
+
+        private double PurchaseInterStateGoodsret()
+        {
+            DataSet dataSet = new DataSet();
+            DataSet dataSet2 = new DataSet();
+            DataSet dataSet3 = new DataSet();
+            double num = 0.0;
+            double num2 = 0.0;
+            double num3 = 0.0;
+            double num4 = 0.0;
+            double num5 = Program.val(obcon.ExecuteResult("Select nSchImp From tblOption") ?? "");
+            DataSet dataSet4 = dataSet2;
+            clsDBConnection obj = obcon;
+            object[] array = new object[4];
+            array[0] = "Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =";
+            array[1] = clsCommon.vCodeNo;
+            array[2] = " and nFinYear =";
+            array[3] = clsCommon.nFyear;
+            dataSet4.Merge(obj.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
+            checked
+            {
+                int num6 = 0;
+                // Same period loop and dealer-type rule, applied to the inter-state goods-return
+                // column.
+                while (num6 <= dataSet2.Tables["tblReturnTaxPeriod"].Rows.Count - 1)
+                {
+                    num = Convert.ToDouble(dataSet2.Tables["tblReturnTaxPeriod"].Rows[num6]["nPeriod"]);
+                    dataSet3.Clear();
+                    DataSet dataSet5 = dataSet3;
+                    clsDBConnection obj2 = obcon;
+                    array = new object[8];
+                    array[0] = "Select  nTypeDealer From tblReturnTaxPeriod Where nCodeNo =";
+                    array[1] = clsCommon.vCodeNo;
+                    array[2] = " and nFinYear =";
+                    array[3] = clsCommon.nFyear;
+                    array[4] = " and nReturnID=";
+                    array[5] = obCommon.FetchMaxReturnID(num);
+                    array[6] = " and nPeriod = ";
+                    array[7] = num;
+                    dataSet5.Merge(obj2.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
+                    num4 = Convert.ToDouble(dataSet3.Tables["tblReturnTaxPeriod"].Rows[0]["nTypeDealer"]);
+                    if (num4 == 0.0)
+                    {
+                        dataSet.Clear();
+                        DataSet dataSet6 = dataSet;
+                        clsDBConnection obj3 = obcon;
+                        array = new object[9];
+                        array[0] = "SELECT IIF(ISNULL(SUM(nGoodsReturn)),0,SUM(nGoodsReturn))  from TbltaxInterStateDtl  where nCodeNo = ";
+                        array[1] = clsCommon.vCodeNo;
+                        array[2] = " and nFinYear = ";
+                        array[3] = clsCommon.nFyear;
+                        array[4] = " and nReturnID=";
+                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[6] = " and nPeriod=";
+                        array[7] = num;
+                        array[8] = "  ";
+                        dataSet6.Merge(obj3.setDataSet(string.Concat(array), "TbltaxInterStateDtl"));
+                        if (dataSet.Tables["TbltaxInterStateDtl"].Rows.Count > 0)
+                        {
+                            num2 = Conversion.Val(num2) + Conversion.Val(dataSet.Tables["TbltaxInterStateDtl"].Rows[0][0].ToString());
+                        }
+                    }
+                    else if (num4 == 2.0 && num5 == 1.0)
+                    {
+                        dataSet.Clear();
+                        DataSet dataSet7 = dataSet;
+                        clsDBConnection obj4 = obcon;
+                        array = new object[9];
+                        array[0] = "SELECT IIF(ISNULL(SUM(nGoodsReturn)),0,SUM(nGoodsReturn))  from TbltaxInterStateDtl  where nCodeNo = ";
+                        array[1] = clsCommon.vCodeNo;
+                        array[2] = " and nFinYear = ";
+                        array[3] = clsCommon.nFyear;
+                        array[4] = " and nReturnID=";
+                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[6] = " and nPeriod=";
+                        array[7] = num;
+                        array[8] = "  ";
+                        dataSet7.Merge(obj4.setDataSet(string.Concat(array), "TbltaxInterStateDtl"));
+                        if (dataSet.Tables["TbltaxInterStateDtl"].Rows.Count > 0)
+                        {
+                            num2 = Conversion.Val(num2) + Conversion.Val(dataSet.Tables["TbltaxInterStateDtl"].Rows[0][0].ToString());
+                        }
+                    }
+                    num6++;
+                }
+                // Only the goods-return sum is returned. num3 is never assigned in this method.
+                return Conversion.Val(num2);
+            }
+        }
+
+        private double PurchaseDetailTaxFreeBranchCon()
+        {
+            DataSet dataSet = new DataSet();
+            DataSet dataSet2 = new DataSet();
+            DataSet dataSet3 = new DataSet();
+            double num = 0.0;
+            double num2 = 0.0;
+            double num3 = 0.0;
+            double num4 = Program.val(obcon.ExecuteResult("Select nSchImp From tblOption") ?? "");
+            DataSet dataSet4 = dataSet2;
+            clsDBConnection obj = obcon;
+            object[] array = new object[4];
+            array[0] = "Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =";
+            array[1] = clsCommon.vCodeNo;
+            array[2] = " and nFinYear =";
+            array[3] = clsCommon.nFyear;
+            dataSet4.Merge(obj.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
+            checked
+            {
+                int num5 = 0;
+                while (num5 <= dataSet2.Tables["tblReturnTaxPeriod"].Rows.Count - 1)
+                {
+                    num = Convert.ToDouble(dataSet2.Tables["tblReturnTaxPeriod"].Rows[num5]["nPeriod"]);
+                    dataSet3.Clear();
+                    DataSet dataSet5 = dataSet3;
+                    clsDBConnection obj2 = obcon;
+                    array = new object[8];
+                    array[0] = "Select  nTypeDealer From tblReturnTaxPeriod Where nCodeNo =";
+                    array[1] = clsCommon.vCodeNo;
+                    array[2] = " and nFinYear =";
+                    array[3] = clsCommon.nFyear;
+                    array[4] = " and nReturnID=";
+                    array[5] = obCommon.FetchMaxReturnID(num);
+                    array[6] = " and nPeriod = ";
+                    array[7] = num;
+                    dataSet5.Merge(obj2.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
+                    num3 = Convert.ToDouble(dataSet3.Tables["tblReturnTaxPeriod"].Rows[0]["nTypeDealer"]);
+                    // Cleared once before the branch, so either branch merges into an empty set
+                    // and Rows[0] reflects only this period.
+                    dataSet.Clear();
+                    if (num3 == 0.0)
+                    {
+                        DataSet dataSet6 = dataSet;
+                        clsDBConnection obj3 = obcon;
+                        array = new object[9];
+                        array[0] = "SELECT IIF(ISNULL(SUM(nLessGoodsRet)),0,SUM(nLessGoodsRet))  from tblDetailBranchCon  where nCodeNo = ";
+                        array[1] = clsCommon.vCodeNo;
+                        array[2] = " and nFinYear = ";
+                        array[3] = clsCommon.nFyear;
+                        array[4] = " and nReturnID=";
+                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[6] = " and nPeriod=";
+                        array[7] = num;
+                        // Branch transfer rows are limited to the Purchase form type, matching the
+                        // tax-free purchase total above.
+                        array[8] = " and cFormType ='Purchase'";
+                        dataSet6.Merge(obj3.setDataSet(string.Concat(array), "tblDetailBranchCon"));
+                        if (dataSet.Tables["tblDetailBranchCon"].Rows.Count > 0)
+                        {
+                            num2 = Conversion.Val(num2) + Conversion.Val(dataSet.Tables["tblDetailBranchCon"].Rows[0][0].ToString());
+                        }
+                    }
+                    else if (num3 == 2.0 && num4 == 1.0)
+                    {
+                        DataSet dataSet7 = dataSet;
+                        clsDBConnection obj4 = obcon;
+                        array = new object[9];
+                        array[0] = "SELECT IIF(ISNULL(SUM(nLessGoodsRet)),0,SUM(nLessGoodsRet))  from tblDetailBranchCon  where nCodeNo = ";
+                        array[1] = clsCommon.vCodeNo;
+                        array[2] = " and nFinYear = ";
+                        array[3] = clsCommon.nFyear;
+                        array[4] = " and nReturnID=";
+                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[6] = " and nPeriod=";
+                        array[7] = num;
+                        array[8] = " and cFormType ='Purchase'";
+                        dataSet7.Merge(obj4.setDataSet(string.Concat(array), "tblDetailBranchCon"));
+                        if (dataSet.Tables["tblDetailBranchCon"].Rows.Count > 0)
+                        {
+                            num2 = Conversion.Val(num2) + Conversion.Val(dataSet.Tables["tblDetailBranchCon"].Rows[0][0].ToString());
+                        }
+                    }
+                    num5++;
+                }
+                // A total of 0 means either no qualifying periods or no purchase rows; the two
+                // cases are not told apart.
+                return num2;
+            }
+        }
+    }
+}
