@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using TXTextControl;
 using System.Data;
-using KDKWordNet;
 
 namespace ValraNex
 {

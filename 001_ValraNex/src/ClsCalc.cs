@@ -5,7 +5,6 @@ using System.Data.OleDb;
 using System.Linq;
 using System.Windows.Forms;
 using KDKWIN;
-using KDKWORDNET;
 
 
 namespace ValraNex

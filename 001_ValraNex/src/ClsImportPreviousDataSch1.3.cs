@@ -7,10 +7,8 @@ using Microsoft.VisualBasic;
 
 namespace ValraNex
 {
-    class ClsImportPreviousDataSch1
+    partial class ClsImportPreviousDataSch1
     {
-        clsDBConnection obcon;
-        clsCommon obCommon;
         public  void ImportReduction(DataGridView dataGridView1, Int32 vCol)
         {
 

@@ -7,8 +7,6 @@ namespace ValraNex
 {
     partial class ClsImportPreviousDataSch1
     {
-        clsDBConnection obcon;
-        private clsCommon obCommon;
 
 
         /// <summary>

@@ -9,10 +9,8 @@ namespace ValraNex
     /// dealer code and financial year. Each period's figures come from its latest return revision,
     /// found with FetchMaxReturnID.
     /// </summary>
-    class ClsImportPreviousDataSch1
+    partial class ClsImportPreviousDataSch1
     {
-        clsDBConnection obcon;
-        clsCommon obCommon;
         /// <summary>
         /// Rebuilds the grid with one row per tax rate. Each row holds the summed purchases and tax
         /// of every eligible period. Grid row r matches result row r because the grid is cleared

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Windows.Forms;
-using ValraNex.BLL;
-using ValraNex.BLL.ErrorHandling;
 
 namespace ValraNex
 {

@@ -9,9 +9,7 @@ namespace ValraNex
     using ICSharpCode.SharpZipLib;
     using ICSharpCode.SharpZipLib.Zip;
     using Microsoft.VisualBasic;
-    using KDKWordNet;
     using TXTextControl;
-    using SystemInfo;
 
     class ClsRptFormIII
     {

@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using KDLib;
-using ValraNex.CommonTasks;
 using System.Data;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;

@@ -1,7 +1,5 @@
 namespace ValraNex
 {
-    using CrystalDecisions.CrystalReports.Engine;
-    using CrystalDecisions.Shared;
     using System.Data.OleDb;
     using System.Drawing.Imaging;
     using System.Windows.Forms;

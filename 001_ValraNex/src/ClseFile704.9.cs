@@ -9,7 +9,7 @@ namespace ValraNex
     /// Writes one fixed-layout sheet of the annual return. Column 5 holds current-year figures
     /// taken from cAmt1, and column 6 holds previous-year figures taken from cAmt2.
     /// </summary>
-    internal class ClseFile704
+    internal partial class ClseFile704
     {
         /// <summary>
         /// Every query here reads the 'BI1' records for the code number and financial year held in

@@ -1,6 +1,5 @@
 using System.Data;
 using Microsoft.Office.Interop.Excel;
-using CSMVAT;
 using System;
 using System.Windows.Forms;
 using System.IO;

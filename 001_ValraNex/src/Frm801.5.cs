@@ -11,10 +11,6 @@ namespace ValraNex
         /// Static, so every instance of this form shares it. ImportData does nothing while it
         /// equals "AnnXJ1RR".
         /// </summary>
-        public static string vTypeGrd;
-        public DataGridView GrdForm801;
-        private clsDBConnection od;
-        public string GrdType;
 
         /// <summary>
         /// Key filter for the grid's editing control. Char 8 is backspace; digits and backspace

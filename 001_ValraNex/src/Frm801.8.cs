@@ -1,15 +1,9 @@
 using System;
 using System.Windows.Forms;
-using DataLib;
-using KDKWinUtil;
-using TX.Framework.WindowUI.Controls;
 using KDKWord;
-using Interop.KDKWIN;
 using System.Data;
 using System.Data.Odbc;
 using Microsoft.Win32;
-using Microsoft.SAMPLES.SPEECH.DICTATIONPAD;
-using Microsoft.Win32.TaskScheduler;
 using System.Drawing.Printing;
 using System.Drawing.Drawing2D;
 using Microsoft.VisualBasic;

@@ -8,7 +8,6 @@ namespace ValraNex
 {
     public partial class FrmAuditReport : Form
     {
-        public string GrdType;
 
         #region Save Data
 

@@ -2,13 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using KDKTextClass;
 using ADODB;
 using System.Data.OleDb;
 
 namespace ValraNex {
     public partial class FrmAuditReport : Form {
-        private System.ComponentModel.IContainer components = null;
         public string vSchType = "";
         clsDBConnection od = new clsDBConnection();
         ClsScheduleMain oScn = new ClsScheduleMain();

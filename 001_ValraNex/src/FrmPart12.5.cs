@@ -10,7 +10,6 @@ namespace ValraNex
         /// <summary>
         /// Static, so this value is shared by every open instance of this form.
         /// </summary>
-        static short RowCount;
 
         /// <summary>
         /// Fills the pending-appeal grid for the current code number and financial year. Column 0

@@ -2,13 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
-using TreeViewXML;
 
 namespace ValraNex
 {
     public partial class FrmPart12 : Form
     {
-        static short RowCount;
 
         /// <summary>
         /// Sums one column over grid rows 1 to 8, so row 0 and any row after 8 are left out. For

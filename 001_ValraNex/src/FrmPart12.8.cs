@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Web.Mail;
 using KDKWIN;
-using KDKWordNet;
 namespace ValraNex
 {
 	public partial class FrmPart12 : System.Windows.Forms.Form

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using KDKERPDAL;
 using System.Data;
 using Microsoft.Office.Interop.Excel;
 using System.Runtime.InteropServices;

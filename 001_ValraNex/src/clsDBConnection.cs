@@ -4,7 +4,7 @@ namespace ValraNex
 	using System.Data;
 	using System.Data.OleDb;
 
-	class clsDBConnection
+	partial class clsDBConnection
 	{
 	
 		OleDbConnection Conn ;   

@@ -8,7 +8,6 @@ namespace ValraNex
     internal partial class clsDataBase
     {
 
-        clsDBConnection ob;
 
         /// <summary>
         /// Only checks whether the column exists, ignoring case, and returns true if it does. It

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using KdkWinSystem;
 using System.Windows.Forms;
 
 namespace ValraNex

@@ -6,7 +6,6 @@ using System.Windows;
 using Microsoft.Win32;
 using System.IO.Compression;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Security.Cryptography;
 

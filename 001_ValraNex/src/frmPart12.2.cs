@@ -9,7 +9,6 @@ namespace ValraNex
 {
     public partial class FrmPart12 : System.Windows.Forms.Form
     {
-        private System.ComponentModel.IContainer components = null;
         bool Flag = false;
         private OleDbConnection objConexionExcel = new OleDbConnection();
         clsDBConnection od = new clsDBConnection();

@@ -4,8 +4,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using ValraNex.Class;
-using ValraNex.Common;
 
 #endregion
 

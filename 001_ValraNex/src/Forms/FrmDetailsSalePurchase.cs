@@ -5,7 +5,6 @@ using System.Data.OleDb;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data;
-using DBase;
 using Excel=Microsoft.Office.Interop.Excel;
 #endregion
 

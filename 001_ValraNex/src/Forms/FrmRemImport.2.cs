@@ -14,7 +14,7 @@ using DataTable = System.Data.DataTable;
 /// Otherwise the imported figures are added to the stored "as per return" and/or "as per audit"
 /// amounts, chosen by the two check boxes.
 /// </summary>
-public class FrmRemImport : Form
+public partial class FrmRemImport : Form
 {
     /// <summary>
     /// These check boxes are read only when vOverwrite is false. They pick which stored amounts the

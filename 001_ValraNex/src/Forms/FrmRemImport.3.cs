@@ -10,10 +10,8 @@ using System.Security.Policy;
 
 namespace ValraNex.Forms
 {
-    public class FrmRemImport : Form
+    public partial class FrmRemImport : Form
     {
-        private System.Windows.Forms.CheckBox ChkAsPerAudit;
-        private System.Windows.Forms.CheckBox ChkAsPerReturn;
 
         /// <summary>
         /// Imports one section's rows, sheet rows nFromRow..nToRow inclusive, into tblTableRateData

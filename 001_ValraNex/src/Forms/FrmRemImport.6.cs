@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Web.Services;
-using KeyDevZip;
 using System.Data;
 using System.Data.SqlClient;
 using ADODB;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using Microsoft.VisualBasic;
 using TXTextControl;
-using KDKWordNet;
 using Excel=Microsoft.Office.Interop.Excel;
 
 namespace ValraNex.Forms

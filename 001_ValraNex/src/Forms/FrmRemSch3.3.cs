@@ -5,10 +5,8 @@ using Microsoft.Office.Interop.Excel;
 
 namespace ValraNex.Forms
 {
-    public class FrmRemSch3 : System.Windows.Forms.Form
+    public partial class FrmRemSch3 : System.Windows.Forms.Form
     {
-        private System.Windows.Forms.CheckBox ChkAsPerReturn;
-        private System.Windows.Forms.CheckBox ChkAsPerAudit;
 
 
         private void Sch3Reduction(Workbook xBook, bool vOverwrite, clsDBConnection obcon)

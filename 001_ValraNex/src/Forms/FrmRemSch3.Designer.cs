@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.Runtime;
-using TextControl;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 

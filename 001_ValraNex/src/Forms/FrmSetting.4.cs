@@ -1,6 +1,5 @@
 using System;
 using ADODB;
-using ValraNex.Common;
 using ValraNex.Forms;
 using System.Windows.Forms;
 using System.Data;

@@ -3,8 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Data.OleDb;
 
-using ValraNex.Module;
-
 namespace ValraNex.Forms
 {
     public partial class FrmSetting : System.Windows.Forms.Form

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using WordNetApp;
 
 
 
@@ -9,7 +8,6 @@ namespace ValraNex.Forms
 {
     public partial class FrmSummaryReport : Form
     {
-        private System.ComponentModel.IContainer components = null;
         clsDBConnection obcon = new clsDBConnection();
         ClsSummaryDesign ClsSum = new ClsSummaryDesign();
         clsCommon obCommon = new clsCommon();

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-
-using ValraNex.BLL;
 using ValraNex.Forms;
 using ValraNex.Classes;
 using ValraNex.DAL;

@@ -39,6 +39,12 @@ namespace ValraNex.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        internal static System.Drawing.Bitmap BravetixINV1 {
+            get {
+                object obj = ResourceManager.GetObject("BravetixINV1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
         internal static System.Drawing.Bitmap Back1 {
             get {
                 object obj = ResourceManager.GetObject("Back1", resourceCulture);

@@ -1,0 +1,190 @@
+using System.Windows.Forms;
+
+namespace ValraNex
+{
+    partial class MDIMain
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.menuStrip1 = new MenuStrip();
+            this.statusStrip1 = new StatusStrip();
+            this.imageList1 = new ImageList(this.components);
+            this.tsClientName = new ToolStripStatusLabel();
+            this.tsFYear = new ToolStripStatusLabel();
+            this.tsPeriod = new ToolStripStatusLabel();
+            this.tsDealerType = new ToolStripStatusLabel();
+            this.tsRegistration = new ToolStripStatusLabel();
+            this.MnuMaster = new ToolStripMenuItem("&Master");
+            this.MnuTransaction = new ToolStripMenuItem("&Transaction");
+            this.MnuAudit = new ToolStripMenuItem("&Audit Report");
+            this.MnuEFiling = new ToolStripMenuItem("e&filing", null, this.MnuEFiling_Click);
+            this.MnuReports = new ToolStripMenuItem("&Reports");
+            this.MnuTools = new ToolStripMenuItem("T&ools");
+            this.MnuHelp = new ToolStripMenuItem("&Help");
+            this.MnuExit = new ToolStripMenuItem("E&xit", null, this.MnuExit_Click);
+            this.menuStrip1.SuspendLayout();
+            this.statusStrip1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // imageList1: the button images the screens take by key (blank placeholders)
+            // 
+            this.imageList1.ColorDepth = ColorDepth.Depth32Bit;
+            this.imageList1.ImageSize = new System.Drawing.Size(16, 16);
+            foreach (string vKey in new string[] { "Save", "Clear", "exit", "Excel.ico" })
+                this.imageList1.Images.Add(vKey, new System.Drawing.Bitmap(16, 16));
+            // 
+            // Master
+            // 
+            Mnu(this.MnuMaster, "Consultant Information", Keys.F12, (s, e) => Open(new Forms.FrmConsultantMaster()));
+            Mnu(this.MnuMaster, "Select Client", Keys.F8, (s, e) => Open(new Forms.FrmClientSearch()));
+            Mnu(this.MnuMaster, "Return Detail", Keys.Control | Keys.R, (s, e) => Open(new Forms.FrmSetting()));
+            Mnu(this.MnuMaster, "Select Period", Keys.F9, (s, e) => Open(new Forms.FrmSelectPeriod()));
+            Mnu(this.MnuMaster, "VAT", Keys.Control | Keys.A, (s, e) => OpenRegistration("VAT"));
+            Mnu(this.MnuMaster, "CST", Keys.Control | Keys.T, (s, e) => Open(new Forms.FrmRegistrationCST()));
+            Mnu(this.MnuMaster, "Key person/ Authorized Signatory", Keys.Control | Keys.K, (s, e) => Open(new Forms.FrmDtSignatory()));
+            Mnu(this.MnuMaster, "BSR Code Master", Keys.None, (s, e) => Open(new Forms.FrmBSRCodeMaster(null)));
+            Mnu(this.MnuMaster, "Letter Head Master", Keys.None, (s, e) => Open(new FrmLetterHeadMaster()));
+            Mnu(this.MnuMaster, "Due Dates", Keys.None, (s, e) => Open(new Forms.FrmDueDate()));
+            Mnu(this.MnuMaster, "Security (User Login)", Keys.None, (s, e) => Open(new Forms.FrmUserLoginID()));
+            // 
+            // Transaction
+            // 
+            Mnu(this.MnuTransaction, "Sale/Purchase Summary", Keys.Control | Keys.S, (s, e) => Open(new Forms.FrmDetailsSalePurchase()));
+            Mnu(this.MnuTransaction, "Interstate Sale/Purchase", Keys.Control | Keys.I, (s, e) => Open(new Forms.FrmInterstateturnover()));
+            this.MnuTranSalesinState = Mnu(this.MnuTransaction, "Sales within State", Keys.Control | Keys.W, (s, e) => Open(new FrmSalesInvoice()));
+            this.MnuTranPurchaseInput = Mnu(this.MnuTransaction, "Purchase (Input Tax)", Keys.Control | Keys.P, (s, e) => Open(new FrmPurchaseRegister()));
+            Mnu(this.MnuTransaction, "Tax Calculation (VAT)", Keys.F3, (s, e) => Open(new FrmInputCredit()));
+            this.MnuTranTaxCST = Mnu(this.MnuTransaction, "Tax Calculation (CST)", Keys.F4, (s, e) => Open(new Forms.FrmCSTDetails()));
+            Mnu(this.MnuTransaction, "Challan Detail (VAT)", Keys.F6, (s, e) => { Forms.FrmTaxPaymentdetails.vType = "VAT"; Open(new Forms.FrmTaxPaymentdetails()); });
+            this.MnuTranChallanCST = Mnu(this.MnuTransaction, "Challan Detail (CST)", Keys.F7, (s, e) => { Forms.FrmTaxPaymentdetails.vType = "CST"; Open(new Forms.FrmTaxPaymentdetails()); });
+            Mnu(this.MnuTransaction, "Local Sales Register", Keys.Shift | Keys.F1, (s, e) => new ClsLocalRegister().LocalRegister("Sales"));
+            Mnu(this.MnuTransaction, "Local Purchases Register", Keys.Shift | Keys.F2, (s, e) => new ClsLocalRegister().LocalRegister("Purchase"));
+            Mnu(this.MnuTransaction, "Form 801", Keys.None, (s, e) => Open801("Form801"));
+            Mnu(this.MnuTransaction, "Annexure J1/J2 (Regular Return)", Keys.None, (s, e) => Open801("AnnXJ1RR"));
+            Mnu(this.MnuTransaction, "Annexure J1/J2 (Non Audit)", Keys.None, (s, e) => Open801("AnnXJ12NonAudit"));
+            Mnu(this.MnuTransaction, "Annexure C/D (Non Audit)", Keys.None, (s, e) => OpenSchedule("Schedule1", "AnnXCD"));
+            Mnu(this.MnuTransaction, "Annexure H/I (Non Audit)", Keys.None, (s, e) => OpenSchedule("Schedule6", "AnnXHI"));
+            Mnu(this.MnuTransaction, "Annexure C Dealers (Non Audit)", Keys.None, (s, e) => { FrmAuditNonAuditDealers.AnnexType = "AnnXC"; Open(new FrmAuditNonAuditDealers()); });
+            Mnu(this.MnuTransaction, "Annexure G (Non Audit)", Keys.None, (s, e) => { FrmPart12.AnnexT = "AnnXG"; Open(new FrmPart12()); });
+            Mnu(this.MnuTransaction, "Sales Details (Registration)", Keys.None, (s, e) => { Forms.FrmSalesPurchDetail.vTypeDetails = "Sale"; Open(new Forms.FrmSalesPurchDetail()); });
+            Mnu(this.MnuTransaction, "Purchase Details (Registration)", Keys.None, (s, e) => { Forms.FrmSalesPurchDetail.vTypeDetails = "Purchase"; Open(new Forms.FrmSalesPurchDetail()); });
+            Mnu(this.MnuTransaction, "Cancellation of Registration", Keys.None, (s, e) => Open(new Forms.FrmCancellation()));
+            Mnu(this.MnuTransaction, "TDS Deposited", Keys.None, (s, e) => Open(new FrmTDSDeposited()));
+            Mnu(this.MnuTransaction, "TDS Certificate No.", Keys.None, (s, e) => Open(new Forms.FrmCertificateNo()));
+            Mnu(this.MnuTransaction, "Profession Tax Payment", Keys.None, (s, e) => Open(new Forms.FrmPartII()));
+            // 
+            // Audit Report (Form 704)
+            // 
+            Mnu(this.MnuAudit, "Part I and Part II", Keys.None, (s, e) => { FrmPart12.AnnexT = ""; Open(new FrmPart12()); });
+            for (int i = 1; i <= 6; i++)
+            {
+                string vSch = "Schedule" + i;
+                Mnu(this.MnuAudit, "Schedule " + new string[] { "I", "II", "III", "IV", "V", "VI" }[i - 1], Keys.None, (s, e) => OpenSchedule(vSch, ""));
+            }
+            Mnu(this.MnuAudit, "Dealer's Acceptance", Keys.None, (s, e) => Open(new Forms.FrmSRDealersacceptance()));
+            Mnu(this.MnuAudit, "Form 710", Keys.None, (s, e) => Open(new Forms.Frm710()));
+            Mnu(this.MnuAudit, "Audit Applicable MIS", Keys.None, (s, e) => Open(new Forms.FrmAuditApplicableMIS()));
+            this.MnuEFiling.ShortcutKeys = Keys.Control | Keys.E;
+            // 
+            // Reports
+            // 
+            ToolStripMenuItem vPeriodic = Mnu(this.MnuReports, "Periodic", Keys.Control | Keys.Shift | Keys.F1, null);
+            Mnu(vPeriodic, "VAT Computation", Keys.None, (s, e) => new ClsCompVATPeriod().PeriodicReturn());
+            Mnu(vPeriodic, "CST Computation", Keys.None, (s, e) => new ClsRptCST().RptCST());
+            Mnu(vPeriodic, "Annexures", Keys.None, (s, e) => new ClsAnnexure().ReportAnnexure());
+            ToolStripMenuItem vAnnual = Mnu(this.MnuReports, "Annual", Keys.Control | Keys.Shift | Keys.F2, null);
+            Mnu(vAnnual, "Form 231 (Annual)", Keys.None, (s, e) => new ClsRpt231Annual().Report231Annual());
+            Mnu(vAnnual, "Form 233 (Annual)", Keys.None, (s, e) => new ClsRpt233Annual().Report233Annual());
+            Mnu(vAnnual, "Form III-E (Annual)", Keys.None, (s, e) => new ClsRptIIIEAnnual().ReportIIIEAnnual());
+            Mnu(vAnnual, "VAT Computation (Annual)", Keys.None, (s, e) => new ClsCompVATPeriodAnnual().PeriodicReturnAnnual());
+            Mnu(vAnnual, "CST Computation (Annual)", Keys.None, (s, e) => new ClsRptCSTA().RptCSTA());
+            Mnu(this.MnuReports, "Summary Report (Periodic)", Keys.Control | Keys.Shift | Keys.F3, (s, e) => Open(new Forms.FrmSummaryReport()));
+            Mnu(this.MnuReports, "Summary Report (Annual)", Keys.Control | Keys.Shift | Keys.F4, (s, e) => Open(new Forms.FrmSummaryReport()));
+            Mnu(this.MnuReports, "Calculator", Keys.Control | Keys.F5, (s, e) => Open(new Forms.FrmInterestCalculator()));
+            Mnu(this.MnuReports, "Birthday Reminder", Keys.None, (s, e) => Open(new Forms.FrmBirthdayReminder()));
+            // 
+            // Tools
+            // 
+            Mnu(this.MnuTools, "Options", Keys.Control | Keys.O, (s, e) => Open(new Forms.FrmOption()));
+            Mnu(this.MnuTools, "Import from Rem", Keys.Control | Keys.F12, (s, e) => Open(new Forms.FrmRemImport()));
+            Mnu(this.MnuTools, "Import from Rem (Schedule III)", Keys.None, (s, e) => Open(new Forms.FrmRemSch3()));
+            Mnu(this.MnuTools, "Import Form 231 / III-E", Keys.None, (s, e) => Open(new Forms.FrmImportFrom231()));
+            Mnu(this.MnuTools, "Backup", Keys.None, (s, e) => OpenBackup("Backup"));
+            Mnu(this.MnuTools, "Restore", Keys.None, (s, e) => OpenBackup("Restore"));
+            Mnu(this.MnuTools, "Label Printing", Keys.None, (s, e) => Open(new Forms.FrmLabelPrinting()));
+            Mnu(this.MnuTools, "Memo Pad", Keys.None, (s, e) => Open(new MemoPad.Memo()));
+            Mnu(this.MnuTools, "Tally Tag Setting", Keys.None, (s, e) => Open(new Forms.FrmTAGSeeting()));
+            // 
+            // Help
+            // 
+            Mnu(this.MnuHelp, "Short Keys", Keys.None, (s, e) => Open(new Forms.FrmShortKey()));
+            Mnu(this.MnuHelp, "Report a Bug", Keys.None, (s, e) => Open(new Forms.FrmRptBug()));
+            // 
+            // menuStrip1
+            // 
+            this.menuStrip1.Items.AddRange(new ToolStripItem[] { this.MnuMaster, this.MnuTransaction, this.MnuAudit, this.MnuEFiling, this.MnuReports, this.MnuTools, this.MnuHelp, this.MnuExit });
+            this.menuStrip1.Name = "menuStrip1";
+            // 
+            // statusStrip1
+            // 
+            this.tsClientName.Spring = true;
+            this.tsClientName.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.tsRegistration.IsLink = true;
+            this.tsRegistration.Text = "Register";
+            this.tsRegistration.Click += new System.EventHandler(this.tsRegistration_Click);
+            this.statusStrip1.Items.AddRange(new ToolStripItem[] { this.tsClientName, this.tsFYear, this.tsPeriod, this.tsDealerType, this.tsRegistration });
+            this.statusStrip1.Name = "statusStrip1";
+            // 
+            // MDIMain
+            // 
+            this.ClientSize = new System.Drawing.Size(1000, 680);
+            this.Controls.Add(this.statusStrip1);
+            this.Controls.Add(this.menuStrip1);
+            this.IsMdiContainer = true;
+            this.MainMenuStrip = this.menuStrip1;
+            this.Name = "MDIMain";
+            this.Text = "Bravetix e MVAT";
+            this.WindowState = FormWindowState.Maximized;
+            this.Load += new System.EventHandler(this.MDIMain_Load);
+            this.menuStrip1.ResumeLayout(false);
+            this.menuStrip1.PerformLayout();
+            this.statusStrip1.ResumeLayout(false);
+            this.statusStrip1.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private MenuStrip menuStrip1;
+        private StatusStrip statusStrip1;
+        public ImageList imageList1;
+        public ToolStripStatusLabel tsClientName;
+        public ToolStripStatusLabel tsFYear;
+        public ToolStripStatusLabel tsPeriod;
+        public ToolStripStatusLabel tsDealerType;
+        public ToolStripStatusLabel tsRegistration;
+        public ToolStripMenuItem MnuMaster;
+        public ToolStripMenuItem MnuTransaction;
+        public ToolStripMenuItem MnuAudit;
+        public ToolStripMenuItem MnuEFiling;
+        public ToolStripMenuItem MnuReports;
+        public ToolStripMenuItem MnuTools;
+        public ToolStripMenuItem MnuHelp;
+        public ToolStripMenuItem MnuExit;
+        public ToolStripMenuItem MnuTranSalesinState;
+        public ToolStripMenuItem MnuTranTaxCST;
+        public ToolStripMenuItem MnuTranChallanCST;
+        public ToolStripMenuItem MnuTranPurchaseInput;
+    }
+}

@@ -1,0 +1,92 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using ValraNex.Forms;
+
+namespace ValraNex
+{
+    /// <summary>
+    /// The main window: every screen opens as its MDI child from the menu; the status bar shows the
+    /// selected client, year, period and dealer type.
+    /// </summary>
+    public partial class MDIMain : Form
+    {
+        public MDIMain()
+        {
+            InitializeComponent();
+        }
+
+        private ToolStripMenuItem Mnu(ToolStripMenuItem vParent, string vText, Keys vKeys, EventHandler vClick)
+        {
+            ToolStripMenuItem vItem = new ToolStripMenuItem(vText, null, vClick);
+            if (vKeys != Keys.None)
+                vItem.ShortcutKeys = vKeys;
+            vParent.DropDownItems.Add(vItem);
+            return vItem;
+        }
+
+        private void Open(Form vForm)
+        {
+            clsCommon.funOpenForm(vForm, true, false);
+        }
+
+        private void Open801(string vTypeGrd)
+        {
+            Frm801.vTypeGrd = vTypeGrd;
+            Open(new Frm801());
+        }
+
+        private void OpenSchedule(string vSchType, string vAnnexT)
+        {
+            FrmAuditReport.AnnexT = vAnnexT;
+            FrmAuditReport objFrm = new FrmAuditReport();
+            objFrm.vSchType = vSchType;
+            Open(objFrm);
+        }
+
+        private void OpenRegistration(string vType)
+        {
+            ClsERegistration.Registration_type = vType;
+            Open(new frmOLRegistration());
+        }
+
+        /// <summary>
+        /// Backup zips the chosen clients into the file picked here; restore first unzips the
+        /// picked backup into the temp folder that FrmBackupRestore reads.
+        /// </summary>
+        private void OpenBackup(string vFormType)
+        {
+            FileDialog dlg = vFormType == "Restore" ? (FileDialog)new OpenFileDialog() : new SaveFileDialog();
+            dlg.Filter = "Backup Files (*.zip)|*.zip";
+            if (dlg.ShowDialog() != DialogResult.OK) return;
+            clsCommon.vPathBackup = dlg.FileName;
+            if (vFormType == "Restore")
+                new ICSharpCode.SharpZipLib.Zip.FastZip().ExtractZip(dlg.FileName, Path.GetDirectoryName(clsCommon.vDataPath) + "\\temp", null);
+            FrmBackupRestore.vFormType = vFormType;
+            Open(new FrmBackupRestore());
+        }
+
+        private void MnuEFiling_Click(object sender, EventArgs e)
+        {
+            Open(new FrmEFiling());
+        }
+
+        private void MnuExit_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        private void tsRegistration_Click(object sender, EventArgs e)
+        {
+            new clsCommon(new clsDBConnection()).RegSoft();
+            tsRegistration.Visible = !clsCommon.IsRegister;
+        }
+
+        private void MDIMain_Load(object sender, EventArgs e)
+        {
+            tsRegistration.Visible = !clsCommon.IsRegister;
+            tsFYear.Text = clsCommon.nFyear + " - " + (clsCommon.nFyear + 1);
+            clsCommon.EnableMasterTransaction(new clsDBConnection());
+        }
+    }
+}
