@@ -1,6 +1,5 @@
 namespace ValraNex
 {
-    using KDKWord;
     using System;
     using System.Data;
     using System.Windows.Forms;

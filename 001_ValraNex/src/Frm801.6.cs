@@ -33,7 +33,7 @@ namespace ValraNex
                     this.Refresh();
                     // GrdType picks the sheet and column layout. Each part compares against its
                     // own node name plus vTypeGrd, so at most one branch matches.
-                    if (this.GrdType == "TreeNodePart1" + this.vTypeGrd)
+                    if (this.GrdType == "TreeNodePart1" + vTypeGrd)
                     {
                         string tableName = "[Sales$]";
                         // Rows with a zero net taxable amount are dropped before grouping. Rows
@@ -163,7 +163,7 @@ namespace ValraNex
                         else
                             MessageBox.Show("No Record found for import", "eMVAT VAT", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
-                    if (this.GrdType == "TreeNodePart2" + this.vTypeGrd)
+                    if (this.GrdType == "TreeNodePart2" + vTypeGrd)
                     {
                         string tableName = "[Purchases$]";
                         // This has the same shape as the sales branch, keyed on the supplier TIN.
@@ -257,7 +257,7 @@ namespace ValraNex
                         else
                             MessageBox.Show("No Record found for import", "eMVAT VAT", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
-                    if (this.GrdType == "TreeNodePart3" + this.vTypeGrd)
+                    if (this.GrdType == "TreeNodePart3" + vTypeGrd)
                     {
                         string tableName = "[Customer DR&CR$]";
                         // Note number and note date are part of the grouping key, so each
@@ -347,7 +347,7 @@ namespace ValraNex
                         else
                             MessageBox.Show("No Record found for import", "eMVAT VAT", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
-                    if (this.GrdType == "TreeNodePart4" + this.vTypeGrd)
+                    if (this.GrdType == "TreeNodePart4" + vTypeGrd)
                     {
                         string tableName = "[Supplier DR&CR$]";
                         // Supplier notes are grouped by TIN, year, note number and date, the same
@@ -437,7 +437,7 @@ namespace ValraNex
                         else
                             MessageBox.Show("No Record found for import", "eMVAT VAT", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
-                    if (this.GrdType == "TreeNodePart5" + this.vTypeGrd)
+                    if (this.GrdType == "TreeNodePart5" + vTypeGrd)
                     {
                         string tableName = "[CST sales$]";
                         // CST sales rows are read one by one, with no grouping, zero filter or
@@ -515,7 +515,7 @@ namespace ValraNex
                         else
                             MessageBox.Show("No Record found for import", "eMVAT VAT", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
-                    if (this.GrdType == "TreeNodePart6" + this.vTypeGrd)
+                    if (this.GrdType == "TreeNodePart6" + vTypeGrd)
                     {
                         string tableName = "[CST Purchases$]";
 

@@ -63,9 +63,9 @@ namespace ValraNex
             // 
             Mnu(this.MnuTransaction, "Sale/Purchase Summary", Keys.Control | Keys.S, (s, e) => Open(new Forms.FrmDetailsSalePurchase()));
             Mnu(this.MnuTransaction, "Interstate Sale/Purchase", Keys.Control | Keys.I, (s, e) => Open(new Forms.FrmInterstateturnover()));
-            this.MnuTranSalesinState = Mnu(this.MnuTransaction, "Sales within State", Keys.Control | Keys.W, (s, e) => Open(new FrmSalesInvoice()));
-            this.MnuTranPurchaseInput = Mnu(this.MnuTransaction, "Purchase (Input Tax)", Keys.Control | Keys.P, (s, e) => Open(new FrmPurchaseRegister()));
-            Mnu(this.MnuTransaction, "Tax Calculation (VAT)", Keys.F3, (s, e) => Open(new FrmInputCredit()));
+            this.MnuTranSalesinState = Mnu(this.MnuTransaction, "Sales within State", Keys.Control | Keys.W, (s, e) => Open(new Forms.FrmSalesInvoice()));
+            this.MnuTranPurchaseInput = Mnu(this.MnuTransaction, "Purchase (Input Tax)", Keys.Control | Keys.P, (s, e) => Open(new Forms.FrmPurchaseRegister()));
+            Mnu(this.MnuTransaction, "Tax Calculation (VAT)", Keys.F3, (s, e) => Open(new Forms.FrmInputCredit()));
             this.MnuTranTaxCST = Mnu(this.MnuTransaction, "Tax Calculation (CST)", Keys.F4, (s, e) => Open(new Forms.FrmCSTDetails()));
             Mnu(this.MnuTransaction, "Challan Detail (VAT)", Keys.F6, (s, e) => { Forms.FrmTaxPaymentdetails.vType = "VAT"; Open(new Forms.FrmTaxPaymentdetails()); });
             this.MnuTranChallanCST = Mnu(this.MnuTransaction, "Challan Detail (CST)", Keys.F7, (s, e) => { Forms.FrmTaxPaymentdetails.vType = "CST"; Open(new Forms.FrmTaxPaymentdetails()); });

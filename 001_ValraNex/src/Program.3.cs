@@ -32,9 +32,16 @@ namespace ValraNex
             Application.EnableVisualStyles();
 
             CreateINI("Bravetix e MVAT");
+            try
+            {
             Microsoft.VisualBasic.Interaction.Shell("regsvr32 /s " + Environment.GetFolderPath(Environment.SpecialFolder.System) + @"\kdkwin.dll""", AppWinStyle.Hide, true, 1);
             Microsoft.VisualBasic.Interaction.Shell("regsvr32 /s " + Environment.GetFolderPath(Environment.SpecialFolder.System) + @"\xceedben.dll""", AppWinStyle.Hide, true, 1);
             Microsoft.VisualBasic.Interaction.Shell("regsvr32 /s " + Environment.GetFolderPath(Environment.SpecialFolder.System) + @"\winrep.dll""", AppWinStyle.Hide, true, 1);
+            }
+            catch (Exception)
+            {
+                // regsvr32 is not there where COM is not: the program goes on without it.
+            }
             Application.Run(new FrmSplash());
 
             Con = new clsDBConnection();

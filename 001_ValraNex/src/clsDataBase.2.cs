@@ -49,6 +49,7 @@ namespace ValraNex
             // Every other method uses ob, so this must run before them, for a new file or an
             // existing one.
             ob = new clsDBConnection(cPath);
+            cDataPath = cPath;
 
 
         }

@@ -617,14 +617,14 @@ namespace ValraNex
             objBook.Close(false, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
             // Releasing the COM references and quitting is needed so that no hidden Excel process
             // stays running after each export.
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(objBook);
-            System.Runtime.InteropServices.Marshal.FinalReleaseComObject(objBook);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(objBook)) System.Runtime.InteropServices.Marshal.ReleaseComObject(objBook);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(objBook)) System.Runtime.InteropServices.Marshal.FinalReleaseComObject(objBook);
             objBook = null;
             objAppExcel.Workbooks.Close();
             objWorkSheet = null;
             objAppExcel.Quit();
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(objAppExcel);
-            System.Runtime.InteropServices.Marshal.FinalReleaseComObject(objAppExcel);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(objAppExcel)) System.Runtime.InteropServices.Marshal.ReleaseComObject(objAppExcel);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(objAppExcel)) System.Runtime.InteropServices.Marshal.FinalReleaseComObject(objAppExcel);
             objAppExcel = null;
             clsCommon.DisposeExcelInstance(objAppExcel, objBook);//To Dispose EXcel or to end EXcel Instance
 

@@ -253,8 +253,9 @@ namespace Microsoft.Office.Interop.Excel
                 int n = Convert.ToInt32(Index);
                 if (n < 1)
                     throw new ArgumentOutOfRangeException("Index");
-                while (wb.NumberOfSheets < n)
-                    wb.CreateSheet("Sheet" + (wb.NumberOfSheets + 1));
+                for (int k = wb.NumberOfSheets + 1; wb.NumberOfSheets < n; k++)
+                    if (wb.GetSheet("Sheet" + k) == null)
+                        wb.CreateSheet("Sheet" + k);
                 sheet = wb.GetSheetAt(n - 1);
             }
             Worksheet ws;

@@ -4,6 +4,7 @@
 // use them that way (ws.Cells[r, c].Value2, ws.Cells[r, c] = value).
 using System;
 using System.Globalization;
+using System.Text.RegularExpressions;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 
@@ -296,7 +297,16 @@ namespace Microsoft.Office.Interop.Excel
             if (value == null || value is DBNull)
                 cell.SetBlank();
             else if (value is string)
-                cell.SetCellValue((string)value);
+            {
+                // As when typed into Excel: a plain number becomes a number unless the cell is text.
+                double d;
+                string text = (string)value;
+                if (Regex.IsMatch(text, @"^[+-]?[0-9]{1,15}(\.[0-9]+)?$") && cell.CellStyle.GetDataFormatString() != "@"
+                    && double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
+                    cell.SetCellValue(d);
+                else
+                    cell.SetCellValue(text);
+            }
             else if (value is bool)
                 cell.SetCellValue((bool)value);
             else if (value is DateTime)

@@ -156,6 +156,7 @@ namespace KDKWord
                 Text = Listing()
             };
             form.Controls.Add(box);
+            form.Shown += (s, e) => box.Select(0, 0);
             form.Show();
         }
     }

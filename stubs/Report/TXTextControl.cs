@@ -159,7 +159,9 @@ namespace TXTextControl
                 StringBuilder part = new StringBuilder();
                 p.Value.Part.Render(part);
                 if (p.Value.Part.PageNo != "") part.Append(p.Value.Part.PageNo).Append("\r\n");
-                if (part.Length > 0) sb.Append("[").Append(p.Key).Append("]\r\n").Append(part);
+                if (part.Length == 0) continue;
+                if (sb.Length > 0 && sb[sb.Length - 1] != '\n') sb.Append("\r\n");
+                sb.Append("[").Append(p.Key).Append("]\r\n").Append(part);
             }
         }
 

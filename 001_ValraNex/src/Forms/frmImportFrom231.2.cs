@@ -153,6 +153,7 @@ namespace ValraNex.Forms
                 // Workbooks.Add opens a new workbook based on the file rather than the file
                 // itself.
                 Microsoft.Office.Interop.Excel.Workbook ExlWkb = ExlApp.Workbooks.Add(TxtPath.Text.Replace(@"\\", @"\"));
+                Import231(1, ob, ExlWkb);
                 // The workbook is closed without saving and Excel is quit, so no Excel instance is
                 // left running for this dialog.
                 ExlWkb.Close(false, TxtPath.Text.Replace(@"\\", @"\"), Type.Missing); ExlApp.Quit(); ExlApp = null;
@@ -171,6 +172,7 @@ namespace ValraNex.Forms
             {
                 Microsoft.Office.Interop.Excel.Application ExlApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
                 Microsoft.Office.Interop.Excel.Workbook ExlWkb = ExlApp.Workbooks.Add(TxtPath.Text.Replace(@"\\", @"\"));
+                Import231(0, ob, ExlWkb);
                 ExlWkb.Close(false, TxtPath.Text.Replace(@"\\", @"\"), Type.Missing); ExlApp.Quit(); ExlApp = null;
             }            
         }

@@ -1,0 +1,15 @@
+namespace ValraNex
+{
+    public partial class FrmAuditReport
+    {
+        /// <summary>
+        /// Puts the totals of the details pop-ups back into the schedule grid.
+        /// </summary>
+        clsCommon o1 = new clsCommon();
+
+        /// <summary>
+        /// Builds the schedule grids.
+        /// </summary>
+        ClsScheduleMain a = new ClsScheduleMain();
+    }
+}
