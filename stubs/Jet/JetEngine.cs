@@ -167,6 +167,7 @@ namespace System.Data.OleDb
 			{
 				bool[] textItems;
 				string sql = Translate(c, jet, out textItems);
+				if (sql.Trim() == "") return new OleDbDataReader(new string[0], new string[0], new bool[0], new List<object[]>(), 0);
 				using (var cmd = Command(sql, c, args))
 				using (SqliteDataReader r = cmd.ExecuteReader())
 				{
