@@ -71,7 +71,7 @@ namespace System.Data.OleDb
 				SqliteConnection c;
 				if (files.TryGetValue(key, out c) && File.Exists(key)) return c;
 				if (!File.Exists(key)) throw new JetException("Could not find file '" + path + "'.");
-				c = new SqliteConnection("Data Source=" + key);
+				c = new SqliteConnection("Data Source=" + key + ";FailIfMissing=True");
 				c.Open();
 				using (var cmd = new SqliteCommand("PRAGMA busy_timeout = 10000", c)) cmd.ExecuteNonQuery();
 				files[key] = c;
@@ -146,12 +146,18 @@ namespace System.Data.OleDb
 				using (var cmd = Command(sql, c, args))
 				{
 					int n = cmd.ExecuteNonQuery();
-					string head = sql.TrimStart().ToUpperInvariant();
-					if (head.StartsWith("CREATE") || head.StartsWith("ALTER") || head.StartsWith("DROP"))
-						lock (schemas) schemas.Remove(c);
+					SchemaChanged(c, sql);
 					return n;
 				}
 			}
+		}
+
+		// DDL makes the cached text-column list of the connection stale.
+		static void SchemaChanged(SqliteConnection c, string sql)
+		{
+			string head = sql.TrimStart().ToUpperInvariant();
+			if (head.StartsWith("CREATE") || head.StartsWith("ALTER") || head.StartsWith("DROP"))
+				lock (schemas) schemas.Remove(c);
 		}
 
 		static SqliteCommand Command(string sql, SqliteConnection c, object[] args)
@@ -171,6 +177,7 @@ namespace System.Data.OleDb
 				using (var cmd = Command(sql, c, args))
 				using (SqliteDataReader r = cmd.ExecuteReader())
 				{
+					SchemaChanged(c, sql);
 					int n = r.FieldCount;
 					var names = new string[n];
 					var decl = new string[n];

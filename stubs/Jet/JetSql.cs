@@ -22,8 +22,7 @@ namespace System.Data.OleDb
 			"asc", "desc", "limit", "exists", "top", "create", "table", "alter", "drop", "add", "column" };
 
 		static readonly HashSet<string> TextFunctions = new HashSet<string>(StringComparer.OrdinalIgnoreCase) {
-			"string", "trim", "ltrim", "rtrim", "mid", "left", "right", "ucase", "lcase", "upper", "lower", "format",
-			"substr", "replace", "str", "chr", "space" };
+			"string", "trim", "mid", "ucase", "format" };
 
 		/// <summary>Translates one Jet statement. isTextColumn tells whether a column name is a text
 		/// column of the tables the statement names. textItems tells, per result column, whether its
@@ -40,10 +39,23 @@ namespace System.Data.OleDb
 			Top(t);
 			ParenthesisedUnion(t);
 			NotEqualNull(t);
+			QuotedAlias(t);
 			isTextColumn = isTextColumn ?? (c => false);
 			Concat(t, 0, t.Count, isTextColumn);
 			textItems = ExprNames(t, isTextColumn);
 			return Join(t);
+		}
+
+		// Jet keeps the quotes of an alias written as 'name' in the column name; SQLite drops them.
+		static void QuotedAlias(List<T> t)
+		{
+			for (int i = 0; i < t.Count; i++)
+			{
+				if (!Is(t[i], "as")) continue;
+				int j = NextSig(t, i + 1);
+				if (j < t.Count && t[j].Kind == K.Str && t[j].Text.StartsWith("'"))
+					t[j] = new T(K.Ident, "\"" + t[j].Text.Replace("\"", "\"\"") + "\"");
+			}
 		}
 
 		/// <summary>Table names the statement may refer to (every plain name outside quotes).</summary>

@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using Xunit;
+
+// The program keeps the current client and return in static fields, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ValraNex.Tests
+{
+    /// <summary>
+    /// Test data on a fresh database made by the program's own clsDataBase, set as the current one.
+    /// </summary>
+    static class TestData
+    {
+        public static clsDBConnection NewDatabase()
+        {
+            clsCommon.vDataPath = Path.Combine(Path.GetTempPath(), "vnx-" + Guid.NewGuid().ToString("N"), "Data", "DBMVAT.mdb");
+            clsDataBase db = new clsDataBase(clsCommon.vDataPath);
+            db.createDB();
+            if (Program.MdiObj == null)
+                Program.MdiObj = new MDIMain();
+            return new clsDBConnection();
+        }
+
+        /// <summary>
+        /// Inserts one row; columns not given get 0 or "" as their type asks.
+        /// </summary>
+        public static void Insert(clsDBConnection con, string cTable, params object[] colValues)
+        {
+            Dictionary<string, object> given = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+            for (int i = 0; i < colValues.Length; i += 2)
+                given[(string)colValues[i]] = colValues[i + 1];
+            DataTable dt = con.setDataSet("select * from " + cTable + " where 1=0", cTable);
+            List<string> cols = new List<string>();
+            List<object> values = new List<object>();
+            foreach (DataColumn c in dt.Columns)
+            {
+                if (c.ColumnName.Equals("nID", StringComparison.OrdinalIgnoreCase) && !given.ContainsKey("nID") && c.AutoIncrement) continue;
+                cols.Add(c.ColumnName);
+                values.Add(given.ContainsKey(c.ColumnName) ? given[c.ColumnName] : (c.DataType == typeof(string) ? (object)"" : 0));
+            }
+            con.ExecuteParam("insert into " + cTable + " (" + string.Join(",", cols) + ") values (" + string.Join(",", cols.ConvertAll(x => "?")) + ")", values.ToArray());
+        }
+
+        /// <summary>
+        /// A client with one return, selected as the program's current client and return.
+        /// </summary>
+        public static void SelectReturn(clsDBConnection con, int nCodeNo, int nFyear, int nPeriod, int nReturnId, int vDealerType)
+        {
+            if (con.ExecuteResult("select count(*) from tblClientMaster where nCodeNo = " + nCodeNo) == "0")
+                Insert(con, "tblClientMaster", "nCodeNo", nCodeNo, "cDisplayCodeNo", "C" + nCodeNo, "cClientName", "Client " + nCodeNo, "cCity", "Pune", "cTinNo", "27123456789V");
+            Insert(con, "tblReturnTaxPeriod", "nCodeNo", nCodeNo, "nFinYear", nFyear, "nPeriod", nPeriod, "nReturnID", nReturnId, "nTypeDealer", vDealerType);
+            clsCommon.vCodeNo = nCodeNo;
+            clsCommon.nFyear = nFyear;
+            clsCommon.nPeriodID = nPeriod;
+            clsCommon.nReturnId = nReturnId;
+            clsCommon.vDealerType = vDealerType;
+        }
+    }
+}
