@@ -114,6 +114,7 @@ namespace ValraNex
             Mnu(this.MnuReports, "Summary Report (Annual)", Keys.Control | Keys.Shift | Keys.F4, (s, e) => Open(new Forms.FrmSummaryReport()));
             Mnu(this.MnuReports, "Calculator", Keys.Control | Keys.F5, (s, e) => Open(new Forms.FrmInterestCalculator()));
             Mnu(this.MnuReports, "Birthday Reminder", Keys.None, (s, e) => Open(new Forms.FrmBirthdayReminder()));
+            Mnu(this.MnuReports, "Output Registers", Keys.None, (s, e) => OpenRegisters());
             // 
             // Tools
             // 

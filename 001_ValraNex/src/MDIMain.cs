@@ -66,6 +66,17 @@ namespace ValraNex
             Open(new FrmBackupRestore());
         }
 
+        private void OpenRegisters()
+        {
+            clsDBConnection obcon = new clsDBConnection();
+            clsfirm objFirm = new clsfirm();
+            System.Data.DataTable dt = obcon.setDataSetParam("Select cTINNO From tblClientMaster Where nCodeNo = ?", "tblClientMaster", clsCommon.vCodeNo);
+            objFirm.TINNo = dt.Rows.Count > 0 ? dt.Rows[0][0].ToString() : "";
+            objFirm.FromDate = Convert.ToDateTime(clsCommon.funFromTodate("From"));
+            objFirm.ToDate = Convert.ToDateTime(clsCommon.funFromTodate("To"));
+            Open(new frmReportSQL(objFirm));
+        }
+
         private void MnuEFiling_Click(object sender, EventArgs e)
         {
             Open(new FrmEFiling());

@@ -23,7 +23,7 @@ namespace ValraNex.Forms
             this.OptOverWrite = new System.Windows.Forms.RadioButton();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.label2 = new System.Windows.Forms.Label();
-            this.DGCommon = new System.Windows.Forms.DataGridView();
+            this.DGCommon = new ValraNex.ValueChangeGrid();
             this.CmdOk = new System.Windows.Forms.Button();
             this.OFD = new System.Windows.Forms.OpenFileDialog();
             this.groupBox1.SuspendLayout();
@@ -164,7 +164,7 @@ namespace ValraNex.Forms
         private System.Windows.Forms.RadioButton OptOverWrite;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.DataGridView DGCommon;
+        private ValraNex.ValueChangeGrid DGCommon;
         private System.Windows.Forms.Button CmdOk;
         private System.Windows.Forms.OpenFileDialog OFD;
     }

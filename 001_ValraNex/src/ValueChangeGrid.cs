@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace ValraNex
+{
+    /// <summary>
+    /// A DataGridView that raises CellValueChanged only when a cell's value really changes, as the
+    /// .NET Framework grid does. Mono's grid raises it on every write of a boxed value, so a
+    /// handler that writes totals back into its own grid would call itself without end.
+    /// </summary>
+    public class ValueChangeGrid : DataGridView
+    {
+        private Dictionary<long, object> vSeen = new Dictionary<long, object>();
+
+        protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
+            {
+                object vValue = this[e.ColumnIndex, e.RowIndex].Value;
+                long nKey = ((long)e.RowIndex << 32) | (uint)e.ColumnIndex;
+                object vOld;
+                if (vSeen.TryGetValue(nKey, out vOld) && Equals(vOld, vValue))
+                {
+                    return;
+                }
+                vSeen[nKey] = vValue;
+            }
+            base.OnCellValueChanged(e);
+        }
+
+        // Rows and columns that come or go move the cells, so the values seen so far are forgotten.
+        protected override void OnRowsAdded(DataGridViewRowsAddedEventArgs e)
+        {
+            vSeen.Clear();
+            base.OnRowsAdded(e);
+        }
+
+        protected override void OnRowsRemoved(DataGridViewRowsRemovedEventArgs e)
+        {
+            vSeen.Clear();
+            base.OnRowsRemoved(e);
+        }
+
+        protected override void OnColumnRemoved(DataGridViewColumnEventArgs e)
+        {
+            vSeen.Clear();
+            base.OnColumnRemoved(e);
+        }
+    }
+}
