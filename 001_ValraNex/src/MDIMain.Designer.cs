@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace ValraNex
@@ -110,6 +111,55 @@ namespace ValraNex
             Mnu(vAnnual, "Form III-E (Annual)", Keys.None, (s, e) => new ClsRptIIIEAnnual().ReportIIIEAnnual());
             Mnu(vAnnual, "VAT Computation (Annual)", Keys.None, (s, e) => new ClsCompVATPeriodAnnual().PeriodicReturnAnnual());
             Mnu(vAnnual, "CST Computation (Annual)", Keys.None, (s, e) => new ClsRptCSTA().RptCSTA());
+            ToolStripMenuItem vForms = Mnu(this.MnuReports, "Statutory Forms", Keys.None, null);
+            Mnu(vForms, "Form 101", Keys.None, (s, e) => new ClsRpt101().Report101());
+            Mnu(vForms, "Form A", Keys.None, (s, e) => new ClsRptFormA().ReportFormA());
+            Mnu(vForms, "Form 104", Keys.None, (s, e) => Pick("Form 104", dr => new ClsRpt104().Report104(Program.val(dr["nID"] + "")),
+                "Select nID, cDealerName, cAddress from tblForm104 where nCodeNo = ?", clsCommon.vCodeNo));
+            Mnu(vForms, "Form I", Keys.None, (s, e) => new ClsRptFormI().ReportFormI());
+            Mnu(vForms, "Form II", Keys.None, (s, e) => new ClsRptFormII().ReportFormII());
+            Mnu(vForms, "Form 304", Keys.None, (s, e) => new ClsRpt304().Report304());
+            Mnu(vForms, "Form 310 (Appeal)", Keys.None, (s, e) => Pick("Form 310", dr => new ClsRPT310().RPT310(Convert.ToInt16(dr["nRecID"])),
+                "Select nRecID, cOrderDate, cNOfficerPOrder from tblForm310Appeal where nCodeNo = ? and nFinYear = ? and nPeriod = ? and nReturnID = ?", clsCommon.vCodeNo, clsCommon.nFyear, clsCommon.nPeriodID, clsCommon.nReturnId));
+            Mnu(vForms, "Form 311 (Stay Order)", Keys.None, (s, e) => Pick("Form 311", dr => new ClsRPT310().RPT311(Convert.ToInt16(dr["nRecID"])),
+                "Select nRecID, cAuthName, cOrderType, cPeriod from tblForm311StayOrder where nCodeNo = ? and nFinYear = ? and nReturnID = ?", clsCommon.vCodeNo, clsCommon.nFyear, clsCommon.nReturnId));
+            Mnu(vForms, "Form 501 (Refund)", Keys.None, (s, e) => new ClsRpt501().Report501());
+            Mnu(vForms, "Application for Forms (C, F, H, E1, E2)", Keys.None, (s, e) => Pick("Application", dr => new ClsApplication().ReportApplication(Program.val(dr["nID"] + "")),
+                "Select nID, CDate, CAuthSignName from tblApplication where nCodeNo = ?", clsCommon.vCodeNo));
+            Mnu(vForms, "Reports 1", Keys.None, (s, e) => new ClsRpt1To5().Report1());
+            Mnu(vForms, "Reports 2", Keys.None, (s, e) => new ClsRpt1To5().Report2());
+            Mnu(vForms, "Reports 3", Keys.None, (s, e) => new ClsRpt1To5().Report3());
+            Mnu(vForms, "Reports 4", Keys.None, (s, e) => new ClsRpt1To5().Report4());
+            Mnu(vForms, "Reports 5", Keys.None, (s, e) => new ClsRpt1To5().Report5());
+            ToolStripMenuItem vChallans = Mnu(this.MnuReports, "Challans", Keys.None, null);
+            Mnu(vChallans, "MTR6 (VAT Payment)", Keys.None, (s, e) => OpenMTR("MTRVAT"));
+            Mnu(vChallans, "MTR6 (CST Payment)", Keys.None, (s, e) => OpenMTR("MTRCST"));
+            Mnu(vChallans, "Form210 (VAT Payment)", Keys.None, (s, e) => OpenMTR("FROM210"));
+            ToolStripMenuItem vTDS = Mnu(this.MnuReports, "TDS", Keys.None, null);
+            Mnu(vTDS, "Form 402", Keys.None, (s, e) => PickMonth("Form 402", nMonth => { new FrmDatePlace().ShowDialog(); new ClsRpt402().Report402(0, nMonth, clsCommon.cPlace, clsCommon.cDate); }));
+            Mnu(vTDS, "Form 404", Keys.None, (s, e) => PickMonth("Form 404", nMonth => new ClsRpt404().Report404(nMonth)));
+            Mnu(vTDS, "Form 405", Keys.None, (s, e) => Pick("Form 405", dr => new ClsRpt405().Report405(Program.val(dr["cChallanNo"] + "")),
+                "Select Distinct cChallanNo from tblTDSDetail where nCodeNo = ? and nFinYear = ? and nPeriod = ? and nReturnID = ?", clsCommon.vCodeNo, clsCommon.nFyear, clsCommon.nPeriodID, clsCommon.nReturnId));
+            Mnu(vTDS, "Form 405 (Annual)", Keys.None, (s, e) => new ClsRpt4052().Report4052());
+            ToolStripMenuItem vPT = Mnu(this.MnuReports, "Profession Tax", Keys.None, null);
+            Mnu(vPT, "PT Form I", Keys.None, (s, e) => new ClsPTForm1().RptProfesssionalTaxForm1());
+            Mnu(vPT, "PT Form II", Keys.None, (s, e) => new ClsPTForm1().RptProfesssionalTaxForm2());
+            Mnu(vPT, "MTR6 (FormIII)", Keys.None, (s, e) => OpenMTR("FORMIII"));
+            Mnu(vPT, "MTR6 (Payment by Employer)", Keys.None, (s, e) => OpenMTR("MTRPAYBYEMP"));
+            Mnu(vPT, "MTR6 (Other then Employer)", Keys.None, (s, e) => OpenMTR("MTROTHTHENEMP"));
+            ToolStripMenuItem vAudit = Mnu(this.MnuReports, "Audit", Keys.None, null);
+            Mnu(vAudit, "Submission Letter", Keys.None, (s, e) => new ClsSubmission().AuditSubmission());
+            Mnu(vAudit, "Form 709", Keys.None, (s, e) => Pick("Form 709", dr => new ClsRpt709().Report709(Convert.ToInt32(dr["nFirmID"]), Convert.ToInt32(dr["nAuditorID"]), Convert.ToInt32(dr["nID"])),
+                "Select nID, nFirmID, nAuditorID, cDescribe, cDesignation from tblDetail709 where nCodeNo = ?", clsCommon.vCodeNo));
+            Mnu(vAudit, "Part I", Keys.None, (s, e) => new ClsRptPart1().RptPart1());
+            Mnu(vAudit, "Part II", Keys.None, (s, e) => new ClsRptPart2().RptPart2());
+            Mnu(vAudit, "Schedule II", Keys.None, (s, e) => new ClsPrintSch2().PrintSch2());
+            Mnu(vAudit, "Schedule III", Keys.None, (s, e) => new ClsPrintSch3().PrintSch3());
+            Mnu(vAudit, "Schedule IV", Keys.None, (s, e) => new ClsPrintSch4().PrintSch4());
+            Mnu(vAudit, "Schedule V", Keys.None, (s, e) => new ClsPrintSch5().PrintSch5());
+            ToolStripMenuItem vMIS = Mnu(this.MnuReports, "Return MIS", Keys.None, null);
+            foreach (string vTitle in new string[] { "List Of Pending Return", "List Of Filled Returns", "Challan Deposit", "Challan Not Deposit" })
+                Mnu(vMIS, vTitle, Keys.None, (s, e) => ReturnMIS(vTitle));
             Mnu(this.MnuReports, "Summary Report (Periodic)", Keys.Control | Keys.Shift | Keys.F3, (s, e) => Open(new Forms.FrmSummaryReport()));
             Mnu(this.MnuReports, "Summary Report (Annual)", Keys.Control | Keys.Shift | Keys.F4, (s, e) => Open(new Forms.FrmSummaryReport()));
             Mnu(this.MnuReports, "Calculator", Keys.Control | Keys.F5, (s, e) => Open(new Forms.FrmInterestCalculator()));

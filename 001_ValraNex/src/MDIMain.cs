@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using ValraNex.Forms;
@@ -42,6 +43,43 @@ namespace ValraNex
             FrmAuditReport objFrm = new FrmAuditReport();
             objFrm.vSchType = vSchType;
             Open(objFrm);
+        }
+
+        private void OpenMTR(string vFType)
+        {
+            FrmMTRDetails.FType = vFType;
+            Open(new FrmMTRDetails());
+        }
+
+        /// <summary>
+        /// Prints the record the user picks from the rows of the query (values as parameters).
+        /// </summary>
+        private void Pick(string vCaption, Action<DataRow> vPrint, string vSQL, params object[] vValues)
+        {
+            DataRow dr = FrmPickRecord.Pick(vCaption, new clsDBConnection().setDataSetParam(vSQL, "Pick", vValues));
+            if (dr != null)
+                vPrint(dr);
+        }
+
+        /// <summary>
+        /// Prints for the month picked (1-12), or 13 for the whole year.
+        /// </summary>
+        private void PickMonth(string vCaption, Action<int> vPrint)
+        {
+            DataTable dt = new clsDBConnection().setDataSetParam("Select nID, cPeriod From TblPeriodMaster Where nID between 1 and 12 order by nID", "Pick");
+            dt.Rows.Add(13, "Whole Year");
+            DataRow dr = FrmPickRecord.Pick(vCaption, dt);
+            if (dr != null)
+                vPrint(Convert.ToInt32(dr["nID"]));
+        }
+
+        /// <summary>
+        /// The return-filing list of every client for the current period (original returns).
+        /// </summary>
+        private void ReturnMIS(string vRetType)
+        {
+            DataTable dt = new clsDBConnection().setDataSetParam("Select cPeriod From TblPeriodMaster Where nID = ?", "Period", clsCommon.nPeriodID);
+            new ClsRptReturnMIS().ReturnMIS(vRetType, clsCommon.nPeriodID, dt.Rows.Count > 0 ? dt.Rows[0][0].ToString() : "", 0, 0, "Original");
         }
 
         private void OpenRegistration(string vType)
