@@ -33,7 +33,7 @@ namespace ValraNex
             this.lblsch = new System.Windows.Forms.Label();
             this.lbldelete = new System.Windows.Forms.Label();
             this.lblQuantity = new System.Windows.Forms.Label();
-            this.datagridview1 = new System.Windows.Forms.DataGridView();
+            this.datagridview1 = new ValueChangeGrid();
             this.LnkDetails1 = new System.Windows.Forms.LinkLabel();
             this.CmdGroup = new System.Windows.Forms.GroupBox();
             this.cmdsave = new System.Windows.Forms.Button();
@@ -60,7 +60,7 @@ namespace ValraNex
             this.GrpAnnexureK = new System.Windows.Forms.GroupBox();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.label2 = new System.Windows.Forms.Label();
-            this.DGAnnexureK = new System.Windows.Forms.DataGridView();
+            this.DGAnnexureK = new ValueChangeGrid();
             this.ChkBlank = new System.Windows.Forms.CheckBox();
             this.Cmdok = new System.Windows.Forms.Button();
             this.CmdReport = new System.Windows.Forms.Button();
@@ -260,7 +260,7 @@ namespace ValraNex
             this.LblReason.AutoSize = true;
             this.LblReason.Location = new System.Drawing.Point(522, 12);
             this.LblReason.Name = "LblReason";
-            this.LblReason.Text = "Reason";
+            this.LblReason.Text = "* Reasons for differences";
             this.RTBAmtSetOff.Location = new System.Drawing.Point(580, 10);
             this.RTBAmtSetOff.Name = "RTBAmtSetOff";
             this.RTBAmtSetOff.Size = new System.Drawing.Size(170, 42);
@@ -301,7 +301,7 @@ namespace ValraNex
             {
                 amounts[i].LimitMax = 99999999999999D;
                 amounts[i].LimitMin = 0D;
-                amounts[i].Location = new System.Drawing.Point(i % 2 == 0 ? 290 : 480, 22);
+                amounts[i].Location = new System.Drawing.Point(i % 2 == 0 ? 200 : 400, 22);
                 amounts[i].MaxLength = 14;
                 amounts[i].Name = amountNames[i];
                 amounts[i].Size = new System.Drawing.Size(150, 20);
@@ -372,8 +372,7 @@ namespace ValraNex
             // 
             // FrmAuditReport
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(988, 617);
             this.Controls.Add(this.GrpAnnexureK);
             this.Controls.Add(this.LblSumDisplay);

@@ -16,7 +16,7 @@ namespace ValraNex
         {
             this.components = new System.ComponentModel.Container();
             this.TVSch1 = new TreeView(); this.LblCaption = new Label(); this.lbl7detail = new Label();
-            this.datagridview1 = new DataGridView(); this.LnkDetails1 = new LinkLabel(); this.LnkDetails2 = new LinkLabel();
+            this.datagridview1 = new ValueChangeGrid(); this.LnkDetails1 = new LinkLabel(); this.LnkDetails2 = new LinkLabel();
             this.CmdGroup = new GroupBox(); this.button1 = new Button(); this.CmdPrint = new Button(); this.CmdPart2 = new Button();
             this.CmdImportAsPerReturn = new Button(); this.CmdImportAsPerSch = new Button(); this.CmdSearchAccode = new Button();
             this.CmdNewACode = new Button(); this.CmdRatio = new Button(); this.CmdExcel = new Button(); this.CmdImportPreYear = new Button();
@@ -128,7 +128,7 @@ namespace ValraNex
             Put(this.CmdGroup, this.CmdNewACode, "CmdNewACode", 465, 18, 100, 28, "&New A.Code");
             Put(this.CmdGroup, this.CmdRatio, "CmdRatio", 245, 18, 80, 28, "R&atio");
             Put(this.CmdGroup, this.CmdExcel, "CmdExcel", 295, 18, 120, 28, "Import from E&xcel");
-            Put(this.CmdGroup, this.CmdImportPreYear, "CmdImportPreYear", 335, 18, 150, 28, "Import from &Previous Year");
+            Put(this.CmdGroup, this.CmdImportPreYear, "CmdImportPreYear", 335, 18, 175, 28, "Import from &Previous Year");
             Put(this.CmdGroup, this.CmdClose, "CmdClose", 240, 18, 80, 28, "&Close");
             foreach (Button b in new[] { this.CmdImportAsPerReturn, this.CmdImportAsPerSch, this.CmdSearchAccode, this.CmdNewACode, this.CmdRatio, this.CmdExcel, this.CmdImportPreYear })
                 b.Visible = false;
@@ -219,20 +219,20 @@ namespace ValraNex
             // GrpBRI: Part II business related information (tblAuditBusInfo, top commodities in GrdComm)
             Put(this, this.GrpBRI, "GrpBRI", 230, 60, 749, 450, "Business Related Information");
             Row(this.GrpBRI, this.label32, "label32", "Business activity", this.TxtBAcitivity, "TxtBAcitivity", 20, 400);
-            Row(this.GrpBRI, this.label33, "label33", "Class of goods dealt in", this.TxtClassGoods, "TxtClassGoods", 46, 400);
-            Row(this.GrpBRI, this.label34, "label34", "Address of the principal place of business", this.TxtBAddress, "TxtBAddress", 72, 400);
-            Row(this.GrpBRI, this.label35, "label35", "Working capital (Rs.)", this.TxtWCapital, "TxtWCapital", 98, 200);
+            Row(this.GrpBRI, this.label33, "label33", "Class of goods dealt in", this.TxtClassGoods, "TxtClassGoods", 44, 400);
+            Row(this.GrpBRI, this.label34, "label34", "Address of the principal place of business", this.TxtBAddress, "TxtBAddress", 68, 400);
+            Row(this.GrpBRI, this.label35, "label35", "Working capital (Rs.)", this.TxtWCapital, "TxtWCapital", 92, 200);
             this.TxtWCapital.TextType = enTextType.typUnsingedReal;
-            Row(this.GrpBRI, this.label36, "label36", "Whether all tax returns are filed", this.CmbTaxReturns, "CmbTaxReturns", 124, 200);
-            Row(this.GrpBRI, this.label37, "label37", "Entitlement certificate no.", this.TxtECNo, "TxtECNo", 150, 200);
-            Row(this.GrpBRI, this.label38, "label38", "Entitlement certificate date", this.TxtECDate, "TxtECDate", 176, 200);
-            Row(this.GrpBRI, this.label40, "label40", "Whether profession tax dues are paid", this.CmbDuePTax, "CmbDuePTax", 202, 200);
-            Row(this.GrpBRI, this.label41, "label41", "Central excise registration no.", this.TxtECCNo, "TxtECCNo", 228, 200);
-            Row(this.GrpBRI, this.label43, "label43", "Import export code (IEC)", this.TxtIECCode, "TxtIECCode", 254, 200);
-            Row(this.GrpBRI, this.label44, "label44", "Change in the business address", this.CmbChBussAdd, "CmbChBussAdd", 280, 200);
-            Row(this.GrpBRI, this.label39, "label39", "Change in an additional place of business", this.CmbChAddBussAdd, "CmbChAddBussAdd", 306, 200);
-            Put(this.GrpBRI, this.GrdComm, "GrdComm", 10, 335, 600, 105, null);
-            Put(this.GrpBRI, this.CmdImport, "CmdImport", 620, 335, 120, 28, "&Import Top 5");
+            Row(this.GrpBRI, this.label36, "label36", "Whether all tax returns are filed", this.CmbTaxReturns, "CmbTaxReturns", 116, 200);
+            Row(this.GrpBRI, this.label37, "label37", "Entitlement certificate no.", this.TxtECNo, "TxtECNo", 140, 200);
+            Row(this.GrpBRI, this.label38, "label38", "Entitlement certificate date", this.TxtECDate, "TxtECDate", 164, 200);
+            Row(this.GrpBRI, this.label40, "label40", "Whether profession tax dues are paid", this.CmbDuePTax, "CmbDuePTax", 188, 200);
+            Row(this.GrpBRI, this.label41, "label41", "Central excise registration no.", this.TxtECCNo, "TxtECCNo", 212, 200);
+            Row(this.GrpBRI, this.label43, "label43", "Import export code (IEC)", this.TxtIECCode, "TxtIECCode", 236, 200);
+            Row(this.GrpBRI, this.label44, "label44", "Change in the business address", this.CmbChBussAdd, "CmbChBussAdd", 260, 200);
+            Row(this.GrpBRI, this.label39, "label39", "Change in an additional place of business", this.CmbChAddBussAdd, "CmbChAddBussAdd", 284, 200);
+            Put(this.GrpBRI, this.GrdComm, "GrdComm", 10, 310, 600, 134, null);
+            Put(this.GrpBRI, this.CmdImport, "CmdImport", 620, 310, 120, 28, "&Import Top 5");
             this.label38.Click += new System.EventHandler(this.label38_Click);
             this.CmbTaxReturns.KeyDown += new KeyEventHandler(this.CmbTaxReturns_KeyDown);
             this.CmbDuePTax.KeyDown += new KeyEventHandler(this.CmbDuePTax_KeyDown);
@@ -331,8 +331,7 @@ namespace ValraNex
             this.openFileDialog1.Filter = "Excel Files |*.xls";
 
             // FrmPart12
-            this.AutoScaleDimensions = new SizeF(6F, 13F);
-            this.AutoScaleMode = AutoScaleMode.Font;
+            this.AutoScaleMode = AutoScaleMode.None;
             this.ClientSize = new Size(981, 617);
             this.Name = "FrmPart12";
             this.Text = "Audit Report (Form 704) Part I & II";

@@ -129,7 +129,7 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>The value: numbers as double, dates as DateTime, text, bool; null when empty.</summary>
-        public dynamic Value
+        public object Value
         {
             get
             {
@@ -147,7 +147,7 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>The value as Excel's Value2: dates stay numbers.</summary>
-        public dynamic Value2
+        public object Value2
         {
             get
             {
@@ -187,7 +187,7 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>The value as the cell shows it.</summary>
-        public dynamic Text
+        public object Text
         {
             get
             {

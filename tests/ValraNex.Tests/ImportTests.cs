@@ -25,7 +25,7 @@ namespace ValraNex.Tests
             ISheet sh = wb.GetSheetAt(nSheets - 1);
             // as in the government template, every rate and amount cell holds a number
             for (int r = 19; r < 150; r++)
-                foreach (int c in new[] { 5, 6, 9, 14, 18, 21, 24 })
+                foreach (int c in new[] { 9, 14, 18, 21, 24 })
                     (sh.GetRow(r) ?? sh.CreateRow(r)).CreateCell(c).SetCellValue(0);
             for (int i = 0; i < cells.Length; i += 3)
             {
@@ -94,6 +94,81 @@ namespace ValraNex.Tests
             shown.AddRange(Run(f, "CmdProceed_Click"));
             File.AppendAllText("/tmp/imports-x/probe.txt", string.Join(" / ", shown) + "\n");
             Dump(con, cType + " " + bOver);
+        }
+
+        [Theory]
+        [InlineData(1, false)]
+        [InlineData(1, true)]
+        [InlineData(0, false)]
+        public void Probe231(int nPrc, bool bOver)
+        {
+            clsDBConnection con = TestData.NewDatabase();
+            TestData.SelectReturn(con, 1, 2012, 21, 1, 1);
+            List<object> cells = new List<object> { 2, 2, "FORM_231" };
+            for (int r = 20; r < 70; r++) { cells.Add(r); cells.Add(22); cells.Add(r * 10.0); cells.Add(r); cells.Add(10); cells.Add(r * 100.0); cells.Add(r); cells.Add(15); cells.Add(r * 1000.0); cells.Add(r); cells.Add(25); cells.Add(r * 1.0); }
+            foreach (int r in new[] { 38, 39, 42, 43, 52, 53, 60 }) { cells.Add(r); cells.Add(6); cells.Add(0.125); cells.Add(r); cells.Add(7); cells.Add(0.05); }
+            string path = Book(2, cells.ToArray());
+            FrmImportFrom231 f = new FrmImportFrom231();
+            f.Show();
+            Ctl<TextBox>(f, "TxtPath").Text = path;
+            Ctl<RadioButton>(f, bOver ? "OptOverWrite" : "OptAppend").Checked = true;
+            Microsoft.Office.Interop.Excel.Workbook wb = new Microsoft.Office.Interop.Excel.Application().Workbooks.Add(path);
+            f.GetType().GetMethod("Import231", Any).Invoke(f, new object[] { nPrc, con, wb });
+            DataGridView g = Ctl<DataGridView>(f, "DGCommon");
+            System.Text.StringBuilder sb = new System.Text.StringBuilder("grid " + Ctl<GroupBox>(f, "groupBox1").Text + "\n");
+            foreach (DataGridViewRow r in g.Rows) sb.AppendLine(string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value))));
+            File.AppendAllText("/tmp/imports-x/probe.txt", sb.ToString());
+            List<string> shown = Run(f, "CmdOk_Click");
+            File.AppendAllText("/tmp/imports-x/probe.txt", string.Join(" / ", shown) + "\n");
+            foreach (string t in new[] { "tblSalesPurchases", "TblPurUnRegDealer", "tblDetailTaxFree", "tblInterStateTurnover", "TbltaxInterStateDtl", "tblSalesDetails", "tblSalesWithinInvoice", "tblTaxableInterstateSale" })
+                foreach (System.Data.DataRow r in con.Execute("select * from " + t, t).Rows)
+                    File.AppendAllText("/tmp/imports-x/probe.txt", t + ": " + string.Join("|", r.ItemArray) + "\n");
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ProbeSch3(bool bOver)
+        {
+            clsDBConnection con = TestData.NewDatabase();
+            TestData.SelectReturn(con, 1, 2012, 21, 1, 1);
+            List<object> cells = new List<object> { 2, 2, "FORM_233" };
+            for (int r = 20; r < 150; r++) { cells.Add(r); cells.Add(22); cells.Add(r * 10.0); cells.Add(r); cells.Add(25); cells.Add(r * 1.0); cells.Add(r); cells.Add(10); cells.Add(r * 100.0); cells.Add(r); cells.Add(15); cells.Add(r * 1000.0); cells.Add(r); cells.Add(19); cells.Add(r * 3.0); }
+            foreach (int r in new[] { 81, 82, 110, 111, 42 }) { cells.Add(r); cells.Add(6); cells.Add(0.125); cells.Add(r); cells.Add(7); cells.Add(0.05); }
+            string path = Book(2, cells.ToArray());
+            FrmRemSch3 f = new FrmRemSch3();
+            Ctl<TextBox>(f, "TxtPath").Text = path;
+            Ctl<RadioButton>(f, bOver ? "OptOverWrite" : "OptAppend").Checked = true;
+            Tick(f, "ChkAsPerReturn", "ChkAsPerAudit");
+            Ctl<CheckBox>(f, "CkhSelectAll").Checked = true;
+            f.GetType().GetMethod("CkhSelectAll_Click", Any).Invoke(f, new object[] { f, EventArgs.Empty });
+            List<string> shown = Run(f, "CmdProceed_Click");
+            shown.AddRange(Run(f, "CmdProceed_Click"));
+            File.AppendAllText("/tmp/imports-x/probe.txt", string.Join(" / ", shown) + "\n");
+            Dump(con, "Sch3 " + bOver);
+        }
+
+        [Fact]
+        public void ProbeReg()
+        {
+            clsDBConnection con = TestData.NewDatabase();
+            TestData.SelectReturn(con, 1, 2012, 21, 1, 1);
+            ClsERegistration er = new ClsERegistration();
+            List<string> res = new List<string>();
+            foreach (string r in new[] { "Vol", "Const", "Part", "Exced", "General", "ReturnDetail", "Excee", "Sales", "Purchase", "GeneralPlaces", "GeneralBank", "Owners", "Commo", "KeyPerson", "PT", "Particulars", "Entry" })
+            {
+                try { res.Add(r + ":" + er.RegAll(r).Rows.Count); } catch (Exception e) { res.Add(r + " FAIL " + e.Message); }
+            }
+            try { res.Add("RegDetail:" + er.RegDetail().Rows.Count + " " + er.RegDetail().Rows[0]["cClientName"]); } catch (Exception e) { res.Add("RegDetail FAIL " + e.Message); }
+            try { res.Add("RegVat:" + er.RegVatDetail().Rows.Count); } catch (Exception e) { res.Add("RegVat FAIL " + e.Message); }
+            try { ClsERegistration.PANNo = "ABCDE1234F"; ClsERegistration.Registration_type = "VAT"; er.SaveReaquestId("R1"); er.SaveReaquestId("R1"); res.Add("Req:" + con.ExecuteResult("select count(*) from TblRegisrationRequest")); } catch (Exception e) { res.Add("Req FAIL " + e.Message); }
+            try { res.Add("Nature:" + er.FillNatureWork("1") + " Entry:" + er.Entry_SubEntry("1")); } catch (Exception e) { res.Add("Nature FAIL " + e.Message); }
+            foreach (string t in new[] { "VAT", "CST", "PTEC", "PTRC" })
+            {
+                try { ClsERegistration.Registration_type = t; frmOLRegistration f = new frmOLRegistration(); f.Show(); Application.DoEvents(); f.Close(); res.Add("open " + t); } catch (Exception e) { res.Add("open " + t + " FAIL " + e); }
+            }
+            try { FrmImportSite f = new FrmImportSite(); f.Show(); Application.DoEvents(); f.Close(); res.Add("site open"); } catch (Exception e) { res.Add("site FAIL " + e); }
+            File.AppendAllText("/tmp/imports-x/probe.txt", string.Join("\n", res) + "\n");
         }
 
         [Fact]

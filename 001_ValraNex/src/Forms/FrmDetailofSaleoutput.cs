@@ -28,7 +28,7 @@ namespace ValraNex.Forms
             };
             TxtNet = AddBox("", "Net turnover", 10, 200, true);
             GrdRates = AddGrid(10, 235, 740, 190);
-            AddCol(GrdRates, "nRates", "Rate of Composition (%)", 'A', 150);
+            AddCol(GrdRates, "nRates", "Rate of Composition (%)", 'P', 150);
             AddCol(GrdRates, "nSalesAmt", "Turnover", 'A', 150);
             AddCol(GrdRates, "nTax", "Tax", 'R', 150);
         }

@@ -82,13 +82,19 @@ namespace ValraNex
         }
 
         /// <summary>
-        /// Full name of the e-file vName in the save folder, or "" after telling what is missing.
+        /// Full name of the e-file vName in the save folder, or "" after telling what is missing
+        /// (a client, a return of the selected period, the folder).
         /// </summary>
         private string SavePath(string vName)
         {
             if (clsCommon.vCodeNo == 0)
             {
                 MessageBox.Show("Please Select Client", "Bravetix eMVAT", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return "";
+            }
+            if (new clsDBConnection().setDataSetParam("Select nReturnID from tblReturnTaxPeriod where nCodeNo = ? and nFinYear = ? and nPeriod = ? and nReturnID = ?", "tblReturnTaxPeriod", clsCommon.vCodeNo, clsCommon.nFyear, clsCommon.nPeriodID, clsCommon.nReturnId).Rows.Count == 0)
+            {
+                MessageBox.Show("Please Select Period ", "Bravetix eMVAT", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return "";
             }
             if (TxtSavePath.Text.Trim() == "")
@@ -105,7 +111,7 @@ namespace ValraNex
                 MessageBox.Show(ex.Message, "Bravetix eMVAT", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return "";
             }
-            return TxtSavePath.Text.Trim() + "\\" + Periodname() + vName;
+            return Path.Combine(TxtSavePath.Text.Trim(), Periodname() + vName);
         }
 
         /// <summary>

@@ -48,7 +48,7 @@ namespace ValraNex.Forms
             CmdSaleOutput.Click += delegate { clsCommon.funOpenForm(new FrmDetailofSaleoutput(), true, false); };
             Grp.Controls.Add(CmdSaleOutput);
             GrdRates = AddGrid(10, 235, 740, 190);
-            AddCol(GrdRates, "nRate", "Rate of Tax (%)", 'A', 150);
+            AddCol(GrdRates, "nRate", "Rate of Tax (%)", 'P', 150);
             AddCol(GrdRates, "nAmount", "Turnover", 'A', 150);
             AddCol(GrdRates, "nTaxAmount", "Tax", 'R', 150);
         }

@@ -130,12 +130,15 @@ namespace ValraNex.Forms
             return vMarks;
         }
 
-        /// <summary>An amount cell or box: blank counts as 0; anything else must be a number.</summary>
-        public static bool IsAmount(object vValue)
+        /// <summary>
+        /// An amount cell: blank counts as 0; anything else must be a number, in whole rupees
+        /// unless it is a rate (the return screens add these figures up as whole numbers).
+        /// </summary>
+        public static bool IsAmount(object vValue, bool bRate)
         {
             double nValue;
             string vText = Convert.ToString(vValue).Trim();
-            return vText == "" || double.TryParse(vText, NumberStyles.Float, CultureInfo.InvariantCulture, out nValue);
+            return vText == "" || (double.TryParse(vText, NumberStyles.Float, CultureInfo.InvariantCulture, out nValue) && (bRate || nValue == Math.Floor(nValue)));
         }
 
         protected static double Num(object vValue)
@@ -192,8 +195,8 @@ namespace ValraNex.Forms
         }
 
         /// <summary>
-        /// Adds a column named after its table column. vKind: 'A' amount, 'R' amount worked out
-        /// (read-only), 'T' text, 'C' tick stored 1/0, 'Y' tick stored 1/2.
+        /// Adds a column named after its table column. vKind: 'A' amount in rupees, 'P' rate (%),
+        /// 'R' amount worked out (read-only), 'T' text, 'C' tick stored 1/0, 'Y' tick stored 1/2.
         /// </summary>
         protected DataGridViewColumn AddCol(DataGridView vGrd, string vName, string vHeader, char vKind, int nWidth)
         {
@@ -204,7 +207,7 @@ namespace ValraNex.Forms
             vCol.Tag = vKind;
             vCol.SortMode = DataGridViewColumnSortMode.NotSortable;
             vCol.ReadOnly = vKind == 'R';
-            if (vKind == 'A' || vKind == 'R')
+            if (vKind == 'A' || vKind == 'P' || vKind == 'R')
                 vCol.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             if (vKind == 'R')
                 vCol.DefaultCellStyle.BackColor = SystemColors.Control;
@@ -222,14 +225,28 @@ namespace ValraNex.Forms
             TextBox vEdit = e.Control as TextBox;
             if (vEdit == null) return;
             vEdit.KeyPress -= AmountKeyPress;
-            if (Kind(((DataGridView)sender).CurrentCell.OwningColumn) == 'A')
+            vEdit.KeyPress -= RateKeyPress;
+            char vKind = Kind(((DataGridView)sender).CurrentCell.OwningColumn);
+            if (vKind == 'A')
                 vEdit.KeyPress += AmountKeyPress;
+            else if (vKind == 'P')
+                vEdit.KeyPress += RateKeyPress;
         }
 
-        /// <summary>Only digits, '.' and backspace go into an amount cell.</summary>
+        /// <summary>Only digits and backspace go into an amount cell; a rate also takes '.'.</summary>
         private void AmountKeyPress(object sender, KeyPressEventArgs e)
         {
-            if ((e.KeyChar < 48 || e.KeyChar > 57) && e.KeyChar != 8 && e.KeyChar != 46)
+            NumberKeyPress(e, false);
+        }
+
+        private void RateKeyPress(object sender, KeyPressEventArgs e)
+        {
+            NumberKeyPress(e, true);
+        }
+
+        private static void NumberKeyPress(KeyPressEventArgs e, bool bRate)
+        {
+            if ((e.KeyChar < 48 || e.KeyChar > 57) && e.KeyChar != 8 && !(bRate && e.KeyChar == 46))
             {
                 MessageBox.Show("Value Must be Numeric", "Bravetix e MVAT", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 e.Handled = true;
@@ -239,7 +256,8 @@ namespace ValraNex.Forms
         private void Grid_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             DataGridView vGrd = (DataGridView)sender;
-            if (Kind(vGrd.Columns[e.ColumnIndex]) == 'A' && !IsAmount(e.FormattedValue))
+            char vKind = Kind(vGrd.Columns[e.ColumnIndex]);
+            if ((vKind == 'A' || vKind == 'P') && !IsAmount(e.FormattedValue, vKind == 'P'))
             {
                 MessageBox.Show("Value Must be Numeric", "Bravetix e MVAT", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 e.Cancel = true;
@@ -284,7 +302,7 @@ namespace ValraNex.Forms
         {
             foreach (DataGridViewRow vRow in vGrd.Rows)
                 foreach (DataGridViewColumn vCol in vGrd.Columns)
-                    if (!vRow.IsNewRow && Kind(vCol) == 'A' && !IsAmount(vRow.Cells[vCol.Index].Value))
+                    if (!vRow.IsNewRow && (Kind(vCol) == 'A' || Kind(vCol) == 'P') && !IsAmount(vRow.Cells[vCol.Index].Value, Kind(vCol) == 'P'))
                         return vRow.Index;
             return -1;
         }
@@ -292,7 +310,7 @@ namespace ValraNex.Forms
         private static bool IsBlank(DataGridViewRow vRow)
         {
             foreach (DataGridViewCell vCell in vRow.Cells)
-                if (Kind(vCell.OwningColumn) == 'A' ? Num(vCell.Value) != 0 : Kind(vCell.OwningColumn) == 'T' && vCell is DataGridViewTextBoxCell && Convert.ToString(vCell.Value).Trim() != "")
+                if (Kind(vCell.OwningColumn) == 'A' || Kind(vCell.OwningColumn) == 'P' ? Num(vCell.Value) != 0 : Kind(vCell.OwningColumn) == 'T' && vCell is DataGridViewTextBoxCell && Convert.ToString(vCell.Value).Trim() != "")
                     return false;
             return true;
         }
@@ -344,7 +362,7 @@ namespace ValraNex.Forms
         #region Boxes
 
         /// <summary>
-        /// An amount box named after its table column, with its caption on the left (none when
+        /// An amount box (whole rupees) named after its table column, with its caption on the left (none when
         /// vCaption is null). Leaving a box works the totals out again.
         /// </summary>
         protected KDKText AddBox(string vName, string vCaption, int x, int y, bool bReadOnly)
@@ -360,7 +378,7 @@ namespace ValraNex.Forms
             }
             KDKText vBox = new KDKText();
             vBox.Name = vName;
-            vBox.TextType = enTextType.typSingedReal;
+            vBox.TextType = enTextType.typSingedInt;
             vBox.Location = new Point(x, y);
             vBox.Size = new Size(110, 20);
             vBox.ReadOnly = bReadOnly;

@@ -13,19 +13,19 @@ namespace ValraNex.Forms
     {
         private readonly DataGridView GrdPurchase;
 
-        public FrmPurchaseRegister() : base("Purchases (Input Tax)", 1000, 420)
+        public FrmPurchaseRegister() : base("Purchases (Input Tax)", 940, 420)
         {
-            GrdPurchase = AddGrid(10, 20, 980, 350);
-            AddCol(GrdPurchase, "nRate", "Rate of Tax (%)", 'A', 65);
+            GrdPurchase = AddGrid(10, 20, 920, 350);
+            AddCol(GrdPurchase, "nRate", "Rate of Tax (%)", 'P', 65);
             AddCol(GrdPurchase, "nTaxIncluded", "Tax Included", 'C', 55);
-            AddCol(GrdPurchase, "nTaxGrossPurchases", "Purchases", 'A', 100);
+            AddCol(GrdPurchase, "nTaxGrossPurchases", "Purchases", 'A', 95);
             AddCol(GrdPurchase, "nGoodReturned", "Goods Returned / Discount", 'A', 95);
             AddCol(GrdPurchase, "nTax", "Tax on Purchases", 'R', 80);
             AddCol(GrdPurchase, "nTaxAmount", "Tax on Returns", 'R', 80);
-            AddCol(GrdPurchase, "nNetPurchases", "Net Purchases", 'R', 100);
+            AddCol(GrdPurchase, "nNetPurchases", "Net Purchases", 'R', 95);
             AddCol(GrdPurchase, "nNetTax", "Net Tax (Input Credit)", 'R', 90);
-            AddCol(GrdPurchase, "nRedRate", "Reduction Rate (%)", 'A', 70);
-            AddCol(GrdPurchase, "nRedPurchase", "Purchases for Reduction", 'A', 95);
+            AddCol(GrdPurchase, "nRedRate", "Reduction Rate (%)", 'P', 70);
+            AddCol(GrdPurchase, "nRedPurchase", "Purchases for Reduction", 'A', 85);
             AddCol(GrdPurchase, "nReduction", "Reduction", 'R', 80);
             AddCol(GrdPurchase, "cTypePurchase", "", 'T', 10).Visible = false;
         }

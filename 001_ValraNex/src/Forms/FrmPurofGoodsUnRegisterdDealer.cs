@@ -16,7 +16,7 @@ namespace ValraNex.Forms
         {
             GrdPurchase = AddGrid(10, 20, 880, 350);
             AddCol(GrdPurchase, "nPurApplicable", "Purchase Tax Applicable", 'Y', 75);
-            AddCol(GrdPurchase, "nRate", "Rate of Tax (%)", 'A', 70);
+            AddCol(GrdPurchase, "nRate", "Rate of Tax (%)", 'P', 70);
             AddCol(GrdPurchase, "nTaxIncluded", "Tax Included", 'C', 60);
             AddCol(GrdPurchase, "nGrossPur", "Gross Purchases", 'A', 110);
             AddCol(GrdPurchase, "nPurReturn", "Purchase Returns", 'A', 100);

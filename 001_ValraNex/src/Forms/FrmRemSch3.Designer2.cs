@@ -11,6 +11,11 @@ namespace ValraNex.Forms
 
         private void InitializeComponent()
         {
+            this.label1 = new System.Windows.Forms.Label();
+            this.TxtPath = new System.Windows.Forms.TextBox();
+            this.CmdBrowse = new System.Windows.Forms.Button();
+            this.CmdProceed = new System.Windows.Forms.Button();
+            this.OFD = new System.Windows.Forms.OpenFileDialog();
             this.OptAppend = new System.Windows.Forms.RadioButton();
             this.OptOverWrite = new System.Windows.Forms.RadioButton();
             this.ChkAsPerReturn = new System.Windows.Forms.CheckBox();
@@ -39,12 +44,35 @@ namespace ValraNex.Forms
             this.groupBox2.SuspendLayout();
             this.SuspendLayout();
             // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(12, 15);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(55, 13);
+            this.label1.Text = "REM File";
+            // 
+            // TxtPath
+            // 
+            this.TxtPath.Location = new System.Drawing.Point(80, 12);
+            this.TxtPath.Name = "TxtPath";
+            this.TxtPath.Size = new System.Drawing.Size(450, 20);
+            // 
+            // CmdBrowse
+            // 
+            this.CmdBrowse.Location = new System.Drawing.Point(540, 10);
+            this.CmdBrowse.Name = "CmdBrowse";
+            this.CmdBrowse.Size = new System.Drawing.Size(88, 24);
+            this.CmdBrowse.Text = "&Browse...";
+            this.CmdBrowse.UseVisualStyleBackColor = true;
+            this.CmdBrowse.Click += new System.EventHandler(this.CmdBrowse_Click);
+            // 
             // OptAppend
             // 
             this.OptAppend.AutoSize = true;
             this.OptAppend.Checked = true;
             this.OptAppend.TabStop = true;
-            this.OptAppend.Location = new System.Drawing.Point(12, 15);
+            this.OptAppend.Location = new System.Drawing.Point(12, 47);
             this.OptAppend.Name = "OptAppend";
             this.OptAppend.Size = new System.Drawing.Size(70, 17);
             this.OptAppend.TabIndex = 0;
@@ -55,7 +83,7 @@ namespace ValraNex.Forms
             // OptOverWrite
             // 
             this.OptOverWrite.AutoSize = true;
-            this.OptOverWrite.Location = new System.Drawing.Point(100, 15);
+            this.OptOverWrite.Location = new System.Drawing.Point(100, 47);
             this.OptOverWrite.Name = "OptOverWrite";
             this.OptOverWrite.Size = new System.Drawing.Size(80, 17);
             this.OptOverWrite.TabIndex = 1;
@@ -66,7 +94,7 @@ namespace ValraNex.Forms
             // ChkAsPerReturn
             // 
             this.ChkAsPerReturn.AutoSize = true;
-            this.ChkAsPerReturn.Location = new System.Drawing.Point(230, 15);
+            this.ChkAsPerReturn.Location = new System.Drawing.Point(230, 47);
             this.ChkAsPerReturn.Name = "ChkAsPerReturn";
             this.ChkAsPerReturn.Size = new System.Drawing.Size(100, 17);
             this.ChkAsPerReturn.TabIndex = 2;
@@ -76,7 +104,7 @@ namespace ValraNex.Forms
             // ChkAsPerAudit
             // 
             this.ChkAsPerAudit.AutoSize = true;
-            this.ChkAsPerAudit.Location = new System.Drawing.Point(350, 15);
+            this.ChkAsPerAudit.Location = new System.Drawing.Point(350, 47);
             this.ChkAsPerAudit.Name = "ChkAsPerAudit";
             this.ChkAsPerAudit.Size = new System.Drawing.Size(100, 17);
             this.ChkAsPerAudit.TabIndex = 3;
@@ -91,7 +119,7 @@ namespace ValraNex.Forms
             this.groupBox1.Controls.Add(this.ChkCompCST);
             this.groupBox1.Controls.Add(this.ChkRAO);
             this.groupBox1.Controls.Add(this.ChkAmtpaid);
-            this.groupBox1.Location = new System.Drawing.Point(12, 44);
+            this.groupBox1.Location = new System.Drawing.Point(12, 76);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new System.Drawing.Size(300, 330);
             this.groupBox1.TabIndex = 4;
@@ -172,7 +200,7 @@ namespace ValraNex.Forms
             this.groupBox2.Controls.Add(this.ChkTaxPay);
             this.groupBox2.Controls.Add(this.ChkRAO3);
             this.groupBox2.Controls.Add(this.ChkAmtPaid3);
-            this.groupBox2.Location = new System.Drawing.Point(328, 44);
+            this.groupBox2.Location = new System.Drawing.Point(328, 76);
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Size = new System.Drawing.Size(300, 330);
             this.groupBox2.TabIndex = 5;
@@ -278,6 +306,7 @@ namespace ValraNex.Forms
             this.ChkRAO3.TabIndex = 9;
             this.ChkRAO3.Text = "Details of RAO";
             this.ChkRAO3.UseVisualStyleBackColor = true;
+            this.ChkRAO3.Enabled = false;
             // 
             // ChkAmtPaid3
             // 
@@ -288,11 +317,12 @@ namespace ValraNex.Forms
             this.ChkAmtPaid3.TabIndex = 10;
             this.ChkAmtPaid3.Text = "Amount Paid / Challans";
             this.ChkAmtPaid3.UseVisualStyleBackColor = true;
+            this.ChkAmtPaid3.Enabled = false;
             // 
             // CkhSelectAll
             // 
             this.CkhSelectAll.AutoSize = true;
-            this.CkhSelectAll.Location = new System.Drawing.Point(12, 386);
+            this.CkhSelectAll.Location = new System.Drawing.Point(12, 418);
             this.CkhSelectAll.Name = "CkhSelectAll";
             this.CkhSelectAll.Size = new System.Drawing.Size(80, 17);
             this.CkhSelectAll.TabIndex = 6;
@@ -300,12 +330,24 @@ namespace ValraNex.Forms
             this.CkhSelectAll.UseVisualStyleBackColor = true;
             this.CkhSelectAll.Click += new System.EventHandler(this.CkhSelectAll_Click);
             // 
+            // CmdProceed
+            // 
+            this.CmdProceed.Location = new System.Drawing.Point(540, 414);
+            this.CmdProceed.Name = "CmdProceed";
+            this.CmdProceed.Size = new System.Drawing.Size(88, 25);
+            this.CmdProceed.Text = "&Proceed";
+            this.CmdProceed.UseVisualStyleBackColor = true;
+            this.CmdProceed.Click += new System.EventHandler(this.CmdProceed_Click);
+            // 
             // FrmRemSch3
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(640, 415);
+            this.ClientSize = new System.Drawing.Size(640, 451);
             this.Text = "Import From REM e-Return (Schedule III)";
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.TxtPath);
+            this.Controls.Add(this.CmdBrowse);
             this.Controls.Add(this.OptAppend);
             this.Controls.Add(this.OptOverWrite);
             this.Controls.Add(this.ChkAsPerReturn);
@@ -313,6 +355,7 @@ namespace ValraNex.Forms
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.groupBox2);
             this.Controls.Add(this.CkhSelectAll);
+            this.Controls.Add(this.CmdProceed);
             this.Name = "FrmRemSch3";
             this.groupBox2.ResumeLayout(false);
             this.groupBox2.PerformLayout();
@@ -322,6 +365,11 @@ namespace ValraNex.Forms
             this.PerformLayout();
         }
 
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.TextBox TxtPath;
+        private System.Windows.Forms.Button CmdBrowse;
+        private System.Windows.Forms.Button CmdProceed;
+        private System.Windows.Forms.OpenFileDialog OFD;
         private System.Windows.Forms.RadioButton OptAppend;
         private System.Windows.Forms.RadioButton OptOverWrite;
         private System.Windows.Forms.GroupBox groupBox1;

@@ -14,7 +14,7 @@ namespace ValraNex.Forms
         public FrmSalesInvoice() : base("Sales within the State", 900, 420)
         {
             GrdSales = AddGrid(10, 20, 880, 350);
-            AddCol(GrdSales, "nRate", "Rate of Tax (%)", 'A', 70);
+            AddCol(GrdSales, "nRate", "Rate of Tax (%)", 'P', 70);
             AddCol(GrdSales, "nTaxIncluded", "Tax Included", 'C', 60);
             AddCol(GrdSales, "nGrossTurnover", "Gross Turnover", 'A', 110);
             AddCol(GrdSales, "nGoodReturned", "Goods Returned", 'A', 100);

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace ValraNex.Forms
@@ -13,9 +14,9 @@ namespace ValraNex.Forms
     {
         private readonly DataGridView GrdInterState;
 
-        public FrmTaxableinterstateSale() : base("Taxable Inter-State Sales", 1000, 420)
+        public FrmTaxableinterstateSale() : base("Taxable Inter-State Sales", 940, 420)
         {
-            GrdInterState = AddGrid(10, 20, 980, 350);
+            GrdInterState = AddGrid(10, 20, 920, 350);
             DataGridViewComboBoxColumn vSection = new DataGridViewComboBoxColumn();
             vSection.Name = "cSection";
             vSection.HeaderText = "Section";
@@ -23,12 +24,11 @@ namespace ValraNex.Forms
             vSection.Tag = 'T';
             vSection.Items.AddRange("8(1)", "8(2)", "8(5)");
             GrdInterState.Columns.Add(vSection);
-            GrdInterState.DefaultValuesNeeded += delegate(object s, DataGridViewRowEventArgs e) { e.Row.Cells["cSection"].Value = "8(1)"; };
-            AddCol(GrdInterState, "nRate", "Rate of Tax (%)", 'A', 60);
+            AddCol(GrdInterState, "nRate", "Rate of Tax (%)", 'P', 60);
             AddCol(GrdInterState, "nTaxIncluded", "Tax Included", 'C', 50);
-            AddCol(GrdInterState, "nGrossTurnover", "Gross Turnover", 'A', 100);
+            AddCol(GrdInterState, "nGrossTurnover", "Gross Turnover", 'A', 95);
             AddCol(GrdInterState, "nFreight", "Freight", 'A', 80);
-            AddCol(GrdInterState, "nGoodReturned", "Goods Returned", 'A', 90);
+            AddCol(GrdInterState, "nGoodReturned", "Goods Returned", 'A', 85);
             AddCol(GrdInterState, "nTaxGrossSales", "Tax on Gross Sales", 'R', 85);
             AddCol(GrdInterState, "nTaxSalesReturn", "Tax on Sales Returns", 'R', 85);
             AddCol(GrdInterState, "nNetTurnOver", "Net Taxable Turnover", 'R', 100);
@@ -36,9 +36,14 @@ namespace ValraNex.Forms
             AddCol(GrdInterState, "nCSTCollected", "CST Collected", 'R', 90);
         }
 
-        /// <summary>Freight is taken out of the turnover before the tax is worked out.</summary>
+        /// <summary>
+        /// A row without a section is a sale against form C, 8(1). Freight is taken out of the
+        /// turnover before the tax is worked out.
+        /// </summary>
         protected override void ComputeRow(DataGridViewRow vRow)
         {
+            if (Convert.ToString(vRow.Cells["cSection"].Value) == "")
+                vRow.Cells["cSection"].Value = "8(1)";
             double[] nTax = TaxByRate(Cell(vRow, "nRate"), Ticked(vRow, "nTaxIncluded"), Cell(vRow, "nGrossTurnover") - Cell(vRow, "nFreight"), Cell(vRow, "nGoodReturned"));
             vRow.Cells["nTaxGrossSales"].Value = nTax[0];
             vRow.Cells["nTaxSalesReturn"].Value = nTax[1];

@@ -1,0 +1,208 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using NPOI.SS.Util;
+using ValraNex.Forms;
+using Xunit;
+
+namespace ValraNex.Tests
+{
+    /// <summary>
+    /// The e-file generators on a return saved with TestData, read back from the saved .xls; the
+    /// e-filing screen's checks; the error sheet of an e-file.
+    /// </summary>
+    public class EFileTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        /// <summary>Client 1 (TIN 27123456789V), first half of 2008, with sales, challans and annexure rows.</summary>
+        static clsDBConnection Return()
+        {
+            clsDBConnection con = TestData.NewDatabase();
+            TestData.SelectReturn(con, 1, 2008, 17, 0, 0);
+            object[] key = { "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 17, "nReturnID", 0 };
+            TestData.Insert(con, "tblSalesWithinInvoice", key.Concat(new object[] { "nID", 1, "nRate", 12.5, "nNetTurnOver", 100000, "nTaxGrossSales", 12500, "nVatPayable", 12500 }).ToArray());
+            TestData.Insert(con, "tblInterStateTurnover", key.Concat(new object[] { "nSalesOutState", 50000 }).ToArray());
+            foreach (string cNature in new[] { "VAT", "CST" })
+                TestData.Insert(con, "tblVATTaxChallanDtl", key.Concat(new object[] { "nID", cNature == "VAT" ? 1 : 2, "cNature", cNature, "cChallanNo", cNature + "1001", "nAmtDeposited", 8500, "cDateofPayment", "25/10/2008", "cNameofBank", "Bank Of Maharastra", "cChallanType", "Alongwith Original Return" }).ToArray());
+            TestData.Insert(con, "tblForm801", "nCodeNo", 1, "nFinYear", 2008, "cTableId", "TreeNodePart1AnnXJ12NonAudit", "cTINCustSupp", "27111111111", "nTaxAmount", 500, "nOutputAmount", 4000);
+            TestData.Insert(con, "tbl501sub", "nCodeNo", 1, "nFinYear", 2008, "nReturnID", 0, "nID", 1, "nAmount", 7500);
+            TestData.Insert(con, "tblCustomer1", "nRecID", 1, "cName", "Gupta Traders");
+            TestData.Insert(con, "TblStatutoryForm", "nCodeNo", 1, "CFormType", "C Form", "CNameDealer", "1", "nValue", 25000);
+            return con;
+        }
+
+        /// <summary>Runs a job, answering every message box it shows with OK; gives the texts shown.</summary>
+        static List<string> Answering(Action job)
+        {
+            List<string> shown = new List<string>();
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    shown.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
+                    box.DialogResult = DialogResult.OK;
+                }
+            };
+            t.Start();
+            try { job(); }
+            finally { t.Stop(); t.Dispose(); }
+            return shown;
+        }
+
+        /// <summary>The value of a cell of the saved workbook: a number, a text or null.</summary>
+        static object Cell(string file, int nSheet, string cAddress)
+        {
+            using (FileStream fs = File.OpenRead(file))
+            {
+                CellReference r = new CellReference(cAddress);
+                ICell c = new HSSFWorkbook(fs).GetSheetAt(nSheet).GetRow(r.Row)?.GetCell(r.Col);
+                return c == null ? null : c.CellType == CellType.Numeric ? (object)c.NumericCellValue : c.StringCellValue;
+            }
+        }
+
+        static string Saved(string cName, Action<string> job)
+        {
+            string file = Path.Combine(Path.GetDirectoryName(clsCommon.vDataPath), cName);
+            // the annual e-files end by opening the saved file, which no program here does
+            Answering(() => { try { job(file); } catch (Win32Exception) { } });
+            Assert.True(File.Exists(file), cName + " not saved");
+            return file;
+        }
+
+        [Theory]
+        [InlineData("231", "J38", 100000.0, "T120", "Bank of Maharashtra")]
+        [InlineData("232", "G106", 8500.0, "B106", "VAT1001")]
+        [InlineData("233", "J81", 100000.0, "B167", "VAT1001")]
+        public void PeriodicVatReturnHoldsSalesAndChallans(string cForm, string cCell1, object value1, string cCell2, object value2)
+        {
+            Return();
+            string file = Saved(cForm + ".xls", f =>
+            {
+                if (cForm == "231") new ClseFile231().EFile231(f);
+                else if (cForm == "232") new ClsEfiling232().Efiling232(f);
+                else new ClsEfiling233().Efiling233(f);
+            });
+            Assert.Equal("27123456789V", Cell(file, 1, "H4"));
+            Assert.Equal(value1, Cell(file, 1, cCell1));
+            Assert.Equal(value2, Cell(file, 1, cCell2));
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void CstIIIEHoldsInterstateSalesAndChallan(bool bAnnual)
+        {
+            Return();
+            string file = Saved("cst.xls", f => { if (bAnnual) new ClsEFileIIIEAnnual().EFileIIIEAnnual(f); else new ClsEfileIIIE().EFileIIIE(f); });
+            Assert.Equal("27123456789V", Cell(file, 1, "I4"));
+            Assert.Equal(50000.0, Cell(file, 1, "V25"));
+            Assert.Equal("CST1001", Cell(file, 1, "B87"));
+        }
+
+        [Theory]
+        [InlineData("231", "J38", 100000.0)]
+        [InlineData("232", "G106", 8500.0)]
+        [InlineData("233", "J81", 100000.0)]
+        public void AnnualReturnAddsUpTheYear(string cForm, string cCell, object value)
+        {
+            Return();
+            string file = Saved("annual" + cForm + ".xls", f =>
+            {
+                if (cForm == "231") new ClseFile231Annual().EFile231Annual(f);
+                else if (cForm == "232") new ClseFile232Annual().Efiling232Annual(f);
+                else new ClsEFile233Annual().Efiling233Annual(f);
+            });
+            Assert.Equal(value, Cell(file, 1, cCell));
+        }
+
+        [Fact]
+        public void Form704HoldsTheDealer()
+        {
+            Return();
+            string file = Saved("704.xls", f => new ClseFile704().EFile704(f, Program.MdiObj.tsClientName));
+            Assert.Equal("Client 1", Cell(file, 2, "C7"));
+            Assert.Equal("Client 1", Cell(file, 3, "G10"));
+        }
+
+        [Fact]
+        public void NonAuditAnnexureJ1ListsTheCustomer()
+        {
+            Return();
+            string file = Saved("1_e-Return_Annexures.xls", f => new ClsNonAudit().NonAudit(f, Program.MdiObj.tsClientName, Path.GetDirectoryName(f)));
+            Assert.Equal("Yes", Cell(file, 2, "C5"));
+            Assert.Equal("27111111111V", Cell(file, 3, "B8"));
+            Assert.Equal(4000.0, Cell(file, 3, "D8"));
+        }
+
+        [Fact]
+        public void Form501AndCFormHoldRefundAndDeclaration()
+        {
+            Return();
+            string file = Saved("501.xls", f => new ClseFile501().EFile501(f, Program.MdiObj.tsClientName));
+            Assert.Equal("Client 1", Cell(file, 1, "F14"));
+            Assert.Equal(7500.0, Cell(file, 1, "J41"));
+            file = Saved("cform.xls", f => new ClsCForm().ECForm(f));
+            Assert.Equal("C FORM", Cell(file, 1, "A8"));
+            Assert.Equal("Gupta Traders", Cell(file, 1, "B8"));
+        }
+
+        [Theory]
+        [InlineData(0, "/tmp", "Please Select Client")]
+        [InlineData(2, "/tmp", "Please Select Period ")]
+        [InlineData(1, "", "Please Select e-File save Location")]
+        [InlineData(1, "out", " File Saved Successfully....")]
+        public void EFilingScreenAsksForClientReturnAndFolder(int nCodeNo, string cFolder, string cMessage)
+        {
+            Return();
+            clsCommon.vCodeNo = nCodeNo;
+            FrmEFiling frm = new FrmEFiling();
+            string cPath = cFolder == "out" ? Path.Combine(Path.GetDirectoryName(clsCommon.vDataPath), "out") : cFolder;
+            ((TextBox)typeof(FrmEFiling).GetField("TxtSavePath", Any).GetValue(frm)).Text = cPath;
+            List<string> shown = Answering(() => typeof(FrmEFiling).GetMethod("Cmd231_Click", Any).Invoke(frm, new object[] { frm, EventArgs.Empty }));
+            Assert.Single(shown);
+            Assert.EndsWith(cMessage, shown[0]);
+            Assert.Equal(cFolder == "out", Directory.Exists(cPath) && Directory.GetFiles(cPath, "1_*_FORM-231.xls").Length == 1);
+        }
+
+        [Theory]
+        [InlineData("Errors", 1)]
+        [InlineData("Missing", -1)]
+        public void CheckeFileErrorsReadsTheErrorSheet(string cSheet, int nErrors)
+        {
+            TestData.NewDatabase();
+            HSSFWorkbook wb = new HSSFWorkbook();
+            ISheet sh = wb.CreateSheet("Errors");
+            string[][] rows = { new[] { "Sr No", "Error Line No.", "Error Box No.", "Error Box Description", "Error description" }, new[] { "1", "23", "6", "Total turnover", "Turnover can not be negative" } };
+            for (int r = 0; r < rows.Length; r++)
+                for (int c = 0; c < 5; c++)
+                    (sh.GetRow(r) ?? sh.CreateRow(r)).CreateCell(c).SetCellValue(rows[r][c]);
+            string file = Path.Combine(Path.GetDirectoryName(clsCommon.vDataPath), "errors.xls");
+            using (FileStream fs = File.Create(file)) wb.Write(fs);
+            DataTable dt = null;
+            List<string> shown = Answering(() => dt = clsCommon.CheckeFileErrors(file, cSheet));
+            if (nErrors < 0)
+            {
+                Assert.Null(dt);
+                Assert.Equal(new[] { "Please select a valid Excel File and try again" }, shown);
+                return;
+            }
+            Assert.Equal(nErrors, dt.Rows.Count);
+            Assert.Equal("Turnover can not be negative", dt.Rows[0]["Error description"].ToString());
+            FrmShowEfileErrors.veFileSheetPath = file;
+            FrmShowEfileErrors.veFileErrorsSheet = cSheet;
+            FrmShowEfileErrors.vEFileName = "";
+            FrmShowEfileErrors frm = new FrmShowEfileErrors();
+            typeof(FrmShowEfileErrors).GetMethod("FrmShowEfileErrors_Load", Any).Invoke(frm, new object[] { frm, EventArgs.Empty });
+            Assert.Equal("1   Errors Found", ((Label)typeof(FrmShowEfileErrors).GetField("label1", Any).GetValue(frm)).Text);
+        }
+    }
+}
