@@ -17,6 +17,7 @@ namespace ValraNex
         /// </summary>
         private void kdkTextToDate_Validated(object sender, EventArgs e)
         {
+            if (!kdkTextToDate.Visible) return;
             try
             {
                    
@@ -62,6 +63,7 @@ namespace ValraNex
         /// </summary>
         private void kdkTextFromDate_Validated(object sender, EventArgs e)
         {
+            if (!kdkTextFromDate.Visible) return;
             try
             {
 

@@ -78,11 +78,12 @@ namespace ValraNex
                         var vSch = new ClsScheduleMain();
                         // Writing Value raises CellValueChanged again for column 2, so the
                         // formatted "dd/MM/yyyy" text passes through this same path a second time.
-                        GrdForm801.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = Convert.ToDateTime(vSch.GetDate(GrdForm801.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString())).ToString("dd/MM/yyyy");
+                        string vDate = Convert.ToDateTime(vSch.GetDate(GrdForm801.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString())).ToString("dd/MM/yyyy");
+                        if (GrdForm801.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() != vDate) GrdForm801.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = vDate;
                     }
                     catch
                     {
-                        GrdForm801.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "";
+                        if (Convert.ToString(GrdForm801.Rows[e.RowIndex].Cells[e.ColumnIndex].Value) != "") GrdForm801.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "";
                     }
                 }
 

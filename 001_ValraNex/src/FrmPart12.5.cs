@@ -221,10 +221,10 @@ namespace ValraNex
                 
                 // The firm must be selected first, because FillMember loads the auditor list for
                 // that firm. Only after that can the auditor value at 194 match an item.
-                CmbNameFirm.SelectedValue = nFirmID;
+                CmbNameFirm.SelectedValue = (double)nFirmID;
                 FillMember(Convert.ToInt32(CmbNameFirm.SelectedValue));
 
-                CmbNameAuditer.SelectedValue = nAuditorID;
+                CmbNameAuditer.SelectedValue = (double)nAuditorID;
                 TxtAuditReportDate.Text = dsAuditCertification.Tables["tblAuditCertification"].Rows[0]["cAuditDate"].ToString();
             }
         }

@@ -236,7 +236,7 @@ namespace ValraNex
                 clsCommon.nReturnId + " and nId =" + nRecId + " ", "tblChallanDetail"));
             if (ds.Tables["tblChallanDetail"].Rows.Count > 0)
             {
-                CmbMonth.SelectedValue = Convert.ToInt32(ds.Tables["tblChallanDetail"].Rows[0]["nMonthId"]);
+                CmbMonth.SelectedValue = ds.Tables["tblChallanDetail"].Rows[0]["nMonthId"];
                 TxtDueDate.Text = ds.Tables["tblChallanDetail"].Rows[0]["cDueDate"].ToString();
                 TxtTDSAmt.Text = ds.Tables["tblChallanDetail"].Rows[0]["nTDSAmt"].ToString();
                 TxtIntrest.Text = ds.Tables["tblChallanDetail"].Rows[0]["nIntAmt"].ToString();

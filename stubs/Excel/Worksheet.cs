@@ -1,7 +1,8 @@
 // Stand-in for Microsoft Excel's COM automation (Microsoft.Office.Interop.Excel): Worksheet,
 // Range (cells and areas), Font, Interior and the Xl enums, with only the members ValraNex calls,
-// over an NPOI sheet. Members that Excel's interop gives as Variant are 'dynamic' here, as callers
-// use them that way (ws.Cells[r, c].Value2, ws.Cells[r, c] = value).
+// over an NPOI sheet. Indexers and the members callers reach through them are 'dynamic', as
+// callers use them that way (ws.Cells[r, c].Value2, ws.Cells[r, c] = value); Value, Value2 and
+// Text are 'object' as in Excel's interop, so string.Concat(((Range)c).Value2) takes an empty cell.
 using System;
 using System.Globalization;
 using System.Text.RegularExpressions;

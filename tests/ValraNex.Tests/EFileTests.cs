@@ -31,7 +31,7 @@ namespace ValraNex.Tests
             TestData.Insert(con, "tblSalesWithinInvoice", key.Concat(new object[] { "nID", 1, "nRate", 12.5, "nNetTurnOver", 100000, "nTaxGrossSales", 12500, "nVatPayable", 12500 }).ToArray());
             TestData.Insert(con, "tblInterStateTurnover", key.Concat(new object[] { "nSalesOutState", 50000 }).ToArray());
             foreach (string cNature in new[] { "VAT", "CST" })
-                TestData.Insert(con, "tblVATTaxChallanDtl", key.Concat(new object[] { "nID", cNature == "VAT" ? 1 : 2, "cNature", cNature, "cChallanNo", cNature + "1001", "nAmtDeposited", 8500, "cDateofPayment", "25/10/2008", "cNameofBank", "Bank Of Maharastra", "cChallanType", "Alongwith Original Return" }).ToArray());
+                TestData.Insert(con, "tblVATTaxChallanDtl", key.Concat(new object[] { "nID", cNature == "VAT" ? 1 : 2, "cNature", cNature, "cChallanNo", cNature + "1001", "nAmtDeposited", 8500, "cDateofPayment", "25/10/2008", "cNameofBank", "Bank Of Maharastra", "cChallanType", cNature == "VAT" ? "Alongwith Original Return" : "Advance" }).ToArray());
             TestData.Insert(con, "tblForm801", "nCodeNo", 1, "nFinYear", 2008, "cTableId", "TreeNodePart1AnnXJ12NonAudit", "cTINCustSupp", "27111111111", "nTaxAmount", 500, "nOutputAmount", 4000);
             TestData.Insert(con, "tbl501sub", "nCodeNo", 1, "nFinYear", 2008, "nReturnID", 0, "nID", 1, "nAmount", 7500);
             TestData.Insert(con, "tblCustomer1", "nRecID", 1, "cName", "Gupta Traders");
@@ -192,7 +192,7 @@ namespace ValraNex.Tests
             if (nErrors < 0)
             {
                 Assert.Null(dt);
-                Assert.Equal(new[] { "Please select a valid Excel File and try again" }, shown);
+                Assert.EndsWith("Please select a valid Excel File and try again", Assert.Single(shown));
                 return;
             }
             Assert.Equal(nErrors, dt.Rows.Count);

@@ -52,6 +52,7 @@ namespace ValraNex.Forms
             // 
             this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
+            if (this.imageList1.Images.Count == 0) this.imageList1.Images.Add(new System.Drawing.Bitmap(16, 16)); // the image is not in the files: a blank one keeps its key
             this.imageList1.Images.SetKeyName(0, "untitled.bmp");
             // 
             // GridClientMaster

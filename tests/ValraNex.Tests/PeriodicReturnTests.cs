@@ -1,0 +1,285 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ValraNex.Forms;
+using Xunit;
+
+namespace ValraNex.Tests
+{
+    /// <summary>
+    /// The periodic return screens (sales, purchases, inter-state, VAT and CST computation,
+    /// challans, interest, Form 801, cancellation) on a return of client 1, first half of 2008.
+    /// </summary>
+    public class PeriodicReturnTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        static readonly object[] Key = { "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 17, "nReturnID", 0 };
+
+        static clsDBConnection Return(int nDealerType)
+        {
+            clsDBConnection con = TestData.NewDatabase();
+            TestData.SelectReturn(con, 1, 2008, 17, 0, nDealerType);
+            return con;
+        }
+
+        static void Row(clsDBConnection con, string cTable, params object[] colValues)
+        {
+            TestData.Insert(con, cTable, Key.Concat(colValues).ToArray());
+        }
+
+        static T Get<T>(object f, string cField)
+        {
+            return (T)f.GetType().GetField(cField, Any).GetValue(f);
+        }
+
+        static string Text(object f, string cField)
+        {
+            return Get<Control>(f, cField).Text;
+        }
+
+        static void Call(object f, string cHandler)
+        {
+            f.GetType().GetMethod(cHandler, Any).Invoke(f, new object[] { f, EventArgs.Empty });
+        }
+
+        static T Open<T>(T f) where T : Form
+        {
+            f.Show();
+            Application.DoEvents();
+            return f;
+        }
+
+        /// <summary>Runs a job, answering each message box with OK; gives the texts shown.</summary>
+        static List<string> Answering(Action job)
+        {
+            List<string> shown = new List<string>();
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    shown.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
+                    box.DialogResult = DialogResult.OK;
+                }
+            };
+            t.Start();
+            try { job(); }
+            finally { t.Stop(); t.Dispose(); }
+            return shown;
+        }
+
+        /// <summary>Types one grid row of a detail screen: column name, value, ...</summary>
+        static void Type(DataGridView g, params object[] colValues)
+        {
+            int r = g.Rows.Add();
+            for (int i = 0; i < colValues.Length; i += 2)
+                g[(string)colValues[i], r].Value = colValues[i + 1];
+        }
+
+        [Fact]
+        public void SalesAndPurchasesReachTheSummaryAndReload()
+        {
+            Return(0);
+            FrmSalesInvoice s = Open(new FrmSalesInvoice());
+            Type(Get<DataGridView>(s, "GrdSales"), "nRate", "12.5", "nGrossTurnover", "100000", "nGoodReturned", "8000");
+            Type(Get<DataGridView>(s, "GrdSales"), "nRate", "4", "nTaxIncluded", true, "nGrossTurnover", "52000");
+            Assert.True(s.SaveData());
+            FrmPurchaseRegister p = Open(new FrmPurchaseRegister());
+            Type(Get<DataGridView>(p, "GrdPurchase"), "nRate", "12.5", "nTaxGrossPurchases", "40000", "nGoodReturned", "2000");
+            Assert.True(p.SaveData());
+
+            Assert.Equal(13500, new ClsVAT().VATTaxPayable());
+            Assert.Equal(4750, new ClsVAT().VATCredit());
+            FrmDetailsSalePurchase d = Open(new FrmDetailsSalePurchase());
+            Assert.Equal(new[] { "164500", "9000", "142000", "38000" }, new[] { "TxtTotSalesTurnOver", "TxtSalesGoodsRet", "TxtSalesNetTaxTurnover", "TxtPurchaseNetTaxTurnover" }.Select(c => Text(d, c)));
+            DataGridView g = Get<DataGridView>(Open(new FrmSalesInvoice()), "GrdSales");
+            Assert.Equal(new[] { "11500", "2000" }, g.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["nVatPayable"].Value.ToString()));
+        }
+
+        /// <summary>Tax by rate: added to the turnover, or its share of a turnover that includes it.</summary>
+        [Theory]
+        [InlineData("12.5", false, "100000", "8000", 92000, 11500)]
+        [InlineData("4", true, "52000", "0", 50000, 2000)]
+        [InlineData("12.5", true, "1125", "0", 1000, 125)]
+        [InlineData("0", false, "5000", "0", 5000, 0)]
+        public void TaxByRate(string cRate, bool bIncluded, string cGross, string cReturned, double nNet, double nVat)
+        {
+            Return(0);
+            FrmSalesInvoice s = Open(new FrmSalesInvoice());
+            Type(Get<DataGridView>(s, "GrdSales"), "nRate", cRate, "nTaxIncluded", bIncluded, "nGrossTurnover", cGross, "nGoodReturned", cReturned);
+            s.SaveData();
+            Assert.Equal(nNet, new ClsCalc().NetturnSalesAgTaxInc());
+            Assert.Equal(nVat, new ClsVAT().VATTaxPayable());
+        }
+
+        /// <summary>Amounts are whole rupees, rates may have decimals; text is refused.</summary>
+        [Theory]
+        [InlineData("12a", false)]
+        [InlineData("100.5", false)]
+        [InlineData("1000", true)]
+        public void AmountGivenTextIsRefused(string cGross, bool bSaved)
+        {
+            clsDBConnection con = Return(0);
+            FrmSalesInvoice s = Open(new FrmSalesInvoice());
+            Type(Get<DataGridView>(s, "GrdSales"), "nRate", "12.5", "nGrossTurnover", cGross);
+            List<string> shown = Answering(() => Assert.Equal(bSaved, s.SaveData()));
+            Assert.Equal(bSaved ? 0 : 1, shown.Count(m => m == "Value Must be Numeric"));
+            Assert.Equal(bSaved ? "1" : "0", con.ExecuteResult("select count(*) from tblSalesWithinInvoice"));
+        }
+
+        /// <summary>
+        /// The VAT computation (credit less reduction, challans with interest, credit brought
+        /// forward, against VAT on sales) and the set-off of its excess against CST, which the
+        /// CST computation shows too.
+        /// </summary>
+        [Theory]
+        [InlineData(0, 0, 2600, 0, 0, 0, 1380)]
+        [InlineData(5000, 0, 0, 2400, 1380, 1020, 0)]
+        [InlineData(5000, 400, 0, 2000, 1380, 620, 0)]
+        [InlineData(3500, 0, 0, 900, 900, 0, 480)]
+        public void VatComputationSetsExcessOffAgainstCst(int nCreditBF, int nReduction, int nBalance, int nExcess, int nSetOff, int nRefund, int nCSTBalance)
+        {
+            clsDBConnection con = Return(0);
+            Row(con, "tblSalesWithinInvoice", "nID", 1, "nRate", 12.5, "nNetTurnOver", 108000, "nVatPayable", 13500);
+            Row(con, "tblPurchaseRegister", "nID", 1, "nRate", 12.5, "nNetPurchases", 38000, "nNetTax", 4750);
+            Row(con, "tblVATTaxChallanDtl", "nID", 1, "cNature", "VAT", "cChallanType", "Advance", "nAmtDeposited", 6000, "nIntAmount", 150, "cDateofPayment", "29/12/2008");
+            Row(con, "tblTaxableInterstateSale", "nID", 1, "cSection", "8(1)", "nRate", 2, "nNetTurnOver", 69000, "nVatPayable", 1380);
+            Row(con, "tblReductionCredit", "nID", 1, "nTaxLess531", nReduction);
+
+            FrmInputCredit f = Open(new FrmInputCredit());
+            Get<KDKText>(f, "TxtCreditBF").Text = nCreditBF.ToString();
+            Assert.True(f.SaveData());
+            f.LoadData();
+            Assert.Equal(new[] { nBalance, nExcess, nSetOff, nRefund }.Select(n => n.ToString()), new[] { "TxtBalance", "TxtExcess", "TxtCSTAdj", "TxtRefund" }.Select(c => Text(f, c)));
+
+            FrmCSTDetails c = Open(new FrmCSTDetails());
+            Assert.Equal(new[] { "1380", nSetOff.ToString(), nCSTBalance.ToString() }, new[] { "TxtCSTPayable", "TxtExcessMVAT", "TxtBalancePayable" }.Select(x => Text(c, x)));
+        }
+
+        /// <summary>
+        /// Inter-state sales: against form C (8(1), the default section) at the concessional rate,
+        /// without it (8(2)) at the local rate; freight is left out. The CST computation adds them.
+        /// </summary>
+        [Theory]
+        [InlineData("", "2", "20000", "0", "8(1)", 400)]
+        [InlineData("8(2)", "12.5", "8000", "0", "8(2)", 1000)]
+        [InlineData("8(1)", "2", "10500", "500", "8(1)", 200)]
+        public void CstAgainstFormCAndWithout(string cSection, string cRate, string cGross, string cFreight, string cSaved, double nCst)
+        {
+            clsDBConnection con = Return(0);
+            FrmTaxableinterstateSale f = Open(new FrmTaxableinterstateSale());
+            Type(Get<DataGridView>(f, "GrdInterState"), "cSection", cSection, "nRate", cRate, "nGrossTurnover", cGross, "nFreight", cFreight);
+            f.SaveData();
+            Assert.Equal(cSaved, con.ExecuteResult("select cSection from tblTaxableInterstateSale"));
+            Assert.Equal(nCst, new ClsCST().CSTDetailCalc());
+            Assert.Equal(nCst.ToString(), Text(Open(new FrmCSTDetails()), "TxtCSTPayable"));
+        }
+
+        [Fact]
+        public void InterStatePurchasesReachTheInterStateScreen()
+        {
+            Return(0);
+            FrmTaxDetInterState f = Open(new FrmTaxDetInterState());
+            Get<KDKText>(f, "TxtGrossTurnover").Text = "6000";
+            Get<KDKText>(f, "TxtGoodsReturn").Text = "500";
+            f.SaveData();
+            Assert.Equal(5500, new ClsVAT().vTaxInterStateNetTurnDetail());
+            Assert.Equal("5500", Text(Open(new FrmInterstateturnover()), "TxtPurchaseTotTurnover"));
+        }
+
+        /// <summary>A composition dealer (type 1) pays tax on its sale output and gets no input credit.</summary>
+        [Theory]
+        [InlineData(1, 95000, 4750, 0)]
+        [InlineData(0, 0, 0, 1000)]
+        public void CompositionDealerBranch(int nDealerType, double nNet, double nTax, double nCredit)
+        {
+            clsDBConnection con = Return(nDealerType);
+            Row(con, "tblPurchaseRegister", "nID", 1, "nNetTax", 1000);
+            FrmDetailofSaleoutput f = Open(new FrmDetailofSaleoutput());
+            Get<KDKText[]>(f, "TxtSales")[0].Text = "100000";
+            Get<KDKText[]>(f, "TxtSales")[4].Text = "5000";
+            Type(Get<DataGridView>(f, "GrdRates"), "nRates", "5", "nSalesAmt", "95000");
+            Assert.True(f.SaveData());
+            Assert.Equal(nNet, new ClsCalc().NetturnSalesAgTaxInc());
+            Assert.Equal(nTax, new ClsVAT().VATTaxPayable());
+            Assert.Equal(nCredit, new ClsVAT().VATCredit());
+        }
+
+        [Fact]
+        public void ChallanWithoutDateIsRefusedAndLatePaymentEarnsInterest()
+        {
+            clsDBConnection con = Return(0);
+            Row(con, "tblSalesWithinInvoice", "nID", 1, "nVatPayable", 13500);   // interest runs on what is still due
+            FrmTaxPaymentdetails.vType = "VAT";
+            FrmTaxPaymentdetails f = Open(new FrmTaxPaymentdetails());
+            Get<ComboBox>(f, "CmbChallanType").SelectedIndex = 0;
+            Get<Control>(f, "TxtAmtDeposited").Text = "6000";
+            Assert.Contains("Date Of Payment Cannot Be Blank", Answering(() => Call(f, "CmdSave_Click")));
+            Assert.Equal("0", con.ExecuteResult("select count(*) from tblVATTaxChallanDtl"));
+
+            Get<Control>(f, "TxtDueDate").Text = "30/10/2008";
+            Get<Control>(f, "TxtDateofPayment").Text = "29/12/2008";
+            Call(f, "CmdAuto_Click");
+            Assert.Equal("150", Text(f, "TxtIntrestAmt"));   // 60 days late at 1.25 % a month
+            Answering(() => Call(f, "CmdSave_Click"));
+            Assert.Equal(6150, new ClsVAT().VATTaxChallanAmount());
+        }
+
+        /// <summary>Interest at 1.25 % a month (of 30 days) for the days paid after the due date.</summary>
+        [Theory]
+        [InlineData("14/12/2008", "10000", "45", "188")]
+        [InlineData("29/12/2008", "6000", "60", "150")]
+        [InlineData("20/10/2008", "10000", "0", "0")]
+        public void InterestOnLatePayment(string cPaid, string cAmount, string cDays, string cInterest)
+        {
+            Return(0);
+            FrmInterestCalculator f = Open(new FrmInterestCalculator());
+            Get<Control>(f, "TxtdueDate").Text = "30/10/2008";
+            Get<Control>(f, "TxtPayDate").Text = cPaid;
+            Get<Control>(f, "TxtVatPayable").Text = cAmount;
+            Call(f, "TxtPayDate_Leave");
+            Call(f, "CmdCalInterest_Click");
+            Assert.Equal(new[] { cDays, cInterest }, new[] { Text(f, "TxtDelayInDays"), Text(f, "TxtInterestPayable") });
+        }
+
+        /// <summary>A Form 801 list and an Annexure J1 row save and come back when the screen reopens.</summary>
+        [Theory]
+        [InlineData("Form801", 1, "101")]
+        [InlineData("AnnXJ1RR", 3, "27111111111")]
+        public void Form801AndAnnexureJRowsSaveAndReload(string cType, int nCol, string cFirst)
+        {
+            clsDBConnection con = Return(0);
+            Frm801.vTypeGrd = cType;
+            Frm801 f = Open(new Frm801());
+            DataGridView g = Get<DataGridView>(f, "GrdForm801");
+            g.Rows.Add();
+            if (cType == "Form801")
+            {
+                g[1, 0].Value = "101";
+                g[2, 0].Value = "15/05/2008";   // the date is checked and written back in dd/MM/yyyy
+            }
+            g[3, 0].Value = "27111111111";
+            g[4, 0].Value = "5000";
+            g[5, 0].Value = "625";
+            Answering(() => Call(f, "CmdSave_Click"));
+            f.Close();
+
+            g = Get<DataGridView>(Open(new Frm801()), "GrdForm801");
+            Assert.Equal("1", con.ExecuteResult("select count(*) from tblForm801"));
+            Assert.Equal(cFirst, Convert.ToString(g[nCol, 0].Value));
+            Assert.Equal("5625", Convert.ToString(g[6, 0].Value));
+        }
+
+        [Fact]
+        public void CancellationSaves()
+        {
+            clsDBConnection con = Return(0);
+            FrmCancellation f = Open(new FrmCancellation());
+            Get<Control>(f, "TxtSaidBusiness").Text = "31/03/2009";
+            Assert.Contains("Save Successfully", Answering(() => Call(f, "CmdSave_Click")));
+            Assert.Equal("31/03/2009", Convert.ToDateTime(con.ExecuteResult("select cDEffectFrom from tblCancellation")).ToString("dd/MM/yyyy"));
+        }
+    }
+}
