@@ -115,17 +115,17 @@ namespace ValraNex
             Mnu(vForms, "Form 101", Keys.None, (s, e) => new ClsRpt101().Report101());
             Mnu(vForms, "Form A", Keys.None, (s, e) => new ClsRptFormA().ReportFormA());
             Mnu(vForms, "Form 104", Keys.None, (s, e) => Pick("Form 104", dr => new ClsRpt104().Report104(Program.val(dr["nID"] + "")),
-                "Select nID, cDealerName, cAddress from tblForm104 where nCodeNo = ?", clsCommon.vCodeNo));
+                "Select nID, cDealerName as `Dealer Name`, cAddress as `Address` from tblForm104 where nCodeNo = ?", clsCommon.vCodeNo));
             Mnu(vForms, "Form I", Keys.None, (s, e) => new ClsRptFormI().ReportFormI());
             Mnu(vForms, "Form II", Keys.None, (s, e) => new ClsRptFormII().ReportFormII());
             Mnu(vForms, "Form 304", Keys.None, (s, e) => new ClsRpt304().Report304());
             Mnu(vForms, "Form 310 (Appeal)", Keys.None, (s, e) => Pick("Form 310", dr => new ClsRPT310().RPT310(Convert.ToInt16(dr["nRecID"])),
-                "Select nRecID, cOrderDate, cNOfficerPOrder from tblForm310Appeal where nCodeNo = ? and nFinYear = ? and nPeriod = ? and nReturnID = ?", clsCommon.vCodeNo, clsCommon.nFyear, clsCommon.nPeriodID, clsCommon.nReturnId));
+                "Select nRecID, cOrderDate as `Order Date`, cNOfficerPOrder as `Officer` from tblForm310Appeal where nCodeNo = ? and nFinYear = ? and nPeriod = ? and nReturnID = ?", clsCommon.vCodeNo, clsCommon.nFyear, clsCommon.nPeriodID, clsCommon.nReturnId));
             Mnu(vForms, "Form 311 (Stay Order)", Keys.None, (s, e) => Pick("Form 311", dr => new ClsRPT310().RPT311(Convert.ToInt16(dr["nRecID"])),
-                "Select nRecID, cAuthName, cOrderType, cPeriod from tblForm311StayOrder where nCodeNo = ? and nFinYear = ? and nReturnID = ?", clsCommon.vCodeNo, clsCommon.nFyear, clsCommon.nReturnId));
+                "Select nRecID, cAuthName as `Authority`, cOrderType as `Order`, cPeriod as `Period` from tblForm311StayOrder where nCodeNo = ? and nFinYear = ? and nReturnID = ?", clsCommon.vCodeNo, clsCommon.nFyear, clsCommon.nReturnId));
             Mnu(vForms, "Form 501 (Refund)", Keys.None, (s, e) => new ClsRpt501().Report501());
             Mnu(vForms, "Application for Forms (C, F, H, E1, E2)", Keys.None, (s, e) => Pick("Application", dr => new ClsApplication().ReportApplication(Program.val(dr["nID"] + "")),
-                "Select nID, CDate, CAuthSignName from tblApplication where nCodeNo = ?", clsCommon.vCodeNo));
+                "Select nID, CDate as `Date`, CAuthSignName as `Signatory` from tblApplication where nCodeNo = ?", clsCommon.vCodeNo));
             Mnu(vForms, "Reports 1", Keys.None, (s, e) => new ClsRpt1To5().Report1());
             Mnu(vForms, "Reports 2", Keys.None, (s, e) => new ClsRpt1To5().Report2());
             Mnu(vForms, "Reports 3", Keys.None, (s, e) => new ClsRpt1To5().Report3());
@@ -138,8 +138,8 @@ namespace ValraNex
             ToolStripMenuItem vTDS = Mnu(this.MnuReports, "TDS", Keys.None, null);
             Mnu(vTDS, "Form 402", Keys.None, (s, e) => PickMonth("Form 402", nMonth => { new FrmDatePlace().ShowDialog(); new ClsRpt402().Report402(0, nMonth, clsCommon.cPlace, clsCommon.cDate); }));
             Mnu(vTDS, "Form 404", Keys.None, (s, e) => PickMonth("Form 404", nMonth => new ClsRpt404().Report404(nMonth)));
-            Mnu(vTDS, "Form 405", Keys.None, (s, e) => Pick("Form 405", dr => new ClsRpt405().Report405(Program.val(dr["cChallanNo"] + "")),
-                "Select Distinct cChallanNo from tblTDSDetail where nCodeNo = ? and nFinYear = ? and nPeriod = ? and nReturnID = ?", clsCommon.vCodeNo, clsCommon.nFyear, clsCommon.nPeriodID, clsCommon.nReturnId));
+            Mnu(vTDS, "Form 405", Keys.None, (s, e) => Pick("Form 405", dr => new ClsRpt405().Report405(Program.val(dr["Challan No"] + "")),
+                "Select Distinct cChallanNo as `Challan No` from tblTDSDetail where nCodeNo = ? and nFinYear = ? and nPeriod = ? and nReturnID = ?", clsCommon.vCodeNo, clsCommon.nFyear, clsCommon.nPeriodID, clsCommon.nReturnId));
             Mnu(vTDS, "Form 405 (Annual)", Keys.None, (s, e) => new ClsRpt4052().Report4052());
             ToolStripMenuItem vPT = Mnu(this.MnuReports, "Profession Tax", Keys.None, null);
             Mnu(vPT, "PT Form I", Keys.None, (s, e) => new ClsPTForm1().RptProfesssionalTaxForm1());
@@ -150,7 +150,7 @@ namespace ValraNex
             ToolStripMenuItem vAudit = Mnu(this.MnuReports, "Audit", Keys.None, null);
             Mnu(vAudit, "Submission Letter", Keys.None, (s, e) => new ClsSubmission().AuditSubmission());
             Mnu(vAudit, "Form 709", Keys.None, (s, e) => Pick("Form 709", dr => new ClsRpt709().Report709(Convert.ToInt32(dr["nFirmID"]), Convert.ToInt32(dr["nAuditorID"]), Convert.ToInt32(dr["nID"])),
-                "Select nID, nFirmID, nAuditorID, cDescribe, cDesignation from tblDetail709 where nCodeNo = ?", clsCommon.vCodeNo));
+                "Select nID, nFirmID, nAuditorID, cDescribe as `Description`, cDesignation as `Designation` from tblDetail709 where nCodeNo = ?", clsCommon.vCodeNo));
             Mnu(vAudit, "Part I", Keys.None, (s, e) => new ClsRptPart1().RptPart1());
             Mnu(vAudit, "Part II", Keys.None, (s, e) => new ClsRptPart2().RptPart2());
             Mnu(vAudit, "Schedule II", Keys.None, (s, e) => new ClsPrintSch2().PrintSch2());

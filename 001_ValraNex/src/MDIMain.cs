@@ -66,7 +66,7 @@ namespace ValraNex
         /// </summary>
         private void PickMonth(string vCaption, Action<int> vPrint)
         {
-            DataTable dt = new clsDBConnection().setDataSetParam("Select nID, cPeriod From TblPeriodMaster Where nID between 1 and 12 order by nID", "Pick");
+            DataTable dt = new clsDBConnection().setDataSetParam("Select nID, cPeriod as `Month` From TblPeriodMaster Where nID between 1 and 12 order by nID", "Pick");
             dt.Rows.Add(13, "Whole Year");
             DataRow dr = FrmPickRecord.Pick(vCaption, dt);
             if (dr != null)

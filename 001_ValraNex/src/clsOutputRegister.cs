@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using System.Windows.Forms;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 
@@ -12,7 +11,7 @@ namespace ValraNex
     /// Common part of the output registers of frmReportSQL. The caller sets the register's
     /// properties and calls ShowReport, which lists the bills (tblBill with their stock transfer
     /// and party from tblStockTransfer and tblAccountMaster) that match them and writes the list
-    /// to ReportName + ".xls" beside the program, where frmReport shows it. A property that names
+    /// to ReportName + ".xls" in the data folder, where frmReport shows it. A property that names
     /// a column filters on it ("" or "-" means any); the others are printed in the heading.
     /// </summary>
     public abstract class clsOutputRegister
@@ -52,7 +51,7 @@ namespace ValraNex
 
         public static string ReportPath(string vFile)
         {
-            return Path.Combine(Application.StartupPath, vFile);
+            return Path.Combine(Path.GetDirectoryName(clsCommon.vDataPath), vFile);
         }
 
         public void ShowReport()

@@ -157,6 +157,7 @@ namespace KDKWord
             };
             form.Controls.Add(box);
             form.Shown += (s, e) => box.Select(0, 0);
+            box.KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) form.Close(); };
             form.Show();
         }
     }

@@ -14,7 +14,8 @@ namespace ValraNex.Tests
 
         static T Ctl<T>(object f, string cName) { return (T)f.GetType().GetField(cName, Any).GetValue(f); }
 
-        static List<string> Run(object f, string cMethod, params object[] args)
+        /// <summary>Runs a job, answering every message box it shows with 'reply'; gives the texts shown.</summary>
+        static List<string> Answer(Action job, DialogResult reply = DialogResult.Yes)
         {
             List<string> shown = new List<string>();
             Timer t = new Timer { Interval = 50 };
@@ -23,13 +24,19 @@ namespace ValraNex.Tests
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
                 {
                     shown.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
-                    box.DialogResult = DialogResult.Yes;
+                    box.DialogResult = reply;
                 }
             };
             t.Start();
-            try { f.GetType().GetMethod(cMethod, Any).Invoke(f, args.Length == 0 ? new object[] { f, EventArgs.Empty } : args); }
+            try { job(); }
             finally { t.Stop(); t.Dispose(); }
             return shown;
+        }
+
+        /// <summary>Runs an event handler of a form (sender, EventArgs.Empty).</summary>
+        static List<string> Run(object f, string cHandler, DialogResult reply = DialogResult.Yes)
+        {
+            return Answer(() => f.GetType().GetMethod(cHandler, Any).Invoke(f, new object[] { f, EventArgs.Empty }), reply);
         }
 
         static void Log(string s) { System.IO.File.AppendAllText("/tmp/a2/probe/log.txt", s + "\n"); }
@@ -66,7 +73,7 @@ namespace ValraNex.Tests
             FrmAuditReport f = new FrmAuditReport();
             f.vSchType = cSch;
             List<string> shown = new List<string>();
-            try { shown = Run(f, "Show", new object[0]); } catch (Exception e) { Log(cSch + cAnnex + " OPEN FAIL " + e); return; }
+            try { shown = Answer(f.Show); } catch (Exception e) { Log(cSch + cAnnex + " OPEN FAIL " + e); return; }
             TreeView tv = Ctl<TreeView>(f, "TVSch" + cSch.Substring(8));
             DataGridView g = Ctl<DataGridView>(f, "datagridview1");
             foreach (TreeNode n in Leaves(tv.Nodes).ToList())
@@ -74,15 +81,15 @@ namespace ValraNex.Tests
                 string where = cSch + cAnnex + "/" + n.Name + " (" + n.Text + ")";
                 try
                 {
-                    shown = Run(tv, "set_SelectedNode", n);
+                    shown = Answer(() => tv.SelectedNode = n);
                     int nSet = 0;
                     foreach (DataGridViewRow r in g.Rows)
                         foreach (DataGridViewCell c in r.Cells)
                             if (!c.ReadOnly && c.Visible && c is DataGridViewTextBoxCell && !r.IsNewRow && nSet < 200) { c.Value = (7 + c.ColumnIndex).ToString(); nSet++; }
                     string before = Grid(g);
                     shown.AddRange(Run(f, "button1_Click"));
-                    shown.AddRange(Run(tv, "set_SelectedNode", tv.Nodes[0]));
-                    shown.AddRange(Run(tv, "set_SelectedNode", n));
+                    shown.AddRange(Answer(() => tv.SelectedNode = tv.Nodes[0]));
+                    shown.AddRange(Answer(() => tv.SelectedNode = n));
                     string after = Grid(g);
                     Log(where + " rows " + g.Rows.Count + " set " + nSet + (before == after ? " SAME" : " DIFF\n--before\n" + before + "\n--after\n" + after) + (shown.Count > 0 ? " MSG " + string.Join(" / ", shown) : ""));
                 }

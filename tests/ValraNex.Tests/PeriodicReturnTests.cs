@@ -189,6 +189,49 @@ namespace ValraNex.Tests
             Assert.Equal("5500", Text(Open(new FrmInterstateturnover()), "TxtPurchaseTotTurnover"));
         }
 
+        /// <summary>Tax-free goods and branch transfers of the summary, net of goods returned.</summary>
+        [Theory]
+        [InlineData(true, "Purchase", 2500)]
+        [InlineData(false, "Sale", 8500)]
+        public void TaxFreeAndBranchTransfersReachTheSummary(bool bTaxFree, string cSide, double nNet)
+        {
+            Return(0);
+            FrmTaxFreeDetail.cFormTaxType = FrmBranchConsignmentTr.cFormTaxType = cSide;
+            FrmPeriodDetail f = Open(bTaxFree ? (FrmPeriodDetail)new FrmTaxFreeDetail() : new FrmBranchConsignmentTr());
+            Get<KDKText>(f, "TxtGoodsTurnover").Text = bTaxFree ? "3000" : "10000";
+            Get<KDKText>(f, "TxtLessGoodsRet").Text = bTaxFree ? "500" : "1500";
+            f.SaveData();
+            Assert.Equal(nNet, bTaxFree ? new ClsVAT().vTaxFreeDetail(cSide) : new ClsVAT().vBranchTransfer(cSide));
+        }
+
+        /// <summary>Purchase tax on purchases from unregistered dealers is both payable and a credit.</summary>
+        [Fact]
+        public void PurchaseTaxOnUnregisteredDealersReachesTheVatComputation()
+        {
+            Return(0);
+            FrmPurofGoodsUnRegisterdDealer p = Open(new FrmPurofGoodsUnRegisterdDealer());
+            Type(Get<DataGridView>(p, "GrdPurchase"), "nPurApplicable", true, "nRate", "4", "nGrossPur", "10000");
+            Type(Get<DataGridView>(p, "GrdPurchase"), "nPurApplicable", false, "nRate", "4", "nGrossPur", "5000");
+            p.SaveData();
+            FrmInputCredit f = Open(new FrmInputCredit());
+            Assert.Equal(new[] { "400", "400" }, new[] { "TxtITC", "TxtVATPayable" }.Select(c => Text(f, c)));
+        }
+
+        /// <summary>A refund adjustment order needs its date; a saved one is a VAT credit.</summary>
+        [Theory]
+        [InlineData("", 0)]
+        [InlineData("10/09/2008", 200)]
+        public void RefundAdjustmentOrderNeedsADate(string cDate, double nRao)
+        {
+            Return(0);
+            FrmRAODetail.vType = "VAT";
+            FrmRAODetail f = Open(new FrmRAODetail());
+            Type(Get<DataGridView>(f, "GrdRAO"), "cRAONo", "RAO7", "nAmtAdj", "200", "cDateofPaymentRAO", cDate);
+            List<string> shown = Answering(() => f.SaveData());
+            Assert.Equal(cDate == "", shown.Contains("Date Cannot be blank"));
+            Assert.Equal(nRao, new ClsVAT().VATDetailRAO());
+        }
+
         /// <summary>A composition dealer (type 1) pays tax on its sale output and gets no input credit.</summary>
         [Theory]
         [InlineData(1, 95000, 4750, 0)]
@@ -229,10 +272,10 @@ namespace ValraNex.Tests
 
         /// <summary>Interest at 1.25 % a month (of 30 days) for the days paid after the due date.</summary>
         [Theory]
-        [InlineData("14/12/2008", "10000", "45", "188")]
-        [InlineData("29/12/2008", "6000", "60", "150")]
-        [InlineData("20/10/2008", "10000", "0", "0")]
-        public void InterestOnLatePayment(string cPaid, string cAmount, string cDays, string cInterest)
+        [InlineData("14/12/2008", "10000", 45, 188)]
+        [InlineData("29/12/2008", "6000", 60, 150)]
+        [InlineData("20/10/2008", "10000", 0, 0)]
+        public void InterestOnLatePayment(string cPaid, string cAmount, double nDays, double nInterest)
         {
             Return(0);
             FrmInterestCalculator f = Open(new FrmInterestCalculator());
@@ -241,7 +284,7 @@ namespace ValraNex.Tests
             Get<Control>(f, "TxtVatPayable").Text = cAmount;
             Call(f, "TxtPayDate_Leave");
             Call(f, "CmdCalInterest_Click");
-            Assert.Equal(new[] { cDays, cInterest }, new[] { Text(f, "TxtDelayInDays"), Text(f, "TxtInterestPayable") });
+            Assert.Equal(new[] { nDays, nInterest }, new[] { Program.val(Text(f, "TxtDelayInDays")), Program.val(Text(f, "TxtInterestPayable")) });
         }
 
         /// <summary>A Form 801 list and an Annexure J1 row save and come back when the screen reopens.</summary>
@@ -278,8 +321,8 @@ namespace ValraNex.Tests
             clsDBConnection con = Return(0);
             FrmCancellation f = Open(new FrmCancellation());
             Get<Control>(f, "TxtSaidBusiness").Text = "31/03/2009";
-            Assert.Contains("Save Successfully", Answering(() => Call(f, "CmdSave_Click")));
-            Assert.Equal("31/03/2009", Convert.ToDateTime(con.ExecuteResult("select cDEffectFrom from tblCancellation")).ToString("dd/MM/yyyy"));
+            Assert.Contains("Save Successfully", Answering(() => Call(f, "CmdSave_Click")).Select(m => m.Trim()));
+            Assert.Equal(new DateTime(2009, 3, 31), Convert.ToDateTime(con.ExecuteResult("select cDEffectFrom from tblCancellation")));
         }
     }
 }

@@ -411,7 +411,7 @@ namespace ValraNex.Forms
         private void FrmSelectPeriod_Load(object sender, EventArgs e)
         {
             clsCommon.setFormInitilize(this);
-            if (Program.MdiObj.ActiveMdiChild != null)
+            if (Program.MdiObj.ActiveMdiChild != null && Program.MdiObj.ActiveMdiChild != this)
             {
                 // The open child window is closed before the period can change underneath it.
                 Program.MdiObj.ActiveMdiChild.Close();
