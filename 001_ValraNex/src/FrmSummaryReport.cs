@@ -400,7 +400,7 @@ namespace ValraNex
                         // associates with the extension.
                         Process objprocess = new Process();
                         objprocess.StartInfo.FileName = saveFile;
-                        objprocess.Start();
+                        try { objprocess.Start(); } catch (Exception ex) { MessageBox.Show(ex.Message, "Bravetix e MVAT"); }  // no program may be set to open the sheet
                     }
                 }
             }

@@ -405,7 +405,7 @@ namespace ValraNex
             {
                 Process objProc = new Process();
                 objProc.StartInfo.FileName = vDataPath;
-                objProc.Start();
+                try { objProc.Start(); } catch (Exception ex) { MessageBox.Show(ex.Message, "Bravetix e MVAT"); }  // no program may be set to open the sheet
             }
         }
     }

@@ -749,10 +749,10 @@ namespace  ValraNex.Forms
                        DTMain = obCon.setDataSet(strSQL, "tblVATTaxChallanDtl");
                        vRecID = Convert.ToInt32(DTMain.Rows[0][0]);
                        strSQL = "insert into tblVATTaxChallanDtl(nCodeNo,nFinYear,nPeriod,nReturnID,nID,cNature,"
-                               + "cChallanType,cNameofBank,cNameofBranch,cDateofPayment,cChallanNo,nAmtDeposited,cDueDate,nIntAmount)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + clsCommon.nPeriodID
+                               + "cChallanType,cNameofBank,cNameofBranch,cDateofPayment,cChallanNo,nAmtDeposited,cDueDate,nIntAmount,cTaxLiability,nPayPeriod)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + clsCommon.nPeriodID
                                + "','" + clsCommon.nReturnId + "','" + vRecID + "','" + vType + "','Advance','" + SqlText(DT.Rows[iCount]["Name of Bank"].ToString())
                                + "','','" + Convert.ToDateTime(DT.Rows[iCount]["Date of payment*"].ToString()).ToString("dd/MM/yyyy") + "','" + SqlText(DT.Rows[iCount]["challan no"].ToString())
-                               + "','" + SqlText(DT.Rows[iCount]["Amount of VAT*"].ToString()) + "','" + Convert.ToDateTime(DT.Rows[iCount]["Due Date"].ToString()).ToString("dd/MM/yyyy") + "','" + SqlText(DT.Rows[iCount]["Interest amount"].ToString()) + "')";
+                               + "','" + SqlText(DT.Rows[iCount]["Amount of VAT*"].ToString()) + "','" + Convert.ToDateTime(DT.Rows[iCount]["Due Date"].ToString()).ToString("dd/MM/yyyy") + "','" + SqlText(DT.Rows[iCount]["Interest amount"].ToString()) + "','','0')";
 
                        obCon.exeSQLQuery(strSQL);
                    }
