@@ -520,20 +520,28 @@ namespace ValraNex
         #region Screens
 
         /// <summary>
-        /// Opens a screen: modal (the caller waits for it), else as an MDI child of the main
-        /// window when bMdiChild is set, else on its own.
+        /// Opens a screen, as an MDI child of the main window when bMdiChild is set. With bModal
+        /// the caller waits until the screen is closed: a child keeps the main window running
+        /// meanwhile, any other screen is shown as a dialog.
         /// </summary>
         public static void funOpenForm(Form frm, bool bMdiChild, bool bModal)
         {
-            if (bModal)
+            if (!bMdiChild || Program.MdiObj == null)
             {
-                frm.ShowDialog();
+                if (bModal)
+                    frm.ShowDialog();
+                else
+                    frm.Show();
                 return;
             }
-            if (bMdiChild && Program.MdiObj != null)
-                frm.MdiParent = Program.MdiObj;
+            frm.MdiParent = Program.MdiObj;
             frm.Show();
             frm.Activate();
+            while (bModal && !frm.IsDisposed && frm.Visible)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
         }
 
         /// <summary>

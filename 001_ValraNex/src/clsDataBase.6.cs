@@ -86,7 +86,7 @@ namespace ValraNex
             { "tblBalanceSheet", "cDes3", "TEXT(255)" }, { "tblBalanceSheet", "cDes4", "TEXT(255)" },
             { "tblBalanceSheet", "cDes5", "TEXT(255)" },
             { "tblOtherTurnover801", "nNonTinHodlerAmt1", "Double" }, { "tblOtherTurnover801", "nNonTinHodlerAmt2", "Double" },
-            { "tblOtherTurnover801", "nPortalPeriodFrom", "Double" }, { "tblOtherTurnover801", "nPortalPeriodTo", "Double" },
+            { "tblOtherTurnover801", "nPortalPeriodFrom", "TEXT(15)" }, { "tblOtherTurnover801", "nPortalPeriodTo", "TEXT(15)" },
             { "tblForm801", "cNameCS", "TEXT(255)" }, { "tblForm801", "cTransType", "TEXT(50)" },
             { "tblForm801", "cMajComm", "TEXT(255)" },
             { "tblTableRateData", "cRateList", "TEXT(255)" }, { "tblTableRateData", "cRules", "TEXT(255)" },

@@ -206,8 +206,8 @@ namespace ValraNex
                     net = Convert.ToDouble("0" + datagridview1.Rows[i].Cells[5].Value);
                     if (orgreturns > 0 || debit > 0 || credit > 0 || net > 0)
                     {
-                        strSql = "insert into tblTableRateData(nCodeNo,nFinYear,cTableID,cRate,cAmt1,cAmt2,cAmt3,cAmt4,cRemarks)" +
-                            "values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + this.GrdType + "','" + i + "','" + orgreturns + "','" + debit + "','" + credit + "','" + net + "','" + datastr(Convert.ToString(" " + datagridview1.Rows[i].Cells[7].Value + "")) + "')";
+                        strSql = "insert into tblTableRateData(nCodeNo,nFinYear,cTableID,cRate,cAmt1,cAmt2,cAmt3,cAmt4,cRemarks,cRule,nReduction,cSection)" +
+                            "values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + this.GrdType + "','" + i + "','" + orgreturns + "','" + debit + "','" + credit + "','" + net + "','" + datastr(Convert.ToString(" " + datagridview1.Rows[i].Cells[7].Value + "")) + "','',0,'')";
                         arList.Add(strSql);
                     }
                 }

@@ -50,7 +50,8 @@ namespace KDKWord
 
         public void TableText(int table, int row, int col, string text) => ctl.Tables.GetItem(table).Set(row, col, text);
 
-        public string TableText(int table, int row, int col) => ctl.Tables.GetItem(table).Get(row, col);
+        /// <summary>A cell of the part being written, else of the main text (headers stay active after SetHeader).</summary>
+        public string TableText(int table, int row, int col) => (ctl.Active.Find(table) ?? ctl.Body.Find(table))?.Get(row, col) ?? "";
 
         /// <summary>Adds up the numbers in column col of rows fromRow to toRow (either order).</summary>
         public double GetSum(int table, int col, int fromRow, int toRow)

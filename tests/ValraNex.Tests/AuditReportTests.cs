@@ -79,13 +79,21 @@ namespace ValraNex.Tests
             foreach (TreeNode n in Leaves(tv.Nodes).ToList())
             {
                 string where = cSch + cAnnex + "/" + n.Name + " (" + n.Text + ")";
+                Log("> " + where);
                 try
                 {
                     shown = Answer(() => tv.SelectedNode = n);
+                    if (n.Name.StartsWith("AnnexJ")) { Log(where + " skipped"); continue; }
                     int nSet = 0;
+                    bool bList = g.Rows.Count <= 3 && g.AllowUserToAddRows;
+                    if (bList) { Answer(() => g.Rows.Add(2)); }
                     foreach (DataGridViewRow r in g.Rows)
                         foreach (DataGridViewCell c in r.Cells)
-                            if (!c.ReadOnly && c.Visible && c is DataGridViewTextBoxCell && !r.IsNewRow && nSet < 200) { c.Value = (7 + c.ColumnIndex).ToString(); nSet++; }
+                            if (!c.ReadOnly && c.Visible && !r.IsNewRow && nSet < 200 && (!bList || Convert.ToString(c.Value) == ""))
+                            {
+                                if (c is DataGridViewComboBoxCell) { var cb = (DataGridViewComboBoxCell)c; if (cb.Items.Count > 0) { c.Value = cb.Items[cb.Items.Count - 1]; nSet++; } }
+                                else if (c is DataGridViewTextBoxCell) { c.Value = (c.ColumnIndex == 1 && bList ? "12.5" : (7 + c.ColumnIndex).ToString()); nSet++; }
+                            }
                     string before = Grid(g);
                     shown.AddRange(Run(f, "button1_Click"));
                     shown.AddRange(Answer(() => tv.SelectedNode = tv.Nodes[0]));

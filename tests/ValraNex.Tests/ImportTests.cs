@@ -8,38 +8,49 @@ using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using ValraNex.Forms;
 using Xunit;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace ValraNex.Tests
 {
-    /// <summary>The import screens (Form 231 / III-E, REM into Schedules I, VI and III) on workbooks made here.</summary>
+    /// <summary>The import screens (Form 231 / III-E, REM into audit Schedules I, VI and III) on workbooks made here.</summary>
     public class ImportTests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        const string TIN = "27123456789V";   // the TIN TestData gives the client
 
-        /// <summary>An .xls whose second sheet holds the given cells (row, column, value; 1-based as the code reads them).</summary>
+        /// <summary>An .xls whose last sheet holds the cells (row, column, value; 1-based as the code reads them).
+        /// As in the government template, every amount cell holds a number; rate cells are percentages.</summary>
         static string Book(int nSheets, params object[] cells)
         {
             HSSFWorkbook wb = new HSSFWorkbook();
             for (int i = 1; i <= nSheets; i++)
                 wb.CreateSheet("Sheet" + i);
             ISheet sh = wb.GetSheetAt(nSheets - 1);
-            // as in the government template, every rate and amount cell holds a number
+            ICellStyle pct = wb.CreateCellStyle();
+            pct.DataFormat = wb.CreateDataFormat().GetFormat("0.00%");
             for (int r = 19; r < 150; r++)
                 foreach (int c in new[] { 9, 14, 18, 21, 24 })
                     (sh.GetRow(r) ?? sh.CreateRow(r)).CreateCell(c).SetCellValue(0);
             for (int i = 0; i < cells.Length; i += 3)
             {
-                IRow row = sh.GetRow((int)cells[i] - 1) ?? sh.CreateRow((int)cells[i] - 1);
-                ICell cell = row.GetCell((int)cells[i + 1] - 1) ?? row.CreateCell((int)cells[i + 1] - 1);
-                if (cells[i + 2] is string) cell.SetCellValue((string)cells[i + 2]); else cell.SetCellValue(Convert.ToDouble(cells[i + 2]));
+                int r = (int)cells[i] - 1, c = (int)cells[i + 1] - 1;
+                ICell cell = (sh.GetRow(r) ?? sh.CreateRow(r)).GetCell(c) ?? sh.GetRow(r).CreateCell(c);
+                if (cells[i + 2] is string) cell.SetCellValue((string)cells[i + 2]);
+                else { cell.SetCellValue(Convert.ToDouble(cells[i + 2])); if (c == 5 || c == 6) cell.CellStyle = pct; }
             }
             string path = Path.Combine(Path.GetTempPath(), "vnx-imp-" + Guid.NewGuid().ToString("N") + ".xls");
             using (FileStream fs = File.Create(path)) wb.Write(fs);
             return path;
         }
 
-        /// <summary>Runs a handler, answering every message box it shows with 'reply'; gives the texts shown.</summary>
-        static List<string> Run(Form f, string cHandler, DialogResult reply = DialogResult.Yes)
+        /// <summary>A Form 231 e-return: form type, TIN, period 1/4/2012 - dd/mm/yyyy, and the given figures.</summary>
+        static string Form231(int nDay, int nMonth, int nYear, params object[] cells)
+        {
+            return Book(2, new object[] { 2, 2, "FORM_231", 4, 8, TIN, 19, 24, nDay, 19, 26, nMonth, 19, 28, nYear }.Concat(cells).ToArray());
+        }
+
+        /// <summary>Runs a private member of the form, answering each message box with 'reply'; gives the texts shown.</summary>
+        static List<string> Run(Form f, string cMember, DialogResult reply = DialogResult.Yes, params object[] args)
         {
             List<string> shown = new List<string>();
             Timer t = new Timer { Interval = 50 };
@@ -52,137 +63,128 @@ namespace ValraNex.Tests
                 }
             };
             t.Start();
-            try { f.GetType().GetMethod(cHandler, Any).Invoke(f, new object[] { f, EventArgs.Empty }); }
+            try { f.GetType().GetMethod(cMember, Any).Invoke(f, args.Length > 0 ? args : new object[] { f, EventArgs.Empty }); }
             finally { t.Stop(); t.Dispose(); }
             return shown;
         }
 
         static T Ctl<T>(Form f, string cName) { return (T)f.GetType().GetField(cName, Any).GetValue(f); }
 
-        static void Tick(Form f, params string[] cBoxes) { foreach (string c in cBoxes) Ctl<CheckBox>(f, c).Checked = true; }
-
-
-        static void Dump(clsDBConnection con, string title)
+        static T Open<T>(string path, bool bOverwrite, params string[] cTicks) where T : Form, new()
         {
-            System.Text.StringBuilder sb = new System.Text.StringBuilder("== " + title + "\n");
-            foreach (string t in new[] { "tblTableData", "tblTableRateData", "tblSchReduction", "tblTableRAOData", "tblTableChallanData", "tblAuditSpecify" })
-                foreach (System.Data.DataRow r in con.Execute("select * from " + t, t).Rows)
-                    sb.AppendLine(t + ": " + string.Join("|", r.ItemArray));
-            File.AppendAllText("/tmp/imports-x/probe.txt", sb.ToString());
+            T f = new T();
+            Ctl<TextBox>(f, "TxtPath").Text = path;
+            Ctl<RadioButton>(f, bOverwrite ? "OptOverWrite" : "OptAppend").Checked = true;
+            foreach (string c in cTicks) Ctl<CheckBox>(f, c).Checked = true;
+            return f;
+        }
+
+        static string Amt(clsDBConnection con, string cTable, string cWhere, string cCol = "cAmt1")
+        {
+            return con.ExecuteResult("select sum(" + cCol + ") from " + cTable + " where " + cWhere);
         }
 
         [Theory]
-        [InlineData("FORM_231", false)]
-        [InlineData("FORM_231", true)]
-        [InlineData("Form_III_(E)", false)]
-        [InlineData("Form_III_(E)", true)]
-        public void ProbeRem(string cType, bool bOver)
+        [InlineData(false, "24000")]   // append adds the sheet to what the return holds
+        [InlineData(true, "12000")]    // overwrite replaces it
+        public void Form231FillsTheReturn(bool bOverwrite, string cUnRegTwice)
         {
             clsDBConnection con = TestData.NewDatabase();
-            TestData.SelectReturn(con, 1, 2012, 21, 1, 1);
-            List<object> cells = new List<object> { 2, 2, cType, 4, 8, "27123456789V", 4, 9, "27123456789V", 19, 24, 31.0, 19, 26, 3.0, 19, 28, 2013.0, 17, 24, 31.0, 17, 26, 3.0, 17, 28, 2013.0 };
-            for (int r = 20; r < 140; r++) { cells.Add(r); cells.Add(22); cells.Add(r * 10.0); cells.Add(r); cells.Add(25); cells.Add(r * 1.0); cells.Add(r); cells.Add(10); cells.Add(r * 100.0); cells.Add(r); cells.Add(15); cells.Add(r * 1000.0); cells.Add(r); cells.Add(19); cells.Add(r * 3.0); }
-            foreach (int r in new[] { 38, 39, 42, 43, 52, 53, 60, 67, 68, 81, 110 }) { cells.Add(r); cells.Add(6); cells.Add(0.125); cells.Add(r); cells.Add(7); cells.Add(0.05); }
-            string path = Book(2, cells.ToArray());
-            FrmRemImport f = new FrmRemImport();
-            Ctl<TextBox>(f, "TxtPath").Text = path;
-            Ctl<RadioButton>(f, bOver ? "OptOverWrite" : "OptAppend").Checked = true;
-            Tick(f, "ChkAsPerReturn", "ChkAsPerAudit");
-            if (cType == "FORM_231") Tick(f, "ChkCompNetTurn", "ChkCompTaxPay", "ChkCompTurnPurchase", "ChKPurchEligible", "ChkReduction", "ChkNetTaxPay", "ChkChallanDep", "ChkDetailsRAO");
-            else Tick(f, "ChkCompTaxLiab", "ChkSalesTax82", "ChkSales81", "ChkCompCST", "ChkRAO", "ChkAmtpaid");
-            List<string> shown = Run(f, "CmdProceed_Click");
-            shown.AddRange(Run(f, "CmdProceed_Click"));
-            File.AppendAllText("/tmp/imports-x/probe.txt", string.Join(" / ", shown) + "\n");
-            Dump(con, cType + " " + bOver);
+            TestData.SelectReturn(con, 1, 2012, 17, 0, 1);
+            string path = Form231(30, 6, 2012, 38, 6, 0.125, 38, 10, 80000, 38, 22, 10000, 39, 6, 0.05, 39, 10, 20000, 39, 22, 1000,
+                58, 22, 12000, 59, 22, 60000, 55, 22, 8000);
+            for (int n = 0; n < 2; n++)
+            {
+                FrmImportFrom231 f = Open<FrmImportFrom231>(path, bOverwrite);
+                Excel.Workbook wb = new Excel.Application().Workbooks.Add(path);
+                f.GetType().GetMethod("Import231", Any).Invoke(f, new object[] { 1, con, wb });   // what CmdOpenfile does after the file dialog
+                Assert.Equal("12.5", Convert.ToString(Ctl<DataGridView>(f, "DGCommon")[1, 0].Value));
+                Assert.Equal(new[] { "Import From 231 Is Complete " }, Run(f, "CmdOk_Click"));
+            }
+            Assert.Equal(cUnRegTwice, Amt(con, "tblSalesPurchases", "nCodeNo=1", "nPurchaseGoodsUnRegDealer"));
+            Assert.Equal(bOverwrite ? "8000" : "16000", Amt(con, "tblInterStateTurnover", "nCodeNo=1", "nPurchaseBrTrans"));
+            Assert.Equal(bOverwrite ? "80000" : "160000", Amt(con, "tblSalesWithinInvoice", "nRate=12.5 and nReturnID=0", "nNetTurnOver"));
+            Assert.Equal(bOverwrite ? "1000" : "2000", Amt(con, "tblSalesWithinInvoice", "nRate=5", "nVatPayable"));
         }
 
         [Theory]
-        [InlineData(1, false)]
-        [InlineData(1, true)]
-        [InlineData(0, false)]
-        public void Probe231(int nPrc, bool bOver)
+        [InlineData("FORM_231", new[] { "ChkCompNetTurn", "ChkCompTaxPay", "ChKPurchEligible", "ChkChallanDep" }, "NetTurnoverofSalesLiableSchedule1", "TaxPayableSchedule1", "TBAmtPaidSch1")]
+        [InlineData("Form_III_(E)", new[] { "ChkCompTaxLiab", "ChkSales81", "ChkAmtpaid" }, "NetTurnoverofSalesLiableSchedule6", "SalesTaxable81", "TBAmtPaidSch6")]
+        public void RemFillsSchedulesIAndVI(string cType, string[] cTicks, string cTurnover, string cRated, string cChallan)
         {
             clsDBConnection con = TestData.NewDatabase();
-            TestData.SelectReturn(con, 1, 2012, 21, 1, 1);
-            List<object> cells = new List<object> { 2, 2, "FORM_231" };
-            for (int r = 20; r < 70; r++) { cells.Add(r); cells.Add(22); cells.Add(r * 10.0); cells.Add(r); cells.Add(10); cells.Add(r * 100.0); cells.Add(r); cells.Add(15); cells.Add(r * 1000.0); cells.Add(r); cells.Add(25); cells.Add(r * 1.0); }
-            foreach (int r in new[] { 38, 39, 42, 43, 52, 53, 60 }) { cells.Add(r); cells.Add(6); cells.Add(0.125); cells.Add(r); cells.Add(7); cells.Add(0.05); }
-            string path = Book(2, cells.ToArray());
-            FrmImportFrom231 f = new FrmImportFrom231();
-            f.Show();
-            Ctl<TextBox>(f, "TxtPath").Text = path;
-            Ctl<RadioButton>(f, bOver ? "OptOverWrite" : "OptAppend").Checked = true;
-            Microsoft.Office.Interop.Excel.Workbook wb = new Microsoft.Office.Interop.Excel.Application().Workbooks.Add(path);
-            f.GetType().GetMethod("Import231", Any).Invoke(f, new object[] { nPrc, con, wb });
-            DataGridView g = Ctl<DataGridView>(f, "DGCommon");
-            System.Text.StringBuilder sb = new System.Text.StringBuilder("grid " + Ctl<GroupBox>(f, "groupBox1").Text + "\n");
-            foreach (DataGridViewRow r in g.Rows) sb.AppendLine(string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value))));
-            File.AppendAllText("/tmp/imports-x/probe.txt", sb.ToString());
-            List<string> shown = Run(f, "CmdOk_Click");
-            File.AppendAllText("/tmp/imports-x/probe.txt", string.Join(" / ", shown) + "\n");
-            foreach (string t in new[] { "tblSalesPurchases", "TblPurUnRegDealer", "tblDetailTaxFree", "tblInterStateTurnover", "TbltaxInterStateDtl", "tblSalesDetails", "tblSalesWithinInvoice", "tblTaxableInterstateSale" })
-                foreach (System.Data.DataRow r in con.Execute("select * from " + t, t).Rows)
-                    File.AppendAllText("/tmp/imports-x/probe.txt", t + ": " + string.Join("|", r.ItemArray) + "\n");
-        }
-
-        [Theory]
-        [InlineData(false)]
-        [InlineData(true)]
-        public void ProbeSch3(bool bOver)
-        {
-            clsDBConnection con = TestData.NewDatabase();
-            TestData.SelectReturn(con, 1, 2012, 21, 1, 1);
-            List<object> cells = new List<object> { 2, 2, "FORM_233" };
-            for (int r = 20; r < 150; r++) { cells.Add(r); cells.Add(22); cells.Add(r * 10.0); cells.Add(r); cells.Add(25); cells.Add(r * 1.0); cells.Add(r); cells.Add(10); cells.Add(r * 100.0); cells.Add(r); cells.Add(15); cells.Add(r * 1000.0); cells.Add(r); cells.Add(19); cells.Add(r * 3.0); }
-            foreach (int r in new[] { 81, 82, 110, 111, 42 }) { cells.Add(r); cells.Add(6); cells.Add(0.125); cells.Add(r); cells.Add(7); cells.Add(0.05); }
-            string path = Book(2, cells.ToArray());
-            FrmRemSch3 f = new FrmRemSch3();
-            Ctl<TextBox>(f, "TxtPath").Text = path;
-            Ctl<RadioButton>(f, bOver ? "OptOverWrite" : "OptAppend").Checked = true;
-            Tick(f, "ChkAsPerReturn", "ChkAsPerAudit");
-            Ctl<CheckBox>(f, "CkhSelectAll").Checked = true;
-            f.GetType().GetMethod("CkhSelectAll_Click", Any).Invoke(f, new object[] { f, EventArgs.Empty });
-            List<string> shown = Run(f, "CmdProceed_Click");
-            shown.AddRange(Run(f, "CmdProceed_Click"));
-            File.AppendAllText("/tmp/imports-x/probe.txt", string.Join(" / ", shown) + "\n");
-            Dump(con, "Sch3 " + bOver);
+            TestData.SelectReturn(con, 1, 2012, 17, 0, 1);
+            bool b231 = cType == "FORM_231";
+            int nDateRow = b231 ? 19 : 17, nRateRow = b231 ? 38 : 42, nChallanRow = b231 ? 111 : 87;
+            string path = Book(2, 2, 2, cType, 4, b231 ? 8 : 9, TIN, nDateRow, 24, 30, nDateRow, 26, 6, nDateRow, 28, 2012,
+                b231 ? 23 : 21, 22, 150000, nRateRow, 6, 0.05, nRateRow, 7, 0.05, nRateRow, 10, 20000, nRateRow, 15, 20000, nRateRow, 22, 1000, nRateRow, 25, 1000,
+                nChallanRow, 7, 6000, nChallanRow, 15, "20/07/2012");
+            FrmRemImport f = Open<FrmRemImport>(path, false, cTicks.Concat(new[] { "ChkAsPerReturn" }).ToArray());
+            Assert.Equal(TIN, Run(f, "CmdProceed_Click")[0].Substring(21, 12));
+            Run(f, "CmdProceed_Click");   // append As per Return: the second import adds to the first
+            Assert.Equal("300000", Amt(con, "tblTableData", "cTableID='" + cTurnover + "' and cRowID='1'"));
+            Assert.Equal("40000", Amt(con, "tblTableRateData", "cTableID='" + cRated + "' and cRate=5"));
+            Assert.Equal("12000", Amt(con, "tblTableChallanData", "cTableID='" + cChallan + "'", "cAmt"));
         }
 
         [Fact]
-        public void ProbeReg()
+        public void RemSch3ProceedFillsScheduleIII()
         {
             clsDBConnection con = TestData.NewDatabase();
-            TestData.SelectReturn(con, 1, 2012, 21, 1, 1);
+            TestData.SelectReturn(con, 1, 2012, 17, 0, 1);
+            string path = Book(2, 27, 22, 250000, 68, 22, 15000, 81, 6, 0.05, 81, 10, 60000, 81, 22, 3000, 121, 19, 900, 131, 22, 3000);
+            FrmRemSch3 f = Open<FrmRemSch3>(path, true, "ChkNetTurnover", "ChkNTUnder96g", "ChkTaxPayableAct", "ChkReduction", "ChkTaxPay", "ChkRAO");
+            Assert.Equal(new[] { " Import Successfully " }, Run(f, "CmdProceed_Click"));
+            Assert.Equal("250000", Amt(con, "tblTableData", "cTableID='NetTurnoverofSalesLiableSchedule3' and cRowID='1'", "cAmt2"));
+            Assert.Equal("15000", Amt(con, "tblTableData", "cTableID='ComputationofNetTurnover96G'"));
+            Assert.Equal("60000", Amt(con, "tblTableRateData", "cTableID='TaxPayableSchedule3' and cRate=5"));
+            Assert.Equal("900", Amt(con, "tblSchReduction", "cTableID='cReductionSch3'"));
+            Assert.Equal("3000", Amt(con, "tblTableData", "cTableID='ComputationOfTaxPayableSchedule3'"));
+            Assert.Equal(new[] { " Select Atleast On CheckBox For Import !" }, Run(Open<FrmRemSch3>(path, true), "CmdProceed_Click"));
+        }
+
+        [Theory]
+        [InlineData(31, 3, 2013, TIN, " Import Successfully ")]                                     // last day of FY 2012-13
+        [InlineData(30, 4, 2013, TIN, "This Rem File Not Relate to This Financial Year !")]         // a later year's period
+        [InlineData(30, 6, 2012, "27999999999V", "This TIN No. Not Match With This Client's TIN No.!")]
+        public void RemChecksPeriodAndTin(int nDay, int nMonth, int nYear, string cTin, string cLast)
+        {
+            clsDBConnection con = TestData.NewDatabase();
+            TestData.SelectReturn(con, 1, 2012, 17, 0, 1);
+            string path = Form231(nDay, nMonth, nYear, 4, 8, cTin, 23, 22, 5000);
+            List<string> shown = Run(Open<FrmRemImport>(path, true, "ChkCompNetTurn"), "CmdProceed_Click");
+            Assert.Equal(cLast, shown.Last());
+            Assert.Equal(cLast.Contains("Success") ? "5000" : "", Amt(con, "tblTableData", "cTableID='NetTurnoverofSalesLiableSchedule1'"));
+        }
+
+        [Fact]
+        public void RemWorkbookWithoutTheFormSheetIsRefused()
+        {
+            clsDBConnection con = TestData.NewDatabase();
+            TestData.SelectReturn(con, 1, 2012, 17, 0, 1);
+            string path = Book(1, 2, 2, "FORM_231", 23, 22, 5000);
+            FrmRemImport f = Open<FrmRemImport>(path, true, "ChkCompNetTurn");
+            Excel.Workbook wb = new Excel.Application().Workbooks.Add(path);
+            Assert.Equal(new[] { "Not a Valid Rem File" }, Run(f, "EnableCheck", DialogResult.OK, wb, path));   // what Browse shows
+            Assert.Empty(Run(f, "CmdProceed_Click"));
+            Assert.Equal("0", con.ExecuteResult("select count(*) from tblTableData"));
+        }
+
+        [Fact]
+        public void RegistrationReadsStoredClientAndKeepsRequestOnce()
+        {
+            clsDBConnection con = TestData.NewDatabase();
+            TestData.SelectReturn(con, 1, 2012, 17, 0, 1);
+            TestData.Insert(con, "tblGeneralInfoBank", "nCodeNo", 1, "cBankName", "State Bank");
             ClsERegistration er = new ClsERegistration();
-            List<string> res = new List<string>();
-            foreach (string r in new[] { "Vol", "Const", "Part", "Exced", "General", "ReturnDetail", "Excee", "Sales", "Purchase", "GeneralPlaces", "GeneralBank", "Owners", "Commo", "KeyPerson", "PT", "Particulars", "Entry" })
-            {
-                try { res.Add(r + ":" + er.RegAll(r).Rows.Count); } catch (Exception e) { res.Add(r + " FAIL " + e.Message); }
-            }
-            try { res.Add("RegDetail:" + er.RegDetail().Rows.Count + " " + er.RegDetail().Rows[0]["cClientName"]); } catch (Exception e) { res.Add("RegDetail FAIL " + e.Message); }
-            try { res.Add("RegVat:" + er.RegVatDetail().Rows.Count); } catch (Exception e) { res.Add("RegVat FAIL " + e.Message); }
-            try { ClsERegistration.PANNo = "ABCDE1234F"; ClsERegistration.Registration_type = "VAT"; er.SaveReaquestId("R1"); er.SaveReaquestId("R1"); res.Add("Req:" + con.ExecuteResult("select count(*) from TblRegisrationRequest")); } catch (Exception e) { res.Add("Req FAIL " + e.Message); }
-            try { res.Add("Nature:" + er.FillNatureWork("1") + " Entry:" + er.Entry_SubEntry("1")); } catch (Exception e) { res.Add("Nature FAIL " + e.Message); }
-            foreach (string t in new[] { "VAT", "CST", "PTEC", "PTRC" })
-            {
-                try { ClsERegistration.Registration_type = t; frmOLRegistration f = new frmOLRegistration(); f.Show(); Application.DoEvents(); f.Close(); res.Add("open " + t); } catch (Exception e) { res.Add("open " + t + " FAIL " + e); }
-            }
-            try { FrmImportSite f = new FrmImportSite(); f.Show(); Application.DoEvents(); f.Close(); res.Add("site open"); } catch (Exception e) { res.Add("site FAIL " + e); }
-            File.AppendAllText("/tmp/imports-x/probe.txt", string.Join("\n", res) + "\n");
-        }
-
-        [Fact]
-        public void RemForm231FillsScheduleI()
-        {
-            clsDBConnection con = TestData.NewDatabase();
-            TestData.SelectReturn(con, 1, 2012, 21, 1, 1);
-            string path = Book(2, 2, 2, "FORM_231", 4, 8, "27123456789V", 19, 24, 31.0, 19, 26, 3.0, 19, 28, 2013.0,
-                23, 22, 5000.0, 24, 22, 700.0);
-            FrmRemImport f = new FrmRemImport();
-            Ctl<TextBox>(f, "TxtPath").Text = path;
-            Tick(f, "ChkAsPerReturn", "ChkCompNetTurn");
-            List<string> shown = Run(f, "CmdProceed_Click");
-            Assert.Equal(new[] { "x" }, shown);
+            ClsERegistration.PANNo = "ABCDE1234F";
+            ClsERegistration.Registration_type = "VAT";
+            er.SaveReaquestId("REQ-7");
+            er.SaveReaquestId("REQ-7");
+            Assert.Equal("1", con.ExecuteResult("select count(*) from TblRegisrationRequest where cRequestNo='REQ-7' and cRegType='VAT'"));
+            Assert.Equal(TIN, er.RegDetail().Rows[0]["cTinNo"]);
+            Assert.Equal("State Bank", er.RegAll("GeneralBank").Rows[0]["cBankName"]);
+            Assert.Equal(1, er.RegAll("ReturnDetail").Rows.Count);
         }
     }
 }

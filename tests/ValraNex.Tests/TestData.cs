@@ -14,11 +14,22 @@ namespace ValraNex.Tests
     /// </summary>
     static class TestData
     {
+        private static string cTemplate;
+
         public static clsDBConnection NewDatabase()
         {
+            // The program makes the database once; each test gets a copy of that file.
+            if (cTemplate == null)
+            {
+                string cPath = Path.Combine(Path.GetTempPath(), "vnx-" + Guid.NewGuid().ToString("N"), "Data", "DBMVAT.mdb");
+                clsDataBase db = new clsDataBase(cPath);
+                db.createDB();
+                db.Destroy();
+                cTemplate = cPath;
+            }
             clsCommon.vDataPath = Path.Combine(Path.GetTempPath(), "vnx-" + Guid.NewGuid().ToString("N"), "Data", "DBMVAT.mdb");
-            clsDataBase db = new clsDataBase(clsCommon.vDataPath);
-            db.createDB();
+            Directory.CreateDirectory(Path.GetDirectoryName(clsCommon.vDataPath));
+            File.Copy(cTemplate, clsCommon.vDataPath);
             if (Program.MdiObj == null)
                 Program.MdiObj = new MDIMain();
             return new clsDBConnection();

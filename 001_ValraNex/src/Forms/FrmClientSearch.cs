@@ -211,6 +211,7 @@ namespace ValraNex.Forms
             // These queries return raw field names, not the aliased headings used by Setgrid. So
             // the columns are rebuilt and mapped by DataPropertyName, keeping the same order and
             // the id in column 0.
+            this.VSClientList.DataSource = null;
             this.VSClientList.Columns.Clear();
             this.VSClientList.Columns.Add("nCodeNo", "Client Id");
             this.VSClientList.Columns.Add("cDisplayCodeNo", "Client Code");
@@ -256,6 +257,7 @@ namespace ValraNex.Forms
                 dSet.Clear();
                 dSet.Merge(obcon.setDataSet("SELECT nCodeno,cDisplayCodeNo,cClientName,cPANNO,cTINNO,cstatus,[cBldNo] + ' ' + [cBldName] + ' ' &  [cStreet] + ' ' + [cArea] & ' ' +  [cCity]  as `Address` from tblClientMaster", "tblClientMaster"));
             }
+            this.VSClientList.DataSource = null;
             this.VSClientList.Columns.Clear();
             this.VSClientList.Columns.Add("nCodeNo", "Client Id");
             this.VSClientList.Columns.Add("cDisplayCodeNo", "Client Code");

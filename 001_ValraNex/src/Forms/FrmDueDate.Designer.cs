@@ -18,7 +18,7 @@ namespace ValraNex.Forms
             System.Windows.Forms.DataGridViewCellStyle headerStyle = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle rowHeaderStyle = new System.Windows.Forms.DataGridViewCellStyle();
             this.GrpDueDate = new System.Windows.Forms.GroupBox();
-            this.dataGridView1 = new System.Windows.Forms.DataGridView();
+            this.dataGridView1 = new ValueChangeGrid();
             this.CmdSave = new System.Windows.Forms.Button();
             this.CmdExit = new System.Windows.Forms.Button();
             this.OptHalfYearly = new System.Windows.Forms.RadioButton();

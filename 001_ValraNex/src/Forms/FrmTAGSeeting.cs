@@ -120,7 +120,7 @@ namespace ValraNex.Forms {
             // Widths are fractions of the grid width, so for a 550-pixel grid, 0.2 gives 110 and
             // 0.28 gives 154. The fractions add up to more than 1, and column 4 then fills
             // whatever space is left.
-            GRdTally9.Columns[0].Width = Convert.ToInt16(0.005 * GRdTally9.Width);
+            GRdTally9.Columns[0].Width = Math.Max(GRdTally9.Columns[0].MinimumWidth, Convert.ToInt16(0.005 * GRdTally9.Width));
             GRdTally9.Columns[1].Width = Convert.ToInt16(0.2 * GRdTally9.Width);
             GRdTally9.Columns[2].Width = Convert.ToInt16(0.28 * GRdTally9.Width);
             GRdTally9.Columns[3].Width = Convert.ToInt16(0.28 * GRdTally9.Width);
@@ -200,7 +200,7 @@ namespace ValraNex.Forms {
 
             clsCommon.SetNonSort(GrdSeeting);
             clsCommon.GrdReadOnlyRow(GrdSeeting, 7, true);
-            GrdSeeting.Columns[0].Width = Convert.ToInt16(0.005 * GrdSeeting.Width);
+            GrdSeeting.Columns[0].Width = Math.Max(GrdSeeting.Columns[0].MinimumWidth, Convert.ToInt16(0.005 * GrdSeeting.Width));
             GrdSeeting.Columns[1].Width = Convert.ToInt16(0.2 * GrdSeeting.Width);
             GrdSeeting.Columns[2].Width = Convert.ToInt16(0.28 * GrdSeeting.Width);
             GrdSeeting.Columns[3].Width = Convert.ToInt16(0.28 * GrdSeeting.Width);

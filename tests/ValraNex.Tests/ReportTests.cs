@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ValraNex.Tests
+{
+    /// <summary>
+    /// Printed forms through their report classes on data saved as the program's screens save it,
+    /// read back from the report stand-in (the document ShowWord last showed).
+    /// </summary>
+    public class ReportTests : IDisposable
+    {
+        private readonly clsDBConnection con = TestData.NewDatabase();
+
+        // A client as the client particulars hold it (11-digit TIN, 6-digit PIN) with an April return.
+        public ReportTests()
+        {
+            TestData.Insert(con, "tblClientMaster", "nCodeNo", 1, "cDisplayCodeNo", "101", "cClientName", "Shree Ganesh Traders",
+                "cTINNO", "27540123456", "cPIN", "411030", "cCity", "Pune", "cAuthName", "Ramesh Gokhale", "cAuthDesignation", "Proprietor");
+            TestData.SelectReturn(con, 1, 2008, 4, 0, 0);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in new List<Form>(OpenForms()))
+                if (!(f is MDIMain)) f.Close();
+        }
+
+        private static IEnumerable<Form> OpenForms()
+        {
+            foreach (Form f in Application.OpenForms) yield return f;
+        }
+
+        private static KDKWord.KDKWord Shown(Action print)
+        {
+            KDKWord.KDKWord.LastShown = null;
+            print();
+            Assert.NotNull(KDKWord.KDKWord.LastShown);
+            return KDKWord.KDKWord.LastShown;
+        }
+
+        // Sales and purchases by rate as the "Sales within the State" and "Purchases" screens save them.
+        private void SaveSalesPurchases(int nPeriod, double nRate, double nSales, double nPurchases)
+        {
+            TestData.Insert(con, "tblSalesWithinInvoice", "nCodeNo", 1, "nFinYear", 2008, "nPeriod", nPeriod, "nID", nRate, "nRate", nRate,
+                "nGrossTurnover", nSales, "nTaxGrossSales", nSales * nRate / 100, "nNetTurnOver", nSales, "nVatPayable", nSales * nRate / 100, "nVATCollected", nSales * nRate / 100);
+            if (nPurchases > 0)
+                TestData.Insert(con, "tblPurchaseRegister", "nCodeNo", 1, "nFinYear", 2008, "nPeriod", nPeriod, "nID", nRate, "nRate", nRate,
+                "nTaxGrossPurchases", nPurchases, "nTax", nPurchases * nRate / 100, "nNetPurchases", nPurchases, "nNetTax", nPurchases * nRate / 100);
+        }
+
+        [Fact]
+        public void PeriodicReturn231ShowsTurnoverAndTaxByRate()
+        {
+            SaveSalesPurchases(4, 12.5, 100000, 60000);
+            SaveSalesPurchases(4, 4, 50000, 0);
+            KDKWord.KDKWord kd = Shown(() => new ClsRpt231().Report231());
+            Assert.Equal("Shree Ganesh Traders", kd.GetFieldText(100));
+            Assert.Equal("164500", kd.GetFieldText(125));      // turnover including tax
+            Assert.Equal("150000", kd.GetFieldText(138));      // net taxable turnover
+            Assert.Equal(new[] { "TOTAL", "150000", "14500" }, new[] { kd.TableText(111, 5, 2), kd.TableText(111, 5, 3), kd.TableText(111, 5, 4) });
+            Assert.Equal(new[] { "TOTAL", "60000", "7500" }, new[] { kd.TableText(113, 4, 2), kd.TableText(113, 4, 3), kd.TableText(113, 4, 4) });
+            Assert.Equal("27540123456", string.Concat(kd.TableText(100, 1, 3), kd.TableText(100, 1, 4), kd.TableText(100, 1, 5), kd.TableText(100, 1, 6),
+                kd.TableText(100, 1, 7), kd.TableText(100, 1, 8), kd.TableText(100, 1, 9), kd.TableText(100, 1, 10), kd.TableText(100, 1, 11), kd.TableText(100, 1, 12), kd.TableText(100, 1, 13)));
+            Assert.Equal("Pune", kd.GetFieldText(185));         // place prompt off: the client's city
+        }
+
+        [Fact]
+        public void ReturnsOfAClientWithNoDataPrintNil()
+        {
+            KDKWord.KDKWord kd = Shown(() => new ClsRpt231().Report231());
+            Assert.Equal(new[] { "NIL", "NIL", "NIL" }, new[] { kd.GetFieldText(125), kd.GetFieldText(138), kd.GetFieldText(152) });
+            kd = Shown(() => new ClsCompVATPeriod().PeriodicReturn());
+            Assert.Equal("0", kd.TableText(124, 8, 2));         // net tax payable
+        }
+
+        [Fact]
+        public void AnnualComputationAddsThePeriodsOfTheYear()
+        {
+            TestData.Insert(con, "tblReturnTaxPeriod", "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 5, "nReturnID", 0);
+            SaveSalesPurchases(4, 12.5, 100000, 60000);
+            SaveSalesPurchases(5, 4, 50000, 0);
+            KDKWord.KDKWord kd = Shown(() => new ClsCompVATPeriodAnnual().PeriodicReturnAnnual());
+            Assert.Equal("164500", kd.TableText(101, 2, 2));
+            Assert.Equal("150000", kd.TableText(101, 14, 2));
+        }
+
+        [Fact]
+        public void CstComputationShowsTheTotalTurnover()
+        {
+            SaveSalesPurchases(4, 12.5, 100000, 0);
+            KDKWord.KDKWord kd = Shown(() => new ClsRptCST().RptCST());
+            Assert.Equal("27540123456", kd.GetFieldText(103));
+            Assert.Equal("112500", kd.TableText(101, 2, 2));
+        }
+
+        // Challan totals: GetSum adds the amount, interest and late-fee cells; the words follow the total.
+        [Theory]
+        [InlineData(7000, 0, 1000, "8000", "Eight Thousand")]
+        [InlineData(2500, 150, 0, "2650", "Two Thousand Six Hundred Fifty")]
+        public void ChallanTotalsAreTheSumOfItsCells(double nAmt, double nInt, double nLate, string cTotal, string cWords)
+        {
+            KDKWord.KDKWord kd = Shown(() => new ClsRpt210().Report210(nAmt, "18/05/2008", nInt, "April", nLate));
+            Assert.Equal(cTotal, kd.TableText(105, 10, 3));
+            Assert.Equal("Amount In Words :  " + cWords + " Only", kd.TableText(106, 1, 2));
+            kd = Shown(() => new ClsRptCSTChallan().RptCSTChallan(nAmt, nInt, "April", nLate));
+            Assert.Equal(cTotal, kd.TableText(127, 7, 2));
+            Assert.Equal("27540123456C", kd.GetFieldText(179));
+        }
+
+        [Fact]
+        public void AuditScheduleIPrintsBalancesAndDifferences()
+        {
+            foreach (object[] r in new[] { new object[] { "1", 164500, 160000 }, new object[] { "4", 14500, 14000 } })
+                TestData.Insert(con, "tblTableData", "nCodeNo", 1, "nFinYear", 2008, "nID", r[0], "cTableID", "NetTurnoverofSalesLiableSchedule1",
+                    "cRowID", r[0], "cAmt1", r[1], "cAmt2", r[2]);
+            KDKWord.KDKWord kd = Shown(() => new ClsPrintSch1().PrintSch1(false));
+            Assert.Equal(new[] { "164500", "160000", "-4500" }, new[] { kd.TableText(100, 3, 3), kd.TableText(100, 3, 4), kd.TableText(100, 3, 5) });
+            Assert.Equal(new[] { "150000", "146000", "-4000" }, new[] { kd.TableText(100, 14, 3), kd.TableText(100, 14, 4), kd.TableText(100, 14, 5) });
+        }
+
+        [Fact]
+        public void StatutoryFormApplicationTotalsTheFormsAsked()
+        {
+            TestData.Insert(con, "tblApplication", "nCodeNo", 1, "nID", 7, "CAuthSignName", "Ramesh Gokhale", "nQtyCForm", 50, "nFeepaidCForm", 100,
+                "nQtyfForm", 20, "nFeepaidfForm", 40, "CDate", "10/05/2008");
+            KDKWord.KDKWord kd = Shown(() => new ClsApplication().ReportApplication(7));
+            Assert.Equal(new[] { "70", "140" }, new[] { kd.TableText(100, 7, 2), kd.TableText(100, 7, 3) });
+            Assert.Equal("Ramesh Gokhale", kd.GetFieldText(110));
+        }
+
+        [Fact]
+        public void SubmissionLetterNamesTheDealer()
+        {
+            KDKWord.KDKWord kd = Shown(() => new ClsSubmission().AuditSubmission());
+            Assert.Equal(new[] { "Shree Ganesh Traders", "27540123456V", "Pune" }, new[] { kd.GetFieldText(103), kd.GetFieldText(102), kd.GetFieldText(111) });
+        }
+
+        // With the date/place prompt on, what the dialog returns is printed; Cancel leaves both empty.
+        [Theory]
+        [InlineData(true, "Mumbai")]
+        [InlineData(false, "")]
+        public void DatePlacePromptFillsPlaceAndDate(bool bOK, string cPlace)
+        {
+            TestData.Insert(con, "tblOption", "nID", 1, "nDTPlace", 1);
+            Timer t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in new List<Form>(OpenForms()))
+                    if (f is FrmDatePlace)
+                    {
+                        t.Stop();
+                        f.Controls.Find("TxtPlace", true)[0].Text = "Mumbai";
+                        ((Button)f.Controls.Find(bOK ? "CmdOK" : "CmdCancel", true)[0]).PerformClick();
+                    }
+            };
+            t.Start();
+            KDKWord.KDKWord kd = Shown(() => new ClsRpt231().Report231());
+            t.Dispose();
+            Assert.Equal(cPlace, kd.GetFieldText(185));
+            Assert.Equal(bOK ? DateTime.Today.ToString("dd") : "", kd.TableText(108, 1, 1) + kd.TableText(108, 1, 2));
+        }
+    }
+}
