@@ -38,10 +38,10 @@ namespace ValraNex
                 // The integer part comes from the text before the point, which keeps it separate
                 // from the fractional digits already converted.
                 tcNo = Convert.ToInt64(Convert.ToString(cNo).Substring(0,Convert.ToString(cNo).IndexOf(".")));
-                return (bol ? "Nagetive " : "") + Word999(Convert.ToInt64(tcNo.ToString())) + word;
+                return (bol ? "Negative " : "") + Word999(Convert.ToInt64(tcNo.ToString())) + word;
             }
             else
-                return (bol ? "Nagetive " : "") + Word999(Convert.ToInt64(cNo.ToString()));
+                return (bol ? "Negative " : "") + Word999(Convert.ToInt64(cNo.ToString()));
         }
         /// <summary>
         /// Handles only values below 10^13; anything larger returns an empty string.
@@ -94,7 +94,7 @@ namespace ValraNex
                     case 18:
                         return "Eighteen";
                     case 19:
-                        return "Ninteen";
+                        return "Nineteen";
                 }
             }
             else if (cNo < 100)
@@ -108,7 +108,7 @@ namespace ValraNex
                     case 20:
                         return "Twenty " + word;
                     case 30:
-                        return "Thrity " + word;
+                        return "Thirty " + word;
                     case 40:
                         return "Forty " + word;
                     case 50:
@@ -120,7 +120,7 @@ namespace ValraNex
                     case 80:
                         return "Eighty " + word;
                     case 90:
-                        return "Ninty " + word;
+                        return "Ninety " + word;
                 }
             }
             else if (cNo < 1000)
@@ -147,7 +147,7 @@ namespace ValraNex
             {
                 word = Word999(cNo % 10000000);
                 cNo = cNo / 10000000;
-                return Word999(cNo) + " Carore " + word;
+                return Word999(cNo) + " Crore " + word;
 
             }
             else if (cNo < 100000000000)

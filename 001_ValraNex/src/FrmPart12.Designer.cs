@@ -35,7 +35,7 @@ namespace ValraNex
             this.label15 = new Label(); this.label16 = new Label(); this.label45 = new Label(); this.label46 = new Label(); this.label47 = new Label();
             this.GrpGi = new GroupBox(); this.TxtNameSoftware = new KDKText(); this.TxtVersion = new KDKText(); this.TxtValuationStock = new KDKText();
             this.TxtAccSystem = new KDKText(); this.TxtAccSoftware = new KDKText(); this.TxtProductLine = new KDKText();
-            this.TxtBusinessAct = new KDKText(); this.TxtOtherAny = new KDKText(); this.DGGenInfo = new DataGridView(); this.CmdDetails3 = new Button();
+            this.TxtBusinessAct = new KDKText(); this.TxtOtherAny = new KDKText(); this.DGGenInfo = new ValueChangeGrid(); this.CmdDetails3 = new Button();
             this.label17 = new Label(); this.label18 = new Label(); this.label19 = new Label(); this.label20 = new Label(); this.label21 = new Label();
             this.label23 = new Label(); this.label28 = new Label(); this.label29 = new Label(); this.label30 = new Label(); this.label31 = new Label();
             this.GrpBRI = new GroupBox(); this.TxtBAcitivity = new KDKText(); this.TxtClassGoods = new KDKText(); this.TxtBAddress = new KDKText();

@@ -7,6 +7,9 @@ namespace ValraNex
     /// A DataGridView that raises CellValueChanged only when a cell's value really changes, as the
     /// .NET Framework grid does. Mono's grid raises it on every write of a boxed value, so a
     /// handler that writes totals back into its own grid would call itself without end.
+    /// Its text cells also read back what the code writes into the new-row placeholder, as the
+    /// .NET Framework grid does: the schedule grids put their last line (a total, a refund) there,
+    /// and Mono keeps such a value but shows and reads the placeholder as empty.
     /// </summary>
     public class ValueChangeGrid : DataGridView
     {
@@ -26,6 +29,31 @@ namespace ValraNex
                 vSeen[nKey] = vValue;
             }
             base.OnCellValueChanged(e);
+        }
+
+        protected override void OnColumnAdded(DataGridViewColumnEventArgs e)
+        {
+            if (e.Column is DataGridViewTextBoxColumn && e.Column.CellTemplate != null && e.Column.CellTemplate.GetType() == typeof(DataGridViewTextBoxCell))
+            {
+                e.Column.CellTemplate = new LineCell();
+            }
+            base.OnColumnAdded(e);
+        }
+
+        private class LineCell : DataGridViewTextBoxCell
+        {
+            private object vValue;
+
+            protected override bool SetValue(int rowIndex, object value)
+            {
+                vValue = value;
+                return base.SetValue(rowIndex, value);
+            }
+
+            protected override object GetValue(int rowIndex)
+            {
+                return DataGridView != null && rowIndex == DataGridView.NewRowIndex ? vValue : base.GetValue(rowIndex);
+            }
         }
 
         // Rows and columns that come or go move the cells, so the values seen so far are forgotten.

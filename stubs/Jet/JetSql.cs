@@ -192,14 +192,14 @@ namespace System.Data.OleDb
 
 		// ---- rewrites ----
 
-		// DELETE * FROM t -> DELETE FROM t
+		// DELETE * FROM t -> DELETE FROM t; so is DELETE field FROM t, which Jet also reads as whole rows
 		static void DeleteStar(List<T> t)
 		{
 			for (int i = 0; i < t.Count; i++)
 			{
 				if (!Is(t[i], "delete")) continue;
 				int a = NextSig(t, i + 1);
-				if (a < t.Count && t[a].Text == "*" && NextSig(t, a + 1) < t.Count && Is(t[NextSig(t, a + 1)], "from"))
+				if (a < t.Count && (t[a].Text == "*" || t[a].Kind == K.Word && !Is(t[a], "from")) && NextSig(t, a + 1) < t.Count && Is(t[NextSig(t, a + 1)], "from"))
 					t[a] = new T(K.Space, "");
 			}
 		}

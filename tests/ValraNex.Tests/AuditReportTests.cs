@@ -4,17 +4,22 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using ValraNex.Forms;
 using Xunit;
 
 namespace ValraNex.Tests
 {
+    /// <summary>
+    /// Form 704 screens (Parts I and II, Schedules I-VI, their annexures, Form 710, dealer's
+    /// acceptance, audit MIS) on a client with two half-year returns of 2012 (Form 231).
+    /// </summary>
     public class AuditReportTests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static;
 
         static T Ctl<T>(object f, string cName) { return (T)f.GetType().GetField(cName, Any).GetValue(f); }
 
-        /// <summary>Runs a job, answering every message box it shows with 'reply'; gives the texts shown.</summary>
+        /// <summary>Runs a job, answering every message box with 'reply'; gives the texts shown.</summary>
         static List<string> Answer(Action job, DialogResult reply = DialogResult.Yes)
         {
             List<string> shown = new List<string>();
@@ -33,99 +38,408 @@ namespace ValraNex.Tests
             return shown;
         }
 
-        /// <summary>Runs an event handler of a form (sender, EventArgs.Empty).</summary>
-        static List<string> Run(object f, string cHandler, DialogResult reply = DialogResult.Yes)
+        static List<string> Run(object f, string cHandler)
         {
-            return Answer(() => f.GetType().GetMethod(cHandler, Any).Invoke(f, new object[] { f, EventArgs.Empty }), reply);
+            return Answer(() => f.GetType().GetMethod(cHandler, Any).Invoke(f, new object[] { f, EventArgs.Empty }));
         }
 
-        static void Log(string s) { System.IO.File.AppendAllText("/tmp/a2/probe/log.txt", s + "\n"); }
-
-
-        static IEnumerable<TreeNode> Leaves(TreeNodeCollection nodes)
-        {
-            foreach (TreeNode n in nodes)
-            {
-                if (n.Nodes.Count == 0) yield return n;
-                foreach (TreeNode c in Leaves(n.Nodes)) yield return c;
-            }
-        }
-
-        static string Grid(DataGridView g)
-        {
-            return string.Join("\n", g.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)))));
-        }
-
-        [Theory]
-        [InlineData("Schedule1", "")]
-        [InlineData("Schedule2", "")]
-        [InlineData("Schedule3", "")]
-        [InlineData("Schedule4", "")]
-        [InlineData("Schedule5", "")]
-        [InlineData("Schedule6", "")]
-        [InlineData("Schedule1", "AnnXCD")]
-        [InlineData("Schedule6", "AnnXHI")]
-        public void ProbeSchedules(string cSch, string cAnnex)
+        /// <summary>First and second half of 2012 (the second selected), each with sales, purchases and challans.</summary>
+        static clsDBConnection Return(int nTypeDealer = 0)
         {
             clsDBConnection con = TestData.NewDatabase();
-            TestData.SelectReturn(con, 1, 2012, 18, 0, 0);
+            TestData.SelectReturn(con, 1, 2012, 17, 0, nTypeDealer);
+            TestData.SelectReturn(con, 1, 2012, 18, 0, nTypeDealer);
+            foreach (int p in new[] { 17, 18 })
+            {
+                object[] key = { "nCodeNo", 1, "nFinYear", 2012, "nPeriod", p, "nReturnID", 0 };
+                Func<object[], object[]> k = x => key.Concat(x).ToArray();
+                TestData.Insert(con, "tblSalesWithinInvoice", k(new object[] { "nID", p, "nRate", 12.5, "nGrossTurnover", 100000, "nNetTurnOver", 100000, "nVatPayable", 12500 }));
+                TestData.Insert(con, "tblPurchaseRegister", k(new object[] { "nID", p, "nRate", 12.5, "nNetPurchases", 40000, "nNetTax", 5000 }));
+                TestData.Insert(con, "tblVATTaxChallanDtl", k(new object[] { "nID", p, "cNature", "VAT", "nAmtDeposited", 7000, "cDateofPayment", "21/10/2012" }));
+                TestData.Insert(con, "tblInputTaxCredit", k(new object[] { "nID", p, "nCreditBF", p == 17 ? 1000 : 3000, "nTaxDeducted", 100 }));
+            }
+            object[] first = { "nCodeNo", 1, "nFinYear", 2012, "nPeriod", 17, "nReturnID", 0 };
+            TestData.Insert(con, "tblSalesWithinInvoice", first.Concat(new object[] { "nID", 3, "nRate", 5, "nGrossTurnover", 40000, "nNetTurnOver", 40000, "nVatPayable", 2000 }).ToArray());
+            TestData.Insert(con, "tblSalesPurchases", first.Concat(new object[] { "nSalesBCTransfer", 5000, "nSalesTaxFreeTurnover", 3000, "nSalesJobWorkCharge", 1000 }).ToArray());
+            TestData.Insert(con, "tblTaxableInterstateSale", first.Concat(new object[] { "nRate", 2, "nGrossTurnover", 20000, "nNetTurnOver", 20000, "nVatPayable", 400 }).ToArray());
+            TestData.Insert(con, "tblVATTaxChallanDtl", first.Concat(new object[] { "nID", 3, "cNature", "CST", "nAmtDeposited", 400 }).ToArray());
+            return con;
+        }
+
+        static FrmPart12 Part12(string cNode, string cAnnex = "")
+        {
+            FrmPart12.AnnexT = cAnnex;
+            FrmPart12 f = new FrmPart12();
+            Answer(f.Show);
+            TreeView tv = Ctl<TreeView>(f, "TVSch1");
+            Answer(() => tv.SelectedNode = tv.Nodes.Find(cNode, true)[0]);
+            return f;
+        }
+
+        static FrmAuditReport Schedule(int nSch, string cNode, string cAnnex = "")
+        {
             FrmAuditReport.AnnexT = cAnnex;
             FrmAuditReport f = new FrmAuditReport();
-            f.vSchType = cSch;
-            List<string> shown = new List<string>();
-            try { shown = Answer(f.Show); } catch (Exception e) { Log(cSch + cAnnex + " OPEN FAIL " + e); return; }
-            TreeView tv = Ctl<TreeView>(f, "TVSch" + cSch.Substring(8));
-            DataGridView g = Ctl<DataGridView>(f, "datagridview1");
-            foreach (TreeNode n in Leaves(tv.Nodes).ToList())
-            {
-                string where = cSch + cAnnex + "/" + n.Name + " (" + n.Text + ")";
-                Log("> " + where);
-                try
-                {
-                    shown = Answer(() => tv.SelectedNode = n);
-                    if (n.Name.StartsWith("AnnexJ")) { Log(where + " skipped"); continue; }
-                    int nSet = 0;
-                    bool bList = g.Rows.Count <= 3 && g.AllowUserToAddRows;
-                    if (bList) { Answer(() => g.Rows.Add(2)); }
-                    foreach (DataGridViewRow r in g.Rows)
-                        foreach (DataGridViewCell c in r.Cells)
-                            if (!c.ReadOnly && c.Visible && !r.IsNewRow && nSet < 200 && (!bList || Convert.ToString(c.Value) == ""))
-                            {
-                                if (c is DataGridViewComboBoxCell) { var cb = (DataGridViewComboBoxCell)c; if (cb.Items.Count > 0) { c.Value = cb.Items[cb.Items.Count - 1]; nSet++; } }
-                                else if (c is DataGridViewTextBoxCell) { c.Value = (c.ColumnIndex == 1 && bList ? "12.5" : (7 + c.ColumnIndex).ToString()); nSet++; }
-                            }
-                    string before = Grid(g);
-                    shown.AddRange(Run(f, "button1_Click"));
-                    shown.AddRange(Answer(() => tv.SelectedNode = tv.Nodes[0]));
-                    shown.AddRange(Answer(() => tv.SelectedNode = n));
-                    string after = Grid(g);
-                    Log(where + " rows " + g.Rows.Count + " set " + nSet + (before == after ? " SAME" : " DIFF\n--before\n" + before + "\n--after\n" + after) + (shown.Count > 0 ? " MSG " + string.Join(" / ", shown) : ""));
-                }
-                catch (Exception e) { Log(where + " FAIL " + (e.InnerException ?? e).ToString().Split('\n').Take(6).Aggregate((a, b) => a + "\n" + b)); }
-            }
+            f.vSchType = "Schedule" + nSch;
+            Answer(f.Show);
+            TreeView tv = Ctl<TreeView>(f, "TVSch" + nSch);
+            Answer(() => tv.SelectedNode = tv.Nodes.Find(cNode, true)[0]);
+            return f;
+        }
+
+        static DataGridView Grid(Form f) { return Ctl<DataGridView>(f, "datagridview1"); }
+
+        static double Cell(DataGridView g, int nCol, int nRow) { return Program.val(Convert.ToString(g[nCol, nRow].Value)); }
+
+        // ---------------------------------------------------------------- Part I and Part II
+
+        /// <summary>Table 2 (MVAT) and Table 3 (CST) "as per return" add up the latest return of each period.</summary>
+        [Fact]
+        public void PartOneImportAsPerReturnFillsTablesTwoAndThree()
+        {
+            clsDBConnection con = Return();
+            FrmPart12 f = Part12("parta");
+            DataGridView g = Grid(f);
+            Assert.Contains("Import Successfully", Run(f, "CmdImportAsPerReturn_Click"));
+            // gross: sales 240000 + inter-state 20000 + branch/tax-free/job work 9000; tax; set-off; VAT paid; TDS; credit b/f of the first half
+            Assert.Equal(new double[] { 269000, 29000, 240000, 27000, 10000, 14000, 200, 1000 },
+                new[] { 1, 2, 3, 4, 7, 8, 9, 12 }.Select(r => Cell(g, 2, r)));
             f.Close();
+            f = Part12("partb");
+            Run(f, "CmdImportAsPerReturn_Click");
+            Assert.Equal(new double[] { 20000, 0, 20000, 400, 400 }, new[] { 1, 2, 3, 4, 6 }.Select(r => Cell(Grid(f), 2, r)));
+            f.Close();
+            // saved with the import: Table 2 comes back when the screen reopens
+            Assert.Equal(269000, Cell(Grid(Part12("parta")), 2, 1));
+        }
+
+        /// <summary>Each grid of Parts I and II keeps what is typed once saved, and Table 2 works out its totals.</summary>
+        [Theory]
+        [InlineData("parta", 4, 3, "5000")]
+        [InlineData("partb", 4, 3, "700")]
+        [InlineData("partc", 1, 3, "300")]
+        [InlineData("Qlf", 0, 1, "Stock not verified")]
+        [InlineData("PRA", 0, 1, "12")]
+        [InlineData("RUA", 0, 2, "Luxury Tax Act")]
+        [InlineData("OI", 0, 1, "Retail trade")]
+        [InlineData("DOPNEW", 0, 1, "Gupta Traders")]
+        public void PartOneAndTwoGridsSaveAndReload(string cNode, int nRow, int nCol, string cValue)
+        {
+            Return();
+            FrmPart12 f = Part12(cNode);
+            DataGridView g = Grid(f);
+            if (g.Rows[nRow].IsNewRow) g.Rows.Add();
+            if (cNode == "DOPNEW") g[2, nRow].Value = "27111111111";
+            g[nCol, nRow].Value = cValue;
+            Run(f, "button1_Click");
+            f.Close();
+            g = Grid(Part12(cNode));
+            Assert.Equal(cValue, Program.val(cValue) > 0 ? Cell(g, nCol, nRow).ToString() : Convert.ToString(g[nCol, nRow].Value));
         }
 
         [Fact]
-        public void ProbePart1()
+        public void TableTwoTotals()
         {
-            clsDBConnection con = TestData.NewDatabase();
-            TestData.SelectReturn(con, 1, 2012, 18, 0, 0);
+            Return();
+            DataGridView g = Grid(Part12("parta"));
+            int[] rows = { 1, 2, 4, 7, 8, 15, 17, 20, 22 };
+            double[] amounts = { 100000, 20000, 10000, 3000, 2000, 500, 400, 300, 200 };
+            for (int i = 0; i < rows.Length; i++) g[3, rows[i]].Value = amounts[i].ToString();
+            // iii = i - ii; total credits (a)-(d); viii = iv + v - (credits + vii); xiii = viii - (ix..xii); xv = xiii + interest
+            Assert.Equal(new double[] { 80000, 5000, 4500, 3800, 4000 }, new[] { 3, 14, 16, 21, 24 }.Select(r => Cell(g, 3, r)));
+        }
+
+        /// <summary>Audit and certification, Table 1, general and business information and enclosures are panels, not grids.</summary>
+        [Fact]
+        public void PartOnePanelsSaveAndReload()
+        {
+            clsDBConnection con = Return();
             TestData.Insert(con, "tblConsultant", "nID", 1, "cFirmName", "Kale & Associates", "cPStatus", "Chartered Accountant");
-            FrmPart12.AnnexT = "";
-            FrmPart12 f = new FrmPart12();
-            f.Show();
-            Application.DoEvents();
-            ComboBox firm = Ctl<ComboBox>(f, "CmbNameFirm");
-            Log("firm items " + firm.Items.Count + " type " + ((DataTable)firm.DataSource).Columns["nID"].DataType);
-            firm.SelectedIndex = 1;
+            FrmPart12 f = Part12("AuditCertification");
+            Ctl<ComboBox>(f, "CmbNameFirm").SelectedIndex = 1;
+            Ctl<Control>(f, "TxtNameAuditer").Text = "Joshi";
             Run(f, "button1_Click");
-            Log(string.Join("|", con.Execute("select * from tblAuditCertification", "x").Rows[0].ItemArray));
+            TreeView tv = Ctl<TreeView>(f, "TVSch1");
+            Answer(() => tv.SelectedNode = tv.Nodes.Find("GN", true)[0]);
+            Ctl<Control>(f, "TxtNameSoftware").Text = "Tally";
+            Run(f, "button1_Click");
+            Answer(() => tv.SelectedNode = tv.Nodes.Find("EnclosureSch", true)[0]);
+            Assert.True(Ctl<CheckBox>(f, "ChkSch1").Checked);   // a Form 231 dealer's schedule is ticked for him
+            Ctl<CheckBox>(f, "ChkTaxAudit").Checked = true;
+            Run(f, "button1_Click");
             f.Close();
-            f = new FrmPart12();
-            f.Show();
-            Application.DoEvents();
-            Log("reload firm " + Ctl<ComboBox>(f, "CmbNameFirm").Text + " idx " + Ctl<ComboBox>(f, "CmbNameFirm").SelectedIndex);
+
+            f = Part12("AuditCertification");
+            Assert.Equal("Kale & Associates", Ctl<ComboBox>(f, "CmbNameFirm").Text);
+            Assert.Equal("Joshi", Ctl<Control>(f, "TxtNameAuditer").Text);
+            tv = Ctl<TreeView>(f, "TVSch1");
+            Answer(() => tv.SelectedNode = tv.Nodes.Find("GN", true)[0]);
+            Assert.Equal("Tally", Ctl<Control>(f, "TxtNameSoftware").Text);
+            Answer(() => tv.SelectedNode = tv.Nodes.Find("EnclosureSch", true)[0]);
+            Assert.True(Ctl<CheckBox>(f, "ChkTaxAudit").Checked);
+        }
+
+        /// <summary>"Import from Previous Year" replaces the year's rows with last year's; with nothing last year it says so.</summary>
+        [Fact]
+        public void PreviousYearCopy()
+        {
+            clsDBConnection con = Return();
+            TestData.Insert(con, "tblAuditBusInfoOAct", "nCodeNo", 1, "nFinYear", 2011, "nID", 1, "cActName", "Service Tax", "cRegNo", "ST-9");
+            TestData.Insert(con, "tblAuditBusInfoOAct", "nCodeNo", 1, "nFinYear", 2012, "nID", 2, "cActName", "Excise", "cRegNo", "EX-1");
+            FrmPart12 f = Part12("RUA");
+            Assert.Contains("Import Successfully", Run(f, "CmdImportPreYear_Click"));
+            Assert.Equal("ST-9", con.ExecuteResult("select cRegNo from tblAuditBusInfoOAct where nFinYear = 2012"));
+            Assert.Equal("ST-9", Convert.ToString(Grid(f)[3, 0].Value));
+            TreeView tv = Ctl<TreeView>(f, "TVSch1");
+            Answer(() => tv.SelectedNode = tv.Nodes.Find("GN", true)[0]);
+            Assert.Contains("No Record Found In Prevoius Year", Run(f, "CmdImportPreYear_Click"));
+        }
+
+        /// <summary>The activity-code picker writes the chosen class into the Activity Code grid.</summary>
+        [Fact]
+        public void NewActivityCodeFillsTheRow()
+        {
+            Return();
+            FrmPart12 f = Part12("OI");
+            FrmNewACode pick = new FrmNewACode(Grid(f));
+            Answer(pick.Show);
+            Ctl<Control>(pick, "TxtSearch").Text = "Growing of rice";
+            DataGridView codes = Ctl<DataGridView>(pick, "GrdCode");
+            codes.CurrentCell = codes[0, 0];
+            Run(pick, "CmdSelect_Click");
+            Assert.Equal(new[] { "Growing of rice", "0112" }, new[] { Grid(f)[1, 0].Value, Grid(f)[2, 0].Value });
+        }
+
+        // ---------------------------------------------------------------- Schedules I - VI
+
+        /// <summary>Schedule I "as per return": the year's figures of the Form 231 returns.</summary>
+        [Fact]
+        public void ScheduleOneImportAsPerReturn()
+        {
+            Return();
+            FrmAuditReport f = Schedule(1, "NetTurnoverofSalesLiableSchedule1");
+            DataGridView g = Grid(f);
+            Assert.Contains("Import Successfully", Run(f, "button3_Click"));
+            // consignment transfers, tax-free sales, job work charges, and the net turnover liable to tax
+            Assert.Equal(new double[] { 5000, 3000, 1000, 240000 }, new[] { 6, 8, 17, 19 }.Select(r => Cell(g, 2, r)));
+            f.Close();
+            f = Schedule(1, "TaxPayableSchedule1");
+            Run(f, "button3_Click");
+            g = Grid(f);
+            Assert.Equal(new[] { "5.00", "12.50" }, new[] { g[1, 0].Value, g[1, 1].Value });
+            Assert.Equal(new double[] { 40000, 200000 }, new[] { Cell(g, 2, 0), Cell(g, 2, 1) });
+        }
+
+        /// <summary>Schedule II "as per return" counts only the Form 232 (composition) returns.</summary>
+        [Fact]
+        public void ScheduleTwoImportAsPerReturn()
+        {
+            clsDBConnection con = Return(1);
+            TestData.Insert(con, "tblSaleoutput", "nCodeNo", 1, "nFinYear", 2012, "nPeriod", 17, "nReturnID", 0, "nTotalTurnoverRet", 50000, "nLessSalesRet", 2000, "nTotalTrunoverBaker", 7000);
+            TestData.Insert(con, "tblSaleoutputDetails", "nCodeNo", 1, "nFinYear", 2012, "nPeriod", 17, "nReturnID", 0, "nID", 1, "nRates", 8, "nSalesAmt", 50000, "nTax", 4000);
+            FrmAuditReport f = Schedule(2, "NetTurnoverofSalesLiableSchedule2");
+            Run(f, "button3_Click");
+            DataGridView g = Grid(f);
+            // gross = composition sales + other sales; retailer total, excluded, balance; baker; total under composition
+            Assert.Equal(new double[] { 66000, 9000, 50000, 2000, 48000, 7000, 55000 }, new[] { 1, 2, 5, 6, 9, 13, 18 }.Select(r => Cell(g, 2, r)));
+            f.Close();
+            f = Schedule(2, "TaxPayableSchedule2");
+            Run(f, "button3_Click");
+            Assert.Equal(new object[] { "8.00", "50000", "4000" }, new[] { 1, 2, 3 }.Select(c => Grid(f)[c, 0].Value));
+        }
+
+        /// <summary>Each schedule's net turnover grid works out its balances and keeps them once saved.</summary>
+        [Theory]
+        [InlineData(1, "NetTurnoverofSalesLiableSchedule1", "1=100000 2=20000 4=3000 8=5000", "3=80000 19=72000")]
+        [InlineData(2, "NetTurnoverofSalesLiableSchedule2", "1=100000 2=20000 5=50000 6=3000 7=5000 11=1000", "3=80000 8=8000 9=42000 18=43000")]
+        [InlineData(3, "NetTurnoverofSalesLiableSchedule3", "1=100000 2=20000 4=3000 6=5000", "3=80000 5=77000 9=72000 26=72000")]
+        [InlineData(4, "NetTurnoverofSalesLiableSchedule4", "1=100000 2=20000 4=3000 8=5000", "3=80000 18=72000")]
+        [InlineData(5, "NetTurnoverofSalesLiableSchedule5", "1=100000 2=20000 4=3000 8=5000", "3=80000 17=72000")]
+        [InlineData(6, "NetTurnoverofSalesLiableSchedule6", "1=100000 2=20000 11=5000", "10=80000 15=75000")]
+        public void ScheduleTotalsSaveAndReload(int nSch, string cNode, string cInputs, string cTotals)
+        {
+            Return();
+            Func<string, int[]> rows = x => x.Split(' ').Select(p => int.Parse(p.Split('=')[0])).ToArray();
+            Func<string, double[]> amounts = x => x.Split(' ').Select(p => double.Parse(p.Split('=')[1])).ToArray();
+            FrmAuditReport f = Schedule(nSch, cNode);
+            DataGridView g = Grid(f);
+            for (int i = 0; i < rows(cInputs).Length; i++) g[3, rows(cInputs)[i]].Value = amounts(cInputs)[i].ToString();
+            Assert.Equal(amounts(cTotals), rows(cTotals).Select(r => Cell(g, 3, r)));
+            Assert.Equal(100000, Cell(g, 4, 1));   // difference: audit less return
+            Run(f, "button1_Click");
+            f.Close();
+            g = Grid(Schedule(nSch, cNode));
+            Assert.Equal(amounts(cInputs).Concat(amounts(cTotals)), rows(cInputs).Concat(rows(cTotals)).Select(r => Cell(g, 3, r)));
+        }
+
+        /// <summary>Rate-wise grids: tax = amount x rate, rounded half away from zero; a rate over 100 becomes 100.</summary>
+        [Theory]
+        [InlineData(1, "TaxPayableSchedule1", "12.5", "8004", 1001)]
+        [InlineData(3, "TaxPayableSchedule3", "5", "250", 13)]
+        [InlineData(6, "SalesTaxable81", "2", "20000", 400)]
+        [InlineData(4, "TaxPayableOthers", "150", "100", 100)]
+        public void RateWiseTax(int nSch, string cNode, string cRate, string cAmount, double nTax)
+        {
+            Return();
+            FrmAuditReport f = Schedule(nSch, cNode);
+            DataGridView g = Grid(f);
+            g.Rows.Add();
+            g[1, 0].Value = cRate;
+            g[4, 0].Value = cAmount;
+            Assert.Equal(nTax, Cell(g, 5, 0));
+            Assert.Equal(nTax, Cell(g, 6, 0));
+            Run(f, "button1_Click");
+            f.Close();
+            Assert.Equal(nTax, Cell(Grid(Schedule(nSch, cNode)), 5, 0));
+        }
+
+        /// <summary>An amount cell given a letter shows the code's message and drops the key; digits go in.</summary>
+        [Theory]
+        [InlineData(1, "NetTurnoverofSalesLiableSchedule1", 4, 3, 'a', true)]
+        [InlineData(1, "NetTurnoverofSalesLiableSchedule1", 4, 3, '7', false)]
+        [InlineData(1, "TaxPayableSchedule1", 0, 2, 'x', true)]
+        [InlineData(6, "ComputationOfTaxPayableSchedule6", 2, 3, '-', true)]
+        public void AmountCellRefusesText(int nSch, string cNode, int nRow, int nCol, char cKey, bool bRefused)
+        {
+            Return();
+            FrmAuditReport f = Schedule(nSch, cNode);
+            DataGridView g = Grid(f);
+            if (g.Rows[nRow].IsNewRow) g.Rows.Add();
+            g.CurrentCell = g[nCol, nRow];
+            g.BeginEdit(true);
+            KeyPressEventArgs key = new KeyPressEventArgs(cKey);
+            List<string> shown = Answer(() => g.EditingControl.GetType().GetMethod("OnKeyPress", Any).Invoke(g.EditingControl, new object[] { key }));
+            Assert.Equal(bRefused, key.Handled);
+            Assert.Equal(bRefused ? new[] { "Please Enter Numeric/Positive Value" } : new string[0], shown.ToArray());
+        }
+
+        /// <summary>Annexure K works out additions, deductions and the turnover as per return; OK copies its lines into the schedule.</summary>
+        [Fact]
+        public void AnnexureKFillsTheScheduleGrid()
+        {
+            clsDBConnection con = Return();
+            FrmAuditReport f = Schedule(1, "DeterminationTOSch1");
+            Run(f, "CmdAnenxureK_Click");
+            DataGridView k = Ctl<DataGridView>(f, "DGAnnexureK");
+            k[2, 0].Value = "500000";           // turnover as per profit and loss account
+            k[1, 2].Value = "Sales returns booked after March";
+            k[2, 2].Value = "10000";            // an addition
+            k[1, 29].Value = "Job work charges";
+            k[2, 29].Value = "4000";            // a deduction
+            Assert.Equal(new double[] { 10000, 4000, 506000 }, new[] { 27, 34, 35 }.Select(r => Cell(k, 2, r)));
+            Run(f, "Cmdok_Click");              // Yes: overwrite the schedule's lines
+            DataGridView g = Grid(f);
+            Assert.Equal(new double[] { 500000, 10000, 4000, 506000 }, Enumerable.Range(0, 4).Select(r => Cell(g, 2, r)));
+            Run(f, "button1_Click");
+            Assert.Equal("4", con.ExecuteResult("select count(*) from tblBalanceSheet where cFormID = 'DeterminationTOSch1'"));
+        }
+
+        /// <summary>Annexure J of a schedule opens Form 801's screen, whose rows save under the schedule's key.</summary>
+        [Fact]
+        public void AnnexureJRowsSave()
+        {
+            clsDBConnection con = Return();
+            Frm801.vTypeGrd = "AnnexJSch1";
+            Frm801 f = new Frm801();
+            Answer(f.Show);
+            DataGridView g = Ctl<DataGridView>(f, "GrdForm801");
+            g.Rows.Add();
+            g[1, 0].Value = "Gupta Traders";
+            g[3, 0].Value = "27111111111";
+            g[4, 0].Value = "5000";
+            Run(f, "CmdSave_Click");
+            Assert.Equal("27111111111", con.ExecuteResult("select cTINCustSupp from tblForm801 where cTableId like '%AnnexJSch1'"));
+        }
+
+        [Fact]
+        public void NonAuditAnnexureCDealersSave()
+        {
+            clsDBConnection con = Return();
+            FrmAuditNonAuditDealers.AnnexType = "AnnXC";
+            FrmAuditNonAuditDealers f = new FrmAuditNonAuditDealers();
+            Answer(f.Show);
+            DataGridView g = Ctl<DataGridView>(f, "GrdNonAudit");
+            g.Rows.Add();
+            g[1, 0].Value = "Gupta Traders";
+            g[3, 0].Value = "27123";            // a TIN shorter than 11 is cleared
+            Assert.Equal("", Convert.ToString(g[3, 0].Value));
+            g[3, 0].Value = "27111111111";
+            Run(f, "CmdSAve_Click");
+            Assert.Equal("27111111111", con.ExecuteResult("select cTIN from tblAnnexureCSch1"));
+        }
+
+        // ---------------------------------------------------------------- Form 710, acceptance, MIS
+
+        [Fact]
+        public void Form710SavesAndReloads()
+        {
+            clsDBConnection con = Return();
+            Frm710 f = new Frm710();
+            Answer(f.Show);
+            Ctl<RadioButton>(f, "Opt4").Checked = true;
+            Ctl<TextBox>(f, "TxtAnyOther").Text = "Filed late";
+            Assert.Contains("Save Successfully ", Run(f, "CmdSave_Click"));
+            f.Close();
+            f = new Frm710();
+            Answer(f.Show);
+            Assert.True(Ctl<RadioButton>(f, "Opt4").Checked);
+            Assert.Equal("Filed late", Ctl<TextBox>(f, "TxtAnyOther").Text);
+        }
+
+        [Fact]
+        public void DealersAcceptanceSavesAndReloads()
+        {
+            Return();
+            FrmSRDealersacceptance f = new FrmSRDealersacceptance();
+            Answer(f.Show);
+            DataGridView g = Ctl<DataGridView>(f, "GRDSRDA"), s = Ctl<DataGridView>(f, "grdsec61");
+            g[3, 0].Value = "2500";
+            g[6, 0].Value = "1";                // as CellEndEdit marks an edited row
+            s[1, 0].Value = "CIN-77";
+            s[2, 0].Value = "2500";
+            Ctl<Control>(f, "TxtReason").Text = "Accepted in full";
+            Run(f, "CmdSave_Click");
+            f.Close();
+            f = new FrmSRDealersacceptance();
+            Answer(f.Show);
+            Assert.Equal(new object[] { "2500", "CIN-77", "2500", "Accepted in full" },
+                new object[] { Ctl<DataGridView>(f, "GRDSRDA")[3, 0].Value, Ctl<DataGridView>(f, "grdsec61")[1, 0].Value, Ctl<DataGridView>(f, "grdsec61")[2, 0].Value, Ctl<Control>(f, "TxtReason").Text });
+        }
+
+        [Fact]
+        public void AuditMisSavesAndLists()
+        {
+            Return();
+            FrmAuditApplicableMIS f = new FrmAuditApplicableMIS();
+            Answer(f.Show);
+            DataGridView g = Ctl<DataGridView>(f, "GrdNameOfCAFirm");
+            g[4, 0].Value = true;
+            g[5, 0].Value = "Kale & Associates";
+            g[8, 0].Value = "5-1-2013";         // dates are written back as dd/MM/yyyy
+            g[9, 0].Value = "F-101";
+            Assert.Equal("05/01/2013", g[8, 0].Value);
+            Run(f, "CmdSave_Click");
+            f.Close();
+            f = new FrmAuditApplicableMIS();
+            Answer(f.Show);
+            Ctl<ComboBox>(f, "CmbSearch").SelectedIndex = 0;
+            Ctl<Control>(f, "TxtSearch").Text = "Client";
+            Run(f, "CmdSearch_Click");
+            g = Ctl<DataGridView>(f, "GrdNameOfCAFirm");
+            Assert.Equal(new object[] { true, "Kale & Associates", "05/01/2013", "F-101" }, new[] { 4, 5, 8, 9 }.Select(c => g[c, 0].Value));
+        }
+
+        // ---------------------------------------------------------------- rules
+
+        /// <summary>ClsNewFunctionForSch3 adds up the year's Form 233 (dealer type 2) returns only.</summary>
+        [Theory]
+        [InlineData(2, 27000, 14000)]
+        [InlineData(0, 0, 0)]
+        public void ScheduleThreeYearTotals(int nTypeDealer, double nVatPayable, double nChallans)
+        {
+            Return(nTypeDealer);
+            ClsNewFunctionForSch3 o = new ClsNewFunctionForSch3();
+            Assert.Equal(new[] { nVatPayable, nChallans }, new[] { o.VATTaxPayable(), o.VATTaxChallanAmountAdvance() });
         }
     }
 }

@@ -26,7 +26,7 @@ namespace ValraNex.Forms
             this.CmbSearch = new System.Windows.Forms.ComboBox();
             this.TxtSearch = new KDKText();
             this.CmdSearch = new System.Windows.Forms.Button();
-            this.GrdNameOfCAFirm = new System.Windows.Forms.DataGridView();
+            this.GrdNameOfCAFirm = new ValraNex.ValueChangeGrid();
             this.helpProvider1 = new System.Windows.Forms.HelpProvider();
             this.groupBox1.SuspendLayout();
             this.tableLayoutPanel2.SuspendLayout();

@@ -1,0 +1,329 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ValraNex.Forms;
+using Xunit;
+
+namespace ValraNex.Tests
+{
+    /// <summary>
+    /// Master screens: return set-up, client and period choice, consultant, signatory, users and
+    /// login, due dates, options and Tally tags, on two clients of 2012.
+    /// </summary>
+    public class MastersTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static;
+
+        static T Ctl<T>(object f, string cName) { return (T)f.GetType().GetField(cName, Any).GetValue(f); }
+
+        static void Pick(object f, string cCombo, string cText)
+        {
+            ComboBox c = Ctl<ComboBox>(f, cCombo);
+            c.SelectedIndex = c.FindStringExact(cText);
+        }
+
+        /// <summary>Runs a job, answering message boxes with 'reply' and handing other modal forms to 'dialog'; gives the texts shown.</summary>
+        static List<string> Answer(Action job, DialogResult reply = DialogResult.Yes, Action<Form> dialog = null)
+        {
+            List<string> shown = new List<string>();
+            HashSet<Form> seen = new HashSet<Form>();
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Modal && !seen.Contains(x)).ToList())
+                {
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        shown.Add((string)f.GetType().GetField("msgbox_text", Any).GetValue(f));
+                        f.DialogResult = reply;
+                    }
+                    else if (dialog != null && f.Visible)
+                    {
+                        seen.Add(f);
+                        dialog(f);
+                    }
+                }
+            };
+            t.Start();
+            try { job(); }
+            finally { t.Stop(); t.Dispose(); }
+            return shown;
+        }
+
+        static List<string> Run(object f, string cHandler, DialogResult reply = DialogResult.Yes)
+        {
+            return Answer(() => f.GetType().GetMethod(cHandler, Any).Invoke(f, new object[] { f, EventArgs.Empty }), reply);
+        }
+
+        static T Open<T>() where T : Form, new()
+        {
+            T f = new T();
+            Answer(f.Show);
+            return f;
+        }
+
+        static clsDBConnection Clients()
+        {
+            clsDBConnection con = TestData.NewDatabase();
+            TestData.Insert(con, "tblClientMaster", "nCodeNo", 1, "cDisplayCodeNo", "C1", "cClientName", "Abc Traders");
+            TestData.Insert(con, "tblClientMaster", "nCodeNo", 2, "cDisplayCodeNo", "C2", "cClientName", "Xyz Stores");
+            clsCommon.vCodeNo = 1;
+            clsCommon.nFyear = 2012;
+            clsCommon.nPeriodID = 0;
+            clsCommon.nReturnId = 0;
+            clsCommon.vDealerType = 0;
+            return con;
+        }
+
+        static void Return(clsDBConnection con, int nId, int nPeriod, int nReturnId, int nReturnType, int nTypeDealer)
+        {
+            TestData.Insert(con, "tblReturnTaxPeriod", "nID", nId, "nCodeNo", 1, "nFinYear", 2012, "nPeriod", nPeriod, "nReturnID", nReturnId, "nReturnType", nReturnType, "nTypeDealer", nTypeDealer);
+        }
+
+        /// <summary>Return set-up filled in as the user does: a VAT dealer's original return of one quarter.</summary>
+        static FrmSetting Setting(string cPeriod = "First Quarter", string cType = "Original")
+        {
+            FrmSetting f = Open<FrmSetting>();
+            Ctl<RadioButton>(f, "vTypeofDealer1").Checked = true;
+            Pick(f, "CmbPeriodReturn", "Quarterly");
+            Pick(f, "CmbReturnPeriod", cPeriod);
+            Pick(f, "CmbReturnType", cType);
+            Pick(f, "CmbEFor704", "Yes");
+            return f;
+        }
+
+        /// <summary>The first row of a query, its values joined by '|' (whole numbers without decimals).</summary>
+        static string Row(clsDBConnection con, string cSql)
+        {
+            return string.Join("|", con.setDataSet(cSql, "R").Rows[0].ItemArray.Select(x => Convert.ToString(x)));
+        }
+
+        static string Periods(clsDBConnection con)
+        {
+            return string.Join(",", con.setDataSet("select nPeriod from tblReturnTaxPeriod order by nID", "P").Rows.Cast<System.Data.DataRow>().Select(r => Convert.ToInt32(r[0])));
+        }
+
+        [Fact]
+        public void ReturnIsCreatedShownAndEdited()
+        {
+            clsDBConnection con = Clients();
+            FrmSetting f = Setting();
+            Assert.Equal(new[] { "Record Insert Successfully " }, Run(f, "CmdSave_Click"));
+            Assert.Equal("13|0|0|0|0", Row(con, "select nPeriod, nReturnID, nReturnType, nTypeDealer, nEligiableAudit from tblReturnTaxPeriod where nCodeNo = 1 and nFinYear = 2012"));
+            DataGridView grid = Ctl<DataGridView>(f, "VSPeriodList");
+            Assert.Equal("First Quarter", grid[3, 0].Value);
+
+            f.GetType().GetMethod("VSPeriodList_CellDoubleClick", Any).Invoke(f, new object[] { grid, new DataGridViewCellEventArgs(1, 0) });
+            Assert.Equal("First Quarter", Ctl<ComboBox>(f, "CmbReturnPeriod").Text);
+            Pick(f, "CmbEFor704", "No");
+            Run(f, "CmdSave_Click");
+            Assert.Equal("1|1", Row(con, "select count(*), max(nEligiableAudit) from tblReturnTaxPeriod"));
+        }
+
+        [Theory]
+        [InlineData("frequency", "Period Return Cannot be blank")]
+        [InlineData("dealer", "Please Select Dealer Type")]
+        [InlineData("composition", "Please Select Atleast One Class of Composition Dealer")]
+        [InlineData("duplicate", "Original Return Already Filed")]
+        [InlineData("revised", "Original Return Not Filed In This Period")]
+        public void ReturnSetUpRefusesWhatItsRulesForbid(string cCase, string cMessage)
+        {
+            clsDBConnection con = Clients();
+            Return(con, 1, 13, 0, 0, 0);
+            FrmSetting f = Setting(cCase == "revised" ? "Second Quarter" : "First Quarter", cCase == "revised" ? "Revised u/s 20(4)(a)" : "Original");
+            if (cCase == "frequency") Ctl<ComboBox>(f, "CmbPeriodReturn").SelectedIndex = -1;
+            if (cCase == "dealer") Ctl<RadioButton>(f, "vTypeofDealer1").Checked = false;
+            if (cCase == "composition") Ctl<RadioButton>(f, "vTypeofDealer2").Checked = true;
+            Assert.StartsWith(cMessage, Run(f, "CmdSave_Click").Single());
+            Assert.Equal("13", Periods(con));
+        }
+
+        [Theory]
+        [InlineData("OptThree", 13, "13,14,15,16")]
+        [InlineData("OptTwo", 4, "4,5,6,7,8,9,10,11,12,1,2,3")]
+        [InlineData("OptOne", 17, "17,18")]
+        [InlineData("OptThree", 0, "")]
+        public void AutoGenerateFillsTheRestOfTheYear(string cOption, int nFirst, string cExpected)
+        {
+            clsDBConnection con = Clients();
+            if (nFirst > 0) Return(con, 1, nFirst, 0, 0, 0);
+            FrmSetting f = Open<FrmSetting>();
+            Ctl<RadioButton>(f, cOption).Checked = true;
+            List<string> shown = Run(f, "CmdAutoGen_Click");
+            Assert.Equal(cExpected, Periods(con));
+            if (nFirst == 0) Assert.Equal(new[] { "Please Filed AtLeast One Period !!!!!  " }, shown);
+        }
+
+        [Fact]
+        public void DeleteGoesNewestFirstAndSparesTheOpenReturn()
+        {
+            clsDBConnection con = Clients();
+            Return(con, 1, 13, 0, 0, 0);
+            Return(con, 2, 13, 1, 1, 0);
+            Return(con, 3, 14, 0, 0, 0);
+            clsCommon.nPeriodID = 14;
+            FrmSetting f = Open<FrmSetting>();
+            DataGridView grid = Ctl<DataGridView>(f, "VSPeriodList");
+            Action<int> load = r =>
+            {
+                grid.CurrentCell = grid[1, r];
+                f.GetType().GetMethod("VSPeriodList_CellDoubleClick", Any).Invoke(f, new object[] { grid, new DataGridViewCellEventArgs(1, r) });
+            };
+            load(2);
+            Assert.Contains("Selected Record Cannot Delete", Run(f, "CMDDel_Click"));
+            load(0);
+            Assert.Contains("Record Delete  On Descending Order ", Run(f, "CMDDel_Click"));
+            load(1);
+            Run(f, "CMDDel_Click");
+            Assert.Equal("13,14", Periods(con));
+        }
+
+        [Fact]
+        public void ClientPickedFromTheFilteredListIsShownAndGoesToReturnSetUp()
+        {
+            Clients();
+            FrmClientSearch f = Open<FrmClientSearch>();
+            Ctl<TextBox>(f, "TxtCName").Text = "Xyz";
+            DataGridView grid = Ctl<DataGridView>(f, "VSClientList");
+            grid.CurrentCell = grid[1, 0];
+            Run(f, "CmdSelect_Click");
+            Assert.Equal(2, clsCommon.vCodeNo);
+            Assert.Equal("C2/Xyz Stores", Program.MdiObj.tsClientName.Text);
+            Assert.Equal("Dealer", Program.MdiObj.tsDealerType.Text);
+            FrmSetting setting = Application.OpenForms.OfType<FrmSetting>().Single(x => x.MdiParent != null);
+            setting.Close();
+        }
+
+        [Theory]
+        [InlineData(0, "Vat Dealer [Original]", true)]
+        [InlineData(1, "Composition Dealer For Entire Business [Original]", false)]
+        public void PeriodSelectedSetsTheReturnStatusBarAndMenus(int nTypeDealer, string cDealer, bool bSalesMenu)
+        {
+            clsDBConnection con = Clients();
+            Return(con, 1, 13, 0, 0, nTypeDealer);
+            FrmSelectPeriod f = Open<FrmSelectPeriod>();
+            Assert.Equal(new[] { "Please Select Period " }, Run(f, "CmdOK_Click"));
+            Pick(f, "CmbPeriod", "First Quarter");
+            Pick(f, "CmbReturnType", "Original");
+            Assert.Empty(Run(f, "CmdOK_Click"));
+            Assert.Equal(new[] { 13, 0, nTypeDealer }, new[] { clsCommon.nPeriodID, clsCommon.nReturnId, clsCommon.vDealerType });
+            Assert.Equal("First Quarter", Program.MdiObj.tsPeriod.Text);
+            Assert.Equal(cDealer, Program.MdiObj.tsDealerType.Text);
+            Assert.True(Program.MdiObj.MnuTransaction.Enabled);
+            Assert.Equal(bSalesMenu, Program.MdiObj.MnuTranSalesinState.Enabled);
+        }
+
+        [Theory]
+        [InlineData("", 1, "Consultant Name Cannot be blank")]
+        [InlineData("Shah And Co", -1, "Please Select Practicing Status")]
+        [InlineData("Shah And Co", 1, "Consultant Name Exist ! Please Try Another Name ")]
+        public void ConsultantIsSavedWithMembersAndReadBack(string cName, int nPractice, string cRefusal)
+        {
+            clsDBConnection con = Clients();
+            FrmConsultantMaster f = Open<FrmConsultantMaster>();
+            Ctl<Control>(f, "TxtCAName").Text = "Shah And Co";
+            Ctl<ComboBox>(f, "CmbPracticingStatus").SelectedIndex = 1;
+            Ctl<DataGridView>(f, "GrdDetailOfPP")[2, 0].Value = "Mehul Shah";
+            Assert.Equal(new[] { "Save Successfully " }, Run(f, "CmdSave_Click"));
+            Assert.Equal("Shah And Co|Chartered Accountant|Mehul Shah", Row(con, "select cFirmName, cPStatus, cName from tblConsultant as a, tblConsultantMember as b where b.nCID = a.nID"));
+
+            FrmConsultantMaster g = Open<FrmConsultantMaster>();
+            g.GetType().GetMethod("GridConsultInfo_CellDoubleClick_1", Any).Invoke(g, new object[] { g, new DataGridViewCellEventArgs(0, 0) });
+            Assert.Equal("Shah And Co", Ctl<Control>(g, "TxtCAName").Text);
+            Assert.Equal("Mehul Shah", Ctl<DataGridView>(g, "GrdDetailOfPP")[2, 0].Value);
+
+            FrmConsultantMaster h = Open<FrmConsultantMaster>();
+            Ctl<Control>(h, "TxtCAName").Text = cName;
+            Ctl<ComboBox>(h, "CmbPracticingStatus").SelectedIndex = nPractice;
+            Assert.Equal(new[] { cRefusal }, Run(h, "CmdSave_Click"));
+            Assert.Equal("1", con.ExecuteResult("select count(*) from tblConsultant"));
+        }
+
+        [Fact]
+        public void SignatoryIsSavedAndABadPanRefused()
+        {
+            clsDBConnection con = Clients();
+            FrmDtSignatory f = Open<FrmDtSignatory>();
+            Assert.Equal(new[] { "Please Fill Key Person Name " }, Run(f, "CmdSave_Click"));
+            Ctl<Control>(f, "TxtPan").Text = "abc12";
+            Assert.StartsWith("Invalid PAN No.", Run(f, "TxtPan_Leave").Single());
+            Assert.Equal("", Ctl<Control>(f, "TxtPan").Text);
+            foreach (string[] v in new[] { new[] { "TxtName", "Ramesh" }, new[] { "TxtPan", "ABCPP1234K" }, new[] { "Txtphone", "0202550123" }, new[] { "TxtMobile", "9822011111" }, new[] { "TxtEmail", "ramesh@abc.in" } })
+                Ctl<Control>(f, v[0]).Text = v[1];
+            Pick(f, "CmbStatus", "Proprietor");
+            Assert.Empty(Run(f, "TxtPan_Leave"));
+            Assert.Empty(Run(f, "CmdSave_Click"));
+            Assert.Equal("1|Ramesh|ABCPP1234K|Proprietor", Row(con, "select nCodeNo, cName, cPAN, cStatus from tblSignatory"));
+            Assert.Equal("Ramesh", Ctl<DataGridView>(Open<FrmDtSignatory>(), "GrdOwners")[1, 0].Value);
+        }
+
+        [Fact]
+        public void UserIsCreatedAndTheLoginChecksThePassword()
+        {
+            clsDBConnection con = Clients();
+            FrmUserLoginID f = Open<FrmUserLoginID>();
+            Run(f, "button1_Click");
+            Ctl<Control>(f, "TxtUserName").Text = "admin";
+            Ctl<Control>(f, "TxtNewPassword").Text = "secret1";
+            Ctl<Control>(f, "TxtConfirmPass").Text = "secret2";
+            Ctl<CheckBox>(f, "ChkPrompt").Checked = true;
+            Assert.Equal(new[] { "Password Does Not Match" }, Run(f, "CmdOK_Click"));
+            Ctl<Control>(f, "TxtConfirmPass").Text = "secret1";
+            Assert.Equal(new[] { "User Create Successfully " }, Run(f, "CmdOK_Click"));
+            string cUser = con.ExecuteResult("select nUserName from tblUserLoginID where cPassword = 'secret1'");
+            Assert.Equal("1", con.ExecuteResult("select nID from tblListFill where cType = 'Chk_SEC'"));
+
+            FrmLoginID login = Open<FrmLoginID>();
+            Ctl<TextBox>(login, "TxtUserName").Text = cUser;
+            Ctl<TextBox>(login, "TxtPassword").Text = "wrong";
+            Assert.Equal(new[] { "Invalid User Name or Password" }, Run(login, "CmdOK_Click"));
+            Assert.Equal(DialogResult.None, login.DialogResult);
+            Ctl<TextBox>(login, "TxtPassword").Text = "secret1";
+            Run(login, "CmdOK_Click");
+            Assert.Equal(DialogResult.OK, login.DialogResult);
+        }
+
+        [Fact]
+        public void DueDatesAreMadeForTheYearAndEditedDatesSaved()
+        {
+            clsDBConnection con = Clients();
+            FrmDueDate f = Open<FrmDueDate>();
+            Assert.Equal("18", con.ExecuteResult("select count(*) from tblDueDate where nFinYear = 2012"));
+            DataGridView grid = Ctl<DataGridView>(f, "dataGridView1");
+            Assert.Equal("21/05/2012", grid[3, 0].Value);
+            grid[3, 0].Value = "25/05/2012";
+            grid[3, 1].Value = "not a date";
+            Assert.Equal("", grid[3, 1].Value);
+            Run(f, "CmdSave_Click");
+            Assert.Equal("25/05/2012|21/06/2012", Row(con, "select a.cDueDate, b.cDueDate from tblDueDate as a, tblDueDate as b where a.nID = 1 and b.nID = 2 and a.nFinYear = 2012 and b.nFinYear = 2012"));
+        }
+
+        [Fact]
+        public void OptionsAreSavedAndShownAgain()
+        {
+            clsDBConnection con = Clients();
+            FrmOption f = Open<FrmOption>();
+            Ctl<CheckBox>(f, "ChkDatePlace").Checked = false;
+            Ctl<CheckBox>(f, "ChkCSTChallan").Checked = true;
+            Run(f, "CmdOk_Click");
+            Assert.Equal("0|1", Row(con, "select nDTPlace, nCSTChallan from tblOption"));
+            FrmOption g = Open<FrmOption>();
+            Assert.False(Ctl<CheckBox>(g, "ChkDatePlace").Checked);
+            Assert.True(Ctl<CheckBox>(g, "ChkCSTChallan").Checked);
+        }
+
+        [Fact]
+        public void TallyTagChangeIsSavedAndShownAgain()
+        {
+            Clients();
+            FrmTAGSeeting f = Open<FrmTAGSeeting>();
+            DataGridView grid = Ctl<DataGridView>(f, "GrdSeeting");
+            grid[3, 0].Value = "VCHTABLE";
+            f.GetType().GetMethod("GrdSeeting_CellEndEdit", Any).Invoke(f, new object[] { grid, new DataGridViewCellEventArgs(3, 0) });
+            Run(f, "CmdUpdate_Click");
+            Assert.Equal("VCHTABLE", Ctl<DataGridView>(Open<FrmTAGSeeting>(), "GrdSeeting")[3, 0].Value);
+        }
+    }
+}
