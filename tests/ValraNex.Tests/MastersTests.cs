@@ -192,7 +192,7 @@ namespace ValraNex.Tests
             Assert.Equal(2, clsCommon.vCodeNo);
             Assert.Equal("C2/Xyz Stores", Program.MdiObj.tsClientName.Text);
             Assert.Equal("Dealer", Program.MdiObj.tsDealerType.Text);
-            FrmSetting setting = Application.OpenForms.OfType<FrmSetting>().Single(x => x.MdiParent != null);
+            FrmSetting setting = Program.MdiObj.MdiChildren.OfType<FrmSetting>().Single();
             setting.Close();
         }
 
