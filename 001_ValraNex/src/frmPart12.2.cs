@@ -191,7 +191,7 @@ namespace ValraNex
             // The dealer type picks the schedule: 0 ticks Sch1, 1 ticks Sch2 and 2 ticks Sch3,
             // each together with Sch6. Any other value ticks nothing. The method only ever sets
             // boxes to checked; it never clears boxes that were ticked earlier.
-            string nTypeDealer = od.ExecuteResult("SELECT nTypeDealer from tblReturnTaxPeriod Where nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod=" + clsCommon.nPeriodID + "");
+            string nTypeDealer = "0" + od.ExecuteResult("SELECT nTypeDealer from tblReturnTaxPeriod Where nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod=" + clsCommon.nPeriodID + "");
             if (Convert.ToInt16(nTypeDealer) == 0)
             {
                 ChkSch1.Checked = true;

@@ -113,7 +113,7 @@ namespace ValraNex.Tests
             Assert.Equal(269000, Cell(Grid(Part12("parta")), 2, 1));
         }
 
-        /// <summary>Each grid of Parts I and II keeps what is typed once saved, and Table 2 works out its totals.</summary>
+        /// <summary>Each grid of Parts I and II keeps what is typed once saved.</summary>
         [Theory]
         [InlineData("parta", 4, 3, "5000")]
         [InlineData("partb", 4, 3, "700")]
@@ -137,6 +137,7 @@ namespace ValraNex.Tests
             Assert.Equal(cValue, Program.val(cValue) > 0 ? Cell(g, nCol, nRow).ToString() : Convert.ToString(g[nCol, nRow].Value));
         }
 
+        /// <summary>Table 2 works out its balances as the audit figures are typed.</summary>
         [Fact]
         public void TableTwoTotals()
         {
@@ -149,7 +150,7 @@ namespace ValraNex.Tests
             Assert.Equal(new double[] { 80000, 5000, 4500, 3800, 4000 }, new[] { 3, 14, 16, 21, 24 }.Select(r => Cell(g, 3, r)));
         }
 
-        /// <summary>Audit and certification, Table 1, general and business information and enclosures are panels, not grids.</summary>
+        /// <summary>Audit and certification, general information and enclosures are panels, not grids; they save and reload.</summary>
         [Fact]
         public void PartOnePanelsSaveAndReload()
         {
@@ -164,7 +165,6 @@ namespace ValraNex.Tests
             Ctl<Control>(f, "TxtNameSoftware").Text = "Tally";
             Run(f, "button1_Click");
             Answer(() => tv.SelectedNode = tv.Nodes.Find("EnclosureSch", true)[0]);
-            Assert.True(Ctl<CheckBox>(f, "ChkSch1").Checked);   // a Form 231 dealer's schedule is ticked for him
             Ctl<CheckBox>(f, "ChkTaxAudit").Checked = true;
             Run(f, "button1_Click");
             f.Close();
@@ -177,6 +177,20 @@ namespace ValraNex.Tests
             Assert.Equal("Tally", Ctl<Control>(f, "TxtNameSoftware").Text);
             Answer(() => tv.SelectedNode = tv.Nodes.Find("EnclosureSch", true)[0]);
             Assert.True(Ctl<CheckBox>(f, "ChkTaxAudit").Checked);
+        }
+
+        /// <summary>Enclosures tick the schedule of the current return's dealer type (Form 231: I, 232: II, 233: III); with no return, that of Form 231.</summary>
+        [Theory]
+        [InlineData(0, 18, "ChkSch1")]
+        [InlineData(1, 18, "ChkSch2")]
+        [InlineData(2, 18, "ChkSch3")]
+        [InlineData(1, 0, "ChkSch1")]
+        public void EnclosuresTickTheDealersSchedule(int nTypeDealer, int nPeriod, string cBox)
+        {
+            Return(nTypeDealer);
+            clsCommon.nPeriodID = nPeriod;
+            FrmPart12 f = Part12("EnclosureSch");
+            Assert.Equal(new[] { cBox }, new[] { "ChkSch1", "ChkSch2", "ChkSch3" }.Where(c => Ctl<CheckBox>(f, c).Checked));
         }
 
         /// <summary>"Import from Previous Year" replaces the year's rows with last year's; with nothing last year it says so.</summary>
@@ -334,7 +348,7 @@ namespace ValraNex.Tests
             Assert.Equal("4", con.ExecuteResult("select count(*) from tblBalanceSheet where cFormID = 'DeterminationTOSch1'"));
         }
 
-        /// <summary>Annexure J of a schedule opens Form 801's screen, whose rows save under the schedule's key.</summary>
+        /// <summary>Annexure J of a schedule (the Form 801 screen its node opens) saves its rows under the schedule's key.</summary>
         [Fact]
         public void AnnexureJRowsSave()
         {
