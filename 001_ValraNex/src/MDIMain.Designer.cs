@@ -49,11 +49,13 @@ namespace ValraNex
             // Master
             // 
             Mnu(this.MnuMaster, "Consultant Information", Keys.F12, (s, e) => Open(new Forms.FrmConsultantMaster()));
+            Mnu(this.MnuMaster, "Client Master", Keys.None, (s, e) => Open(new Forms.FrmClientMaster()));
             Mnu(this.MnuMaster, "Select Client", Keys.F8, (s, e) => Open(new Forms.FrmClientSearch()));
             Mnu(this.MnuMaster, "Return Detail", Keys.Control | Keys.R, (s, e) => Open(new Forms.FrmSetting()));
             Mnu(this.MnuMaster, "Select Period", Keys.F9, (s, e) => clsCommon.funOpenForm(new Forms.FrmSelectPeriod(), true, true));
             Mnu(this.MnuMaster, "VAT", Keys.Control | Keys.A, (s, e) => OpenRegistration("VAT"));
             Mnu(this.MnuMaster, "CST", Keys.Control | Keys.T, (s, e) => Open(new Forms.FrmRegistrationCST()));
+            Mnu(this.MnuMaster, "Commodity Master", Keys.Control | Keys.M, (s, e) => Open(new Forms.FrmCommodityMaster()));
             Mnu(this.MnuMaster, "Key person/ Authorized Signatory", Keys.Control | Keys.K, (s, e) => Open(new Forms.FrmDtSignatory()));
             Mnu(this.MnuMaster, "BSR Code Master", Keys.None, (s, e) => Open(new Forms.FrmBSRCodeMaster(null)));
             Mnu(this.MnuMaster, "Letter Head Master", Keys.None, (s, e) => Open(new FrmLetterHeadMaster()));

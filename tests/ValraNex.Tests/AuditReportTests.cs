@@ -22,20 +22,7 @@ namespace ValraNex.Tests
         /// <summary>Runs a job, answering every message box with 'reply'; gives the texts shown.</summary>
         static List<string> Answer(Action job, DialogResult reply = DialogResult.Yes)
         {
-            List<string> shown = new List<string>();
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    shown.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
-                    box.DialogResult = reply;
-                }
-            };
-            t.Start();
-            try { job(); }
-            finally { t.Stop(); t.Dispose(); }
-            return shown;
+            return TestData.Answering(job, reply);
         }
 
         static List<string> Run(object f, string cHandler)

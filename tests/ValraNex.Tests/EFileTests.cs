@@ -39,25 +39,6 @@ namespace ValraNex.Tests
             return con;
         }
 
-        /// <summary>Runs a job, answering every message box it shows with OK; gives the texts shown.</summary>
-        static List<string> Answering(Action job)
-        {
-            List<string> shown = new List<string>();
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    shown.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
-                    box.DialogResult = DialogResult.OK;
-                }
-            };
-            t.Start();
-            try { job(); }
-            finally { t.Stop(); t.Dispose(); }
-            return shown;
-        }
-
         /// <summary>The value of a cell of the saved workbook: a number, a text or null.</summary>
         static object Cell(string file, int nSheet, string cAddress)
         {
@@ -73,7 +54,7 @@ namespace ValraNex.Tests
         {
             string file = Path.Combine(Path.GetDirectoryName(clsCommon.vDataPath), cName);
             // the annual e-files end by opening the saved file, which no program here does
-            Answering(() => { try { job(file); } catch (Win32Exception) { } });
+            TestData.Answering(() => { try { job(file); } catch (Win32Exception) { } });
             Assert.True(File.Exists(file), cName + " not saved");
             return file;
         }
@@ -167,7 +148,7 @@ namespace ValraNex.Tests
             FrmEFiling frm = new FrmEFiling();
             string cPath = cFolder == "out" ? Path.Combine(Path.GetDirectoryName(clsCommon.vDataPath), "out") : cFolder;
             ((TextBox)typeof(FrmEFiling).GetField("TxtSavePath", Any).GetValue(frm)).Text = cPath;
-            List<string> shown = Answering(() => typeof(FrmEFiling).GetMethod("Cmd231_Click", Any).Invoke(frm, new object[] { frm, EventArgs.Empty }));
+            List<string> shown = TestData.Answering(() => typeof(FrmEFiling).GetMethod("Cmd231_Click", Any).Invoke(frm, new object[] { frm, EventArgs.Empty }));
             Assert.Single(shown);
             Assert.EndsWith(cMessage, shown[0]);
             Assert.Equal(cFolder == "out", Directory.Exists(cPath) && Directory.GetFiles(cPath, "1_*_FORM-231.xls").Length == 1);
@@ -188,7 +169,7 @@ namespace ValraNex.Tests
             string file = Path.Combine(Path.GetDirectoryName(clsCommon.vDataPath), "errors.xls");
             using (FileStream fs = File.Create(file)) wb.Write(fs);
             DataTable dt = null;
-            List<string> shown = Answering(() => dt = clsCommon.CheckeFileErrors(file, cSheet));
+            List<string> shown = TestData.Answering(() => dt = clsCommon.CheckeFileErrors(file, cSheet));
             if (nErrors < 0)
             {
                 Assert.Null(dt);

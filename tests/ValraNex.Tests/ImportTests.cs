@@ -52,20 +52,7 @@ namespace ValraNex.Tests
         /// <summary>Runs a private member of the form, answering each message box with 'reply'; gives the texts shown.</summary>
         static List<string> Run(Form f, string cMember, DialogResult reply = DialogResult.Yes, params object[] args)
         {
-            List<string> shown = new List<string>();
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    shown.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
-                    box.DialogResult = reply;
-                }
-            };
-            t.Start();
-            try { f.GetType().GetMethod(cMember, Any).Invoke(f, args.Length > 0 ? args : new object[] { f, EventArgs.Empty }); }
-            finally { t.Stop(); t.Dispose(); }
-            return shown;
+            return TestData.Answering(() => f.GetType().GetMethod(cMember, Any).Invoke(f, args.Length > 0 ? args : new object[] { f, EventArgs.Empty }), reply);
         }
 
         static T Ctl<T>(Form f, string cName) { return (T)f.GetType().GetField(cName, Any).GetValue(f); }

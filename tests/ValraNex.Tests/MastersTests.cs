@@ -9,8 +9,9 @@ using Xunit;
 namespace ValraNex.Tests
 {
     /// <summary>
-    /// Master screens: return set-up, client and period choice, consultant, signatory, users and
-    /// login, due dates, options and Tally tags, on two clients of 2012.
+    /// Master screens: client and commodity masters, return set-up, client and period choice,
+    /// consultant, signatory, users and login, due dates, options and Tally tags, on two clients
+    /// of 2012.
     /// </summary>
     public class MastersTests
     {
@@ -27,29 +28,7 @@ namespace ValraNex.Tests
         /// <summary>Runs a job, answering message boxes with 'reply' and handing other modal forms to 'dialog'; gives the texts shown.</summary>
         static List<string> Answer(Action job, DialogResult reply = DialogResult.Yes, Action<Form> dialog = null)
         {
-            List<string> shown = new List<string>();
-            HashSet<Form> seen = new HashSet<Form>();
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Modal && !seen.Contains(x)).ToList())
-                {
-                    if (f.GetType().Name == "MessageBoxForm")
-                    {
-                        shown.Add((string)f.GetType().GetField("msgbox_text", Any).GetValue(f));
-                        f.DialogResult = reply;
-                    }
-                    else if (dialog != null && f.Visible)
-                    {
-                        seen.Add(f);
-                        dialog(f);
-                    }
-                }
-            };
-            t.Start();
-            try { job(); }
-            finally { t.Stop(); t.Dispose(); }
-            return shown;
+            return TestData.Answering(job, reply, dialog);
         }
 
         static List<string> Run(object f, string cHandler, DialogResult reply = DialogResult.Yes)
@@ -194,6 +173,81 @@ namespace ValraNex.Tests
             Assert.Equal("Dealer", Program.MdiObj.tsDealerType.Text);
             FrmSetting setting = Program.MdiObj.MdiChildren.OfType<FrmSetting>().Single();
             setting.Close();
+        }
+
+        /// <summary>The client master with the given fields typed in (column name, value pairs).</summary>
+        static FrmClientMaster ClientMaster(params string[] vFields)
+        {
+            FrmClientMaster f = Open<FrmClientMaster>();
+            for (int i = 0; i < vFields.Length; i += 2)
+                f.Controls["Txt" + vFields[i]].Text = vFields[i + 1];
+            return f;
+        }
+
+        static void LoadRow(FrmClientMaster f, int nRow)
+        {
+            f.GetType().GetMethod("VSClientList_CellDoubleClick", Any).Invoke(f, new object[] { f, new DataGridViewCellEventArgs(1, nRow) });
+        }
+
+        [Fact]
+        public void ClientIsAddedThenEdited()
+        {
+            clsDBConnection con = TestData.NewDatabase();
+            FrmClientMaster f = ClientMaster("cDisplayCodeNo", "C9", "cClientName", "Kale Steels", "cPANNO", "abcde1234f", "cCity", "Nashik");
+            Assert.Empty(Run(f, "CmdSave_Click"));
+            Assert.Equal("1|C9|Kale Steels|ABCDE1234F|Nashik|0", Row(con, "select nCodeNo, cDisplayCodeNo, cClientName, cPANNO, cCity, nIsCSTNo from tblClientMaster"));
+            LoadRow(f, 0);
+            Assert.Equal("Kale Steels", f.Controls["TxtcClientName"].Text);
+            f.Controls["TxtcCity"].Text = "Pune";
+            Run(f, "CmdSave_Click");
+            Assert.Equal("1|Pune", Row(con, "select count(*), max(cCity) from tblClientMaster"));
+        }
+
+        [Theory]
+        [InlineData("cClientName", "", "Please Fill Client Name")]
+        [InlineData("cPANNO", "ABC12", "Invalid PAN No.")]
+        [InlineData("cDateReg", "31/02/2008", "Please Enter Valid Date of Registration")]
+        [InlineData("cDisplayCodeNo", "C1", "Client Code Already Exists")]
+        public void ClientMasterRefusesWhatItsRulesForbid(string cField, string cValue, string cMessage)
+        {
+            clsDBConnection con = Clients();
+            FrmClientMaster f = ClientMaster("cDisplayCodeNo", "C3", "cClientName", "New Client", cField, cValue);
+            Assert.StartsWith(cMessage, Run(f, "CmdSave_Click").Single());
+            Assert.Equal("2", Row(con, "select count(*) from tblClientMaster"));
+        }
+
+        [Fact]
+        public void ClientWithAReturnIsNotDeleted()
+        {
+            clsDBConnection con = Clients();
+            Return(con, 1, 13, 0, 0, 0);
+            FrmClientMaster f = ClientMaster();
+            LoadRow(f, 0);
+            Assert.Equal(new[] { "This Client is used in Return Detail" }, Run(f, "CmdDelete_Click"));
+            LoadRow(f, 1);
+            Run(f, "CmdDelete_Click");
+            Assert.Equal("C1", Row(con, "select cDisplayCodeNo from tblClientMaster"));
+        }
+
+        [Fact]
+        public void CommodityListedForTheClientIsOfferedInItsSalesDetails()
+        {
+            Clients();
+            FrmCommodityMaster f = Open<FrmCommodityMaster>();
+            Assert.Equal(new[] { "Please Select Commodity" }, Run(f, "CmdSave_Click"));
+            Ctl<ComboBox>(f, "CmbCommodity").SelectedValue = 5;
+            Pick(f, "CmbTType", "Both");
+            Ctl<TextBox>(f, "TxtSchedule").Text = "A-5";
+            Ctl<CheckBox>(f, "ChkTop").Checked = true;
+            Assert.Empty(Run(f, "CmdSave_Click"));
+            System.Data.DataRow r = new ClsERegistration().RegAll("Commo").Rows[0];
+            Assert.Equal("Betel leaves|A-5|Both|1", r["cCommodityName"] + "|" + r["ScheduleEntry"] + "|" + r["TypeofTransaction"] + "|" + r["WhT5"]);
+            Ctl<ComboBox>(f, "CmbCommodity").SelectedValue = 5;
+            Pick(f, "CmbTType", "Sale");
+            Assert.Equal(new[] { "Commodity Already Exists" }, Run(f, "CmdSave_Click"));
+            FrmSalesPurchDetail.vTypeDetails = "Sale";
+            ComboBox offered = Ctl<ComboBox>(Open<FrmSalesPurchDetail>(), "CmbComm");
+            Assert.Equal(new[] { "Betel leaves" }, offered.Items.Cast<object>().Select(offered.GetItemText));
         }
 
         [Theory]

@@ -51,25 +51,6 @@ namespace ValraNex.Tests
             return f;
         }
 
-        /// <summary>Runs a job, answering each message box with OK; gives the texts shown.</summary>
-        static List<string> Answering(Action job)
-        {
-            List<string> shown = new List<string>();
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    shown.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
-                    box.DialogResult = DialogResult.OK;
-                }
-            };
-            t.Start();
-            try { job(); }
-            finally { t.Stop(); t.Dispose(); }
-            return shown;
-        }
-
         /// <summary>Types one grid row of a detail screen: column name, value, ...</summary>
         static void Type(DataGridView g, params object[] colValues)
         {
@@ -124,7 +105,7 @@ namespace ValraNex.Tests
             clsDBConnection con = Return(0);
             FrmSalesInvoice s = Open(new FrmSalesInvoice());
             Type(Get<DataGridView>(s, "GrdSales"), "nRate", "12.5", "nGrossTurnover", cGross);
-            List<string> shown = Answering(() => Assert.Equal(bSaved, s.SaveData()));
+            List<string> shown = TestData.Answering(() => Assert.Equal(bSaved, s.SaveData()));
             Assert.Equal(bSaved ? 0 : 1, shown.Count(m => m == "Value Must be Numeric"));
             Assert.Equal(bSaved ? "1" : "0", con.ExecuteResult("select count(*) from tblSalesWithinInvoice"));
         }
@@ -227,7 +208,7 @@ namespace ValraNex.Tests
             FrmRAODetail.vType = "VAT";
             FrmRAODetail f = Open(new FrmRAODetail());
             Type(Get<DataGridView>(f, "GrdRAO"), "cRAONo", "RAO7", "nAmtAdj", "200", "cDateofPaymentRAO", cDate);
-            List<string> shown = Answering(() => f.SaveData());
+            List<string> shown = TestData.Answering(() => f.SaveData());
             Assert.Equal(cDate == "", shown.Contains("Date Cannot be blank"));
             Assert.Equal(nRao, new ClsVAT().VATDetailRAO());
         }
@@ -259,14 +240,14 @@ namespace ValraNex.Tests
             FrmTaxPaymentdetails f = Open(new FrmTaxPaymentdetails());
             Get<ComboBox>(f, "CmbChallanType").SelectedIndex = 0;
             Get<Control>(f, "TxtAmtDeposited").Text = "6000";
-            Assert.Contains("Date Of Payment Cannot Be Blank", Answering(() => Call(f, "CmdSave_Click")));
+            Assert.Contains("Date Of Payment Cannot Be Blank", TestData.Answering(() => Call(f, "CmdSave_Click")));
             Assert.Equal("0", con.ExecuteResult("select count(*) from tblVATTaxChallanDtl"));
 
             Get<Control>(f, "TxtDueDate").Text = "30/10/2008";
             Get<Control>(f, "TxtDateofPayment").Text = "29/12/2008";
             Call(f, "CmdAuto_Click");
             Assert.Equal("150", Text(f, "TxtIntrestAmt"));   // 60 days late at 1.25 % a month
-            Answering(() => Call(f, "CmdSave_Click"));
+            TestData.Answering(() => Call(f, "CmdSave_Click"));
             Assert.Equal(6150, new ClsVAT().VATTaxChallanAmount());
         }
 
@@ -306,7 +287,7 @@ namespace ValraNex.Tests
             g[3, 0].Value = "27111111111";
             g[4, 0].Value = "5000";
             g[5, 0].Value = "625";
-            Answering(() => Call(f, "CmdSave_Click"));
+            TestData.Answering(() => Call(f, "CmdSave_Click"));
             f.Close();
 
             g = Get<DataGridView>(Open(new Frm801()), "GrdForm801");
@@ -321,7 +302,7 @@ namespace ValraNex.Tests
             clsDBConnection con = Return(0);
             FrmCancellation f = Open(new FrmCancellation());
             Get<Control>(f, "TxtSaidBusiness").Text = "31/03/2009";
-            Assert.Contains("Save Successfully", Answering(() => Call(f, "CmdSave_Click")).Select(m => m.Trim()));
+            Assert.Contains("Save Successfully", TestData.Answering(() => Call(f, "CmdSave_Click")).Select(m => m.Trim()));
             Assert.Equal(new DateTime(2009, 3, 31), Convert.ToDateTime(con.ExecuteResult("select cDEffectFrom from tblCancellation")));
         }
     }

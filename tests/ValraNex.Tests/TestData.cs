@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 // The program keeps the current client and return in static fields, so tests run one at a time.
@@ -14,6 +17,8 @@ namespace ValraNex.Tests
     /// </summary>
     static class TestData
     {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
         private static string cTemplate;
 
         public static clsDBConnection NewDatabase()
@@ -27,6 +32,9 @@ namespace ValraNex.Tests
                 db.Destroy();
                 cTemplate = cPath;
             }
+            // Screens an earlier test left open are closed first: a date box of theirs would
+            // otherwise check itself against this test's period when it loses the focus.
+            Answering(() => Application.OpenForms.Cast<Form>().Where(f => f != Program.MdiObj).ToList().ForEach(f => f.Close()));
             clsCommon.vDataPath = Path.Combine(Path.GetTempPath(), "vnx-" + Guid.NewGuid().ToString("N"), "Data", "DBMVAT.mdb");
             Directory.CreateDirectory(Path.GetDirectoryName(clsCommon.vDataPath));
             File.Copy(cTemplate, clsCommon.vDataPath);
@@ -68,6 +76,37 @@ namespace ValraNex.Tests
             clsCommon.nPeriodID = nPeriod;
             clsCommon.nReturnId = nReturnId;
             clsCommon.vDealerType = vDealerType;
+        }
+
+        /// <summary>
+        /// Runs a job, answering each message box it shows with 'reply' and handing every other modal
+        /// form, once, to 'dialog'; gives the message texts shown.
+        /// </summary>
+        public static List<string> Answering(Action job, DialogResult reply = DialogResult.OK, Action<Form> dialog = null)
+        {
+            List<string> shown = new List<string>();
+            HashSet<Form> seen = new HashSet<Form>();
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Modal && !seen.Contains(x)).ToList())
+                {
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        shown.Add((string)f.GetType().GetField("msgbox_text", Any).GetValue(f));
+                        f.DialogResult = reply;
+                    }
+                    else if (dialog != null && f.Visible)
+                    {
+                        seen.Add(f);
+                        dialog(f);
+                    }
+                }
+            };
+            t.Start();
+            try { job(); }
+            finally { t.Stop(); t.Dispose(); }
+            return shown;
         }
     }
 }

@@ -33,29 +33,13 @@ namespace ValraNex.Tests
         /// </summary>
         static List<string> Run(Form f, string cHandler, string cFile = null)
         {
-            List<string> shown = new List<string>();
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
+            return TestData.Answering(() => f.GetType().GetMethod(cHandler, Any).Invoke(f, new object[] { f, EventArgs.Empty }), DialogResult.No, box =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (box.GetType().Name == "MessageBoxForm")
-                    {
-                        shown.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
-                        box.DialogResult = DialogResult.No;
-                    }
-                    else if (box.GetType().Name == "DialogForm")
-                    {
-                        FileDialog dlg = f.GetType().GetFields(Any).Select(x => x.GetValue(f)).OfType<FileDialog>().First();
-                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dlg)).Text = cFile;
-                        ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dlg)).PerformClick();
-                    }
-                }
-            };
-            t.Start();
-            try { f.GetType().GetMethod(cHandler, Any).Invoke(f, new object[] { f, EventArgs.Empty }); }
-            finally { t.Stop(); t.Dispose(); }
-            return shown;
+                if (box.GetType().Name != "DialogForm") return;
+                FileDialog dlg = f.GetType().GetFields(Any).Select(x => x.GetValue(f)).OfType<FileDialog>().First();
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dlg)).Text = cFile;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dlg)).PerformClick();
+            });
         }
 
         static string Temp(string cName) { return Path.Combine(Path.GetTempPath(), "vnx-" + Guid.NewGuid().ToString("N") + cName); }
