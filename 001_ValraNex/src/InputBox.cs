@@ -40,7 +40,8 @@ namespace ValraNex
             using (InputBox objIB = new InputBox())
             {
                 objIB.txtValue.TextType = vTextType;
-                return objIB.ShowDialog() == DialogResult.OK ? objIB.txtValue.Text.Trim() : "";
+                // The inner box's own text: KDKText.Text doubles quotes, and callers quote the value themselves.
+                return objIB.ShowDialog() == DialogResult.OK ? objIB.txtValue.Controls["textBox"].Text.Trim() : "";
             }
         }
     }

@@ -271,21 +271,21 @@ namespace ValraNex.Tests
 
         [Theory]
         [InlineData("", 1, "Consultant Name Cannot be blank")]
-        [InlineData("Shah And Co", -1, "Please Select Practicing Status")]
-        [InlineData("Shah And Co", 1, "Consultant Name Exist ! Please Try Another Name ")]
+        [InlineData("D'Souza And Co", -1, "Please Select Practicing Status")]
+        [InlineData("D'Souza And Co", 1, "Consultant Name Exist ! Please Try Another Name ")]
         public void ConsultantIsSavedWithMembersAndReadBack(string cName, int nPractice, string cRefusal)
         {
             clsDBConnection con = Clients();
             FrmConsultantMaster f = Open<FrmConsultantMaster>();
-            Ctl<Control>(f, "TxtCAName").Text = "Shah And Co";
+            Ctl<Control>(f, "TxtCAName").Text = "D'Souza And Co";
             Ctl<ComboBox>(f, "CmbPracticingStatus").SelectedIndex = 1;
             Ctl<DataGridView>(f, "GrdDetailOfPP")[2, 0].Value = "Mehul Shah";
             Assert.Equal(new[] { "Save Successfully " }, Run(f, "CmdSave_Click"));
-            Assert.Equal("Shah And Co|Chartered Accountant|Mehul Shah", Row(con, "select cFirmName, cPStatus, cName from tblConsultant as a, tblConsultantMember as b where b.nCID = a.nID"));
+            Assert.Equal("D'Souza And Co|Chartered Accountant|Mehul Shah", Row(con, "select cFirmName, cPStatus, cName from tblConsultant as a, tblConsultantMember as b where b.nCID = a.nID"));
 
             FrmConsultantMaster g = Open<FrmConsultantMaster>();
             g.GetType().GetMethod("GridConsultInfo_CellDoubleClick_1", Any).Invoke(g, new object[] { g, new DataGridViewCellEventArgs(0, 0) });
-            Assert.Equal("Shah And Co", Ctl<Control>(g, "TxtCAName").Text);
+            Assert.Equal("D'Souza And Co", Ctl<Control>(g, "TxtCAName").Controls[0].Text);
             Assert.Equal("Mehul Shah", Ctl<DataGridView>(g, "GrdDetailOfPP")[2, 0].Value);
 
             FrmConsultantMaster h = Open<FrmConsultantMaster>();
@@ -304,13 +304,13 @@ namespace ValraNex.Tests
             Ctl<Control>(f, "TxtPan").Text = "abc12";
             Assert.StartsWith("Invalid PAN No.", Run(f, "TxtPan_Leave").Single());
             Assert.Equal("", Ctl<Control>(f, "TxtPan").Text);
-            foreach (string[] v in new[] { new[] { "TxtName", "Ramesh" }, new[] { "TxtPan", "ABCPP1234K" }, new[] { "Txtphone", "0202550123" }, new[] { "TxtMobile", "9822011111" }, new[] { "TxtEmail", "ramesh@abc.in" } })
+            foreach (string[] v in new[] { new[] { "TxtName", "Ramesh D'Souza" }, new[] { "TxtPan", "ABCPP1234K" }, new[] { "Txtphone", "0202550123" }, new[] { "TxtMobile", "9822011111" }, new[] { "TxtEmail", "ramesh@abc.in" } })
                 Ctl<Control>(f, v[0]).Text = v[1];
             Pick(f, "CmbStatus", "Proprietor");
             Assert.Empty(Run(f, "TxtPan_Leave"));
             Assert.Empty(Run(f, "CmdSave_Click"));
-            Assert.Equal("1|Ramesh|ABCPP1234K|Proprietor", Row(con, "select nCodeNo, cName, cPAN, cStatus from tblSignatory"));
-            Assert.Equal("Ramesh", Ctl<DataGridView>(Open<FrmDtSignatory>(), "GrdOwners")[1, 0].Value);
+            Assert.Equal("1|Ramesh D'Souza|ABCPP1234K|Proprietor", Row(con, "select nCodeNo, cName, cPAN, cStatus from tblSignatory"));
+            Assert.Equal("Ramesh D'Souza", Ctl<DataGridView>(Open<FrmDtSignatory>(), "GrdOwners")[1, 0].Value);
         }
 
         [Fact]
@@ -358,14 +358,23 @@ namespace ValraNex.Tests
         public void OptionsAreSavedAndShownAgain()
         {
             clsDBConnection con = Clients();
+            TestData.Insert(con, "tblConsultant", "nID", 1, "cFirmName", "Patil And Co");
+            TestData.Insert(con, "tblConsultant", "nID", 2, "cFirmName", "Shah And Co");
             FrmOption f = Open<FrmOption>();
+            Ctl<CheckBox>(f, "ChkConsultantName").Checked = true;
+            Ctl<ComboBox>(f, "CmbConName").SelectedValue = 2.0;
             Ctl<CheckBox>(f, "ChkDatePlace").Checked = false;
             Ctl<CheckBox>(f, "ChkCSTChallan").Checked = true;
             Run(f, "CmdOk_Click");
-            Assert.Equal("0|1", Row(con, "select nDTPlace, nCSTChallan from tblOption"));
+            Assert.Equal("2|0|1", Row(con, "select nID, nDTPlace, nCSTChallan from tblOption"));
             FrmOption g = Open<FrmOption>();
+            Assert.True(Ctl<CheckBox>(g, "ChkConsultantName").Checked);
+            Assert.Equal("Shah And Co", Ctl<ComboBox>(g, "CmbConName").Text);
             Assert.False(Ctl<CheckBox>(g, "ChkDatePlace").Checked);
             Assert.True(Ctl<CheckBox>(g, "ChkCSTChallan").Checked);
+            Ctl<CheckBox>(g, "ChkConsultantName").Checked = false;
+            Run(g, "CmdOk_Click");
+            Assert.Equal("0", Row(con, "select nID from tblOption"));
         }
 
         [Fact]
@@ -377,7 +386,14 @@ namespace ValraNex.Tests
             grid[3, 0].Value = "VCHTABLE";
             f.GetType().GetMethod("GrdSeeting_CellEndEdit", Any).Invoke(f, new object[] { grid, new DataGridViewCellEventArgs(3, 0) });
             Run(f, "CmdUpdate_Click");
-            Assert.Equal("VCHTABLE", Ctl<DataGridView>(Open<FrmTAGSeeting>(), "GrdSeeting")[3, 0].Value);
+            FrmTAGSeeting g = Open<FrmTAGSeeting>();
+            grid = Ctl<DataGridView>(g, "GrdSeeting");
+            Assert.Equal("VCHTABLE", grid[3, 0].Value);
+            grid[3, 1].Value = "LEDTABLE";
+            g.GetType().GetMethod("GrdSeeting_CellEndEdit", Any).Invoke(g, new object[] { grid, new DataGridViewCellEventArgs(3, 1) });
+            Run(g, "CmdUpdate_Click");
+            grid = Ctl<DataGridView>(Open<FrmTAGSeeting>(), "GrdSeeting");
+            Assert.Equal(new object[] { "VCHTABLE", "LEDTABLE" }, new[] { grid[3, 0].Value, grid[3, 1].Value });
         }
     }
 }

@@ -227,23 +227,23 @@ namespace ValraNex.Forms
                     {
                         // Only quotes are escaped, so any % or _ the user types still acts as a
                         // LIKE wildcard.
-                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cBSRCode) Like '%" + SqlText(TxtBsrCode.Text)  + "%'  ";
+                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cBSRCode) Like '%" + TxtBsrCode.Text  + "%'  ";
                     }
                     else if (CmbLook.Text == "Bank Name")
                     {
-                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cBankName) Like '%" + SqlText(TxtBsrCode.Text)  + "%'  ";
+                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cBankName) Like '%" + TxtBsrCode.Text  + "%'  ";
                     }
                     else if (CmbLook.Text == "Branch Name")
                     {
-                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cBranchName) Like '%" + SqlText(TxtBsrCode.Text) + "%'   ";
+                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cBranchName) Like '%" + TxtBsrCode.Text + "%'   ";
                     }
                     else if (CmbLook.Text == "Branch Address")
                     {
-                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cAddress) Like '%" + SqlText(TxtBsrCode.Text) + "%'   ";
+                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cAddress) Like '%" + TxtBsrCode.Text + "%'   ";
                     }
                     else if (CmbLook.Text == "City")
                     {
-                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cCity) Like '%" + SqlText(TxtBsrCode.Text) + "%'   ";
+                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cCity) Like '%" + TxtBsrCode.Text + "%'   ";
                     }
 
                 }
@@ -251,23 +251,23 @@ namespace ValraNex.Forms
                 {
                     if (CmbLook.Text == "BSR Code")
                     {
-                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cBSRCode) Like '" + SqlText(TxtBsrCode.Text) + "%'  ";
+                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cBSRCode) Like '" + TxtBsrCode.Text + "%'  ";
                     }
                     else if (CmbLook.Text == "Bank Name")
                     {
-                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cBankName) Like '" + SqlText(TxtBsrCode.Text) + "%'  ";
+                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cBankName) Like '" + TxtBsrCode.Text + "%'  ";
                     }
                     else if (CmbLook.Text == "Branch Name")
                     {
-                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cBranchName) Like '" + SqlText(TxtBsrCode.Text) + "%'   ";
+                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cBranchName) Like '" + TxtBsrCode.Text + "%'   ";
                     }
                     else if (CmbLook.Text == "Branch Address")
                     {
-                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cAddress) Like '" + SqlText(TxtBsrCode.Text) + "%'   ";
+                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cAddress) Like '" + TxtBsrCode.Text + "%'   ";
                     }
                     else if (CmbLook.Text == "City")
                     {
-                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cCity) Like '" + SqlText(TxtBsrCode.Text) + "%'   ";
+                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cCity) Like '" + TxtBsrCode.Text + "%'   ";
                     }
 
                 }
@@ -275,23 +275,23 @@ namespace ValraNex.Forms
                 {
                     if (CmbLook.Text == "BSR Code")
                     {
-                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cBSRCode) = '" + SqlText(TxtBsrCode.Text) + "'  ";
+                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cBSRCode) = '" + TxtBsrCode.Text + "'  ";
                     }
                     else if (CmbLook.Text == "Bank Name")
                     {
-                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cBankName) = '" + SqlText(TxtBsrCode.Text) + "'   ";
+                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cBankName) = '" + TxtBsrCode.Text + "'   ";
                     }
                     else if (CmbLook.Text == "Branch Name")
                     {
-                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cBranchName) = '" + SqlText(TxtBsrCode.Text) + "'    ";
+                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cBranchName) = '" + TxtBsrCode.Text + "'    ";
                     }
                     else if (CmbLook.Text == "Branch Address")
                     {
-                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cAddress) = '" + SqlText(TxtBsrCode.Text) + "'    ";
+                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cAddress) = '" + TxtBsrCode.Text + "'    ";
                     }
                     else if (CmbLook.Text == "City")
                     {
-                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cCity) = '" + SqlText(TxtBsrCode.Text) + "'    ";
+                        str = "SELECT  cBSRCode as `BSR Code`,cBankName as `Bank Name`,cBranchName as `Branch Name`,cAddress as `Address` ,cCity as `City`,cState as `State`  from tblBSRCodeMaster Where trim(cCity) = '" + TxtBsrCode.Text + "'    ";
                     }
 
                 }

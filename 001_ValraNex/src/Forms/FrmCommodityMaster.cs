@@ -75,6 +75,7 @@ namespace ValraNex.Forms
         private void ClearRecord()
         {
             CmbCommodity.SelectedIndex = -1;
+            CmbCommodity.SelectedIndex = -1; // the first -1 only moves a bound list back to its first row
             CmbTType.SelectedIndex = -1;
             TxtSchedule.Text = "";
             TxtHSNCode.Text = "";

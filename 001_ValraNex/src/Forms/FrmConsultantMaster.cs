@@ -568,36 +568,36 @@ namespace ValraNex.Forms {
                                 MaxID = Convert.ToDouble(DDS.Tables["tblConsultant"].Rows[0]["MaxId"]);
                             }
                             SQLSTR = "INSERT INTO tblConsultant (nId,cFirmName,cStatus,cBuildNo,cBuildName,cArea,cCity,cState,cPin,cMobile,cPhone,cEMail,cFax,cPStatus,cRegiNo) VALUES (" +
-                                         MaxID + ", '" + SqlText(TxtCAName.Text) + "' ," +
-                                        "'" + SqlText(CmbStatus.SelectedItem) + "' , '" + SqlText(TxtBuildingNo.Text) + "' ," +
-                                        "'" + SqlText(TxtBuildingName.Text) + "', '" +
-                                        "" + SqlText(TxtArea.Text) + "','" + SqlText(TxtCity.Text) + "', '" + SqlText(CmbState.Text) + "'" +
-                                        ",'" + SqlText(TxtPinCode.Text) + "', '" + SqlText(TxtMobileNo.Text) + "'," +
-                                        "'" + SqlText(TxtLandlineNo.Text) + "', '" + SqlText(TxtEmail.Text) + "'" +
-                                        ",'" + SqlText(TxtFax.Text) + "','" + SqlText(CmbPracticingStatus.SelectedItem) + "','" + SqlText(TxtRNAFirm.Text) + "')";
+                                         MaxID + ", '" + TxtCAName.Text + "' ," +
+                                        "'" + SqlText(CmbStatus.SelectedItem) + "' , '" + TxtBuildingNo.Text + "' ," +
+                                        "'" + TxtBuildingName.Text + "', '" +
+                                        "" + TxtArea.Text + "','" + TxtCity.Text + "', '" + SqlText(CmbState.Text) + "'" +
+                                        ",'" + TxtPinCode.Text + "', '" + TxtMobileNo.Text + "'," +
+                                        "'" + TxtLandlineNo.Text + "', '" + TxtEmail.Text + "'" +
+                                        ",'" + TxtFax.Text + "','" + SqlText(CmbPracticingStatus.SelectedItem) + "','" + TxtRNAFirm.Text + "')";
                         } else {
                             // Finds audit reports that name this firm. When such rows exist and
                             // the name has changed, the edit is refused so those reports keep a
                             // matching name.
-                            DS.Merge(obcon.setDataSet("Select * from tblAuditMIS where cCAName='" + SqlText(cCheckAName) + "'", "tblAuditMIS"));
+                            DS.Merge(obcon.setDataSet("Select * from tblAuditMIS where cCAName='" + cCheckAName + "'", "tblAuditMIS"));
                             if (cCheckAName != TxtCAName.Text) {
                                 if (DS.Tables["tblAuditMIS"].Rows.Count == 0) {
-                                    SQLSTR = "Update tblConsultant Set cFirmName='" + SqlText(TxtCAName.Text) + "',cStatus='" + SqlText(CmbStatus.SelectedItem) + "',cBuildNo='" + SqlText(TxtBuildingNo.Text) + "'" +
-                                                 ",cBuildName='" + SqlText(TxtBuildingName.Text) + "',cArea='" + SqlText(TxtArea.Text) + "',cCity='" + SqlText(TxtCity.Text) + "'" +
-                                                 ",cState='" + SqlText(CmbState.Text) + "',cPin='" + SqlText(TxtPinCode.Text) + "',cMobile='" + SqlText(TxtMobileNo.Text) + "'" +
-                                                 ",cPhone='" + SqlText(TxtLandlineNo.Text) + "',cEMail='" + SqlText(TxtEmail.Text) + "',cFax='" + SqlText(TxtFax.Text) + "'" +
-                                                 ", cPStatus= '" + SqlText(CmbPracticingStatus.SelectedItem) + "',cRegiNo = '" + SqlText(TxtRNAFirm.Text) + "'" +
+                                    SQLSTR = "Update tblConsultant Set cFirmName='" + TxtCAName.Text + "',cStatus='" + SqlText(CmbStatus.SelectedItem) + "',cBuildNo='" + TxtBuildingNo.Text + "'" +
+                                                 ",cBuildName='" + TxtBuildingName.Text + "',cArea='" + TxtArea.Text + "',cCity='" + TxtCity.Text + "'" +
+                                                 ",cState='" + SqlText(CmbState.Text) + "',cPin='" + TxtPinCode.Text + "',cMobile='" + TxtMobileNo.Text + "'" +
+                                                 ",cPhone='" + TxtLandlineNo.Text + "',cEMail='" + TxtEmail.Text + "',cFax='" + TxtFax.Text + "'" +
+                                                 ", cPStatus= '" + SqlText(CmbPracticingStatus.SelectedItem) + "',cRegiNo = '" + TxtRNAFirm.Text + "'" +
                                                  "   where  nID = " + vRecID;
                                 } else {
                                     MessageBox.Show("Consultant info can't edit once it is already use in Audit MIS");
                                     return;
                                 }
                             } else {
-                                SQLSTR = "Update tblConsultant Set cFirmName='" + SqlText(TxtCAName.Text) + "',cStatus='" + SqlText(CmbStatus.SelectedItem) + "',cBuildNo='" + SqlText(TxtBuildingNo.Text) + "'" +
-                                                ",cBuildName='" + SqlText(TxtBuildingName.Text) + "',cArea='" + SqlText(TxtArea.Text) + "',cCity='" + SqlText(TxtCity.Text) + "'" +
-                                                ",cState='" + SqlText(CmbState.Text) + "',cPin='" + SqlText(TxtPinCode.Text) + "',cMobile='" + SqlText(TxtMobileNo.Text) + "'" +
-                                                ",cPhone='" + SqlText(TxtLandlineNo.Text) + "',cEMail='" + SqlText(TxtEmail.Text) + "',cFax='" + SqlText(TxtFax.Text) + "'" +
-                                                ", cPStatus= '" + SqlText(CmbPracticingStatus.SelectedItem) + "',cRegiNo = '" + SqlText(TxtRNAFirm.Text) + "'" +
+                                SQLSTR = "Update tblConsultant Set cFirmName='" + TxtCAName.Text + "',cStatus='" + SqlText(CmbStatus.SelectedItem) + "',cBuildNo='" + TxtBuildingNo.Text + "'" +
+                                                ",cBuildName='" + TxtBuildingName.Text + "',cArea='" + TxtArea.Text + "',cCity='" + TxtCity.Text + "'" +
+                                                ",cState='" + SqlText(CmbState.Text) + "',cPin='" + TxtPinCode.Text + "',cMobile='" + TxtMobileNo.Text + "'" +
+                                                ",cPhone='" + TxtLandlineNo.Text + "',cEMail='" + TxtEmail.Text + "',cFax='" + TxtFax.Text + "'" +
+                                                ", cPStatus= '" + SqlText(CmbPracticingStatus.SelectedItem) + "',cRegiNo = '" + TxtRNAFirm.Text + "'" +
                                                 "   where  nID = " + vRecID;
                             }
                         }
@@ -610,13 +610,13 @@ namespace ValraNex.Forms {
                         MaxID = Convert.ToDouble(DDS.Tables["tblConsultant"].Rows[0]["MaxId"]);
                     }
                     SQLSTR = "INSERT INTO tblConsultant (nId,cFirmName,cStatus,cBuildNo,cBuildName,cArea,cCity,cState,cPin,cMobile,cPhone,cEMail,cFax,cPStatus,cRegiNo) VALUES (" +
-                                 MaxID + ", '" + SqlText(TxtCAName.Text) + "' ," +
-                                 "'" + SqlText(CmbStatus.SelectedItem) + "' , '" + SqlText(TxtBuildingNo.Text) + "' ," +
-                                 "'" + SqlText(TxtBuildingName.Text) + "', '" +
-                                 "" + SqlText(TxtArea.Text) + "','" + SqlText(TxtCity.Text) + "', '" + SqlText(CmbState.Text) + "'" +
-                                 ",'" + SqlText(TxtPinCode.Text) + "', '" + SqlText(TxtMobileNo.Text) + "'," +
-                                 "'" + SqlText(TxtLandlineNo.Text) + "', '" + SqlText(TxtEmail.Text) + "'" +
-                                 ",'" + SqlText(TxtFax.Text) + "','" + SqlText(CmbPracticingStatus.SelectedItem) + "', '" + SqlText(TxtRNAFirm.Text) + "')";
+                                 MaxID + ", '" + TxtCAName.Text + "' ," +
+                                 "'" + SqlText(CmbStatus.SelectedItem) + "' , '" + TxtBuildingNo.Text + "' ," +
+                                 "'" + TxtBuildingName.Text + "', '" +
+                                 "" + TxtArea.Text + "','" + TxtCity.Text + "', '" + SqlText(CmbState.Text) + "'" +
+                                 ",'" + TxtPinCode.Text + "', '" + TxtMobileNo.Text + "'," +
+                                 "'" + TxtLandlineNo.Text + "', '" + TxtEmail.Text + "'" +
+                                 ",'" + TxtFax.Text + "','" + SqlText(CmbPracticingStatus.SelectedItem) + "', '" + TxtRNAFirm.Text + "')";
                 }
 
                 // vMaxID is the firm id that the member rows below will point to: the edited id,
@@ -676,7 +676,7 @@ namespace ValraNex.Forms {
             if (vRecID == 0) {
                 DDS.Merge(obcon.setDataSet("Select " +
                                           " *  " +
-                                           "from   tblConsultant where cFirmName = '" + SqlText(TxtCAName.Text) + "'", "tblConsultant"));
+                                           "from   tblConsultant where cFirmName = '" + TxtCAName.Text + "'", "tblConsultant"));
 
                 if (DDS.Tables["tblConsultant"].Rows.Count > 0) {
                     MessageBox.Show("Consultant Name Exist ! Please Try Another Name ", "BRAVETIX eMVAT", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -782,6 +782,7 @@ namespace ValraNex.Forms {
             DataView dv = new DataView();
             DataSet DdsPartnerL = new DataSet();
 
+            GridConsultInfo.DataSource = null;
             GridConsultInfo.Columns.Clear();
             GridConsultInfo.Columns.Add("nId", "Id");
             GridConsultInfo.Columns.Add("cFirmName", "Name of Consultant");

@@ -73,7 +73,7 @@ namespace ValraNex.Forms
             Obj.exeSQLQuery("DELETE  FROM tblOption ");
             // An unselected consultant is stored as 0; each check box is stored as 1 or 0.
             vSql = "insert into tblOption(nID,nDTPlace,nImportReg,nCSTChallan,nBILLNO,nSchImp)" +
-            "values(" + (CmbConName.SelectedIndex == -1 ? (object)0 : CmbConName.SelectedValue) + ", " +
+            "values(" + (ChkConsultantName.Checked == false || CmbConName.SelectedIndex == -1 ? (object)0 : CmbConName.SelectedValue) + ", " +
                (ChkDatePlace.Checked ? 1 : 0) + ", " + (ChkImportReg.Checked ? 1 : 0 ) + ", " +
                (ChkCSTChallan.Checked ? 1 : 0) + ", " + (ChkBillNoImport.Checked ? 1 : 0) + " , " + (ChkImportSch.Checked ? 1 : 0) +" )";
             Obj.exeSQLQuery(vSql);
@@ -102,6 +102,7 @@ namespace ValraNex.Forms
             {
                 if (CmbConName.Items.Count > 0)
                 {
+                    ChkConsultantName.Checked = Program.val(Convert.ToString(Dt.Rows[0]["nID"])) != 0;
                     CmbConName.Enabled = ChkConsultantName.Checked;
                     CmbConName.SelectedValue = Program.val(Convert.ToString(Dt.Rows[0]["nID"]));
                 }
@@ -117,7 +118,7 @@ namespace ValraNex.Forms
             Dt1 = Obj.Execute("Select * from tblListFill where cType ='Opt_TEMP'", "tblListFill");
             if (Dt1.Rows.Count > 0)
             {
-                CmbTemp.SelectedValue = Dt1.Rows[0]["nID"].ToString();
+                CmbTemp.SelectedValue = Program.val(Dt1.Rows[0]["nID"].ToString());
             }
 
         }

@@ -158,17 +158,17 @@ namespace ValraNex.Forms
 			
 			
 						Q="INSERT INTO tblCSTGInfo (nCodeNo,nId,cWholly,cMainly,cPartly1,cPartly2,cPartly3,cMembers,cFSale) VALUES ("+
-							clsCommon.vCodeNo+","+nId+", '"+SqlText(TxtWholly.Text) +"' ,'"+ SqlText(TxtMainly.Text) +"' , '"+SqlText(TxtPartly1.Text)+ "' ,'"+SqlText(TxtPartly2.Text)+"', '"+SqlText(TxtPartly3.Text) +"','"+SqlText(TxtMembers.Text)+"','"+SqlText(TxtNOfAgent.Text)+"' )";
+							clsCommon.vCodeNo+","+nId+", '"+TxtWholly.Text +"' ,'"+ TxtMainly.Text +"' , '"+TxtPartly1.Text+ "' ,'"+TxtPartly2.Text+"', '"+TxtPartly3.Text +"','"+TxtMembers.Text+"','"+TxtNOfAgent.Text+"' )";
 					}
 					else
 					{
-						Q = "Update tblCSTGInfo Set cWholly='"+SqlText(TxtWholly.Text)+"' "+
-							",cMainly ='"+SqlText(TxtMainly.Text)+"' "+
-							",cPartly1 = '"+SqlText(TxtPartly1.Text)+"'"+
-							",cPartly2='"+SqlText(TxtPartly2.Text)+"' "+
-							",cPartly3 ='"+SqlText(TxtPartly3.Text)+"' "+
-							",cMembers='"+SqlText(TxtMembers.Text)+"'"+
-							",cFSale='"+SqlText(TxtNOfAgent.Text)+"' " +
+						Q = "Update tblCSTGInfo Set cWholly='"+TxtWholly.Text+"' "+
+							",cMainly ='"+TxtMainly.Text+"' "+
+							",cPartly1 = '"+TxtPartly1.Text+"'"+
+							",cPartly2='"+TxtPartly2.Text+"' "+
+							",cPartly3 ='"+TxtPartly3.Text+"' "+
+							",cMembers='"+TxtMembers.Text+"'"+
+							",cFSale='"+TxtNOfAgent.Text+"' " +
 							" Where nCodeno= "+clsCommon.vCodeNo+"";
 					}
 
@@ -197,22 +197,22 @@ namespace ValraNex.Forms
 			
 			
 						Q="INSERT INTO tblBusManager (nCodeNo,nId,cMName,cStatus,cBuildName,cBuildNo,cArea,cTown,cDistrict,cState,cSTDCode,cPhone,cEmail) " +
-						   "VALUES ("+clsCommon.vCodeNo+","+nId+", '"+SqlText(TxtNameManager.Text) +"' ,'"+ SqlText(CmbStatus.SelectedItem)+"' , '"+ SqlText(TxtBuildingName.Text)+ 
-						   "' ,'"+SqlText(TxtBuildingNO.Text)+"', '"+SqlText(TxtArea.Text) +"','"+SqlText(TxtTown.Text)+"', '"+SqlText(TxtDistrict.Text) +"','"+SqlText(CmbState.SelectedItem)+"','"+SqlText(TxtStdCode.Text)+"','"+SqlText(TxtPhone.Text)+"','"+SqlText(TxtEmail.Text)+"')";
+						   "VALUES ("+clsCommon.vCodeNo+","+nId+", '"+TxtNameManager.Text +"' ,'"+ SqlText(CmbStatus.SelectedItem)+"' , '"+ TxtBuildingName.Text+ 
+						   "' ,'"+TxtBuildingNO.Text+"', '"+TxtArea.Text +"','"+TxtTown.Text+"', '"+TxtDistrict.Text +"','"+SqlText(CmbState.SelectedItem)+"','"+TxtStdCode.Text+"','"+TxtPhone.Text+"','"+TxtEmail.Text+"')";
 						}
 						else
 						{
-							Q = "Update tblBusManager Set cMName='"+SqlText(TxtNameManager.Text)+"' "+
+							Q = "Update tblBusManager Set cMName='"+TxtNameManager.Text+"' "+
 								",cStatus='"+SqlText(CmbStatus.SelectedItem)+"' "+
-								",cBuildName = '"+SqlText(TxtBuildingName.Text)+"'"+
-								",cBuildNo='"+SqlText(TxtBuildingNO.Text)+"' "+
-								",cArea ='"+SqlText(TxtArea.Text)+"' "+
-								",cTown='"+SqlText(TxtTown.Text)+"'"+
-								",cDistrict='"+SqlText(TxtDistrict.Text)+"' " +
+								",cBuildName = '"+TxtBuildingName.Text+"'"+
+								",cBuildNo='"+TxtBuildingNO.Text+"' "+
+								",cArea ='"+TxtArea.Text+"' "+
+								",cTown='"+TxtTown.Text+"'"+
+								",cDistrict='"+TxtDistrict.Text+"' " +
 								",cState='"+SqlText(CmbState.SelectedItem)+"' " +
-								",cSTDCode='"+SqlText(TxtStdCode.Text)+"' "+
-								",cPhone='"+SqlText(TxtPhone.Text)+"' "+
-								",cEmail='"+SqlText(TxtEmail.Text)+"' "+
+								",cSTDCode='"+TxtStdCode.Text+"' "+
+								",cPhone='"+TxtPhone.Text+"' "+
+								",cEmail='"+TxtEmail.Text+"' "+
 								" where ncodeno = "+clsCommon.vCodeNo+""+
 								"  and nID = "+vRecID+"";
 						}
@@ -228,8 +228,8 @@ namespace ValraNex.Forms
 			
 			
 						Q="INSERT INTO tblBusManager (nCodeNo,nId,cMName,cStatus,cBuildName,cBuildNo,cArea,cTown,cDistrict,cState,cSTDCode,cPhone,cEmail) " +
-							"VALUES ("+clsCommon.vCodeNo+","+nId+", '"+SqlText(TxtNameManager.Text) +"' ,'"+ SqlText(CmbStatus.SelectedItem)+"' , '"+ SqlText(TxtBuildingName.Text)+ 
-							"' ,'"+SqlText(TxtBuildingNO.Text)+"', '"+SqlText(TxtArea.Text) +"','"+SqlText(TxtTown.Text)+"', '"+SqlText(TxtDistrict.Text) +"','"+SqlText(CmbState.SelectedItem)+"','"+SqlText(TxtStdCode.Text)+"','"+SqlText(TxtPhone.Text)+"','"+SqlText(TxtEmail.Text)+"')";
+							"VALUES ("+clsCommon.vCodeNo+","+nId+", '"+TxtNameManager.Text +"' ,'"+ SqlText(CmbStatus.SelectedItem)+"' , '"+ TxtBuildingName.Text+ 
+							"' ,'"+TxtBuildingNO.Text+"', '"+TxtArea.Text +"','"+TxtTown.Text+"', '"+TxtDistrict.Text +"','"+SqlText(CmbState.SelectedItem)+"','"+TxtStdCode.Text+"','"+TxtPhone.Text+"','"+TxtEmail.Text+"')";
 						}
 
 					}
@@ -257,17 +257,17 @@ namespace ValraNex.Forms
 			
 			
 						Q="INSERT INTO tblDtlCommodities (nCodeNo,nId,cReSaleComm,cGoodsSaleComm,cMiningComm,cPowerComm,cPackingComm,cPowerNamelyComm) VALUES ("+
-							clsCommon.vCodeNo+","+nId+", '"+SqlText(TxtResale.Text) +"' ,'"+ SqlText(TxtManufacture.Text) +"' , '"+SqlText(TxtUseMining.Text)+ "' ,'"+SqlText(TxtUseGeneraton.Text)+
-							"', '"+SqlText(TxtUsePacking.Text) +"','"+SqlText(TxtManuProcess.Text)+"')";
+							clsCommon.vCodeNo+","+nId+", '"+TxtResale.Text +"' ,'"+ TxtManufacture.Text +"' , '"+TxtUseMining.Text+ "' ,'"+TxtUseGeneraton.Text+
+							"', '"+TxtUsePacking.Text +"','"+TxtManuProcess.Text+"')";
 					}
 					else
 					{
-						Q = "Update tblDtlCommodities Set cReSaleComm='"+SqlText(TxtResale.Text)+"' "+
-							",cGoodsSaleComm ='"+SqlText(TxtManufacture.Text)+"' "+
-							",cMiningComm = '"+SqlText(TxtUseMining.Text)+"'"+
-							",cPowerComm='"+SqlText(TxtUseGeneraton.Text)+"' "+
-							",cPackingComm ='"+SqlText(TxtUsePacking.Text)+"' "+
-							",cPowerNamelyComm='"+SqlText(TxtManuProcess.Text)+"' " +
+						Q = "Update tblDtlCommodities Set cReSaleComm='"+TxtResale.Text+"' "+
+							",cGoodsSaleComm ='"+TxtManufacture.Text+"' "+
+							",cMiningComm = '"+TxtUseMining.Text+"'"+
+							",cPowerComm='"+TxtUseGeneraton.Text+"' "+
+							",cPackingComm ='"+TxtUsePacking.Text+"' "+
+							",cPowerNamelyComm='"+TxtManuProcess.Text+"' " +
 							" Where nCodeno= "+clsCommon.vCodeNo+"";
 					}
 

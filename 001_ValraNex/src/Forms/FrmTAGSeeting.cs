@@ -275,6 +275,7 @@ namespace ValraNex.Forms {
                     if (DT.Rows.Count > 0) {
                         GrdSeeting.Rows[vro].Cells[3].Value = DT.Rows[0]["cDefaultTable"].ToString();
                         GrdSeeting.Rows[vro].Cells[5].Value = DT.Rows[0]["cDefaultTag"].ToString();
+                        GrdSeeting.Rows[vro].Cells[6].Value = "1";
                     }
                 }
             } else if (RptTally7.Checked) {
@@ -283,6 +284,7 @@ namespace ValraNex.Forms {
                     if (DT.Rows.Count > 0) {
                         GRdTally9.Rows[vro].Cells[3].Value = DT.Rows[0]["cDefaultTable"].ToString();
                         GRdTally9.Rows[vro].Cells[5].Value = DT.Rows[0]["cDefaultTag"].ToString();
+                        GRdTally9.Rows[vro].Cells[6].Value = "1";
                     }
                 }
             }
