@@ -35,15 +35,15 @@ namespace ValraNex.Forms
 				
 				if (! vOverwrite)
 				{
-					vRaoNo = string.Concat((object)((Excel.Range)vWSheet.Cells[dr, nColRaoNo]).Value2);
-					vDate = string.Concat((object)((Excel.Range)vWSheet.Cells[dr, nColDate]).Value2);
-					nAmount = Program.val(string.Concat((object)((Excel.Range)vWSheet.Cells[dr, nColAmount]).Value2));
+					vRaoNo = string.Concat(((Excel.Range)vWSheet.Cells[dr, nColRaoNo]).Value2);
+					vDate = string.Concat(((Excel.Range)vWSheet.Cells[dr, nColDate]).Value2);
+					nAmount = Program.val(string.Concat(((Excel.Range)vWSheet.Cells[dr, nColAmount]).Value2));
 				}
 				else
 				{
-				    vRaoNo = string.Concat((object)((Excel.Range)vWSheet.Cells[dr, nColRaoNo]).Value2);
-					vDate = string.Concat((object)((Excel.Range)vWSheet.Cells[dr, nColDate]).Value2);
-					nAmount =Program.val(string.Concat((object)((Excel.Range)vWSheet.Cells[dr, nColAmount]).Value2));
+				    vRaoNo = string.Concat(((Excel.Range)vWSheet.Cells[dr, nColRaoNo]).Value2);
+					vDate = string.Concat(((Excel.Range)vWSheet.Cells[dr, nColDate]).Value2);
+					nAmount =Program.val(string.Concat(((Excel.Range)vWSheet.Cells[dr, nColAmount]).Value2));
 				}
 				
 				if (Program.val(nAmount.ToString())>0)
@@ -74,14 +74,14 @@ namespace ValraNex.Forms
 				
 				if (! vOverwrite)
 				{
-				    vDate= string.Concat((object)((Excel.Range)vWSheet.Cells[dr, 15]).Value2);
-				    nAmount = Program.val(string.Concat((object)((Excel.Range)vWSheet.Cells[dr, 7]).Value2));
+				    vDate= string.Concat(((Excel.Range)vWSheet.Cells[dr, 15]).Value2);
+				    nAmount = Program.val(string.Concat(((Excel.Range)vWSheet.Cells[dr, 7]).Value2));
 					
 				}
 				else
 				{
-				    vDate= string.Concat((object)((Excel.Range)vWSheet.Cells[dr, 15]).Value2);
-				    nAmount = Program.val(string.Concat((object)((Excel.Range)vWSheet.Cells[dr, 7]).Value2));
+				    vDate= string.Concat(((Excel.Range)vWSheet.Cells[dr, 15]).Value2);
+				    nAmount = Program.val(string.Concat(((Excel.Range)vWSheet.Cells[dr, 7]).Value2));
 				}
 				
 				if (Program.val(nAmount.ToString())>0)
