@@ -109,21 +109,21 @@ namespace ValraNex.Forms
             for (int i = 0; i < txt.Length; i++)
             {
                 vValues[i] = txt[i].Text.Trim();
-                if (vFields[i, 2] == "1" && txt[i].Text.Trim() == "")
+                if (vFields[i, 2] == "1" && (string)vValues[i] == "")
                 {
                     MessageBox.Show("Please Fill " + vFields[i, 1], "Bravetix eMVAT", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     txt[i].Focus();
                     return;
                 }
             }
-            string cPAN = clsCommon.validatPANNo(((string)vValues[5]).ToUpper());
+            vValues[5] = ((string)vValues[5]).ToUpper();
+            string cPAN = clsCommon.validatPANNo((string)vValues[5]);
             DateTime dReg;
             if (cPAN != "" || ((string)vValues[3] != "" && !DateTime.TryParse((string)vValues[3], out dReg)))
             {
                 MessageBox.Show(cPAN != "" ? cPAN : "Please Enter Valid Date of Registration", "Bravetix eMVAT", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
-            vValues[5] = ((string)vValues[5]).ToUpper();
             if (obcon.setDataSetParam("Select nCodeNo from tblClientMaster where cDisplayCodeNo = ? and nCodeNo <> ?", "tblClientMaster", vValues[0], nRecID).Rows.Count > 0)
             {
                 MessageBox.Show("Client Code Already Exists", "Bravetix eMVAT", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
