@@ -54,11 +54,11 @@ namespace ValraNex
                     // Quotes in the return type are doubled so that the value stays inside the SQL
                     // string literal.
                     ds.Merge(clsDBConn.setDataSet("Select * from tblLocalRegister where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod=" + clsCommon.nPeriodID + "  and nReturnID =" + clsCommon.nReturnId + " and ctype ='" + (vRetType ?? "").Replace("'", "''") + "'", "tblLocalRegister"));
+                    vClientName = Program.MdiObj.tsClientName.ToString();
                     if (ds.Tables["tblLocalRegister"].Rows.Count > 0)
                     {
                         string stre = "";
                         string maten = "";
-                        vClientName = Program.MdiObj.tsClientName.ToString();
                         for (i = 0; i <= ds.Tables["tblLocalRegister"].Rows.Count - 1; i++)
                         {
 

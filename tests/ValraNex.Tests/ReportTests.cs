@@ -161,5 +161,14 @@ namespace ValraNex.Tests
             Assert.Equal(cPlace, kd.GetFieldText(185));
             Assert.Equal(bOK ? DateTime.Today.ToString("dd") : "", kd.TableText(108, 1, 1) + kd.TableText(108, 1, 2));
         }
+
+        /// <summary>An empty local register print puts the client back in the status bar.</summary>
+        [Fact]
+        public void EmptyLocalRegisterKeepsTheClientInTheStatusBar()
+        {
+            Program.MdiObj.tsClientName.Text = "101/Shree Ganesh Traders";
+            Shown(() => new ClsLocalRegister().LocalRegister("Sale"));
+            Assert.Equal("101/Shree Ganesh Traders", Program.MdiObj.tsClientName.Text);
+        }
     }
 }
