@@ -234,7 +234,7 @@ namespace ValraNex
                         }
                     }
                     
-                    od.Execute("insert into tblForm801(nCodeNo,nFinYear,nPeriod,nReturnID,cTaxIvoiceNo,cTaxInvoiceDate,cTINCustSupp,cTableId,nTaxAmount,nOutputAmount,nGrandAmount)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + clsCommon.nPeriodID + "' ,'" + clsCommon.nReturnId + "','" + vTbl.Rows[i][0].ToString().Replace("'", "''") + "','" + vTbl.Rows[i][1].ToString().Replace("'", "''") + "','" + vTinNo.Replace("'", "''") + "','" + GrdType + " ','" + val(vTbl.Rows[i][3].ToString() ?? "") + "','" + val(vTbl.Rows[i][4].ToString() ?? "") + "','" + val(vTbl.Rows[i][5].ToString() ?? "") + "')");
+                    od.Execute("insert into tblForm801(nCodeNo,nFinYear,nPeriod,nReturnID,cTaxIvoiceNo,cTaxInvoiceDate,cTINCustSupp,cTableId,nTaxAmount,nOutputAmount,nGrandAmount)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + clsCommon.nPeriodID + "' ,'" + clsCommon.nReturnId + "','" + vTbl.Rows[i][0].ToString().Replace("'", "''") + "','" + vTbl.Rows[i][1].ToString().Replace("'", "''") + "','" + vTinNo.Replace("'", "''") + "','" + GrdType + "','" + val(vTbl.Rows[i][3].ToString() ?? "") + "','" + val(vTbl.Rows[i][4].ToString() ?? "") + "','" + val(vTbl.Rows[i][5].ToString() ?? "") + "')");
 
                 }
             }
@@ -280,7 +280,7 @@ namespace ValraNex
                         }
                     }
 
-                    od.Execute("insert into tblForm801(nCodeNo,nFinYear,nPeriod,nReturnID,cTaxIvoiceNo,cTaxInvoiceDate,cTINCustSupp,cTableId,nTaxAmount,nOutputAmount,nGrandAmount)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + clsCommon.nPeriodID + "' ,'" + clsCommon.nReturnId + "','" + vTbl.Rows[i][0].ToString().Replace("'", "''") + "','" + vTbl.Rows[i][1].ToString().Replace("'", "''") + "','" + vTinNo.Replace("'", "''") + "','" + GrdType + " ','" + val(vTbl.Rows[i][3].ToString() ?? "") + "','" + val(vTbl.Rows[i][4].ToString() ?? "") + "','" + val(vTbl.Rows[i][5].ToString() ?? "") + "')");
+                    od.Execute("insert into tblForm801(nCodeNo,nFinYear,nPeriod,nReturnID,cTaxIvoiceNo,cTaxInvoiceDate,cTINCustSupp,cTableId,nTaxAmount,nOutputAmount,nGrandAmount)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + clsCommon.nPeriodID + "' ,'" + clsCommon.nReturnId + "','" + vTbl.Rows[i][0].ToString().Replace("'", "''") + "','" + vTbl.Rows[i][1].ToString().Replace("'", "''") + "','" + vTinNo.Replace("'", "''") + "','" + GrdType + "','" + val(vTbl.Rows[i][3].ToString() ?? "") + "','" + val(vTbl.Rows[i][4].ToString() ?? "") + "','" + val(vTbl.Rows[i][5].ToString() ?? "") + "')");
 
                 }
             }

@@ -72,8 +72,8 @@ namespace ValraNex
             this.MnuTranTaxCST = Mnu(this.MnuTransaction, "Tax Calculation (CST)", Keys.F4, (s, e) => Open(new Forms.FrmCSTDetails()));
             Mnu(this.MnuTransaction, "Challan Detail (VAT)", Keys.F6, (s, e) => { Forms.FrmTaxPaymentdetails.vType = "VAT"; Open(new Forms.FrmTaxPaymentdetails()); });
             this.MnuTranChallanCST = Mnu(this.MnuTransaction, "Challan Detail (CST)", Keys.F7, (s, e) => { Forms.FrmTaxPaymentdetails.vType = "CST"; Open(new Forms.FrmTaxPaymentdetails()); });
-            Mnu(this.MnuTransaction, "Local Sales Register", Keys.Shift | Keys.F1, (s, e) => new ClsLocalRegister().LocalRegister("Sales"));
-            Mnu(this.MnuTransaction, "Local Purchases Register", Keys.Shift | Keys.F2, (s, e) => new ClsLocalRegister().LocalRegister("Purchase"));
+            Mnu(this.MnuTransaction, "Local Sales Register", Keys.Shift | Keys.F1, (s, e) => Open(new Forms.FrmLocalRegister("Sale")));
+            Mnu(this.MnuTransaction, "Local Purchases Register", Keys.Shift | Keys.F2, (s, e) => Open(new Forms.FrmLocalRegister("Purchase")));
             Mnu(this.MnuTransaction, "Form 801", Keys.None, (s, e) => Open801("Form801"));
             Mnu(this.MnuTransaction, "Annexure J1/J2 (Regular Return)", Keys.None, (s, e) => Open801("AnnXJ1RR"));
             Mnu(this.MnuTransaction, "Annexure J1/J2 (Non Audit)", Keys.None, (s, e) => Open801("AnnXJ12NonAudit"));

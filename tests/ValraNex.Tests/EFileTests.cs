@@ -136,6 +136,43 @@ namespace ValraNex.Tests
             Assert.Equal("Gupta Traders", Cell(file, 1, "B8"));
         }
 
+        /// <summary>
+        /// Two lines typed in each local register (Transaction menu) show in the register's print,
+        /// its e-file from the e-filing screen and Form 801's "Import from Register".
+        /// </summary>
+        [Fact]
+        public void LocalRegisterLinesReachPrintEFileAndForm801()
+        {
+            Return();
+            string cFolder = Path.Combine(Path.GetDirectoryName(clsCommon.vDataPath), "out");
+            foreach (string cType in new[] { "Sale", "Purchase" })
+            {
+                FrmLocalRegister r = new FrmLocalRegister(cType);
+                r.Show();
+                DataGridView g = (DataGridView)typeof(FrmLocalRegister).GetField("GrdRegister", Any).GetValue(r);
+                g.Rows.Add("Patil Agencies", "05/07/2008", "27111111111V", cType + "-1", "10000", "12.5");
+                g.Rows.Add("Joshi Stores", "6/7/2008", "27222222222V", cType + "-2", "5000", "4");
+                Assert.True(r.SaveData());
+                TestData.Answering(() => ((Button)typeof(FrmLocalRegister).GetField("CmdPrint", Any).GetValue(r)).PerformClick());
+                Assert.Matches(cType + "-1 +\\| 05/07/2008 +\\| 27111111111V +\\| 10000 +\\| 1250 +\\| 11250[^$]*" + cType + "-2 .*5200", KDKWord.KDKWord.LastShown.ctl.Text.Replace("\r\n", " "));
+
+                FrmEFiling frm = new FrmEFiling();
+                ((TextBox)typeof(FrmEFiling).GetField("TxtSavePath", Any).GetValue(frm)).Text = cFolder;
+                TestData.Answering(() => typeof(FrmEFiling).GetMethod(cType == "Sale" ? "CmdLocalSales_Click" : "CmdLocalPurchase_Click", Any).Invoke(frm, new object[] { frm, EventArgs.Empty }));
+                string file = Directory.GetFiles(cFolder, cType == "Sale" ? "*mahavat(salea).xls" : "*mahavat(pur).xls").Single();
+                Assert.Equal(new object[] { cType + "-1", "05/07/08", 11250.0, cType + "-2", "06/07/08", 5200.0 }, new[] { "B9", "C9", "H9", "B10", "C10", "H10" }.Select(c => Cell(file, 1, c)));
+
+                Frm801.vTypeGrd = "Form801";
+                Frm801 f = new Frm801();
+                f.Show();
+                TreeView tv = (TreeView)typeof(Frm801).GetField("TVPart1", Any).GetValue(f);
+                tv.SelectedNode = tv.Nodes.Find(cType == "Sale" ? "TreeNodePart1" : "TreeNodePart2", true)[0];
+                TestData.Answering(() => typeof(Frm801).GetMethod("CmdImpReg_Click", Any).Invoke(f, new object[] { f, EventArgs.Empty }), DialogResult.Yes);
+                DataGridView g801 = (DataGridView)typeof(Frm801).GetField("GrdForm801", Any).GetValue(f);
+                Assert.Equal(new[] { cType + "-1", cType + "-2" }, g801.Rows.Cast<DataGridViewRow>().Where(x => !x.IsNewRow).Select(x => Convert.ToString(x.Cells[1].Value)));
+            }
+        }
+
         [Theory]
         [InlineData(0, "/tmp", "Please Select Client")]
         [InlineData(2, "/tmp", "Please Select Period ")]

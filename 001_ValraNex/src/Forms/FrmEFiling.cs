@@ -223,7 +223,7 @@ namespace ValraNex
 
         private void CmdLocalSales_Click(object sender, EventArgs e)
         {
-            Generate("mahavat(salea).xls", "", false, f => new ClsEFileLocalSalePur().EFileLocalRegister(f, "Sales"));
+            Generate("mahavat(salea).xls", "", false, f => new ClsEFileLocalSalePur().EFileLocalRegister(f, "Sale"));
         }
 
         private void CmdLocalPurchase_Click(object sender, EventArgs e)

@@ -58,7 +58,7 @@ namespace ValraNex.Forms
             Resize += delegate { clsCommon.setFormResize(this); };
         }
 
-        private void AddButton(Button vBtn, string vText, int nPos, EventHandler vClick)
+        protected void AddButton(Button vBtn, string vText, int nPos, EventHandler vClick)
         {
             vBtn.Text = vText;
             vBtn.Size = new Size(91, 24);
