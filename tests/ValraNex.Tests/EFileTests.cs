@@ -173,6 +173,31 @@ namespace ValraNex.Tests
             }
         }
 
+        /// <summary>
+        /// The portal log-in typed on the e-filing screen is kept for the client: Challan Detail's
+        /// e-Payment finds it, and the screen shows it again when it reopens.
+        /// </summary>
+        [Fact]
+        public void EFilingLogInIsFoundByEPaymentAndShownAgain()
+        {
+            Return();
+            FrmEFiling frm = new FrmEFiling();
+            frm.Show();
+            ((TextBox)typeof(FrmEFiling).GetField("TxtUserName", Any).GetValue(frm)).Text = "27123456789V";
+            ((TextBox)typeof(FrmEFiling).GetField("TxtPassword", Any).GetValue(frm)).Text = "pass@123";
+            frm.Close();
+
+            FrmTaxPaymentdetails.vType = "VAT";
+            FrmTaxPaymentdetails p = new FrmTaxPaymentdetails();
+            p.Show();
+            Assert.Empty(TestData.Answering(() => typeof(FrmTaxPaymentdetails).GetMethod("CmdePayment_Click", Any).Invoke(p, new object[] { p, EventArgs.Empty })));
+            Assert.Equal("27123456789V", typeof(FrmTaxPaymentdetails).GetField("UName", Any).GetValue(p));
+
+            frm = new FrmEFiling();
+            frm.Show();
+            Assert.Equal(new[] { "27123456789V", "pass@123" }, new[] { "TxtUserName", "TxtPassword" }.Select(c => ((TextBox)typeof(FrmEFiling).GetField(c, Any).GetValue(frm)).Text));
+        }
+
         [Theory]
         [InlineData(0, "/tmp", "Please Select Client")]
         [InlineData(2, "/tmp", "Please Select Period ")]

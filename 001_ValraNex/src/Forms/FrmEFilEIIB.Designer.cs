@@ -127,7 +127,7 @@ namespace ValraNex.Forms
 
         private System.Windows.Forms.GroupBox GrpIIIB;
         private System.Windows.Forms.Button CmdDefaultPath;
-        private System.Windows.Forms.CheckBox ChksaveExcel;
+        public System.Windows.Forms.CheckBox ChksaveExcel;
         private System.Windows.Forms.Button CmdBrowse;
         private System.Windows.Forms.SaveFileDialog saveFileDialog;
         private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;

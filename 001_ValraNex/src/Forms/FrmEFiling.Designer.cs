@@ -190,6 +190,7 @@ namespace ValraNex
             this.Name = "FrmEFiling";
             this.Text = "e-Filing";
             this.Load += new System.EventHandler(this.FrmEFiling_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmEFiling_FormClosed);
             this.ResumeLayout(false);
         }
 

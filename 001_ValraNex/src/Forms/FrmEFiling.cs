@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Data;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -21,6 +22,11 @@ namespace ValraNex
         /// </summary>
         private string vLastFile = "";
 
+        /// <summary>
+        /// "Always prompt location" of the save-folder dialog, kept with the log-in in tblAdminInfo.
+        /// </summary>
+        private bool bChkLocation;
+
         public FrmEFiling()
         {
             InitializeComponent();
@@ -33,12 +39,40 @@ namespace ValraNex
             {
                 TxtSavePath.Text = FrmEFilEIIB.vPATH;
             }
+            DataTable dt = new clsDBConnection().setDataSetParam("Select * from tblAdminInfo Where nCodeNo = ?", "tblAdminInfo", clsCommon.vCodeNo);
+            if (dt.Rows.Count > 0)
+            {
+                TxtUserName.Text = dt.Rows[0]["cUserName"].ToString();
+                TxtPassword.Text = dt.Rows[0]["cPassword"].ToString();
+                bChkLocation = Convert.ToInt32(dt.Rows[0]["nChkLocation"]) == 1;
+                if (dt.Rows[0]["cPath"].ToString() != "")
+                {
+                    TxtSavePath.Text = dt.Rows[0]["cPath"].ToString();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Keeps the client's portal log-in and save location, read by the e-Payment of Challan
+        /// Detail and TDS Deposited and by the next opening of this screen.
+        /// </summary>
+        private void FrmEFiling_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            if (clsCommon.vCodeNo == 0 || (TxtUserName.Text.Trim() == "" && TxtPassword.Text == "" && !bChkLocation && TxtSavePath.Text.Trim() == ""))
+            {
+                return;
+            }
+            clsDBConnection obcon = new clsDBConnection();
+            obcon.ExecuteParam("Delete from tblAdminInfo Where nCodeNo = ?", clsCommon.vCodeNo);
+            obcon.ExecuteParam("Insert Into tblAdminInfo (nCodeNo, cUserName, cPassword, nChkLocation, cPath) Values (?, ?, ?, ?, ?)", clsCommon.vCodeNo, TxtUserName.Text.Trim(), TxtPassword.Text, bChkLocation ? 1 : 0, TxtSavePath.Text.Trim());
         }
 
         private void CmdSavePath_Click(object sender, EventArgs e)
         {
             FrmEFilEIIB objFrm = new FrmEFilEIIB(TxtSavePath);
+            objFrm.ChksaveExcel.Checked = bChkLocation;
             objFrm.ShowDialog();
+            bChkLocation = objFrm.ChksaveExcel.Checked;
             if (FrmEFilEIIB.vPATH != null)
             {
                 TxtSavePath.Text = FrmEFilEIIB.vPATH;
