@@ -54,6 +54,8 @@ namespace ValraNex
             Mnu(this.MnuMaster, "Return Detail", Keys.Control | Keys.R, (s, e) => Open(new Forms.FrmSetting()));
             Mnu(this.MnuMaster, "Select Period", Keys.F9, (s, e) => clsCommon.funOpenForm(new Forms.FrmSelectPeriod(), true, true));
             Mnu(this.MnuMaster, "VAT", Keys.Control | Keys.A, (s, e) => OpenRegistration("VAT"));
+            foreach (string vRegType in new string[] { "CST", "PTEC", "PTRC" })
+                Mnu(this.MnuMaster, "Online Registration " + vRegType, Keys.None, (s, e) => OpenRegistration(vRegType));
             Mnu(this.MnuMaster, "CST", Keys.Control | Keys.T, (s, e) => Open(new Forms.FrmRegistrationCST()));
             Mnu(this.MnuMaster, "Commodity Master", Keys.Control | Keys.M, (s, e) => Open(new Forms.FrmCommodityMaster()));
             Mnu(this.MnuMaster, "Key person/ Authorized Signatory", Keys.Control | Keys.K, (s, e) => Open(new Forms.FrmDtSignatory()));

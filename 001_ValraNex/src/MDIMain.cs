@@ -85,6 +85,8 @@ namespace ValraNex
         private void OpenRegistration(string vType)
         {
             ClsERegistration.Registration_type = vType;
+            DataTable dt = new clsDBConnection().setDataSetParam("Select cPANNO From tblClientMaster Where nCodeNo = ?", "tblClientMaster", clsCommon.vCodeNo);
+            ClsERegistration.PANNo = dt.Rows.Count > 0 ? dt.Rows[0][0].ToString() : "";
             Open(new frmOLRegistration());
         }
 

@@ -173,5 +173,27 @@ namespace ValraNex.Tests
             Assert.Equal("State Bank", er.RegAll("GeneralBank").Rows[0]["cBankName"]);
             Assert.Equal(1, er.RegAll("ReturnDetail").Rows.Count);
         }
+
+        /// <summary>
+        /// Master > VAT and the CST, PTEC and PTRC entries beside it open the online registration
+        /// for their type, holding the selected client's PAN, which a request number is kept with.
+        /// </summary>
+        [Fact]
+        public void OnlineRegistrationOpensForEachTypeWithTheClientsPan()
+        {
+            clsDBConnection con = TestData.NewDatabase();
+            TestData.Insert(con, "tblClientMaster", "nCodeNo", 1, "cClientName", "Client 1", "cTINNO", TIN, "cPANNO", "AAAPL1234C");
+            TestData.SelectReturn(con, 1, 2012, 17, 0, 1);
+            foreach (string[] t in new[] { new[] { "VAT", "VAT" }, new[] { "Online Registration CST", "CST" }, new[] { "Online Registration PTEC", "PTEC" }, new[] { "Online Registration PTRC", "PTRC" } })
+            {
+                ClsERegistration.PANNo = "";
+                TestData.Answering(() => Program.MdiObj.MnuMaster.DropDownItems.OfType<ToolStripMenuItem>().First(m => m.Text == t[0]).PerformClick());
+                frmOLRegistration f = Program.MdiObj.MdiChildren.OfType<frmOLRegistration>().Single();
+                Assert.Equal(t[1], ClsERegistration.Registration_type);
+                new ClsERegistration().SaveReaquestId("REQ-" + t[1]);
+                Assert.Equal("AAAPL1234C", con.ExecuteResult("select cPan from TblRegisrationRequest where cRegType = '" + t[1] + "'"));
+                f.Close();
+            }
+        }
     }
 }
