@@ -161,6 +161,7 @@ namespace ValraNex
             Mnu(vAudit, "Schedule III", Keys.None, (s, e) => new ClsPrintSch3().PrintSch3());
             Mnu(vAudit, "Schedule IV", Keys.None, (s, e) => new ClsPrintSch4().PrintSch4());
             Mnu(vAudit, "Schedule V", Keys.None, (s, e) => new ClsPrintSch5().PrintSch5());
+            Mnu(vAudit, "Form 704 (Complete)", Keys.None, (s, e) => Print704());
             ToolStripMenuItem vMIS = Mnu(this.MnuReports, "Return MIS", Keys.None, null);
             foreach (string vTitle in new string[] { "List Of Pending Return", "List Of Filled Returns", "Challan Deposit", "Challan Not Deposit" })
                 Mnu(vMIS, vTitle, Keys.None, (s, e) => ReturnMIS(vTitle));

@@ -91,6 +91,23 @@ namespace ValraNex
         }
 
         /// <summary>
+        /// The complete Form 704: each part, in the report's order, adds its page to
+        /// clsCommon.bd1Kd, and Schedule VI adds the last and shows the whole.
+        /// </summary>
+        private void Print704()
+        {
+            clsCommon.bd1Kd = "";
+            new Cls704Part1().Report704PartI(true);
+            new Cls704Part2().Report704Part2(true);
+            new ClsPrintSch1().PrintSch1(true);
+            new ClsRptSch2().PrintSch2(true);
+            new ClsRptSch3().PrintSch3(true);
+            new ClsRptSch4().PrintSch4(true);
+            new ClsRptSch5().RptSch5(true);
+            new ClsPrintSch6().PrintSch6(true);
+        }
+
+        /// <summary>
         /// Backup zips the chosen clients into the file picked here; restore first unzips the
         /// picked backup into the temp folder that FrmBackupRestore reads.
         /// </summary>

@@ -36,6 +36,7 @@ namespace KDKWord
         {
             template = Path.GetFileNameWithoutExtension((path ?? "").Replace('\\', '/'));
             ctl.ClearMain();
+            ctl.Template = template;
         }
 
         public void SetCaption(string text, Icon icon)

@@ -165,8 +165,14 @@ namespace TXTextControl
             }
         }
 
-        /// <summary>Saves the document as plain text in every format; Load puts such text back.</summary>
-        public void Save(out string text, StringStreamType type) => text = Text;
+        /// <summary>The template the document was opened from (KDKWord.FileOpen).</summary>
+        internal string Template = "";
+
+        /// <summary>
+        /// Saves the document as plain text in every format, headed by its template's name so that
+        /// documents saved one after another can be told apart; Load puts such text back.
+        /// </summary>
+        public void Save(out string text, StringStreamType type) => text = Text == "" || Template == "" ? Text : "== " + Template + " ==\r\n" + Text;
 
         public void Load(string text, StringStreamType type) => Text = text;
 

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
@@ -169,6 +171,23 @@ namespace ValraNex.Tests
             Program.MdiObj.tsClientName.Text = "101/Shree Ganesh Traders";
             Shown(() => new ClsLocalRegister().LocalRegister("Sale"));
             Assert.Equal("101/Shree Ganesh Traders", Program.MdiObj.tsClientName.Text);
+        }
+
+        /// <summary>Reports > Audit > Form 704 (Complete) shows Part I, Part II and Schedules I-VI, in that order, in one window.</summary>
+        [Fact]
+        public void CompleteForm704ListsEveryPartInOneWindow()
+        {
+            string cText = Shown(() => Menu(Program.MdiObj.MnuReports, "Audit", "Form 704 (Complete)").PerformClick()).ctl.Text;
+            Assert.Equal(new[] { "frmPart1", "frmPart2", "RevSch1", "NewSchedule2", "NewSchedule3", "NewSchedule4", "NewSchedule5", "RevSch6" },
+                Regex.Matches(cText, "== (\\S+) ==").Cast<Match>().Select(m => m.Groups[1].Value));
+            Assert.Contains("Field 101: Shree Ganesh Traders", cText);
+        }
+
+        private static ToolStripMenuItem Menu(ToolStripMenuItem vTop, params string[] vPath)
+        {
+            foreach (string vText in vPath)
+                vTop = vTop.DropDownItems.OfType<ToolStripMenuItem>().First(m => m.Text == vText);
+            return vTop;
         }
     }
 }
