@@ -70,6 +70,7 @@ namespace ValraNex
         private void CmdSavePath_Click(object sender, EventArgs e)
         {
             FrmEFilEIIB objFrm = new FrmEFilEIIB(TxtSavePath);
+            objFrm.TxtSavePath.Text = TxtSavePath.Text;
             objFrm.ChksaveExcel.Checked = bChkLocation;
             objFrm.ShowDialog();
             bChkLocation = objFrm.ChksaveExcel.Checked;
