@@ -27,6 +27,9 @@ namespace ValraNex
         /// </summary>
         private bool bChkLocation;
 
+        /// <summary>The client whose log-in the screen shows (the selected client when it opened).</summary>
+        private int nCodeNo;
+
         public FrmEFiling()
         {
             InitializeComponent();
@@ -39,7 +42,8 @@ namespace ValraNex
             {
                 TxtSavePath.Text = FrmEFilEIIB.vPATH;
             }
-            DataTable dt = new clsDBConnection().setDataSetParam("Select * from tblAdminInfo Where nCodeNo = ?", "tblAdminInfo", clsCommon.vCodeNo);
+            nCodeNo = clsCommon.vCodeNo;
+            DataTable dt = new clsDBConnection().setDataSetParam("Select * from tblAdminInfo Where nCodeNo = ?", "tblAdminInfo", nCodeNo);
             if (dt.Rows.Count > 0)
             {
                 TxtUserName.Text = dt.Rows[0]["cUserName"].ToString();
@@ -58,13 +62,13 @@ namespace ValraNex
         /// </summary>
         private void FrmEFiling_FormClosed(object sender, FormClosedEventArgs e)
         {
-            if (clsCommon.vCodeNo == 0 || (TxtUserName.Text.Trim() == "" && TxtPassword.Text == "" && !bChkLocation && TxtSavePath.Text.Trim() == ""))
+            if (nCodeNo == 0 || (TxtUserName.Text.Trim() == "" && TxtPassword.Text == "" && !bChkLocation && TxtSavePath.Text.Trim() == ""))
             {
                 return;
             }
             clsDBConnection obcon = new clsDBConnection();
-            obcon.ExecuteParam("Delete from tblAdminInfo Where nCodeNo = ?", clsCommon.vCodeNo);
-            obcon.ExecuteParam("Insert Into tblAdminInfo (nCodeNo, cUserName, cPassword, nChkLocation, cPath) Values (?, ?, ?, ?, ?)", clsCommon.vCodeNo, TxtUserName.Text.Trim(), TxtPassword.Text, bChkLocation ? 1 : 0, TxtSavePath.Text.Trim());
+            obcon.ExecuteParam("Delete from tblAdminInfo Where nCodeNo = ?", nCodeNo);
+            obcon.ExecuteParam("Insert Into tblAdminInfo (nCodeNo, cUserName, cPassword, nChkLocation, cPath) Values (?, ?, ?, ?, ?)", nCodeNo, TxtUserName.Text.Trim(), TxtPassword.Text, bChkLocation ? 1 : 0, TxtSavePath.Text.Trim());
         }
 
         private void CmdSavePath_Click(object sender, EventArgs e)
