@@ -413,14 +413,10 @@ namespace ValraNex
                     kd.TableText(114, 6, 4, Convert.ToString(clsCommon.NilReturn(oDataSet.Tables["tblReductionCredit"].Rows[0]["nTaxAddAdj"].ToString())));
                     kd.TableText(114, 7, 4, Convert.ToString(clsCommon.NilReturn(oDataSet.Tables["tblReductionCredit"].Rows[0]["nTaxLessAdj"].ToString())));
                     kd.TableText(114, 8, 4, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(taxpay1) + Convert.ToDouble(-Convert.ToDouble(kd.GetSum(114, 4, 6, 7))))));
-                    // Row 7 becomes the sum of rows 4-6 in each column. This must come before rows
-                    // 8 are computed, since row 8 reads row 7.
-                    kd.TableText(114, 7, 3, Convert.ToString(clsCommon.NilReturn(kd.GetSum(114, 3, 4, 6))));
-                    kd.TableText(114, 7, 4, Convert.ToString(clsCommon.NilReturn(kd.GetSum(114, 4, 4, 6))));
-                    // Row 8 is row 6 minus row 7, per column. For example, row 6 = 500 and row 7 =
-                    // 200 give 300.
-                    kd.TableText(114, 8, 3, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(kd.GetSum(114, 3, 6, 6)) - Convert.ToDouble(kd.GetSum(114, 3, 7, 7)))));
-                    kd.TableText(114, 8, 4, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(kd.GetSum(114, 4, 6, 6)) - Convert.ToDouble(kd.GetSum(114, 4, 7, 7)))));
+                    // Row 8 is the set-off claimed, per column: row 2 less the reductions in rows
+                    // 3-5, plus the add-adjustment in row 6, less the less-adjustment in row 7.
+                    kd.TableText(114, 8, 3, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(kd.GetSum(114, 3, 2, 2)) - Convert.ToDouble(kd.GetSum(114, 3, 3, 5)) + Convert.ToDouble(kd.GetSum(114, 3, 6, 6)) - Convert.ToDouble(kd.GetSum(114, 3, 7, 7)))));
+                    kd.TableText(114, 8, 4, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(kd.GetSum(114, 4, 2, 2)) - Convert.ToDouble(kd.GetSum(114, 4, 3, 5)) + Convert.ToDouble(kd.GetSum(114, 4, 6, 6)) - Convert.ToDouble(kd.GetSum(114, 4, 7, 7)))));
                 }
                 else
                 {
@@ -434,8 +430,8 @@ namespace ValraNex
                         kd.TableText(114, I, 4, "NIL");
                     }
                 }
-                // Table 115 row 3 is the sum of table 114 column 4 rows 5-6, minus row 7.
-                kd.TableText(115, 3, 3, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(kd.GetSum(114, 4, 5, 6)) - Convert.ToDouble(kd.GetSum(114, 4, 7, 7)))));
+                // Table 115 row 3 is the set-off claimed, table 114 column 4 row 8.
+                kd.TableText(115, 3, 3, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(kd.GetSum(114, 4, 8, 8)))));
                 kd.TableText(115, 5, 3, Convert.ToString(clsCommon.NilReturn(Vat.VATTaxChallanAmount())));
                 kd.TableText(115, 8, 3, Convert.ToString(clsCommon.NilReturn(Vat.VATDetailRAO())));
                 oDataSet.Clear();

@@ -66,6 +66,23 @@ namespace ValraNex.Tests
             Assert.Equal("Pune", kd.GetFieldText(185));         // place prompt off: the client's city
         }
 
+        /// <summary>The 231's tax part takes the set-off (purchase tax less the Rule 53 reductions) as its first credit, as the VAT computation does.</summary>
+        [Fact]
+        public void Return231CarriesTheSetOffIntoTheTaxPart()
+        {
+            SaveSalesPurchases(4, 12.5, 98000, 59000);
+            SaveSalesPurchases(4, 4, 50000, 25000);
+            TestData.Insert(con, "tblReductionCredit", "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 4, "nID", 1, "nTaxLess531", 400);   // as Tax Calculation (VAT) saves them
+            TestData.Insert(con, "tblInputTaxCredit", "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 4, "nID", 1);
+            foreach (int nAmt in new[] { 5000, 4121 })
+                TestData.Insert(con, "tblVATTaxChallanDtl", "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 4, "nID", nAmt, "cNature", "VAT", "nAmtDeposited", nAmt);
+            KDKWord.KDKWord kd = Shown(() => new ClsCompVATPeriod().PeriodicReturn());
+            Assert.Equal("2846", kd.TableText(124, 9, 2));      // excess credit
+            kd = Shown(() => new ClsRpt231().Report231());
+            Assert.Equal(new[] { "8375", "400", "7975" }, new[] { kd.TableText(114, 2, 4), kd.TableText(114, 3, 4), kd.TableText(114, 8, 4) });
+            Assert.Equal(new[] { "7975", "2846", "NIL" }, new[] { kd.TableText(115, 3, 3), kd.TableText(115, 18, 3), kd.TableText(115, 19, 3) });
+        }
+
         [Fact]
         public void ReturnsOfAClientWithNoDataPrintNil()
         {
