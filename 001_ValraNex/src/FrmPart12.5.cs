@@ -62,6 +62,7 @@ namespace ValraNex
             // The combo's position is stored, not its text, so -1 is saved when nothing is chosen.
             // FillAuditCert reads it back into SelectedIndex, so the item order must stay fixed.
             cWhetherAudit = Convert.ToString(CmbWhetherAudit.SelectedIndex); 
+            cWhetherAuditComplete = Convert.ToString(CmbWhetherAuditComplete.SelectedIndex);
             if (CmbNameAct.SelectedIndex == -1)
             {
                 cNameAct = "";

@@ -146,6 +146,7 @@ namespace ValraNex.Tests
             FrmPart12 f = Part12("AuditCertification");
             Ctl<ComboBox>(f, "CmbNameFirm").SelectedIndex = 1;
             Ctl<Control>(f, "TxtNameAuditer").Text = "Joshi";
+            Ctl<ComboBox>(f, "CmbWhetherAuditComplete").SelectedIndex = 1;      // NO
             Run(f, "button1_Click");
             TreeView tv = Ctl<TreeView>(f, "TVSch1");
             Answer(() => tv.SelectedNode = tv.Nodes.Find("GN", true)[0]);
@@ -159,6 +160,7 @@ namespace ValraNex.Tests
             f = Part12("AuditCertification");
             Assert.Equal("Kale & Associates", Ctl<ComboBox>(f, "CmbNameFirm").Text);
             Assert.Equal("Joshi", Ctl<Control>(f, "TxtNameAuditer").Text);
+            Assert.Equal("NO", Ctl<ComboBox>(f, "CmbWhetherAuditComplete").Text);
             tv = Ctl<TreeView>(f, "TVSch1");
             Answer(() => tv.SelectedNode = tv.Nodes.Find("GN", true)[0]);
             Assert.Equal("Tally", Ctl<Control>(f, "TxtNameSoftware").Text);
