@@ -349,6 +349,7 @@ namespace ValraNex
             if (Flag)
             {
                 GrpRatio.Visible = false;
+                Flag = false;
 
                 GrpRatio.Width = this.Width;
                 GrpRatio.Height = this.Height;

@@ -198,6 +198,19 @@ namespace ValraNex.Tests
             Assert.Contains("No Record Found In Prevoius Year", Run(f, "CmdImportPreYear_Click"));
         }
 
+        /// <summary>Close first hides the ratios, then closes the screen.</summary>
+        [Fact]
+        public void CloseHidesTheRatiosThenCloses()
+        {
+            Return();
+            FrmPart12 f = Part12("BI1");
+            Run(f, "CmdRatio_Click");
+            Run(f, "CmdClose_Click");
+            Assert.False(f.IsDisposed || Ctl<Control>(f, "GrpRatio").Visible);
+            Run(f, "CmdClose_Click");
+            Assert.True(f.IsDisposed);
+        }
+
         /// <summary>The activity-code picker writes the chosen class into the Activity Code grid.</summary>
         [Fact]
         public void NewActivityCodeFillsTheRow()
