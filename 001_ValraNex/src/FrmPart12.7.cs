@@ -113,6 +113,7 @@ namespace ValraNex
     private void CmdExit_Click(object sender, System.EventArgs e)
     {
       GrpRatio.Visible = false;      
+      Flag = false;
     }
 
     /// <summary>

@@ -198,7 +198,7 @@ namespace ValraNex.Tests
             Assert.Contains("No Record Found In Prevoius Year", Run(f, "CmdImportPreYear_Click"));
         }
 
-        /// <summary>Close first hides the ratios, then closes the screen.</summary>
+        /// <summary>Close (or the ratios' Exit) first hides the ratios; the next Close closes the screen.</summary>
         [Fact]
         public void CloseHidesTheRatiosThenCloses()
         {
@@ -207,6 +207,8 @@ namespace ValraNex.Tests
             Run(f, "CmdRatio_Click");
             Run(f, "CmdClose_Click");
             Assert.False(f.IsDisposed || Ctl<Control>(f, "GrpRatio").Visible);
+            Run(f, "CmdRatio_Click");
+            Run(f, "CmdExit_Click");        // the ratio panel's own Exit
             Run(f, "CmdClose_Click");
             Assert.True(f.IsDisposed);
         }
