@@ -474,9 +474,6 @@ namespace ValraNex
 
             }
 
-            // This button is hidden after the block above, so it is never left visible, including
-            // for parta and partb.
-            CmdImportAsPerSch.Visible = false;
             switch (TVSch1.SelectedNode.Name)
             {
                 case "AuditCertification":

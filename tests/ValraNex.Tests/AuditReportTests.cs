@@ -100,6 +100,16 @@ namespace ValraNex.Tests
             Assert.Equal(269000, Cell(Grid(Part12("parta")), 2, 1));
         }
 
+        /// <summary>Tables 2 and 3 also offer "Import as per Schedule", clear of Close.</summary>
+        [Fact]
+        public void ImportAsPerScheduleIsShownClearOfClose()
+        {
+            Return();
+            FrmPart12 f = Part12("parta");
+            Button sch = Ctl<Button>(f, "CmdImportAsPerSch");
+            Assert.True(sch.Visible && !sch.Bounds.IntersectsWith(Ctl<Button>(f, "CmdClose").Bounds));
+        }
+
         /// <summary>Each grid of Parts I and II keeps what is typed once saved.</summary>
         [Theory]
         [InlineData("parta", 4, 3, "5000")]
