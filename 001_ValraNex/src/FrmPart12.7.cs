@@ -216,16 +216,16 @@ namespace ValraNex
           }
           else
           {
-            // Only rows for the same code number, year and GrdType count as existing data. Records
-            // for other tables or years are not touched.
-            DataTable dtCheckDelete = od.Execute("select * from tblAnnexures where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + "  and cTableId = '" + GrdType + "'", "Data");
+            // Only rows for the same code number and year, tagged 'DOPNEW' as the grid saves them in
+            // both layouts, count as existing data. Records for other tables or years are not touched.
+            DataTable dtCheckDelete = od.Execute("select * from tblAnnexures where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + "  and cTableId = 'DOPNEW'", "Data");
             if (dtCheckDelete.Rows.Count > 0)
             {
               // 'Yes' deletes before the import, 'No' falls through and appends, and 'Cancel'
               // closes the Excel connection and stops.
               sVal = MessageBox.Show("Data already exists, Do You want to Overwrite Existing  Data...? \nClick 'Yes' to Overwrite, Click 'No' for Append or Click Cancel to Abort the Process.", "eMVAT VAT", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question).ToString();
               if (sVal == "Yes")
-                od.Execute("delete from tblAnnexures where nCodeNo=" + clsCommon.vCodeNo  + " and nFinYear=" + clsCommon.nFyear + " and cTableId = '" + GrdType + "' ", "Data");
+                od.Execute("delete from tblAnnexures where nCodeNo=" + clsCommon.vCodeNo  + " and nFinYear=" + clsCommon.nFyear + " and cTableId = 'DOPNEW' ", "Data");
               else if (sVal == "Cancel")
               {
                 objConexionExcel.Close();
@@ -263,7 +263,7 @@ namespace ValraNex
                 // Single quotes are doubled so that names and numbers containing an apostrophe
                 // stay inside their SQL literals. Issuing State is trimmed and upper-cased so the
                 // same state is stored in one form.
-                od.Execute("INSERT INTO  tblAnnexures(nCodeNo , nFinYear,nID,cTableId,cDealerName,cTinNo,cDealerType,cFormIssued,cDCNo,cGrossAmt,cAmtW) values ('" + clsCommon.vCodeNo  + "','" + clsCommon.nFyear + "','" + MaxId + "','" + GrdType + "','" + excelData.Rows[i]["Name of Dealer"].ToString().Replace("'", "''") + "','" + dealertin.Replace("'", "''") + "','" + excelData.Rows[i]["Declaration or Certificate Type"].ToString().Replace("'", "''") + "','" + excelData.Rows[i]["Issuing State"].ToString().Trim().ToUpper().Replace("'", "''") + "','" + excelData.Rows[i]["Declaration No"].ToString().Replace("'", "''") + "','" + excelData.Rows[i]["Gross Amount"].ToString().Replace("'", "''") + "','" + excelData.Rows[i]["Amount for which declaration received"].ToString().Replace("'", "''") + "')");
+                od.Execute("INSERT INTO  tblAnnexures(nCodeNo , nFinYear,nID,cTableId,cDealerName,cTinNo,cDealerType,cFormIssued,cDCNo,cGrossAmt,cAmtW) values ('" + clsCommon.vCodeNo  + "','" + clsCommon.nFyear + "','" + MaxId + "','DOPNEW','" + excelData.Rows[i]["Name of Dealer"].ToString().Replace("'", "''") + "','" + dealertin.Replace("'", "''") + "','" + excelData.Rows[i]["Declaration or Certificate Type"].ToString().Replace("'", "''") + "','" + excelData.Rows[i]["Issuing State"].ToString().Trim().ToUpper().Replace("'", "''") + "','" + excelData.Rows[i]["Declaration No"].ToString().Replace("'", "''") + "','" + excelData.Rows[i]["Gross Amount"].ToString().Replace("'", "''") + "','" + excelData.Rows[i]["Amount for which declaration received"].ToString().Replace("'", "''") + "')");
                 // Clearing dts makes sure the next row reads the new maximum rather than this
                 // row's merged result.
                 dts.Clear();

@@ -110,6 +110,36 @@ namespace ValraNex.Tests
             Assert.True(sch.Visible && !sch.Bounds.IntersectsWith(Ctl<Button>(f, "CmdClose").Bounds));
         }
 
+        /// <summary>Annexure G (Non Audit): rows imported from Excel show in its grid; the import button is clear of Close.</summary>
+        [Fact]
+        public void AnnexureGImportFromExcelShowsTheRows()
+        {
+            Return();
+            NPOI.HSSF.UserModel.HSSFWorkbook wb = new NPOI.HSSF.UserModel.HSSFWorkbook();
+            NPOI.SS.UserModel.ISheet sh = wb.CreateSheet("AnnexG");
+            object[][] rows = { new object[] { "Name of Dealer", "TIN or RC Number*", "Declaration or Certificate Type", "Issuing State", "Declaration No", "Gross Amount", "Amount for which declaration received" },
+                new object[] { "Gupta Traders", "27111111111", "C", "Gujarat", "D-17", 50000.0, 50000.0 } };
+            for (int r = 0; r < rows.Length; r++)
+            {
+                NPOI.SS.UserModel.IRow row = sh.CreateRow(r);
+                for (int c = 0; c < rows[r].Length; c++)
+                    if (rows[r][c] is string) row.CreateCell(c).SetCellValue((string)rows[r][c]); else row.CreateCell(c).SetCellValue((double)rows[r][c]);
+            }
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "vnx-annexg-" + Guid.NewGuid().ToString("N") + ".xls");
+            using (System.IO.FileStream fs = System.IO.File.Create(path)) wb.Write(fs);
+
+            FrmPart12 f = Part12("DOPNEW", "AnnXG");
+            Assert.False(Ctl<Button>(f, "CmdExcel").Bounds.IntersectsWith(Ctl<Button>(f, "CmdClose").Bounds));
+            List<string> shown = TestData.Answering(() => f.GetType().GetMethod("CmdExcel_Click", Any).Invoke(f, new object[] { f, EventArgs.Empty }), DialogResult.OK, box =>
+            {
+                FileDialog dlg = Ctl<FileDialog>(f, "openFileDialog1");
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dlg)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dlg)).PerformClick();
+            });
+            Assert.Contains("1 Record Import Successfully", shown);
+            Assert.Equal(new object[] { "Gupta Traders", "27111111111V" }, new[] { Grid(f)[1, 0].Value, Grid(f)[2, 0].Value });
+        }
+
         /// <summary>Each grid of Parts I and II keeps what is typed once saved.</summary>
         [Theory]
         [InlineData("parta", 4, 3, "5000")]
