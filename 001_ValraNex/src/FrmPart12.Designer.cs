@@ -123,20 +123,20 @@ namespace ValraNex
             Put(this.CmdGroup, this.CmdPrint, "CmdPrint", 80, 18, 80, 28, "Part &I");
             Put(this.CmdGroup, this.CmdPart2, "CmdPart2", 160, 18, 80, 28, "Part I&I");
             Put(this.CmdGroup, this.CmdImportAsPerReturn, "CmdImportAsPerReturn", 240, 18, 130, 28, "Import as Per &Return");
-            Put(this.CmdGroup, this.CmdImportAsPerSch, "CmdImportAsPerSch", 430, 18, 140, 28, "Import as Per Sc&hedule");
+            Put(this.CmdGroup, this.CmdImportAsPerSch, "CmdImportAsPerSch", 425, 18, 140, 28, "Import as Per Sc&hedule");
             Put(this.CmdGroup, this.CmdSearchAccode, "CmdSearchAccode", 238, 18, 100, 28, "Searc&h A.Code");
             Put(this.CmdGroup, this.CmdNewACode, "CmdNewACode", 465, 18, 100, 28, "&New A.Code");
             Put(this.CmdGroup, this.CmdRatio, "CmdRatio", 245, 18, 80, 28, "R&atio");
             Put(this.CmdGroup, this.CmdExcel, "CmdExcel", 295, 18, 120, 28, "Import from E&xcel");
             Put(this.CmdGroup, this.CmdImportPreYear, "CmdImportPreYear", 335, 18, 175, 28, "Import from &Previous Year");
-            Put(this.CmdGroup, this.CmdClose, "CmdClose", 240, 18, 50, 28, "&Close");
+            Put(this.CmdGroup, this.CmdClose, "CmdClose", 240, 18, 45, 28, "&Close");
             foreach (Button b in new[] { this.CmdImportAsPerReturn, this.CmdImportAsPerSch, this.CmdSearchAccode, this.CmdNewACode, this.CmdRatio, this.CmdExcel, this.CmdImportPreYear })
                 b.Visible = false;
             this.CmdImportPreYear.BringToFront();
             this.CmdClose.BringToFront();
-            Put(this.CmdGroup, this.lblRemark, "lblRemark", 575, 8, 185, 15, "* F5 in Remarks picks a remark");
-            Put(this.CmdGroup, this.lblNote, "lblNote", 575, 24, 185, 15, "* Use Details for 'any other' items");
-            Put(this.CmdGroup, this.lblSearch, "lblSearch", 575, 40, 185, 15, "Press F5 to search");
+            Put(this.CmdGroup, this.lblRemark, "lblRemark", 565, 8, 195, 15, "* F5 in Remarks picks a remark");
+            Put(this.CmdGroup, this.lblNote, "lblNote", 565, 24, 195, 15, "* Use Details for 'any other' items");
+            Put(this.CmdGroup, this.lblSearch, "lblSearch", 565, 40, 195, 15, "Press F5 to search");
             foreach (Label l in new[] { this.lblRemark, this.lblNote, this.lblSearch }) { l.ForeColor = Color.Blue; l.Visible = false; }
             this.button1.Click += new System.EventHandler(this.button1_Click);
             this.CmdPrint.Click += new System.EventHandler(this.CmdPrint_Click);
