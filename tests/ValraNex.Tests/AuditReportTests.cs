@@ -100,6 +100,46 @@ namespace ValraNex.Tests
             Assert.Equal(269000, Cell(Grid(Part12("parta")), 2, 1));
         }
 
+        /// <summary>Tables 2 and 3 also offer "Import as per Schedule", clear of Close.</summary>
+        [Fact]
+        public void ImportAsPerScheduleIsShownClearOfClose()
+        {
+            Return();
+            FrmPart12 f = Part12("parta");
+            Button sch = Ctl<Button>(f, "CmdImportAsPerSch");
+            Assert.True(sch.Visible && !sch.Bounds.IntersectsWith(Ctl<Button>(f, "CmdClose").Bounds));
+        }
+
+        /// <summary>Annexure G (Non Audit): rows imported from Excel show in its grid; the import button is clear of Close.</summary>
+        [Fact]
+        public void AnnexureGImportFromExcelShowsTheRows()
+        {
+            Return();
+            NPOI.HSSF.UserModel.HSSFWorkbook wb = new NPOI.HSSF.UserModel.HSSFWorkbook();
+            NPOI.SS.UserModel.ISheet sh = wb.CreateSheet("AnnexG");
+            object[][] rows = { new object[] { "Name of Dealer", "TIN or RC Number*", "Declaration or Certificate Type", "Issuing State", "Declaration No", "Gross Amount", "Amount for which declaration received" },
+                new object[] { "Gupta Traders", "27111111111", "C", "Gujarat", "D-17", 50000.0, 50000.0 } };
+            for (int r = 0; r < rows.Length; r++)
+            {
+                NPOI.SS.UserModel.IRow row = sh.CreateRow(r);
+                for (int c = 0; c < rows[r].Length; c++)
+                    if (rows[r][c] is string) row.CreateCell(c).SetCellValue((string)rows[r][c]); else row.CreateCell(c).SetCellValue((double)rows[r][c]);
+            }
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "vnx-annexg-" + Guid.NewGuid().ToString("N") + ".xls");
+            using (System.IO.FileStream fs = System.IO.File.Create(path)) wb.Write(fs);
+
+            FrmPart12 f = Part12("DOPNEW", "AnnXG");
+            Assert.False(Ctl<Button>(f, "CmdExcel").Bounds.IntersectsWith(Ctl<Button>(f, "CmdClose").Bounds));
+            List<string> shown = TestData.Answering(() => f.GetType().GetMethod("CmdExcel_Click", Any).Invoke(f, new object[] { f, EventArgs.Empty }), DialogResult.OK, box =>
+            {
+                FileDialog dlg = Ctl<FileDialog>(f, "openFileDialog1");
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dlg)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dlg)).PerformClick();
+            });
+            Assert.Contains("1 Record Import Successfully", shown);
+            Assert.Equal(new object[] { "Gupta Traders", "27111111111V" }, new[] { Grid(f)[1, 0].Value, Grid(f)[2, 0].Value });
+        }
+
         /// <summary>Each grid of Parts I and II keeps what is typed once saved.</summary>
         [Theory]
         [InlineData("parta", 4, 3, "5000")]
@@ -146,6 +186,7 @@ namespace ValraNex.Tests
             FrmPart12 f = Part12("AuditCertification");
             Ctl<ComboBox>(f, "CmbNameFirm").SelectedIndex = 1;
             Ctl<Control>(f, "TxtNameAuditer").Text = "Joshi";
+            Ctl<ComboBox>(f, "CmbWhetherAuditComplete").SelectedIndex = 1;      // NO
             Run(f, "button1_Click");
             TreeView tv = Ctl<TreeView>(f, "TVSch1");
             Answer(() => tv.SelectedNode = tv.Nodes.Find("GN", true)[0]);
@@ -159,6 +200,7 @@ namespace ValraNex.Tests
             f = Part12("AuditCertification");
             Assert.Equal("Kale & Associates", Ctl<ComboBox>(f, "CmbNameFirm").Text);
             Assert.Equal("Joshi", Ctl<Control>(f, "TxtNameAuditer").Text);
+            Assert.Equal("NO", Ctl<ComboBox>(f, "CmbWhetherAuditComplete").Text);
             tv = Ctl<TreeView>(f, "TVSch1");
             Answer(() => tv.SelectedNode = tv.Nodes.Find("GN", true)[0]);
             Assert.Equal("Tally", Ctl<Control>(f, "TxtNameSoftware").Text);
@@ -194,6 +236,21 @@ namespace ValraNex.Tests
             TreeView tv = Ctl<TreeView>(f, "TVSch1");
             Answer(() => tv.SelectedNode = tv.Nodes.Find("GN", true)[0]);
             Assert.Contains("No Record Found In Prevoius Year", Run(f, "CmdImportPreYear_Click"));
+        }
+
+        /// <summary>Close (or the ratios' Exit) first hides the ratios; the next Close closes the screen.</summary>
+        [Fact]
+        public void CloseHidesTheRatiosThenCloses()
+        {
+            Return();
+            FrmPart12 f = Part12("BI1");
+            Run(f, "CmdRatio_Click");
+            Run(f, "CmdClose_Click");
+            Assert.False(f.IsDisposed || Ctl<Control>(f, "GrpRatio").Visible);
+            Run(f, "CmdRatio_Click");
+            Run(f, "CmdExit_Click");        // the ratio panel's own Exit
+            Run(f, "CmdClose_Click");
+            Assert.True(f.IsDisposed);
         }
 
         /// <summary>The activity-code picker writes the chosen class into the Activity Code grid.</summary>
