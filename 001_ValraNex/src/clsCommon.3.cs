@@ -520,9 +520,10 @@ namespace ValraNex
         #region Screens
 
         /// <summary>
-        /// Opens a screen, as an MDI child of the main window when bMdiChild is set. With bModal
-        /// the caller waits until the screen is closed: a child keeps the main window running
-        /// meanwhile, any other screen is shown as a dialog.
+        /// Opens a screen, as an MDI child of the main window when bMdiChild is set; a child
+        /// replaces the other open child screens, which are closed first. With bModal the caller
+        /// waits until the screen is closed: a child keeps the main window running meanwhile, any
+        /// other screen is shown as a dialog.
         /// </summary>
         public static void funOpenForm(Form frm, bool bMdiChild, bool bModal)
         {
@@ -534,6 +535,7 @@ namespace ValraNex
                     frm.Show();
                 return;
             }
+            CloseAllForm(frm);
             frm.MdiParent = Program.MdiObj;
             frm.Show();
             frm.Activate();

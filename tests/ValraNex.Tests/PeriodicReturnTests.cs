@@ -251,6 +251,19 @@ namespace ValraNex.Tests
             Assert.Equal(6150, new ClsVAT().VATTaxChallanAmount());
         }
 
+        /// <summary>A detail screen replaces the summary, and its Exit brings the summary back in its place.</summary>
+        [Fact]
+        public void ExemptedSalesReplaceTheSummaryAndExitBringsItBack()
+        {
+            Return(0);
+            clsCommon.funOpenForm(new FrmDetailsSalePurchase(), true, false);
+            TestData.Answering(() => Call(Program.MdiObj.MdiChildren.Single(), "button1_Click"));
+            Form x = Program.MdiObj.MdiChildren.Single();
+            Assert.IsType<FrmDtlofExempted>(x);
+            TestData.Answering(() => Call(x, "CmdExit_Click"));
+            Assert.IsType<FrmDetailsSalePurchase>(Program.MdiObj.MdiChildren.Single());
+        }
+
         /// <summary>Interest at 1.25 % a month (of 30 days) for the days paid after the due date.</summary>
         [Theory]
         [InlineData("14/12/2008", "10000", 45, 188)]

@@ -47,7 +47,7 @@ namespace ValraNex.Forms
         {
             if (clsCommon.vDetail)
             {
-                ReopenOpener(new FrmDetailsSalePurchase());
+                clsCommon.funOpenForm(new FrmDetailsSalePurchase(), true, false);
                 clsCommon.vDetail = false;
             }
         }

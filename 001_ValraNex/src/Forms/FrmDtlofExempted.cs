@@ -492,7 +492,7 @@ namespace ValraNex.Forms
 		{
 		
 			// Reopens the sale/purchase details screen only when vDetail is set, then clears the
-			// flag so a second Exit does nothing. This handler does not close the form itself.
+			// flag; the details screen replaces this one.
 			if (clsCommon.vDetail==true)
 			{
 				FrmDetailsSalePurchase frmObj= new FrmDetailsSalePurchase();

@@ -99,7 +99,6 @@ namespace ValraNex.Forms
                 return;
             clsCommon.vDetailITC = true;
             clsCommon.funOpenForm(vNewForm(), true, false);
-            Close();
         }
 
         public override void LoadData()
@@ -176,7 +175,7 @@ namespace ValraNex.Forms
         {
             if (clsCommon.vDetail)
             {
-                ReopenOpener(new FrmDetailsSalePurchase());
+                clsCommon.funOpenForm(new FrmDetailsSalePurchase(), true, false);
                 clsCommon.vDetail = false;
             }
         }

@@ -80,18 +80,6 @@ namespace ValraNex.Forms
         /// <summary>Goes back to the screen that opened this one, when its flag says so.</summary>
         protected virtual void ExitToOpener() { }
 
-        /// <summary>
-        /// Reopens the opener so it reads the figures saved here: an open copy is closed first,
-        /// so the screen is not shown twice.
-        /// </summary>
-        protected static void ReopenOpener(Form vOpener)
-        {
-            foreach (Form vChild in Program.MdiObj.MdiChildren)
-                if (vChild.GetType() == vOpener.GetType())
-                    vChild.Close();
-            clsCommon.funOpenForm(vOpener, true, false);
-        }
-
         /// <summary>The key values, followed by vMore, for the ? marks of KeyWhere.</summary>
         protected static object[] Key(params object[] vMore)
         {

@@ -59,7 +59,7 @@ namespace ValraNex.Forms
         protected override void ExitToOpener()
         {
             if (clsCommon.FrmOpen)
-                ReopenOpener(new FrmDetailsSalePurchase());
+                clsCommon.funOpenForm(new FrmDetailsSalePurchase(), true, false);
         }
     }
 }

@@ -60,11 +60,11 @@ namespace ValraNex.Forms
         {
             if (vType == "CST" && clsCommon.FrmOpen)
             {
-                ReopenOpener(new FrmCSTDetails());
+                clsCommon.funOpenForm(new FrmCSTDetails(), true, false);
             }
             else if (vType == "VAT" && clsCommon.vDetailITC)
             {
-                ReopenOpener(new FrmInputCredit());
+                clsCommon.funOpenForm(new FrmInputCredit(), true, false);
                 clsCommon.vDetailITC = false;
             }
         }

@@ -44,7 +44,7 @@ namespace ValraNex.Forms
         protected override void ExitToOpener()
         {
             if (clsCommon.FrmOpen)
-                ReopenOpener(new FrmInterstateturnover());
+                clsCommon.funOpenForm(new FrmInterstateturnover(), true, false);
         }
     }
 }

@@ -46,7 +46,7 @@ namespace ValraNex.Forms
         {
             if (clsCommon.vDetail)
             {
-                ReopenOpener(new FrmDetailsSalePurchase());
+                clsCommon.funOpenForm(new FrmDetailsSalePurchase(), true, false);
                 clsCommon.vDetail = false;
             }
         }
