@@ -602,7 +602,8 @@ namespace ValraNex
         }
 
         /// <summary>
-        /// Empties the inputs inside a container: text boxes, combo selections and check boxes.
+        /// Empties the inputs inside a container: text boxes, combo selections and check boxes. A
+        /// grid is left alone: the text box it edits a cell with is the cell's, not an input.
         /// </summary>
         public static void clearControls(Control container)
         {
@@ -618,7 +619,7 @@ namespace ValraNex
                 }
                 else if (ctl is CheckBox)
                     ((CheckBox)ctl).Checked = false;
-                else if (ctl.HasChildren)
+                else if (ctl.HasChildren && !(ctl is DataGridView))
                     clearControls(ctl);
             }
         }

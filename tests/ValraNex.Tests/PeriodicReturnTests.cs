@@ -251,6 +251,22 @@ namespace ValraNex.Tests
             Assert.Equal(6150, new ClsVAT().VATTaxChallanAmount());
         }
 
+        [Fact]
+        public void DoubleClickedChallanKeepsItsTypeInTheList()
+        {
+            clsDBConnection con = Return(0);
+            Row(con, "tblVATTaxChallanDtl", "nID", 1, "cNature", "VAT", "cChallanType", "Advance", "nAmtDeposited", 6000, "cDateofPayment", "29/12/2008");
+            FrmTaxPaymentdetails.vType = "VAT";
+            FrmTaxPaymentdetails f = Open(new FrmTaxPaymentdetails());
+            DataGridView g = Get<DataGridView>(f, "VSChallanList");
+            g.CurrentCell = g[1, 0];
+            g.BeginEdit(true);   // a double-click puts the cell in edit mode
+            f.GetType().GetMethod("VSChallanList_CellDoubleClick", Any).Invoke(f, new object[] { g, new DataGridViewCellEventArgs(1, 0) });
+            g.EndEdit();
+            Assert.Equal("Advance", Convert.ToString(g[1, 0].Value));
+            Assert.Equal("Advance", Text(f, "CmbChallanType"));
+        }
+
         /// <summary>A detail screen replaces the summary, and its Exit brings the summary back in its place.</summary>
         [Fact]
         public void ExemptedSalesReplaceTheSummaryAndExitBringsItBack()
