@@ -18,7 +18,7 @@ namespace ValraNex
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.cmdClose = new System.Windows.Forms.Button();
             this.CmdSave = new System.Windows.Forms.Button();
-            this.DGRD = new System.Windows.Forms.DataGridView();
+            this.DGRD = new ValraNex.ValueChangeGrid();
             this.groupBox1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.DGRD)).BeginInit();
             this.SuspendLayout();

@@ -10,6 +10,8 @@ namespace ValraNex
     /// Its text cells also read back what the code writes into the new-row placeholder, as the
     /// .NET Framework grid does: the schedule grids put their last line (a total, a refund) there,
     /// and Mono keeps such a value but shows and reads the placeholder as empty.
+    /// And it raises RowsAdded for the row the user adds, as the .NET Framework grid does (the
+    /// handlers number it); Mono raises only UserAddedRow, as the user enters the new row.
     /// </summary>
     public class ValueChangeGrid : DataGridView
     {
@@ -54,6 +56,12 @@ namespace ValraNex
             {
                 return DataGridView != null && rowIndex == DataGridView.NewRowIndex ? vValue : base.GetValue(rowIndex);
             }
+        }
+
+        protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+        {
+            base.OnUserAddedRow(e);
+            base.OnRowsAdded(new DataGridViewRowsAddedEventArgs(e.Row.Index, 1));
         }
 
         // Rows and columns that come or go move the cells, so the values seen so far are forgotten.

@@ -785,15 +785,13 @@ namespace ValraNex
         }
 
         /// <summary>
-        /// Numbers the rows 1, 2, ... in column vCol (the new-row placeholder is left empty).
+        /// Numbers the rows 1, 2, ... in column vCol, the new-row placeholder too, so the row the
+        /// user types into has its number.
         /// </summary>
         public static void SetReIndex(DataGridView dv, int vCol)
         {
             for (int i = 0; i < dv.Rows.Count; i++)
-            {
-                if (!dv.Rows[i].IsNewRow)
-                    dv[vCol, i].Value = i + 1;
-            }
+                dv[vCol, i].Value = i + 1;
         }
 
         #endregion

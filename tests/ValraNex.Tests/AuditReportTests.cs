@@ -196,6 +196,28 @@ namespace ValraNex.Tests
             Assert.Contains("No Record Found In Prevoius Year", Run(f, "CmdImportPreYear_Click"));
         }
 
+        /// <summary>Table 2 "(iv) If any other" details: every row typed gets its Sr. No. and is saved.</summary>
+        [Fact]
+        public void DetailRowsTypedAreNumberedAndSaved()
+        {
+            clsDBConnection con = Return();
+            FrmDetailsParta.VDetails = "IFAnyotherparta";
+            FrmDetailsParta f = new FrmDetailsParta();
+            Answer(f.Show);
+            DataGridView g = Ctl<DataGridView>(f, "DGRD");
+            foreach (string cDesc in new[] { "Freight", "Insurance", "Octroi" })
+            {
+                g.CurrentCell = g[2, g.NewRowIndex];   // the user steps into the new row and types
+                g.BeginEdit(true);
+                g.EditingControl.Text = cDesc;
+                g.NotifyCurrentCellDirty(true);
+                g.EndEdit();
+            }
+            Assert.Equal(new[] { "1", "2", "3" }, new[] { 0, 1, 2 }.Select(r => Convert.ToString(g[1, r].Value)));
+            Run(f, "CmdSave_Click");
+            Assert.Equal("3", con.ExecuteResult("select count(*) from tblAuditSpecify where cTableId = 'IFAnyotherparta'"));
+        }
+
         /// <summary>The activity-code picker writes the chosen class into the Activity Code grid.</summary>
         [Fact]
         public void NewActivityCodeFillsTheRow()
