@@ -145,16 +145,17 @@ namespace ValraNex
         }
 
         /// <summary>
-        /// Start of a profession-tax period (a TblPeriodMaster id) as ddMMyyyy.
+        /// Start of a profession-tax period (a TblPeriodMaster id) as ddMMyyyy; eight spaces for a
+        /// period without dates (a challan saved without one), which the callers cut into blanks.
         /// </summary>
         public static string StartDatePTAX(short nPeriod)
         {
-            return PeriodDate(nPeriod, true, "ddMMyyyy", "");
+            return PeriodDate(nPeriod, true, "ddMMyyyy", "        ");
         }
 
         public static string EndDatePTAX(short nPeriod)
         {
-            return PeriodDate(nPeriod, false, "ddMMyyyy", "");
+            return PeriodDate(nPeriod, false, "ddMMyyyy", "        ");
         }
 
         /// <summary>

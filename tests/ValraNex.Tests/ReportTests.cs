@@ -95,6 +95,15 @@ namespace ValraNex.Tests
             Assert.Equal("112500", kd.TableText(101, 2, 2));
         }
 
+        // A VAT challan saved without Select Period (nPayPeriod 0): MTR6 prints its period blocks blank.
+        [Fact]
+        public void ChallanWithoutAPeriodPrintsThePeriodBlank()
+        {
+            KDKWord.KDKWord kd = Shown(() => new ClsRpt210().Report210(14500, "18/05/2008", 0, "Bank Of Baroda", "Pune", "0", 0));
+            Assert.Equal("", string.Concat(kd.TableText(107, 1, 1), kd.TableText(107, 1, 6), kd.TableText(108, 1, 1), kd.TableText(108, 1, 6)).Trim());
+            Assert.Equal("14500", kd.TableText(125, 2, 3));
+        }
+
         // Challan totals: GetSum adds the amount, interest and late-fee cells; the words follow the total.
         [Theory]
         [InlineData(7000, 0, 1000, "8000", "Eight Thousand")]
