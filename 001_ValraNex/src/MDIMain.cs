@@ -135,7 +135,25 @@ namespace ValraNex
         {
             tsRegistration.Visible = !clsCommon.IsRegister;
             tsFYear.Text = clsCommon.nFyear + " - " + (clsCommon.nFyear + 1);
-            clsCommon.EnableMasterTransaction(new clsDBConnection());
+            // The client, and its return, that Select Client and Select Period kept are taken
+            // again while they still exist.
+            clsDBConnection obcon = new clsDBConnection();
+            Func<string, int> Kept = vName => Convert.ToInt32(Program.val(Microsoft.VisualBasic.Interaction.GetSetting("KDK Software\\Bravetix eMVAT", "Setting", vName, "0")));
+            DataTable dt = obcon.setDataSetParam("Select cDisplayCodeNo, cClientName from tblClientMaster where nCodeNo = ?", "tblClientMaster", Kept("ClientCode"));
+            if (dt.Rows.Count > 0)
+            {
+                clsCommon.vCodeNo = Kept("ClientCode");
+                clsCommon.vDisplayClientCode = dt.Rows[0]["cDisplayCodeNo"].ToString();
+                tsClientName.Text = clsCommon.vDisplayClientCode + "/" + dt.Rows[0]["cClientName"];
+                if (obcon.setDataSetParam("Select nReturnID from tblReturnTaxPeriod where nCodeNo = ? and nFinYear = ? and nPeriod = ? and nReturnID = ?", "tblReturnTaxPeriod", clsCommon.vCodeNo, Kept("FinancialYear"), Kept("Period"), Kept("ReturnId")).Rows.Count > 0)
+                {
+                    clsCommon.nFyear = Kept("FinancialYear");
+                    clsCommon.nPeriodID = Kept("Period");
+                    clsCommon.nReturnId = Kept("ReturnId");
+                    new FrmSelectPeriod().TakeKept();
+                }
+            }
+            clsCommon.EnableMasterTransaction(obcon);
         }
     }
 }

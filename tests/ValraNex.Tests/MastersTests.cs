@@ -269,6 +269,32 @@ namespace ValraNex.Tests
             Assert.Equal(bSalesMenu, Program.MdiObj.MnuTranSalesinState.Enabled);
         }
 
+        /// <summary>The client and return that Select Client and Select Period keep are taken back when the main window starts.</summary>
+        [Fact]
+        public void KeptClientAndReturnAreTakenBackAtStart()
+        {
+            clsDBConnection con = Clients();
+            FrmClientSearch c = Open<FrmClientSearch>();
+            DataGridView grid = Ctl<DataGridView>(c, "VSClientList");
+            grid.CurrentCell = grid[1, 0];   // Abc Traders, with no return yet
+            Run(c, "CmdSelect_Click");
+            Return(con, 1, 13, 0, 0, 1);
+            FrmSelectPeriod f = Open<FrmSelectPeriod>();
+            Pick(f, "CmbPeriod", "First Quarter");
+            Pick(f, "CmbReturnType", "Original");
+            Run(f, "CmdOK_Click");
+            clsCommon.vCodeNo = clsCommon.nPeriodID = clsCommon.vDealerType = 0;
+            clsCommon.nFyear = 2008;
+            Program.MdiObj.tsClientName.Text = Program.MdiObj.tsDealerType.Text = "";
+
+            Run(Program.MdiObj, "MDIMain_Load");
+            Assert.Equal(new[] { 1, 2012, 13, 0, 1 }, new[] { clsCommon.vCodeNo, clsCommon.nFyear, clsCommon.nPeriodID, clsCommon.nReturnId, clsCommon.vDealerType });
+            Assert.Equal("C1/Abc Traders", Program.MdiObj.tsClientName.Text);
+            Assert.Equal("Composition Dealer For Entire Business [Original]", Program.MdiObj.tsDealerType.Text);
+            Assert.True(Program.MdiObj.MnuTransaction.Enabled);
+            Assert.False(Program.MdiObj.MnuTranSalesinState.Enabled);
+        }
+
         [Theory]
         [InlineData("", 1, "Consultant Name Cannot be blank")]
         [InlineData("D'Souza And Co", -1, "Please Select Practicing Status")]

@@ -247,6 +247,16 @@ namespace ValraNex.Forms
             }
         }
 
+        /// <summary>
+        /// Takes the year, period and return held in clsCommon as this screen shows them on Load
+        /// and OK takes them, without showing it: the main window's start takes the kept choice.
+        /// </summary>
+        public void TakeKept()
+        {
+            this.FrmSelectPeriod_Load(this, EventArgs.Empty);
+            this.CmdOK_Click(this, EventArgs.Empty);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (this.components != null))
