@@ -522,9 +522,10 @@ namespace ValraNex
 
         /// <summary>
         /// Opens a screen, as an MDI child of the main window when bMdiChild is set; a child
-        /// replaces the other open child screens, which are closed first. With bModal the caller
-        /// waits until the screen is closed: a child keeps the main window running meanwhile, any
-        /// other screen is shown as a dialog.
+        /// replaces the other open child screens, closed as it is shown (closed any earlier, the
+        /// last web page screen shuts Mono's page engine down under a new one's page). With bModal
+        /// the caller waits until the screen is closed: a child keeps the main window running
+        /// meanwhile, any other screen is shown as a dialog.
         /// </summary>
         public static void funOpenForm(Form frm, bool bMdiChild, bool bModal)
         {
@@ -536,9 +537,9 @@ namespace ValraNex
                     frm.Show();
                 return;
             }
-            CloseAllForm(frm);
             frm.MdiParent = Program.MdiObj;
             frm.Show();
+            CloseAllForm(frm);
             frm.Activate();
             while (bModal && !frm.IsDisposed && frm.Visible)
             {
