@@ -145,6 +145,7 @@ namespace ValraNex
                 clsCommon.vCodeNo = Kept("ClientCode");
                 clsCommon.vDisplayClientCode = dt.Rows[0]["cDisplayCodeNo"].ToString();
                 tsClientName.Text = clsCommon.vDisplayClientCode + "/" + dt.Rows[0]["cClientName"];
+                tsDealerType.Text = "Dealer";
                 if (obcon.setDataSetParam("Select nReturnID from tblReturnTaxPeriod where nCodeNo = ? and nFinYear = ? and nPeriod = ? and nReturnID = ?", "tblReturnTaxPeriod", clsCommon.vCodeNo, Kept("FinancialYear"), Kept("Period"), Kept("ReturnId")).Rows.Count > 0)
                 {
                     clsCommon.nFyear = Kept("FinancialYear");
