@@ -145,16 +145,17 @@ namespace ValraNex
         }
 
         /// <summary>
-        /// Start of a profession-tax period (a TblPeriodMaster id) as ddMMyyyy.
+        /// Start of a profession-tax period (a TblPeriodMaster id) as ddMMyyyy; eight spaces for a
+        /// period without dates (a challan saved without one), which the callers cut into blanks.
         /// </summary>
         public static string StartDatePTAX(short nPeriod)
         {
-            return PeriodDate(nPeriod, true, "ddMMyyyy", "");
+            return PeriodDate(nPeriod, true, "ddMMyyyy", "        ");
         }
 
         public static string EndDatePTAX(short nPeriod)
         {
-            return PeriodDate(nPeriod, false, "ddMMyyyy", "");
+            return PeriodDate(nPeriod, false, "ddMMyyyy", "        ");
         }
 
         /// <summary>
@@ -520,7 +521,9 @@ namespace ValraNex
         #region Screens
 
         /// <summary>
-        /// Opens a screen, as an MDI child of the main window when bMdiChild is set. With bModal
+        /// Opens a screen, as an MDI child of the main window when bMdiChild is set; a child
+        /// replaces the other open child screens, closed as it is shown (closed any earlier, the
+        /// last web page screen shuts Mono's page engine down under a new one's page). With bModal
         /// the caller waits until the screen is closed: a child keeps the main window running
         /// meanwhile, any other screen is shown as a dialog.
         /// </summary>
@@ -536,6 +539,7 @@ namespace ValraNex
             }
             frm.MdiParent = Program.MdiObj;
             frm.Show();
+            CloseAllForm(frm);
             frm.Activate();
             while (bModal && !frm.IsDisposed && frm.Visible)
             {
@@ -600,7 +604,8 @@ namespace ValraNex
         }
 
         /// <summary>
-        /// Empties the inputs inside a container: text boxes, combo selections and check boxes.
+        /// Empties the inputs inside a container: text boxes, combo selections and check boxes. A
+        /// grid is left alone: the text box it edits a cell with is the cell's, not an input.
         /// </summary>
         public static void clearControls(Control container)
         {
@@ -616,7 +621,7 @@ namespace ValraNex
                 }
                 else if (ctl is CheckBox)
                     ((CheckBox)ctl).Checked = false;
-                else if (ctl.HasChildren)
+                else if (ctl.HasChildren && !(ctl is DataGridView))
                     clearControls(ctl);
             }
         }
@@ -782,15 +787,13 @@ namespace ValraNex
         }
 
         /// <summary>
-        /// Numbers the rows 1, 2, ... in column vCol (the new-row placeholder is left empty).
+        /// Numbers the rows 1, 2, ... in column vCol, the new-row placeholder too, so the row the
+        /// user types into has its number.
         /// </summary>
         public static void SetReIndex(DataGridView dv, int vCol)
         {
             for (int i = 0; i < dv.Rows.Count; i++)
-            {
-                if (!dv.Rows[i].IsNewRow)
-                    dv[vCol, i].Value = i + 1;
-            }
+                dv[vCol, i].Value = i + 1;
         }
 
         #endregion
