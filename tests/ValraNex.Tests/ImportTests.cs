@@ -130,6 +130,24 @@ namespace ValraNex.Tests
             Assert.Equal(new[] { " Select Atleast On CheckBox For Import !" }, Run(Open<FrmRemSch3>(path, true), "CmdProceed_Click"));
         }
 
+        [Fact]
+        public void RemSch3GoesPastEmptyRateLines()
+        {
+            clsDBConnection con = TestData.NewDatabase();
+            TestData.SelectReturn(con, 1, 2012, 17, 0, 1);
+            string path = Book(2, 81, 6, 0.05, 81, 10, 60000, 110, 6, 0.05, 110, 10, 40000);
+            HSSFWorkbook wb;
+            using (FileStream fs = File.OpenRead(path)) wb = new HSSFWorkbook(fs);
+            for (int r = 81; r <= 114; r++)   // the other rate lines of both sections left empty
+                foreach (int c in new[] { 9, 21 })
+                    if (r != 109) wb.GetSheetAt(1).GetRow(r).RemoveCell(wb.GetSheetAt(1).GetRow(r).GetCell(c));
+            using (FileStream fs = File.Create(path)) wb.Write(fs);
+            FrmRemSch3 f = Open<FrmRemSch3>(path, false, "ChkTaxPayableAct", "ChkPurchaseEligible", "ChkAsPerReturn");
+            Assert.Equal(new[] { " Import Successfully " }, Run(f, "CmdProceed_Click"));
+            Assert.Equal("60000", Amt(con, "tblTableRateData", "cTableID='TaxPayableSchedule3' and cRate=5"));
+            Assert.Equal("40000", Amt(con, "tblTableRateData", "cTableID='Annex4Sch3' and cRate=5"));
+        }
+
         [Theory]
         [InlineData(31, 3, 2013, TIN, " Import Successfully ")]                                     // last day of FY 2012-13
         [InlineData(30, 4, 2013, TIN, "This Rem File Not Relate to This Financial Year !")]         // a later year's period

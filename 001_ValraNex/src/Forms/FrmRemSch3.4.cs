@@ -47,10 +47,10 @@ namespace ValraNex.Forms
                         // replace.
                         if (ChkAsPerAudit.Checked & ChkAsPerReturn.Checked)
                         {
-                            VAmt1 = Program.val(Convert.ToString(xSheet.Cells[i, 10].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Annex4Sch3' and cRate =" + vRate + "") ?? "");
-                            VAmt2 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Annex4Sch3' and cRate =" + vRate + "") ?? "");
-                            VAmt3 = Program.val(Convert.ToString(xSheet.Cells[i, 10].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt3) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Annex4Sch3' and cRate =" + vRate + "") ?? "");
-                            VAmt4 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt4) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Annex4Sch3' and cRate =" + vRate + "") ?? "");
+                            VAmt1 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Annex4Sch3' and cRate =" + vRate + "") ?? "");
+                            VAmt2 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Annex4Sch3' and cRate =" + vRate + "") ?? "");
+                            VAmt3 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt3) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Annex4Sch3' and cRate =" + vRate + "") ?? "");
+                            VAmt4 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt4) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Annex4Sch3' and cRate =" + vRate + "") ?? "");
                         }
                         else
                         {
@@ -58,13 +58,13 @@ namespace ValraNex.Forms
                             // below leaves the unticked pair in the database as it was.
                             if (ChkAsPerReturn.Checked)
                             {
-                                VAmt1 = Program.val(Convert.ToString(xSheet.Cells[i, 10].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Annex4Sch3' and cRate =" + vRate + "") ?? "");
-                                VAmt2 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Annex4Sch3' and cRate =" + vRate + "") ?? "");
+                                VAmt1 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Annex4Sch3' and cRate =" + vRate + "") ?? "");
+                                VAmt2 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Annex4Sch3' and cRate =" + vRate + "") ?? "");
                             }
                             else if (ChkAsPerAudit.Checked)
                             {
-                                VAmt3 = Program.val(Convert.ToString(xSheet.Cells[i, 10].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt3) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Annex4Sch3' and cRate =" + vRate + "") ?? "");
-                                VAmt4 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt4) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Annex4Sch3' and cRate =" + vRate + "") ?? "");
+                                VAmt3 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt3) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Annex4Sch3' and cRate =" + vRate + "") ?? "");
+                                VAmt4 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt4) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Annex4Sch3' and cRate =" + vRate + "") ?? "");
                             }
                         }
                     }
@@ -74,10 +74,10 @@ namespace ValraNex.Forms
                         // they are.
                         if (ChkAsPerAudit.Checked & ChkAsPerReturn.Checked)
                         {
-                            VAmt1 = Program.val(Convert.ToString(xSheet.Cells[i, 10].Value2));
-                            VAmt2 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2));
-                            VAmt3 = Program.val(Convert.ToString(xSheet.Cells[i, 10].Value2));
-                            VAmt4 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2));
+                            VAmt1 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2));
+                            VAmt2 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2));
+                            VAmt3 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2));
+                            VAmt4 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2));
                         }
                         else
                         {
@@ -85,13 +85,13 @@ namespace ValraNex.Forms
                             // by the check below.
                             if (ChkAsPerReturn.Checked)
                             {
-                                VAmt1 = Program.val(Convert.ToString(xSheet.Cells[i, 10].Value2));
-                                VAmt2 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2));
+                                VAmt1 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2));
+                                VAmt2 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2));
                             }
                             else if (ChkAsPerAudit.Checked)
                             {
-                                VAmt3 = Program.val(Convert.ToString(xSheet.Cells[i, 10].Value2));
-                                VAmt4 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2));
+                                VAmt3 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2));
+                                VAmt4 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2));
                             }
                         }
                     }
@@ -102,10 +102,10 @@ namespace ValraNex.Forms
                     // In overwrite mode the ticked boxes are ignored, and both the return pair and
                     // the audit pair are filled from the sheet.
                     vRate = Program.val(Convert.ToString((object)xSheet.Cells[i, 6].Value2).Replace("%", "")) * 100;
-                    VAmt1 = Program.val(Convert.ToString(xSheet.Cells[i, 10].Value2));
-                    VAmt2 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2));
-                    VAmt3 = Program.val(Convert.ToString(xSheet.Cells[i, 10].Value2));
-                    VAmt4 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2));
+                    VAmt1 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2));
+                    VAmt2 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2));
+                    VAmt3 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2));
+                    VAmt4 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2));
                 }
                 // A row is stored only when at least one amount is positive and a rate was read.
                 // Blank or zero rows, and rows without a rate, never create a record.

@@ -54,25 +54,25 @@ namespace ValraNex.Forms
                             // In add mode the new figure is the sheet value plus the sum already
                             // stored for this client, year and rate. For example, a sheet value of
                             // 1000 and a stored 250 gives 1250.
-                            vAmt1 = Program.val(Convert.ToString(xSheet.Cells[i, 10].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule3' and cRate =" + vRate + "") ?? "");
-                            vAmt2 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule3' and cRate =" + vRate + "") ?? "");
+                            vAmt1 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule3' and cRate =" + vRate + "") ?? "");
+                            vAmt2 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule3' and cRate =" + vRate + "") ?? "");
 
                             // The audit pair reads the same sheet columns, 10 and 22, as the
                             // return pair. With both boxes ticked, one worksheet value feeds both
                             // sides, each added to its own stored total.
-                            vAmt3 = Program.val(Convert.ToString(xSheet.Cells[i, 10].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt3) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule3' and cRate =" + vRate + "") ?? "");
-                            vAmt4 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt4) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule3' and cRate =" + vRate + "") ?? "");
+                            vAmt3 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt3) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule3' and cRate =" + vRate + "") ?? "");
+                            vAmt4 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt4) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule3' and cRate =" + vRate + "") ?? "");
 
                         }
                         else if (ChkAsPerReturn.Checked == true)
                         {
-                            vAmt1 = Program.val(Convert.ToString(xSheet.Cells[i, 10].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule3' and cRate =" + vRate + "") ?? "");
-                            vAmt2 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule3' and cRate =" + vRate + "") ?? "");
+                            vAmt1 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule3' and cRate =" + vRate + "") ?? "");
+                            vAmt2 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule3' and cRate =" + vRate + "") ?? "");
                         }
                         else if (ChkAsPerAudit.Checked == true)
                         {
-                            vAmt3 = Program.val(Convert.ToString(xSheet.Cells[i, 10].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt3) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule3' and cRate =" + vRate + "") ?? "");
-                            vAmt4 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt4) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule3' and cRate =" + vRate + "") ?? "");
+                            vAmt3 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt3) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule3' and cRate =" + vRate + "") ?? "");
+                            vAmt4 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt4) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule3' and cRate =" + vRate + "") ?? "");
                         }
                     }
                     else
@@ -81,20 +81,20 @@ namespace ValraNex.Forms
                         // by the check below.
                         if (ChkAsPerAudit.Checked == true && ChkAsPerReturn.Checked == true)
                         {
-                            vAmt1 = Program.val(Convert.ToString(xSheet.Cells[i, 10].Value2));
-                            vAmt2 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2));
-                            vAmt3 = Program.val(Convert.ToString(xSheet.Cells[i, 10].Value2));
-                            vAmt4 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2));
+                            vAmt1 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2));
+                            vAmt2 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2));
+                            vAmt3 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2));
+                            vAmt4 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2));
                         }
                         else if (ChkAsPerReturn.Checked == true)
                         {
-                            vAmt1 = Program.val(Convert.ToString(xSheet.Cells[i, 10].Value2));
-                            vAmt2 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2));
+                            vAmt1 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2));
+                            vAmt2 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2));
                         }
                         else if (ChkAsPerAudit.Checked == true)
                         {
-                            vAmt3 = Program.val(Convert.ToString(xSheet.Cells[i, 10].Value2));
-                            vAmt4 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2));
+                            vAmt3 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2));
+                            vAmt4 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2));
                         }
                     }
                 }
@@ -103,10 +103,10 @@ namespace ValraNex.Forms
                     // Overwrite mode fills all four amounts from the sheet, whatever the
                     // checkboxes say.
                     vRate = Program.val(Convert.ToString((object)xSheet.Cells[i, 6].Value2).ToString().Replace("%", "")) * 100;
-                    vAmt1 = Program.val(Convert.ToString(xSheet.Cells[i, 10].Value2));
-                    vAmt2 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2));
-                    vAmt3 = Program.val(Convert.ToString(xSheet.Cells[i, 10].Value2));
-                    vAmt4 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2));
+                    vAmt1 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2));
+                    vAmt2 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2));
+                    vAmt3 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2));
+                    vAmt4 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2));
 
                 }
                 // A row is written only when the rate is non-zero and at least one amount is above
@@ -214,25 +214,25 @@ namespace ValraNex.Forms
                         // In add mode the sheet value from column 22 is added to the stored sum
                         // for this row id. cAmt1 holds the return figure and cAmt2 holds the audit
                         // figure, and both come from the same cell.
-                        vAmt1 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and cRowid ='" + vParticulars + "'") ?? "");
-                        vAmt2 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and cRowid ='" + vParticulars + "'") ?? "");
+                        vAmt1 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and cRowid ='" + vParticulars + "'") ?? "");
+                        vAmt2 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and cRowid ='" + vParticulars + "'") ?? "");
 
                     }
                     else if (ChkAsPerReturn.Checked == true)
                     {
-                        vAmt1 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and cRowid ='" + vParticulars + "'") ?? "");
+                        vAmt1 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and cRowid ='" + vParticulars + "'") ?? "");
                     }
                     else if (ChkAsPerAudit.Checked == true)
                     {
-                        vAmt2 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and cRowid ='" + vParticulars + "'") ?? "");
+                        vAmt2 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and cRowid ='" + vParticulars + "'") ?? "");
                     }
                 }
                 else
                 {
                     // Overwrite mode stores the column 22 value as both the return amount and the
                     // audit amount.
-                    vAmt1 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2));
-                    vAmt2 = Program.val(Convert.ToString(xSheet.Cells[i, 22].Value2));
+                    vAmt1 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2));
+                    vAmt2 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2));
                 }
                 // Rows where neither amount is above zero are skipped, which keeps the existing
                 // stored values in add mode.
