@@ -232,10 +232,10 @@ namespace ValraNex
                 PurExpected2 = TotPur2 - (PurNotElgAmt2 + Captial2 + Reduction2);
                 if (PurExpected != 0 || PurExpected2 != 0)
                 {
-                    DG.Rows.Add(1);
-                    DG[1, i].Value = Convert.ToDouble(dt.Rows[i]["cRate"]).ToString("0.00");
-                    DG[2, i].Value = PurExpected;
-                    DG[3, i].Value = PurExpected2;
+                    int vRow = DG.Rows.Add(1);
+                    DG[1, vRow].Value = Convert.ToDouble(dt.Rows[i]["cRate"]).ToString("0.00");
+                    DG[2, vRow].Value = PurExpected;
+                    DG[3, vRow].Value = PurExpected2;
                 }
             }
         }

@@ -294,6 +294,24 @@ namespace ValraNex.Tests
             Assert.Equal(nTax, Cell(Grid(Schedule(nSch, cNode)), 5, 0));
         }
 
+        /// <summary>Annexure E, Full Set Off, "Auto": one line per rate, eligible purchases less those not eligible; Save keeps them.
+        /// Each table of Annexure E is saved with its total box as a line at rate 0, which gives no set-off line.</summary>
+        [Fact]
+        public void FullSetOffAutoFillsOneLinePerRate()
+        {
+            clsDBConnection con = Return();
+            int n = 0;
+            foreach (object[] r in new[] { new object[] { "Annex1Sch1", 0, 0, 0 }, new object[] { "Annex1Sch1", 4, 5000, 200 }, new object[] { "Annex1Sch1", 5, 8000, 400 }, new object[] { "Annex3Sch1", 5, 1000, 50 } })
+                TestData.Insert(con, "tblTableRateData", "nID", ++n, "nCodeNo", 1, "nFinYear", 2012, "cTableID", r[0], "cRate", r[1], "cAmt1", r[2], "cAmt2", r[3]);
+            FrmAuditReport f = Schedule(1, "AnnexFullSetSch1");
+            Run(f, "CmdPrint_Click");
+            DataGridView g = Grid(f);
+            Assert.Equal(new[] { "4.00", "5.00" }, new[] { g[1, 0].Value, g[1, 1].Value });
+            Assert.Equal(new double[] { 5000, 200, 7000, 350 }, new[] { Cell(g, 2, 0), Cell(g, 3, 0), Cell(g, 2, 1), Cell(g, 3, 1) });
+            Run(f, "button1_Click");
+            Assert.Equal("4:5000:200 5:7000:350", string.Join(" ", con.setDataSet("select cRate, cAmt1, cAmt2 from tblTableRateData where cTableID='AnnexFullSetSch1' and cRate<>0 order by cRate", "t").Rows.Cast<DataRow>().Select(d => d[0] + ":" + d[1] + ":" + d[2])));
+        }
+
         /// <summary>An amount cell given a letter shows the code's message and drops the key; digits go in.</summary>
         [Theory]
         [InlineData(1, "NetTurnoverofSalesLiableSchedule1", 4, 3, 'a', true)]
