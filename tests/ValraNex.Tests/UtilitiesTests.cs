@@ -107,6 +107,19 @@ namespace ValraNex.Tests
             f.Close();
         }
 
+        /// <summary>The period-wise print lists each period's challans with their amounts, as the screen shows them.</summary>
+        [Fact]
+        public void SummaryPeriodWisePrintsTheChallanAmounts()
+        {
+            TwoReturns();
+            FrmSummaryReport f = Summary(true);
+            Run(f, "CmdReport_Click");
+            KDKWord.KDKWord k = KDKWord.KDKWord.LastShown;
+            Assert.Equal(new[] { "C0", "20-10-2012", "2000" }, new[] { 3, 4, 5 }.Select(c => k.TableText(108, 2, c)));
+            Assert.Equal(new[] { "C1", "20-10-2012", "2550" }, new[] { 6, 7, 8 }.Select(c => k.TableText(108, 3, c)));
+            f.Close();
+        }
+
         [Fact]
         public void SummaryWithNoYearIsRefused()
         {

@@ -319,8 +319,8 @@ namespace ValraNex.Forms
 
                     strCurr = GrdDetailTax[ncol, 0].Value.ToString().Substring(ColLen1, 4);
                     // Unlike the other five loops, this branch adds one to nloop before storing
-                    // it. The stored count for the closed tax-detail run is therefore one more
-                    // than the number of its columns.
+                    // it: the challan columns start at column 1, where the print reads them from,
+                    // one column before this count starts. The last run below gets the same one.
                     if (strPrev != strCurr)
                     {
                         nloop = nloop + 1;
@@ -337,7 +337,7 @@ namespace ValraNex.Forms
                     }
                 }
 
-                S3 = S3 + System.Convert.ToString(nloop);
+                S3 = S3 + System.Convert.ToString(nloop + 1);
                 string[] sList6 = S3.Split('^');
                 Array.Resize(ref str201011T, sList6.Length);
                 Array.Copy(sList6, str201011T, sList6.Length);
