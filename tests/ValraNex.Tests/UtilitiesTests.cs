@@ -120,6 +120,37 @@ namespace ValraNex.Tests
             f.Close();
         }
 
+        /// <summary>
+        /// Display, then the Purchase and Tax Details tabs of a return with no purchases and no
+        /// challans, then Exit: the screen closes from the main window with no exception.
+        /// </summary>
+        [Fact]
+        public void SummaryClosesAfterItsTabsAreShown()
+        {
+            TestData.SelectReturn(TestData.NewDatabase(), 1, 2012, 17, 0, 0);
+            Exception error = null;
+            System.Threading.ThreadExceptionEventHandler caught = (s, e) => error = e.Exception;
+            Application.ThreadException += caught;
+            Program.MdiObj.Show();
+            try
+            {
+                Program.MdiObj.MnuReports.DropDownItems.OfType<ToolStripMenuItem>().First(m => m.Text == "Summary Report (Periodic)").PerformClick();
+                FrmSummaryReport f = Program.MdiObj.MdiChildren.OfType<FrmSummaryReport>().Single();
+                Get<CheckBox>(f, "chk201213").Checked = true;
+                Assert.Empty(Run(f, "CmdDisplay_Click"));
+                Run(f, "CmdPurchase_Click");
+                Run(f, "CmdTaxDt_Click");
+                Run(f, "CmdExit_Click");
+                Application.DoEvents();
+            }
+            finally
+            {
+                Program.MdiObj.Hide();
+                Application.ThreadException -= caught;
+            }
+            Assert.Null(error);
+        }
+
         [Fact]
         public void SummaryWithNoYearIsRefused()
         {

@@ -113,6 +113,11 @@ namespace ValraNex.Forms
 
                 // Row 0 of each grid is hidden after filling. Rows[0] throws if a summary left a
                 // grid with no rows, so each fill must produce at least one row.
+                // Under Mono, a grid first shown after row 0 is hidden, with only the new row below it,
+                // takes a cell of a detached copy of that row as its current cell, and closing the
+                // screen then fails; the purchase and tax detail grids, not shown yet, are created here.
+                IntPtr vHandle = GrdDetailPurch.Handle;
+                vHandle = GrdDetailTax.Handle;
                 GrdSales.Rows[0].Visible = false;
                 GrdDetail.Rows[0].Visible = false;
 
