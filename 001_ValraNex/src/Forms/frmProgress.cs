@@ -21,17 +21,19 @@ namespace ValraNex.Forms
         /// <summary>
         /// Shows the window and keeps its messages moving until it is closed or its thread is
         /// aborted; the window is disposed on that same thread either way. A modal loop cut by
-        /// Thread.Abort would leave the program unable to exit, hence this loop.
+        /// Thread.Abort would leave the program unable to exit, hence this loop. Showing the window
+        /// and moving its messages run in finally blocks, which an abort waits for: an abort in the
+        /// middle of them would keep the windowing lock taken and hang the program.
         /// </summary>
         public new DialogResult ShowDialog()
         {
             Thread.CurrentThread.IsBackground = true;
             try
             {
-                this.Show();
+                try { } finally { this.Show(); }
                 while (this.Visible)
                 {
-                    System.Windows.Forms.Application.DoEvents();
+                    try { } finally { System.Windows.Forms.Application.DoEvents(); }
                     Thread.Sleep(50);
                 }
                 return DialogResult.OK;
