@@ -13,30 +13,65 @@ namespace ValraNex.Forms
         private Label LblWait;
         private ProgressBar PrgBusy;
 
+        /// <summary>The thread that shows the latest busy window.</summary>
+        private static Thread thWindow;
+
+        /// <summary>
+        /// clsProgress.stopProgress makes one right after its Thread.Abort: waiting here until the
+        /// busy window is gone keeps the caller's next window from meeting it half closed.
+        /// </summary>
         public frmProgress()
         {
+            if (thWindow != null)
+            {
+                thWindow.Join(2000);
+            }
             this.InitializeComponent();
         }
 
+        /// <summary>Set when the thread that clsProgress aborts is ended; the window then closes.</summary>
+        private volatile bool bStopped;
+
         /// <summary>
-        /// Shows the window and keeps its messages moving until it is closed or its thread is
-        /// aborted; the window is disposed on that same thread either way. A modal loop cut by
-        /// Thread.Abort would leave the program unable to exit, hence this loop. Showing the window
-        /// and moving its messages run in finally blocks, which an abort waits for: an abort in the
-        /// middle of them would keep the windowing lock taken and hang the program.
+        /// Waits on the caller's thread, which clsProgress ends with Thread.Abort, while the window
+        /// is shown on a thread of its own: an abort in the middle of Mono's windowing code would
+        /// leave it in disorder and hang the program, so the aborted thread only sleeps.
         /// </summary>
         public new DialogResult ShowDialog()
         {
             Thread.CurrentThread.IsBackground = true;
+            Thread thShow = new Thread(this.ShowUntilStopped);
+            thShow.IsBackground = true;
             try
             {
-                try { } finally { this.Show(); }
-                while (this.Visible)
+                thShow.Start();
+                thWindow = thShow;
+                while (thShow.IsAlive)
                 {
-                    try { } finally { System.Windows.Forms.Application.DoEvents(); }
                     Thread.Sleep(50);
                 }
                 return DialogResult.OK;
+            }
+            finally
+            {
+                this.bStopped = true;
+            }
+        }
+
+        /// <summary>
+        /// Shows the window and keeps its messages moving until it is closed or stopped; the
+        /// window is disposed on this same thread either way.
+        /// </summary>
+        private void ShowUntilStopped()
+        {
+            try
+            {
+                this.Show();
+                while (this.Visible && !this.bStopped)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    Thread.Sleep(50);
+                }
             }
             finally
             {
