@@ -131,7 +131,7 @@ namespace ValraNex.Tests
             Exception error = null;
             System.Threading.ThreadExceptionEventHandler caught = (s, e) => error = e.Exception;
             Application.ThreadException += caught;
-            Program.MdiObj.Show();
+            TestData.Answering(Program.MdiObj.Show);   // its first Load may take back a kept client
             try
             {
                 Program.MdiObj.MnuReports.DropDownItems.OfType<ToolStripMenuItem>().First(m => m.Text == "Summary Report (Periodic)").PerformClick();
