@@ -6,7 +6,8 @@ namespace ValraNex.Forms
 {
     /// <summary>
     /// Busy window that clsProgress shows on its own thread around long e-file runs and ends with
-    /// Thread.Abort.
+    /// Thread.Abort. Under Mono, whose windowing code now and then ends or hangs the whole program
+    /// when a second thread shows a window, it is not shown: the e-file runs alone.
     /// </summary>
     public class frmProgress : Form
     {
@@ -66,6 +67,10 @@ namespace ValraNex.Forms
         {
             try
             {
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    return;
+                }
                 this.Show();
                 while (this.Visible && !this.bStopped)
                 {
