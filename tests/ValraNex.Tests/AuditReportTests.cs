@@ -130,6 +130,7 @@ namespace ValraNex.Tests
 
             FrmPart12 f = Part12("DOPNEW", "AnnXG");
             Assert.False(Ctl<Button>(f, "CmdExcel").Bounds.IntersectsWith(Ctl<Button>(f, "CmdClose").Bounds));
+            Ctl<FileDialog>(f, "openFileDialog1").InitialDirectory = AppDomain.CurrentDomain.BaseDirectory; // as UtilitiesTests.Run
             List<string> shown = TestData.Answering(() => f.GetType().GetMethod("CmdExcel_Click", Any).Invoke(f, new object[] { f, EventArgs.Empty }), DialogResult.OK, box =>
             {
                 FileDialog dlg = Ctl<FileDialog>(f, "openFileDialog1");

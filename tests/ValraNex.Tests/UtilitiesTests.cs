@@ -33,6 +33,10 @@ namespace ValraNex.Tests
         /// </summary>
         static List<string> Run(Form f, string cHandler, string cFile = null)
         {
+            // Mono's file dialog opens in the folder of its last use (~/.mono/mwf_config), else the
+            // Desktop; where that folder is gone, Open only says so. It starts here in the test folder.
+            foreach (FileDialog d in f.GetType().GetFields(Any).Select(x => x.GetValue(f)).OfType<FileDialog>())
+                d.InitialDirectory = AppDomain.CurrentDomain.BaseDirectory;
             return TestData.Answering(() => f.GetType().GetMethod(cHandler, Any).Invoke(f, new object[] { f, EventArgs.Empty }), DialogResult.No, box =>
             {
                 if (box.GetType().Name != "DialogForm") return;
