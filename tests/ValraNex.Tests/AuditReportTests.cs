@@ -130,13 +130,7 @@ namespace ValraNex.Tests
 
             FrmPart12 f = Part12("DOPNEW", "AnnXG");
             Assert.False(Ctl<Button>(f, "CmdExcel").Bounds.IntersectsWith(Ctl<Button>(f, "CmdClose").Bounds));
-            Ctl<FileDialog>(f, "openFileDialog1").InitialDirectory = AppDomain.CurrentDomain.BaseDirectory; // as UtilitiesTests.Run
-            List<string> shown = TestData.Answering(() => f.GetType().GetMethod("CmdExcel_Click", Any).Invoke(f, new object[] { f, EventArgs.Empty }), DialogResult.OK, box =>
-            {
-                FileDialog dlg = Ctl<FileDialog>(f, "openFileDialog1");
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dlg)).Text = path;
-                ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dlg)).PerformClick();
-            });
+            List<string> shown = TestData.Answering(() => f.GetType().GetMethod("CmdExcel_Click", Any).Invoke(f, new object[] { f, EventArgs.Empty }), DialogResult.OK, TestData.Choosing(Ctl<FileDialog>(f, "openFileDialog1"), path));
             Assert.Contains("1 Record Import Successfully", shown);
             Assert.Equal(new object[] { "Gupta Traders", "27111111111V" }, new[] { Grid(f)[1, 0].Value, Grid(f)[2, 0].Value });
         }

@@ -79,6 +79,22 @@ namespace ValraNex.Tests
         }
 
         /// <summary>
+        /// For Answering: fills the file dialog dlg with cFile and clicks Open (or Save). Mono's dialog
+        /// opens in the folder of its last use (~/.mono/mwf_config), else the Desktop, and where that
+        /// folder is gone Open only says so; it starts in the test folder instead.
+        /// </summary>
+        public static Action<Form> Choosing(FileDialog dlg, string cFile)
+        {
+            dlg.InitialDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            return box =>
+            {
+                if (box.GetType().Name != "DialogForm") return;
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dlg)).Text = cFile;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dlg)).PerformClick();
+            };
+        }
+
+        /// <summary>
         /// Runs a job, answering each message box it shows with 'reply' and handing every other modal
         /// form, once, to 'dialog'; gives the message texts shown.
         /// </summary>

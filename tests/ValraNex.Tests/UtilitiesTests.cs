@@ -33,17 +33,8 @@ namespace ValraNex.Tests
         /// </summary>
         static List<string> Run(Form f, string cHandler, string cFile = null)
         {
-            // Mono's file dialog opens in the folder of its last use (~/.mono/mwf_config), else the
-            // Desktop; where that folder is gone, Open only says so. It starts here in the test folder.
-            foreach (FileDialog d in f.GetType().GetFields(Any).Select(x => x.GetValue(f)).OfType<FileDialog>())
-                d.InitialDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            return TestData.Answering(() => f.GetType().GetMethod(cHandler, Any).Invoke(f, new object[] { f, EventArgs.Empty }), DialogResult.No, box =>
-            {
-                if (box.GetType().Name != "DialogForm") return;
-                FileDialog dlg = f.GetType().GetFields(Any).Select(x => x.GetValue(f)).OfType<FileDialog>().First();
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dlg)).Text = cFile;
-                ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dlg)).PerformClick();
-            });
+            FileDialog dlg = f.GetType().GetFields(Any).Select(x => x.GetValue(f)).OfType<FileDialog>().FirstOrDefault();
+            return TestData.Answering(() => f.GetType().GetMethod(cHandler, Any).Invoke(f, new object[] { f, EventArgs.Empty }), DialogResult.No, dlg == null ? null : TestData.Choosing(dlg, cFile));
         }
 
         static string Temp(string cName) { return Path.Combine(Path.GetTempPath(), "vnx-" + Guid.NewGuid().ToString("N") + cName); }
