@@ -35,6 +35,9 @@ namespace ValraNex.Tests
             // Screens an earlier test left open are closed first: a date box of theirs would
             // otherwise check itself against this test's period when it loses the focus.
             Answering(() => Application.OpenForms.Cast<Form>().Where(f => f != Program.MdiObj).ToList().ForEach(f => f.Close()));
+            // A fresh install has no DataPath.txt (kept by clsDataBase in the folder above the test
+            // host's): one kept by an earlier test would send the program to that test's database.
+            File.Delete(Path.Combine(Directory.GetParent(Application.StartupPath).FullName, "DataPath.txt"));
             clsCommon.vDataPath = Path.Combine(Path.GetTempPath(), "vnx-" + Guid.NewGuid().ToString("N"), "Data", "DBMVAT.mdb");
             Directory.CreateDirectory(Path.GetDirectoryName(clsCommon.vDataPath));
             File.Copy(cTemplate, clsCommon.vDataPath);
