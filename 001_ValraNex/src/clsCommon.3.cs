@@ -539,6 +539,7 @@ namespace ValraNex
             }
             frm.MdiParent = Program.MdiObj;
             frm.Show();
+            setFormResize(frm);
             CloseAllForm(frm);
             frm.Activate();
             while (bModal && !frm.IsDisposed && frm.Visible)
@@ -559,7 +560,8 @@ namespace ValraNex
         }
 
         /// <summary>
-        /// Keeps a resized MDI child centred in the main window's client area.
+        /// Keeps an MDI child centred in the main window's client area, where funOpenForm shows it
+        /// and when it is resized.
         /// </summary>
         public static void setFormResize(Form frm)
         {

@@ -83,9 +83,7 @@ namespace ValraNex
                     {
                         if (Convert.ToString(GrdForm801.Rows[i].Cells[1].Value) != "" || Convert.ToString(GrdForm801.Rows[i].Cells[2].Value) != "" || Convert.ToString(GrdForm801.Rows[i].Cells[3].Value) != "" || Convert.ToString(GrdForm801.Rows[i].Cells[4].Value) != "" || Convert.ToString(GrdForm801.Rows[i].Cells[5].Value) != "" || Convert.ToString(GrdForm801.Rows[i].Cells[6].Value) != "")
                         {
-                            // Cell 1, the invoice number, is passed through val, so it is stored
-                            // as a number. Text in it is not kept as typed.
-                            od.Execute("insert into tblForm801(nCodeNo,nFinYear,nPeriod,nReturnID,cTaxIvoiceNo,cTaxInvoiceDate,cTINCustSupp,cTableId,nTaxAmount,nOutputAmount,nGrandAmount)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + clsCommon.nPeriodID + "' ,'" + clsCommon.nReturnId + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[1].Value)) + "','" + SqlText(GrdForm801.Rows[i].Cells[2].Value) + "','" + SqlText(GrdForm801.Rows[i].Cells[3].Value) + "','" + GrdType + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[4].Value)) + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[5].Value)) + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[6].Value)) + "')");
+                            od.Execute("insert into tblForm801(nCodeNo,nFinYear,nPeriod,nReturnID,cTaxIvoiceNo,cTaxInvoiceDate,cTINCustSupp,cTableId,nTaxAmount,nOutputAmount,nGrandAmount)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + clsCommon.nPeriodID + "' ,'" + clsCommon.nReturnId + "','" + SqlText(GrdForm801.Rows[i].Cells[1].Value) + "','" + SqlText(GrdForm801.Rows[i].Cells[2].Value) + "','" + SqlText(GrdForm801.Rows[i].Cells[3].Value) + "','" + GrdType + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[4].Value)) + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[5].Value)) + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[6].Value)) + "')");
                         }
                     }
                     // The figures row is deleted and inserted again on every save, so there is at
@@ -110,7 +108,7 @@ namespace ValraNex
                         {
                         // Period and return are fixed at 0 so that these rows match the year-wide
                         // delete on the next save.
-                        od.Execute("insert into tblForm801(nCodeNo,nFinYear,nPeriod,nReturnID,cTaxIvoiceNo,cTaxInvoiceDate,cTINCustSupp,cTableId,nTaxAmount,nOutputAmount,nGrandAmount)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','0' ,'0','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[1].Value)) + "','" + SqlText(GrdForm801.Rows[i].Cells[2].Value) + "','" + SqlText(GrdForm801.Rows[i].Cells[3].Value) + "','" + GrdType + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[4].Value)) + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[5].Value)) + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[6].Value)) + "')");
+                        od.Execute("insert into tblForm801(nCodeNo,nFinYear,nPeriod,nReturnID,cTaxIvoiceNo,cTaxInvoiceDate,cTINCustSupp,cTableId,nTaxAmount,nOutputAmount,nGrandAmount)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','0' ,'0','" + SqlText(GrdForm801.Rows[i].Cells[1].Value) + "','" + SqlText(GrdForm801.Rows[i].Cells[2].Value) + "','" + SqlText(GrdForm801.Rows[i].Cells[3].Value) + "','" + GrdType + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[4].Value)) + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[5].Value)) + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[6].Value)) + "')");
                         }
                     }
                     
@@ -131,7 +129,7 @@ namespace ValraNex
                         {
                                 // The rows store the current nReturnId even though the delete
                                 // ignores it. Only one return's rows per period survive a save.
-                                od.Execute("insert into tblForm801(nCodeNo,nFinYear,nPeriod,nReturnID,cTaxIvoiceNo,cTaxInvoiceDate,cTINCustSupp,cTableId,nTaxAmount,nOutputAmount,nGrandAmount)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + clsCommon.nPeriodID + "' ,'" + clsCommon.nReturnId + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[1].Value)) + "','" + SqlText(GrdForm801.Rows[i].Cells[2].Value) + "','" + SqlText(GrdForm801.Rows[i].Cells[3].Value) + "','" + GrdType + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[4].Value)) + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[5].Value)) + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[6].Value)) + "')");
+                                od.Execute("insert into tblForm801(nCodeNo,nFinYear,nPeriod,nReturnID,cTaxIvoiceNo,cTaxInvoiceDate,cTINCustSupp,cTableId,nTaxAmount,nOutputAmount,nGrandAmount)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + clsCommon.nPeriodID + "' ,'" + clsCommon.nReturnId + "','" + SqlText(GrdForm801.Rows[i].Cells[1].Value) + "','" + SqlText(GrdForm801.Rows[i].Cells[2].Value) + "','" + SqlText(GrdForm801.Rows[i].Cells[3].Value) + "','" + GrdType + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[4].Value)) + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[5].Value)) + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[6].Value)) + "')");
                         }
                     }
 
@@ -152,7 +150,7 @@ namespace ValraNex
                         {
                         // A grid type that reaches this branch by mistake would still be saved,
                         // but under period 0 and return 0.
-                        od.Execute("insert into tblForm801(nCodeNo,nFinYear,nPeriod,nReturnID,cTaxIvoiceNo,cTaxInvoiceDate,cTINCustSupp,cTableId,nTaxAmount,nOutputAmount,nGrandAmount)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','0','0','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[1].Value)) + "','" + SqlText(GrdForm801.Rows[i].Cells[2].Value) + "','" + SqlText(GrdForm801.Rows[i].Cells[3].Value) + "','" + GrdType + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[4].Value)) + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[5].Value)) + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[6].Value)) + "')");
+                        od.Execute("insert into tblForm801(nCodeNo,nFinYear,nPeriod,nReturnID,cTaxIvoiceNo,cTaxInvoiceDate,cTINCustSupp,cTableId,nTaxAmount,nOutputAmount,nGrandAmount)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','0','0','" + SqlText(GrdForm801.Rows[i].Cells[1].Value) + "','" + SqlText(GrdForm801.Rows[i].Cells[2].Value) + "','" + SqlText(GrdForm801.Rows[i].Cells[3].Value) + "','" + GrdType + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[4].Value)) + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[5].Value)) + "','" + val(Convert.ToString(GrdForm801.Rows[i].Cells[6].Value)) + "')");
                         }
                     }
                     od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + "  and cTableId = '" + GrdType + "'");

@@ -70,8 +70,8 @@ namespace Microsoft.Office.Interop.Excel
         public Workbook Add(object Template = null)
         {
             string path = Template as string;
-            IWorkbook wb = (path != null && File.Exists(path)) ? Read(path, null) : new HSSFWorkbook();
-            return Keep(new Workbook(this, wb, null));
+            bool found = path != null && File.Exists(path);
+            return Keep(new Workbook(this, found ? Read(path, null) : new HSSFWorkbook(), null, !found));
         }
 
         /// <summary>Opens an Excel file; a file that is not a workbook is read as delimited text
@@ -83,7 +83,7 @@ namespace Microsoft.Office.Interop.Excel
         {
             if (!File.Exists(Filename))
                 throw new FileNotFoundException("'" + Filename + "' could not be found.", Filename);
-            return Keep(new Workbook(this, Read(Filename, Delimiter as string), Filename));
+            return Keep(new Workbook(this, Read(Filename, Delimiter as string), Filename, false));
         }
 
         public void Close()
@@ -141,11 +141,14 @@ namespace Microsoft.Office.Interop.Excel
         private readonly Sheets sheets;
         private readonly Dictionary<string, ICellStyle> styles = new Dictionary<string, ICellStyle>();
         internal readonly IWorkbook Book;
+        /// <summary>True for a blank workbook (no template, or a template that is not there).</summary>
+        internal readonly bool Blank;
 
-        internal Workbook(Workbooks owner, IWorkbook book, string fullName)
+        internal Workbook(Workbooks owner, IWorkbook book, string fullName, bool blank)
         {
             this.owner = owner;
             Book = book;
+            Blank = blank;
             FullName = fullName;
             sheets = new Sheets(this);
         }
@@ -224,8 +227,9 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    /// <summary>The sheets of a workbook; Item is 1-based or a sheet name. A sheet that is not
-    /// there yet (a blank workbook in place of a missing template) is made on first use.</summary>
+    /// <summary>The sheets of a workbook; Item is 1-based or a sheet name. In a blank workbook (in
+    /// place of a missing template) a sheet that is not there yet is made on first use; a workbook
+    /// read from a file fails, as Excel does, on a sheet it does not have.</summary>
     public class Sheets
     {
         private readonly Workbook book;
@@ -246,6 +250,8 @@ namespace Microsoft.Office.Interop.Excel
             IWorkbook wb = book.Book;
             ISheet sheet;
             string name = Index as string;
+            if (!book.Blank && (name != null ? wb.GetSheet(name) == null : Convert.ToInt32(Index) > wb.NumberOfSheets))
+                throw new System.Runtime.InteropServices.COMException("Invalid index.", unchecked((int)0x8002000B));
             if (name != null)
                 sheet = wb.GetSheet(name) ?? wb.CreateSheet(name);
             else

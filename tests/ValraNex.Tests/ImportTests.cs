@@ -170,8 +170,11 @@ namespace ValraNex.Tests
             string path = Book(1, 2, 2, "FORM_231", 23, 22, 5000);
             FrmRemImport f = Open<FrmRemImport>(path, true, "ChkCompNetTurn");
             Excel.Workbook wb = new Excel.Application().Workbooks.Add(path);
-            Assert.Equal(new[] { "Not a Valid Rem File" }, Run(f, "EnableCheck", DialogResult.OK, wb, path));   // what Browse shows
-            Assert.Empty(Run(f, "CmdProceed_Click"));
+            Assert.EndsWith(" It may be Other Sheet ", Run(f, "EnableCheck", DialogResult.OK, wb, path).Single());   // what Browse shows
+            // Schedule III's overwrite keeps the rows it has when the file lacks the sheet
+            TestData.Insert(con, "tblTableRateData", "nCodeNo", 1, "nFinYear", 2012, "cTableID", "TaxPayableSchedule3", "cRate", 5, "cAmt1", 60000);
+            Assert.EndsWith(" It may be Other Sheet ", Run(Open<FrmRemSch3>(path, true, "ChkTaxPayableAct"), "CmdProceed_Click").Single());
+            Assert.Equal("60000", Amt(con, "tblTableRateData", "cTableID='TaxPayableSchedule3'"));
             Assert.Equal("0", con.ExecuteResult("select count(*) from tblTableData"));
         }
 

@@ -299,7 +299,7 @@ namespace ValraNex.Tests
 
         /// <summary>A Form 801 list and an Annexure J1 row save and come back when the screen reopens.</summary>
         [Theory]
-        [InlineData("Form801", 1, "101")]
+        [InlineData("Form801", 1, "S-101")]
         [InlineData("AnnXJ1RR", 3, "27111111111")]
         public void Form801AndAnnexureJRowsSaveAndReload(string cType, int nCol, string cFirst)
         {
@@ -310,7 +310,7 @@ namespace ValraNex.Tests
             g.Rows.Add();
             if (cType == "Form801")
             {
-                g[1, 0].Value = "101";
+                g[1, 0].Value = "S-101";
                 g[2, 0].Value = "15/05/2008";   // the date is checked and written back in dd/MM/yyyy
             }
             g[3, 0].Value = "27111111111";

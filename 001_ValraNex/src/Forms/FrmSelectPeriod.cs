@@ -314,15 +314,14 @@ namespace ValraNex.Forms
                     this.TxtDealerType.Text = "";
                     if (this.CmbReturnType.Text != "")
                     {
-                        // Only the first letter is checked here, so every revised return looks up
-                        // nReturnType 1.
                         if (this.CmbReturnType.Text.Substring(0, 1) == "O")
                         {
                             nReturnID = 0;
                         }
                         else if (this.CmbReturnType.Text.Substring(0, 1) == "R")
                         {
-                            nReturnID = 1;
+                            // The suffix gives the revised type, as CmbReturnType_SelectedIndexChanged reads it.
+                            nReturnID = this.CmbReturnType.Text.Substring(17, 3) == "(a)" ? 1 : (this.CmbReturnType.Text.Substring(17, 3) == "(b)" ? 3 : 4);
                         }
                         else if (this.CmbReturnType.Text.Substring(0, 1) == "F")
                         {
