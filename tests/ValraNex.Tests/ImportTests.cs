@@ -171,11 +171,13 @@ namespace ValraNex.Tests
             FrmRemImport f = Open<FrmRemImport>(path, true, "ChkCompNetTurn");
             Excel.Workbook wb = new Excel.Application().Workbooks.Add(path);
             Assert.EndsWith(" It may be Other Sheet ", Run(f, "EnableCheck", DialogResult.OK, wb, path).Single());   // what Browse shows
+            Assert.EndsWith(" It may be Other Sheet ", Run(f, "CmdProceed_Click").Single());
+            Assert.EndsWith(" It may be Other Sheet ", Run(Open<FrmImportFrom231>(path, true), "Import231", DialogResult.OK, 1, con, wb).Single());
             // Schedule III's overwrite keeps the rows it has when the file lacks the sheet
             TestData.Insert(con, "tblTableRateData", "nCodeNo", 1, "nFinYear", 2012, "cTableID", "TaxPayableSchedule3", "cRate", 5, "cAmt1", 60000);
             Assert.EndsWith(" It may be Other Sheet ", Run(Open<FrmRemSch3>(path, true, "ChkTaxPayableAct"), "CmdProceed_Click").Single());
             Assert.Equal("60000", Amt(con, "tblTableRateData", "cTableID='TaxPayableSchedule3'"));
-            Assert.Equal("0", con.ExecuteResult("select count(*) from tblTableData"));
+            Assert.Equal(new[] { "0", "0" }, new[] { con.ExecuteResult("select count(*) from tblTableData"), con.ExecuteResult("select count(*) from tblSalesPurchases") });
         }
 
         [Fact]

@@ -36,15 +36,24 @@ namespace ValraNex.Forms
                 BStatus = Program.MdiObj.tsClientName.Text;
                 Program.MdiObj.tsClientName.Text = "Importing Data...";
                 Program.MdiObj.Refresh();
-            }
-            if (nPrc == 0)
-            {
-                InterStateDetailsSection(xBook, vOverwrite, obcon, nPrc);
-                groupBox1.Visible = true;
-            }
-            else if (nPrc == 1)
-            {
-                ImportSalePurchaseSummary(xBook, vOverwrite, obcon, nPrc);
+                // A workbook without the return's sheet is refused, as the REM imports refuse it.
+                try
+                {
+                    if (nPrc == 0)
+                    {
+                        InterStateDetailsSection(xBook, vOverwrite, obcon, nPrc);
+                        groupBox1.Visible = true;
+                    }
+                    else
+                    {
+                        ImportSalePurchaseSummary(xBook, vOverwrite, obcon, nPrc);
+                    }
+                }
+                catch (System.Runtime.InteropServices.COMException exc)
+                {
+                    MessageBox.Show(exc.Message + " It may be Other Sheet ", "Bravetix e MVAT", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    Program.MdiObj.tsClientName.Text = BStatus;
+                }
             }
             else if (nPrc == 2)
             {

@@ -40,7 +40,18 @@ namespace ValraNex.Forms
 			Workbook xlBook = xlApp.Workbooks.Add(TxtPath.Text.Replace(@"\\",@"\"));
 			// The second worksheet holds the form type in cell B2 and all header fields read
 			// below. Both form layouts depend on this sheet index.
-			Worksheet xSheet = (Worksheet)xlBook.Worksheets[2];
+			Worksheet xSheet;
+			try
+			{
+				xSheet = (Worksheet)xlBook.Worksheets[2];
+			}
+			catch(Exception  exc)
+			{
+				// A workbook without that sheet is refused, as Browse refuses it.
+				MessageBox.Show(exc.Message + " It may be Other Sheet ","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Error);
+				sTat.Text = sholdTest;
+				return;
+			}
 			string sFormType = Convert.ToString(((Range)xSheet.Cells[2,2]).Value2);
 			DateTime dFromDate,dToDate;
 			TimeSpan Ts;
