@@ -29,15 +29,19 @@ namespace ValraNex.Classes
 
         public void EfilingRegularReturn(string vFileName)
         {
+            Excel.Application excelApp = null;
+            Excel.Workbook wb = null;
+            bool progressRunning = false;
             try
             {
                 clsProgress.startProgress();
-                Excel.Application excelApp = new Excel.ApplicationClass();
+                progressRunning = true;
+                excelApp = new Excel.ApplicationClass();
                 Excel.Worksheet ws = new Excel.WorksheetClass();
 
                 // The template is opened as a new workbook, so it stays untouched; the result is
                 // written only by SaveCopyAs to vFileName.
-                Excel.Workbook wb = excelApp.Workbooks.Add(Application.StartupPath.ToString() + @"\ExlFile\RegularRetAnx.xls");
+                wb = excelApp.Workbooks.Add(Application.StartupPath.ToString() + @"\ExlFile\RegularRetAnx.xls");
                 ws = (Excel.Worksheet)excelApp.Worksheets[3];
                 excelApp.Visible = false;
 
@@ -246,6 +250,7 @@ namespace ValraNex.Classes
                 }
 
                 clsProgress.stopProgress();
+                progressRunning = false;
                 // Runs the template's own validation macro before saving, so the template must
                 // contain the Annexures module. The trailing arguments fill out Run's optional
                 // argument list.
@@ -264,6 +269,26 @@ namespace ValraNex.Classes
             }
             catch (Exception ex)
             {
+                if (progressRunning)
+                {
+                    clsProgress.stopProgress();
+                }
+                try
+                {
+                    if (wb != null)
+                    {
+                        wb.Close(false, Type.Missing, Type.Missing);
+                    }
+                    if (excelApp != null)
+                    {
+                        excelApp.Quit();
+                    }
+                }
+                catch (Exception)
+                {
+                }
+                wb = null;
+                excelApp = null;
                 MessageBox.Show(ex.Message.ToString(), "Error !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
