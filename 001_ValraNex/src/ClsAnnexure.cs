@@ -484,70 +484,69 @@ namespace ValraNex
                 {
                     kd.TableText(142, 3, 4, Convert.ToString(myDataTable.Rows[j]["camt1"]));
                     kd.TableText(142, 3, 5, Convert.ToString(myDataTable.Rows[j]["camt2"]));
-                    // Column 6 adds camt1 of the first row in the result to camt2 of the matched
-                    // row. When a rule has several rates, a later rate overwrites the row written
-                    // by an earlier one.
-                    kd.TableText(142, 3, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["camt1"]) + Convert.ToDouble(myDataTable.Rows[j]["camt2"])));
+                    // Column 6 adds camt1 and camt2 of the matched row. When a rule has several
+                    // rates, a later rate overwrites the row written by an earlier one.
+                    kd.TableText(142, 3, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["camt1"]) + Convert.ToDouble(myDataTable.Rows[j]["camt2"])));
                 }
                 if (myDataTable.Rows[j]["cRules"] + "" == "54 (b)")
                 {
                     kd.TableText(142, 4, 4, Convert.ToString(myDataTable.Rows[j]["camt1"]));
                     kd.TableText(142, 4, 5, Convert.ToString(myDataTable.Rows[j]["camt2"]));
-                    kd.TableText(142, 4, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["camt1"]) + Convert.ToDouble(myDataTable.Rows[j]["camt2"])));
+                    kd.TableText(142, 4, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["camt1"]) + Convert.ToDouble(myDataTable.Rows[j]["camt2"])));
                 }
                 if (myDataTable.Rows[j]["cRules"] + "" == "54 (c)")
                 {
                     kd.TableText(142, 5, 4, Convert.ToString(myDataTable.Rows[j]["camt1"]));
                     kd.TableText(142, 5, 5, Convert.ToString(myDataTable.Rows[j]["camt2"]));
-                    kd.TableText(142, 5, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["camt1"]) + Convert.ToDouble(myDataTable.Rows[j]["camt2"])));
+                    kd.TableText(142, 5, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["camt1"]) + Convert.ToDouble(myDataTable.Rows[j]["camt2"])));
                 }
                 if (myDataTable.Rows[j]["cRules"] + "" == "54 (d)")
                 {
                     kd.TableText(142, 6, 4, Convert.ToString(myDataTable.Rows[j]["camt1"]));
                     kd.TableText(142, 6, 5, Convert.ToString(myDataTable.Rows[j]["camt2"]));
-                    kd.TableText(142, 6, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["camt1"]) + Convert.ToDouble(myDataTable.Rows[j]["camt2"])));
+                    kd.TableText(142, 6, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["camt1"]) + Convert.ToDouble(myDataTable.Rows[j]["camt2"])));
                 }
                 if (myDataTable.Rows[j]["cRules"] + "" == "54 (e)")
                 {
                     kd.TableText(142, 7, 4, Convert.ToString(myDataTable.Rows[j]["camt1"]));
                     kd.TableText(142, 7, 5, Convert.ToString(myDataTable.Rows[j]["camt2"]));
-                    kd.TableText(142, 7, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["camt1"]) + Convert.ToDouble(myDataTable.Rows[j]["camt2"])));
+                    kd.TableText(142, 7, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["camt1"]) + Convert.ToDouble(myDataTable.Rows[j]["camt2"])));
                 }
                 if (myDataTable.Rows[j]["cRules"] + "" == "54 (f)")
                 {
                     kd.TableText(142, 8, 4, Convert.ToString(myDataTable.Rows[j]["camt1"]));
                     kd.TableText(142, 8, 5, Convert.ToString(myDataTable.Rows[j]["camt2"]));
-                    kd.TableText(142, 8, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["camt1"]) + Convert.ToDouble(myDataTable.Rows[j]["camt2"])));
+                    kd.TableText(142, 8, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["camt1"]) + Convert.ToDouble(myDataTable.Rows[j]["camt2"])));
                 }
                 if (myDataTable.Rows[j]["cRules"] + "" == "54 (g)")
                 {
                     kd.TableText(142, 9, 4, Convert.ToString(myDataTable.Rows[j]["camt1"]));
                     kd.TableText(142, 9, 5, Convert.ToString(myDataTable.Rows[j]["camt2"]));
-                    kd.TableText(142, 9, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["camt1"]) + Convert.ToDouble(myDataTable.Rows[j]["camt2"])));
+                    kd.TableText(142, 9, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["camt1"]) + Convert.ToDouble(myDataTable.Rows[j]["camt2"])));
                 }
                 if (myDataTable.Rows[j]["cRules"] + "" == "54 (h)")
                 {
                     kd.TableText(142, 10, 4, Convert.ToString(myDataTable.Rows[j]["camt1"]));
                     kd.TableText(142, 10, 5, Convert.ToString(myDataTable.Rows[j]["camt2"]));
-                    kd.TableText(142, 10, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["camt1"]) + Convert.ToDouble(myDataTable.Rows[j]["camt2"])));
+                    kd.TableText(142, 10, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["camt1"]) + Convert.ToDouble(myDataTable.Rows[j]["camt2"])));
                 }
                 if (myDataTable.Rows[j]["cRules"] + "" == "54 (i)")
                 {
                     kd.TableText(142, 11, 4, Convert.ToString(myDataTable.Rows[j]["camt1"]));
                     kd.TableText(142, 11, 5, Convert.ToString(myDataTable.Rows[j]["camt2"]));
-                    kd.TableText(142, 11, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["camt1"]) + Convert.ToDouble(myDataTable.Rows[j]["camt2"])));
+                    kd.TableText(142, 11, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["camt1"]) + Convert.ToDouble(myDataTable.Rows[j]["camt2"])));
                 }
                 if (myDataTable.Rows[j]["cRules"] + "" == "54 (j)")
                 {
                     kd.TableText(142, 12, 4, Convert.ToString(myDataTable.Rows[j]["camt1"]));
                     kd.TableText(142, 12, 5, Convert.ToString(myDataTable.Rows[j]["camt2"]));
-                    kd.TableText(142, 12, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["camt1"]) + Convert.ToDouble(myDataTable.Rows[j]["camt2"])));
+                    kd.TableText(142, 12, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["camt1"]) + Convert.ToDouble(myDataTable.Rows[j]["camt2"])));
                 }
                 if (myDataTable.Rows[j]["cRules"] + "" == "54 (k)")
                 {
                     kd.TableText(142, 13, 4, Convert.ToString(myDataTable.Rows[j]["camt1"]));
                     kd.TableText(142, 13, 5, Convert.ToString(myDataTable.Rows[j]["camt2"]));
-                    kd.TableText(142, 13, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["camt1"]) + Convert.ToDouble(myDataTable.Rows[j]["camt2"])));
+                    kd.TableText(142, 13, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["camt1"]) + Convert.ToDouble(myDataTable.Rows[j]["camt2"])));
                 }
             }
 
@@ -598,9 +597,8 @@ namespace ValraNex
                 {
                     kd.TableText(112, 3, 4, myDataTable.Rows[j]["cAmt1"].ToString());
                     kd.TableText(112, 3, 5, myDataTable.Rows[j]["cAmt2"].ToString());
-                    // Column 6 uses cAmt1 from the first result row with the matched row's cAmt2,
-                    // as in table 142.
-                    kd.TableText(112, 3, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
+                    // Column 6 adds cAmt1 and cAmt2 of the matched row, as in table 142.
+                    kd.TableText(112, 3, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
                     kd.TableText(112, 3, 7, myDataTable.Rows[j]["nReduction"].ToString());
                     // Column 8 is tax after reduction: 500 - 120 = 380. Program.val turns null or
                     // blank into a number first.
@@ -610,7 +608,7 @@ namespace ValraNex
                 {
                     kd.TableText(112, 4, 4, myDataTable.Rows[j]["cAmt1"].ToString());
                     kd.TableText(112, 4, 5, myDataTable.Rows[j]["cAmt2"].ToString());
-                    kd.TableText(112, 4, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
+                    kd.TableText(112, 4, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
                     kd.TableText(112, 4, 7, myDataTable.Rows[j]["nReduction"].ToString());
                     kd.TableText(112, 4, 8, Convert.ToString(Program.val(myDataTable.Rows[j]["cAmt2"] + "") - Program.val(myDataTable.Rows[j]["nReduction"] + "")));
                 }
@@ -618,7 +616,7 @@ namespace ValraNex
                 {
                     kd.TableText(112, 5, 4, myDataTable.Rows[j]["cAmt1"].ToString());
                     kd.TableText(112, 5, 5, myDataTable.Rows[j]["cAmt2"].ToString());
-                    kd.TableText(112, 5, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
+                    kd.TableText(112, 5, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
                     kd.TableText(112, 5, 7, myDataTable.Rows[j]["nReduction"].ToString());
                     kd.TableText(112, 5, 8, Convert.ToString(Program.val(myDataTable.Rows[j]["cAmt2"] + "") - Program.val(myDataTable.Rows[j]["nReduction"] + "")));
                 }
@@ -626,7 +624,7 @@ namespace ValraNex
                 {
                     kd.TableText(112, 6, 4, myDataTable.Rows[j]["cAmt1"].ToString());
                     kd.TableText(112, 6, 5, myDataTable.Rows[j]["cAmt2"].ToString());
-                    kd.TableText(112, 6, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
+                    kd.TableText(112, 6, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
                     kd.TableText(112, 6, 7, myDataTable.Rows[j]["nReduction"].ToString());
                     kd.TableText(112, 6, 8, Convert.ToString(Program.val(myDataTable.Rows[j]["cAmt2"] + "") - Program.val(myDataTable.Rows[j]["nReduction"] + "")));
                 }
@@ -634,7 +632,7 @@ namespace ValraNex
                 {
                     kd.TableText(112, 7, 4, myDataTable.Rows[j]["cAmt1"].ToString());
                     kd.TableText(112, 7, 5, myDataTable.Rows[j]["cAmt2"].ToString());
-                    kd.TableText(112, 7, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
+                    kd.TableText(112, 7, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
                     kd.TableText(112, 7, 7, myDataTable.Rows[j]["nReduction"].ToString());
                     kd.TableText(112, 7, 8, Convert.ToString(Program.val(myDataTable.Rows[j]["cAmt2"] + "") - Program.val(myDataTable.Rows[j]["nReduction"] + "")));
                 }
@@ -642,7 +640,7 @@ namespace ValraNex
                 {
                     kd.TableText(112, 8, 4, myDataTable.Rows[j]["cAmt1"].ToString());
                     kd.TableText(112, 8, 5, myDataTable.Rows[j]["cAmt2"].ToString());
-                    kd.TableText(112, 8, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
+                    kd.TableText(112, 8, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
                     kd.TableText(112, 8, 7, myDataTable.Rows[j]["nReduction"].ToString());
                     kd.TableText(112, 8, 8, Convert.ToString(Program.val(myDataTable.Rows[j]["cAmt2"] + "") - Program.val(myDataTable.Rows[j]["nReduction"] + "")));
                 }
@@ -650,7 +648,7 @@ namespace ValraNex
                 {
                     kd.TableText(112, 9, 4, myDataTable.Rows[j]["cAmt1"].ToString());
                     kd.TableText(112, 9, 5, myDataTable.Rows[j]["cAmt2"].ToString());
-                    kd.TableText(112, 9, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
+                    kd.TableText(112, 9, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
                     kd.TableText(112, 9, 7, myDataTable.Rows[j]["nReduction"].ToString());
                     kd.TableText(112, 9, 8, Convert.ToString(Program.val(myDataTable.Rows[j]["cAmt2"] + "") - Program.val(myDataTable.Rows[j]["nReduction"] + "")));
                 }
@@ -660,7 +658,7 @@ namespace ValraNex
                 {
                     kd.TableText(112, 8, 4, myDataTable.Rows[j]["cAmt1"].ToString());
                     kd.TableText(112, 8, 5, myDataTable.Rows[j]["cAmt2"].ToString());
-                    kd.TableText(112, 8, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
+                    kd.TableText(112, 8, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
                     kd.TableText(112, 8, 7, myDataTable.Rows[j]["nReduction"].ToString());
                     kd.TableText(112, 8, 8, Convert.ToString(Program.val(myDataTable.Rows[j]["cAmt2"] + "") - Program.val(myDataTable.Rows[j]["nReduction"] + "")));
                 }
@@ -668,7 +666,7 @@ namespace ValraNex
                 {
                     kd.TableText(112, 10, 4, myDataTable.Rows[j]["cAmt1"].ToString());
                     kd.TableText(112, 10, 5, myDataTable.Rows[j]["cAmt2"].ToString());
-                    kd.TableText(112, 10, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
+                    kd.TableText(112, 10, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
                     kd.TableText(112, 10, 7, myDataTable.Rows[j]["nReduction"].ToString());
                     kd.TableText(112, 10, 8, Convert.ToString(Program.val(myDataTable.Rows[j]["cAmt2"] + "") - Program.val(myDataTable.Rows[j]["nReduction"] + "")));
                 }
@@ -676,7 +674,7 @@ namespace ValraNex
                 {
                     kd.TableText(112, 12, 4, myDataTable.Rows[j]["cAmt1"].ToString());
                     kd.TableText(112, 12, 5, myDataTable.Rows[j]["cAmt2"].ToString());
-                    kd.TableText(112, 12, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
+                    kd.TableText(112, 12, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
                     kd.TableText(112, 12, 7, myDataTable.Rows[j]["nReduction"].ToString());
                     kd.TableText(112, 12, 8, Convert.ToString(Program.val(myDataTable.Rows[j]["cAmt2"] + "") - Program.val(myDataTable.Rows[j]["nReduction"] + "")));
                 }
@@ -684,7 +682,7 @@ namespace ValraNex
                 {
                     kd.TableText(112, 13, 4, myDataTable.Rows[j]["cAmt1"].ToString());
                     kd.TableText(112, 13, 5, myDataTable.Rows[j]["cAmt2"].ToString());
-                    kd.TableText(112, 13, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
+                    kd.TableText(112, 13, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
                     kd.TableText(112, 13, 7, myDataTable.Rows[j]["nReduction"].ToString());
                     kd.TableText(112, 13, 8, Convert.ToString(Program.val(myDataTable.Rows[j]["cAmt2"] + "") - Program.val(myDataTable.Rows[j]["nReduction"] + "")));
 
@@ -693,7 +691,7 @@ namespace ValraNex
                 {
                     kd.TableText(112, 14, 4, myDataTable.Rows[j]["cAmt1"].ToString());
                     kd.TableText(112, 14, 5, myDataTable.Rows[j]["cAmt2"].ToString());
-                    kd.TableText(112, 14, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
+                    kd.TableText(112, 14, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
                     kd.TableText(112, 14, 7, myDataTable.Rows[j]["nReduction"].ToString());
                     kd.TableText(112, 14, 8, Convert.ToString(Program.val(myDataTable.Rows[j]["cAmt2"] + "") - Program.val(myDataTable.Rows[j]["nReduction"] + "")));
 
@@ -702,7 +700,7 @@ namespace ValraNex
                 {
                     kd.TableText(112, 15, 4, myDataTable.Rows[j]["cAmt1"].ToString());
                     kd.TableText(112, 15, 5, myDataTable.Rows[j]["cAmt2"].ToString());
-                    kd.TableText(112, 15, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[0]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
+                    kd.TableText(112, 15, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
                     kd.TableText(112, 15, 7, myDataTable.Rows[j]["nReduction"].ToString());
                     kd.TableText(112, 15, 8, Convert.ToString(Program.val(myDataTable.Rows[j]["cAmt2"] + "") - Program.val(myDataTable.Rows[j]["nReduction"] + "")));
                 }
@@ -1025,9 +1023,8 @@ namespace ValraNex
                     dSum = Program.val(dSum.ToString()) + Program.val(myDataTable.Rows[j]["cAmt"] + "");
                     dAmt = Program.val(dAmt.ToString()) + Program.val(myDataTable.Rows[j]["nTaxAmt1"] + "");
                     dAmt3 = Program.val(dAmt3.ToString()) + Math.Round((Program.val(myDataTable.Rows[j]["cAmt"].ToString()) * Program.val(myDataTable.Rows[j]["nTaxRt"].ToString())) / 100, MidpointRounding.AwayFromZero);
-                    // dAmt4 adds the difference of the two running totals on every pass, so it
-                    // grows by the cumulative difference, not by this record's difference alone.
-                    dAmt4 = Program.val(dAmt4.ToString()) + (Program.val(dAmt3.ToString()) - Program.val(dAmt.ToString()));
+                    // dAmt4 holds the difference of the two running totals.
+                    dAmt4 = Program.val(dAmt3.ToString()) - Program.val(dAmt.ToString());
 
                     kd.TableText(121, irow, 7, Convert.ToString(dSum));
                     kd.TableText(121, irow, 8, Convert.ToString(dAmt));
