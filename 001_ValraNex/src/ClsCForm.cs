@@ -34,7 +34,10 @@ namespace ValraNex
             Excel.Application oXL = new Excel.ApplicationClass();
             // The template path is built from the application's startup folder, so the ExlFile
             // folder must sit next to the executable.
-            Excel.Workbook Owb= oXL.Workbooks.Add(System.Windows.Forms.Application.StartupPath.ToString() + @"\ExlFile\e_cform.xls");
+            Excel.Workbook Owb = null;
+            try
+            {
+            Owb= oXL.Workbooks.Add(System.Windows.Forms.Application.StartupPath.ToString() + @"\ExlFile\e_cform.xls");
             Excel.Worksheet oSheet = new Excel.Worksheet();
 
             // Worksheet indexes in Excel interop are 1-based, so index 2 is the second sheet of
@@ -123,6 +126,7 @@ namespace ValraNex
 
 
                 oSheet.Cells[8 + i,  2] = dsCustomer.Tables["TblStatutoryForm"].Rows[i]["Name of dealer"].ToString();
+                oSheet.Cells[8 + i, 3] = dsCustomer.Tables["TblStatutoryForm"].Rows[i]["Tin no/RC no"].ToString();
                 // The state name must match a switch label exactly, in upper case and with the
                 // same spelling, to get its code. Anything else, including an empty value from the
                 // left join, is written unchanged.
@@ -201,6 +205,13 @@ namespace ValraNex
             // oXL and Owb have already been set to null here, so this call receives two null
             // references.
             clsCommon.DisposeExcelInstance(oXL, Owb);
+            }
+            catch
+            {
+                // A failure closes the workbook and Excel before the error is passed on.
+                clsCommon.DisposeExcelInstance(oXL, Owb);
+                throw;
+            }
 
 
         }
