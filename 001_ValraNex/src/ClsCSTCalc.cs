@@ -403,7 +403,7 @@ namespace ValraNex
 					}
 
 					ods1.Clear();
-					if (lnTypeOfDealer == 0)//Non SCh III &IV input details
+					if (lnTypeOfDealer == 1)//Non SCh III &IV input details
 					{
 						lnTaxDeductedAtSrcCh1 = CSTDetailCalc(nPeriod);
 					}
