@@ -245,7 +245,13 @@ namespace ValraNex
 			{
 				text4 = "";
 				text5 = "";
-				// Challan rows start at row 156, one row per record, with no upper limit checked.
+				// Challan rows start at row 156, one row per record. The form has twelve of them
+				// (rows 156..167, as the periodic 233 fills at most 12 on the same template), so
+				// further challans would run into the RAO section above row 171.
+				if (i >= 12)
+				{
+					break;
+				}
 				worksheet.Cells[156 + i, 2] = dataTable.Rows[i]["cChallanNo"].ToString();
 				worksheet.Cells[156 + i, 7] = Program.val(dataTable.Rows[i]["nAmtDeposited"].ToString()) + Program.val(dataTable.Rows[i]["nIntAmount"].ToString());
 				text4 = dataTable.Rows[i]["cDateofPayment"].ToString();
@@ -276,9 +282,13 @@ namespace ValraNex
 				worksheet.Cells[171 + i, 2] = dataTable.Rows[i]["cRAONo"].ToString();
 				worksheet.Cells[171 + i, 11] = Program.val(dataTable.Rows[i]["nAmtAdj"].ToString() ?? "");
 				text4 = dataTable.Rows[i]["cDateofPaymentRAO"].ToString();
-				// Same dd/MM/yy reduction as for challan dates.
-				text5 = text4.Substring(8, 2);
-				text4 = text4.Substring(0, 5) + "/" + text5;
+				// Same dd/MM/yy reduction as for challan dates. A date shorter than ten
+				// characters is written as stored.
+				if (text4.Length >= 10)
+				{
+					text5 = text4.Substring(8, 2);
+					text4 = text4.Substring(0, 5) + "/" + text5;
+				}
 				worksheet.Cells[171 + i, 21] = text4;
 			}
 			ClsCalc clsCalc = new ClsCalc();
@@ -1210,12 +1220,11 @@ namespace ValraNex
 					" Group By nRate "
 				}), "tblOnGoingDtl");
 			}
-			// The works-contract amount is assigned to dTotItem rather than added to it, so when
-			// this query returns a row it replaces the sum built above.
+			// The works-contract amount is added to the sum built above.
 			if (dataTable.Rows.Count > 0)
 			{
 				vItemPer = dataTable.Rows[0]["nRate"].ToString();
-				dTotItem = Program.val(dataTable.Rows[0]["nAmount"].ToString() ?? "");
+				dTotItem = Convert.ToDouble(dTotItem) + Program.val(dataTable.Rows[0]["nAmount"].ToString() ?? "");
 			}
 			if (vItemPer != "")
 			{
