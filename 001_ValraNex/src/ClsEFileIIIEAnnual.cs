@@ -38,6 +38,8 @@ namespace ValraNex
             // Worksheets is 1-based, so this is the second sheet of the template.
             objSheet = (Microsoft.Office.Interop.Excel.Worksheet)objApp.Worksheets[2];
             objApp.Visible = false;
+            try
+            {
 
             double vnTxBase = 0.00;
             DateTime mdt;
@@ -190,7 +192,7 @@ namespace ValraNex
                 }
             }
             // If the year has no periods, the method returns here and nothing is saved or opened.
-            if (strTemp == "") { return; }
+            if (strTemp == "") { objBook.Close(false, System.Type.Missing, System.Type.Missing); objApp.Quit(); return; }
             strTemp = "(" + strTemp + ")";
 
 
@@ -295,7 +297,7 @@ namespace ValraNex
                     objSheet.Cells[42 + nRow, 15] = dtbl.Rows[nRow]["nNetTurnOver"];
                     // The rate can come back as ".50" or "0.5", and as "12.50" or "12.5",
                     // depending on how the value turns into text, so both forms are matched. Any
-                    // other rate gets ".00%" appended, so 4 becomes "4.00%".
+                    // other rate is written with two decimals, so 4 becomes "4.00%".
                     if (Convert.ToString(dtbl.Rows[nRow]["nRate"]) == ".50" || Convert.ToString(dtbl.Rows[nRow]["nRate"]) == "0.5")
                     {
                         objSheet.Cells[42 + nRow1, 7] = "0.50%";
@@ -306,7 +308,7 @@ namespace ValraNex
                     }
                     else
                     {
-                        objSheet.Cells[42 + nRow1, 7] = System.Convert.ToString(dtbl.Rows[nRow]["nRate"] + ".00%");
+                        objSheet.Cells[42 + nRow1, 7] = Program.val(dtbl.Rows[nRow]["nRate"] + "").ToString("0.00") + "%";
                     }
                     // nRow1 always equals nRow here. It is reset to 0 before each section so that
                     // labels start at that section's first row.
@@ -330,7 +332,7 @@ namespace ValraNex
                         objSheet.Cells[52 + nRow1, 7] = "12.50%";
                     }
                     else {
-                        objSheet.Cells[52 + nRow1, 7] = System.Convert.ToString(dtbl.Rows[nRow]["nRate"] + ".00%");
+                        objSheet.Cells[52 + nRow1, 7] = Program.val(dtbl.Rows[nRow]["nRate"] + "").ToString("0.00") + "%";
                     }
                     nRow1 += 1;
                 }
@@ -352,7 +354,7 @@ namespace ValraNex
                         objSheet.Cells[60 + nRow1, 7] = "12.50%";
                     }
                     else {
-                        objSheet.Cells[60 + nRow1, 7] = System.Convert.ToString(dtbl.Rows[nRow]["nRate"] + ".00%");
+                        objSheet.Cells[60 + nRow1, 7] = Program.val(dtbl.Rows[nRow]["nRate"] + "").ToString("0.00") + "%";
                     }
                     nRow1 += 1;
                 }
@@ -409,6 +411,13 @@ namespace ValraNex
                 Year = vCDate.Substring(8, 2);
                 vCDate = vCDate.Substring(0, 5) + "/" + Year;
                 objSheet.Cells[102 + nRow, 25] = vCDate;
+            }
+            }
+            catch
+            {
+                objBook.Close(false, System.Type.Missing, System.Type.Missing);
+                objApp.Quit();
+                throw;
             }
             MessageBox.Show(vFileName + " File Saved Successfully....", "GALNELIO Softwares (I) Pvt. Ltd.");
             // SaveCopyAs writes the filled workbook to vFileName. Close(false) then discards the
