@@ -391,7 +391,7 @@ namespace ValraNex
             j = 0;
             if (clsCommon.nPeriodID > 18 && clsCommon.nPeriodID < 22)
             {
-                dset.Merge(clsdbconnection.setDataSet("Select Sum(nNetTurnOver),nRate from tblTaxableInterstateSale where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod<>" + clsCommon.nPeriodID + "  and nReturnID =" + clsCommon.nReturnId + " and cSection='8(2)' group by nRate ", "tblTaxableInterstateSale"));
+                dset.Merge(clsdbconnection.setDataSet("Select Sum(nNetTurnOver) as nNetTurnOver,nRate from tblTaxableInterstateSale where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod<>" + clsCommon.nPeriodID + "  and nReturnID =" + clsCommon.nReturnId + " and cSection='8(2)' group by nRate ", "tblTaxableInterstateSale"));
             }
             else
             {
@@ -536,7 +536,7 @@ namespace ValraNex
                 ws.Cells[102 + k, 2] = dset.Tables["tblVATTaxRAODetails"].Rows[k]["cRAONo"];
                 ws.Cells[102 + k, 15] = dset.Tables["tblVATTaxRAODetails"].Rows[k]["nAmtAdj"];
                 ckk = Convert.ToString(dset.Tables["tblVATTaxRAODetails"].Rows[k]["cDateofPaymentRAO"]);
-                if (ckk != "")
+                if (ckk.Length >= 10)
                 {
                     kk = ckk.Substring(8, 2);
                     ckk = ckk.Substring(0, 5) + "/" + kk;
