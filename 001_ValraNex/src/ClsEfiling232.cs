@@ -24,14 +24,17 @@ namespace ValraNex
         public void Efiling232(String vFileName)
         {
             // The progress indicator is stopped just before the macro runs, so the macro's own
-            // dialogs are not hidden behind it. If anything below throws, the indicator stays
-            // running and the hidden Excel process is left open.
+            // dialogs are not hidden behind it. If anything below throws, the indicator is
+            // stopped and the hidden Excel process is closed before the exception is passed on.
             clsProgress.startProgress();
+            bool progressRunning = true;
 
             Excel.Application oexcel;
             Excel.Worksheet objSheet = new Excel.Worksheet();
-            Excel.Workbook objBook;
+            Excel.Workbook objBook = null;
             oexcel = new Excel.Application();
+            try
+            {
             // The template must sit in ExlFile under the startup folder. Add throws if it is
             // missing.
             objBook = oexcel.Workbooks.Add(Application.StartupPath.ToString() + "\\ExlFile\\FORM-232.xls");
@@ -443,8 +446,12 @@ namespace ValraNex
                 strdate = "";
                 strdate2 = "";
                 strdate = Convert.ToString(dSet.Tables["tblVATTaxRAODetails"].Rows[aa]["cDateofPaymentRAO"].ToString());
-                strdate2 = strdate.Substring(8, 2);
-                strdate = strdate.Substring(0, 5) + "/" + strdate2;
+                // A date shorter than ten characters is written as stored.
+                if (strdate.Length >= 10)
+                {
+                    strdate2 = strdate.Substring(8, 2);
+                    strdate = strdate.Substring(0, 5) + "/" + strdate2;
+                }
                 objSheet.Cells[121 + aa, 2] = dSet.Tables["tblVATTaxRAODetails"].Rows[aa]["cRAONo"].ToString();
                 objSheet.Cells[121 + aa, 11] = Convert.ToDouble(dSet.Tables["tblVATTaxRAODetails"].Rows[aa]["nAmtAdj"].ToString());
                 objSheet.Cells[121 + aa, 21] = strdate;
@@ -452,6 +459,7 @@ namespace ValraNex
 
 
             clsProgress.stopProgress();
+            progressRunning = false;
 
             // The macro is called by name and must exist in the template as
             // Form_232.CommandButton1_Click. The thirty nulls fill the optional argument slots of
@@ -470,6 +478,14 @@ namespace ValraNex
             oexcel = null;
             // oexcel and objBook are already null here, so this call receives only nulls.
             clsCommon.DisposeExcelInstance(oexcel, objBook);
+            }
+            catch
+            {
+                if (progressRunning) clsProgress.stopProgress();
+                if (objBook != null) objBook.Close(false, Type.Missing, Type.Missing);
+                if (oexcel != null) oexcel.Quit();
+                throw;
+            }
         }
 
     }
