@@ -122,9 +122,9 @@ namespace ValraNex
                 xsheet.Cells[50, 21] = clsCommon.cPlace.ToString() == null ? "" : clsCommon.cPlace.ToString();
                 if (clsCommon.cDate != "")
                 {
-                    DateTime strdate = Convert.ToDateTime(DateTime.Now);
-                    // Builds ddMMyy from today, e.g. 5 March 2024 gives "050324", split into "05",
-                    // "03" and "24". The date is always today's, not clsCommon.cDate.
+                    DateTime strdate = Convert.ToDateTime(clsCommon.cDate);
+                    // Builds ddMMyy from clsCommon.cDate, e.g. 5 March 2024 gives "050324", split into "05",
+                    // "03" and "24".
                     String onlyDate = strdate.Date.ToString("dd") + strdate.Date.ToString("MM") + strdate.Date.ToString("yy");
 
                     if (onlyDate != "")
