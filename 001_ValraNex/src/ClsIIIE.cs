@@ -600,8 +600,9 @@ namespace ValraNex
             // This maps nReturnType to its label: 0 is Original, 1 is Revised u/s 20(4)(a), 2 is
             // Fresh, 3 is Revised u/s 20(4)(b), and any other value is Revised u/s 20(4)(c). Only
             // the revised labels contain "u/s", so only those are printed.
+            dtCSTAdv = new DataTable();
             dtCSTAdv.Merge(main.setDataSet("SELECT IIF(nReturnType=0,'Original',IIF(nReturnType=1,'Revised u/s 20(4)(a)' ,IIF(nReturnType=2,'Fresh'  ,IIF(nReturnType=3,'Revised u/s 20(4)(b)' ,'Revised u/s 20(4)(c)'))))  as   Return from tblReturnTaxPeriod  where nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod= " + clsCommon.nPeriodID + " and nReturnid = " + clsCommon.nReturnId + "", "tblReturnTaxPeriod"));
-            if (dtCSTAdv.Rows[0]["Return"].ToString().Contains("u/s"))
+            if (dtCSTAdv.Rows.Count > 0 && dtCSTAdv.Rows[0]["Return"].ToString().Contains("u/s"))
             {
                 kd.TableText(105, 1, 6, dtCSTAdv.Rows[0]["Return"].ToString());
 
@@ -658,7 +659,7 @@ namespace ValraNex
                     kd.TableText(122, i1, 1, ds.Tables["tblVATTaxRAODetails"].Rows[i]["cRAONo"].ToString());
                     kd.TableText(122, i1, 2, clsCommon.NilReturn(ds.Tables["tblVATTaxRAODetails"].Rows[i]["nAmtAdj"].ToString()));
                     kd.TableText(122, i1, 3, ds.Tables["tblVATTaxRAODetails"].Rows[i]["cDateofPaymentRAO"].ToString());
-                    Sum += Convert.ToInt32(ds.Tables["tblVATTaxRAODetails"].Rows[i]["nAmtAdj"].ToString());
+                    Sum += Convert.ToDouble(ds.Tables["tblVATTaxRAODetails"].Rows[i]["nAmtAdj"].ToString());
                     i1++;
                 }
                 kd.TableText(122, i1, 1, "Total");
