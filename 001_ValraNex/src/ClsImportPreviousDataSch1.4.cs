@@ -187,7 +187,7 @@ namespace ValraNex
                         dataGridView1.Rows[22].Cells[vCol].Value = clsCommon.CheckNegative(Convert.ToDouble(dataGridView1.Rows[20].Cells[vCol].Value) - val(Convert.ToString(dataGridView1.Rows[19].Cells[vCol].Value)));
 
                         dataGridView1.Rows[6].Cells[vCol].Value = Convert.ToDouble(CompCredit());
-                        dataGridView1.Rows[12].Cells[vCol].Value = objTotal.CalOfAdsutmentTowardsCSTforSchedule2();
+                        dataGridView1.Rows[13].Cells[vCol].Value = objTotal.CalOfAdsutmentTowardsCSTforSchedule2();
 
                         DataSet dsMax=new DataSet();
                         dsMax.Clear();
@@ -204,7 +204,7 @@ namespace ValraNex
                             dsData.Merge(obcon.setDataSet("SELECT nExcessCrFwd from tblInputTaxCredit where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nFinYear + "  and nReturnID=" + obCommon.FetchMaxReturnID(nPeriodComp) + "  and nPeriod =  " + nPeriodComp + " ", "tblInputTaxCredit"));
                             if (dsData.Tables["tblInputTaxCredit"].Rows.Count > 0)
                             {
-                                dataGridView1.Rows[14].Cells[vCol].Value =Convert .ToDouble( dsData.Tables["tblInputTaxCredit"].Rows[0]["nExcessCrFwd"].ToString ());
+                                dataGridView1.Rows[15].Cells[vCol].Value =Convert .ToDouble( dsData.Tables["tblInputTaxCredit"].Rows[0]["nExcessCrFwd"].ToString ());
                             }
                         }
                     }
