@@ -207,18 +207,17 @@ namespace ValraNex
                         if (dataSet3.Tables["tblSalesWithinInvoice"].Rows.Count > 0)
                         {
                             int num7 = 0;
-                            // Grid rows are indexed from 0 for every period, so each period writes
-                            // over the rate and turnover cells of the rows the previous period
-                            // filled. Rows.Add still appends a row each time, so the grid grows
-                            // while only the first rows hold values.
+                            // Grid rows are indexed by num3, which carries on across periods, so
+                            // each period fills the rows after those the previous period filled.
                             while (num7 <= Convert.ToInt32(dataSet3.Tables["tblSalesWithinInvoice"].Rows.Count) - 1)
                             {
                                 dataGridView1.Rows.Add(1);
-                                dataGridView1.Rows[num7].Cells[1].Value = Convert.ToDouble(dataSet3.Tables["tblSalesWithinInvoice"].Rows[num7]["nRate"]).ToString("0.00");
-                                dataGridView1.Rows[num7].Cells[4].Value = Convert.ToDouble(dataSet3.Tables["tblSalesWithinInvoice"].Rows[num7]["nNetTurnOver"].ToString());
+                                dataGridView1.Rows[num3].Cells[1].Value = Convert.ToDouble(dataSet3.Tables["tblSalesWithinInvoice"].Rows[num7]["nRate"]).ToString("0.00");
+                                dataGridView1.Rows[num3].Cells[4].Value = Convert.ToDouble(dataSet3.Tables["tblSalesWithinInvoice"].Rows[num7]["nNetTurnOver"].ToString());
                                 checked
                                 {
                                     num7++;
+                                    num3++;
                                 }
                             }
                         }
@@ -242,16 +241,17 @@ namespace ValraNex
                         if (dataSet3.Tables["tblSalesWithinInvoice"].Rows.Count > 0)
                         {
                             int num8 = 0;
-                            // Same as the type-0 branch. Each period rewrites grid rows from index
-                            // 0 rather than continuing after the rows already added.
+                            // Same as the type-0 branch. Each period continues after the grid
+                            // rows already filled.
                             while (num8 <= Convert.ToInt32(dataSet3.Tables["tblSalesWithinInvoice"].Rows.Count) - 1)
                             {
                                 dataGridView1.Rows.Add(1);
-                                dataGridView1.Rows[num8].Cells[1].Value = Convert.ToDouble(dataSet3.Tables["tblSalesWithinInvoice"].Rows[num8]["nRate"]).ToString("0.00");
-                                dataGridView1.Rows[num8].Cells[4].Value = Convert.ToDouble(dataSet3.Tables["tblSalesWithinInvoice"].Rows[num8]["nNetTurnOver"].ToString());
+                                dataGridView1.Rows[num3].Cells[1].Value = Convert.ToDouble(dataSet3.Tables["tblSalesWithinInvoice"].Rows[num8]["nRate"]).ToString("0.00");
+                                dataGridView1.Rows[num3].Cells[4].Value = Convert.ToDouble(dataSet3.Tables["tblSalesWithinInvoice"].Rows[num8]["nNetTurnOver"].ToString());
                                 checked
                                 {
                                     num8++;
+                                    num3++;
                                 }
                             }
                         }
