@@ -54,14 +54,14 @@ namespace ValraNex
                     dataGridView1.Rows[1].Cells[nCol2].Value = Convert.ToDouble(dataGridView1.Rows[1].Cells[nCol2].Value) + Convert.ToDouble(objDataset.Tables["tblReductionCredit"].Rows[0]["nTaxLess532"].ToString());
                     dataGridView1.Rows[2].Cells[nCol2].Value = Convert.ToDouble(dataGridView1.Rows[2].Cells[nCol2].Value) + Convert.ToDouble(objDataset.Tables["tblReductionCredit"].Rows[0]["nTaxLess53"].ToString());
                     // The comparison is on the text form of the sum. Only a value whose string is
-                    // exactly "0" takes the accumulating branch.
+                    // exactly "0" takes the first branch; any other value is subtracted from the total.
                     if (objDataset.Tables["tblReductionCredit"].Rows[0]["nTaxAddAdj"].ToString() == "0")
                     {
                         dataGridView1.Rows[3].Cells[nCol2].Value = Convert.ToDouble(dataGridView1.Rows[3].Cells[nCol2].Value) + Convert.ToDouble(objDataset.Tables["tblReductionCredit"].Rows[0]["nTaxAddAdj"].ToString());
                     }
                     else
                     {
-                        dataGridView1.Rows[3].Cells[nCol2].Value = "-" + objDataset.Tables["tblReductionCredit"].Rows[0]["nTaxAddAdj"].ToString();
+                        dataGridView1.Rows[3].Cells[nCol2].Value = Convert.ToDouble(dataGridView1.Rows[3].Cells[nCol2].Value) - Convert.ToDouble(objDataset.Tables["tblReductionCredit"].Rows[0]["nTaxAddAdj"].ToString());
                     }
                     dataGridView1.Rows[4].Cells[nCol2].Value = Convert.ToDouble(dataGridView1.Rows[4].Cells[nCol2].Value) + Convert.ToDouble(objDataset.Tables["tblReductionCredit"].Rows[0]["nTaxLessAdj"].ToString());
                     dataGridView1.Rows[5].Cells[nCol2].Value = Convert.ToDouble(dataGridView1.Rows[5].Cells[nCol2].Value) + Convert.ToDouble(objDataset.Tables["tblReductionCredit"].Rows[0]["nLessAmtRefund"].ToString());
@@ -108,7 +108,7 @@ namespace ValraNex
                     }
                     else
                     {
-                        dataGridView1.Rows[3].Cells[nCol2].Value = "-" + objDataset.Tables["tblReductionCredit"].Rows[0]["nTaxAddAdj"].ToString();
+                        dataGridView1.Rows[3].Cells[nCol2].Value = Convert.ToDouble(dataGridView1.Rows[3].Cells[nCol2].Value) - Convert.ToDouble(objDataset.Tables["tblReductionCredit"].Rows[0]["nTaxAddAdj"].ToString());
                     }
                     dataGridView1.Rows[4].Cells[nCol2].Value = Convert.ToDouble(dataGridView1.Rows[4].Cells[nCol2].Value) + Convert.ToDouble(objDataset.Tables["tblReductionCredit"].Rows[0]["nTaxLessAdj"].ToString());
                     dataGridView1.Rows[5].Cells[nCol2].Value = Convert.ToDouble(dataGridView1.Rows[5].Cells[nCol2].Value) + Convert.ToDouble(objDataset.Tables["tblReductionCredit"].Rows[0]["nLessAmtRefund"].ToString());
@@ -129,7 +129,6 @@ namespace ValraNex
             double tTot2 = 0;
             double nCST = 0;
             objDataset.Clear();
-            double vConstReceipt = 0;
             objDataset.Clear();
             // Like the other sums in this file, a missing row gives 0, so nCST stays 0 when no CST
             // details were filed for the period.
@@ -157,9 +156,9 @@ namespace ValraNex
                 nTotSAles = Convert.ToDouble(objDataset.Tables["tblSalesPurchases"].Rows[0]["nSalesBCTransfer"].ToString()) + Convert.ToDouble(objDataset.Tables["tblSalesPurchases"].Rows[0]["nSalesTaxFreeTurnover"].ToString()) + Convert.ToDouble(objDataset.Tables["tblSalesPurchases"].Rows[0]["nSalesJobWorkCharge"].ToString()) + Convert.ToDouble(objDataset.Tables["tblSalesPurchases"].Rows[0]["nSalesExemptTurnover"].ToString()) + Convert.ToDouble(objDataset.Tables["tblSalesPurchases"].Rows[0]["nSalesOthAllowChrg"].ToString());
             }
 
-            // The helper calls after nTotSAles are passed vConstReceipt, which is 0 at this point,
-            // rather than Period1. Each FetchMaxReturnID call is also made with that same value.
-            tTot2 = Convert.ToDouble(nTotSAles) + Convert.ToDouble(SalesGoodsReturnAnnualCSTSch1(vRetID, vConstReceipt)) + Convert.ToDouble(CompSalesTaxIncludedAnnualSch1(vRetID, vConstReceipt)) + Convert.ToDouble(vatPayAnnualSch1(obCommon.FetchMaxReturnID(vConstReceipt), vConstReceipt)) + Convert.ToDouble(InterStateSaleTotalAnnualSch1(obCommon.FetchMaxReturnID(vConstReceipt), vConstReceipt)) + Convert.ToDouble(TaxableInterStateTotAnnualSch1(obCommon.FetchMaxReturnID(vConstReceipt), vConstReceipt)) + Convert.ToDouble(nCST) + Convert.ToDouble(NetturnSalesAgTaxIncAnnualSch1(obCommon.FetchMaxReturnID(vConstReceipt), vConstReceipt)) + Convert.ToDouble(nTurnover);
+            // The helper calls after nTotSAles are passed Period1. Each FetchMaxReturnID call is
+            // also made with that same value.
+            tTot2 = Convert.ToDouble(nTotSAles) + Convert.ToDouble(SalesGoodsReturnAnnualCSTSch1(vRetID, Period1)) + Convert.ToDouble(CompSalesTaxIncludedAnnualSch1(vRetID, Period1)) + Convert.ToDouble(vatPayAnnualSch1(obCommon.FetchMaxReturnID(Period1), Period1)) + Convert.ToDouble(InterStateSaleTotalAnnualSch1(obCommon.FetchMaxReturnID(Period1), Period1)) + Convert.ToDouble(TaxableInterStateTotAnnualSch1(obCommon.FetchMaxReturnID(Period1), Period1)) + Convert.ToDouble(nCST) + Convert.ToDouble(NetturnSalesAgTaxIncAnnualSch1(obCommon.FetchMaxReturnID(Period1), Period1)) + Convert.ToDouble(nTurnover);
 
             return tTot2;
         }
