@@ -58,7 +58,7 @@ namespace ValraNex
                     if (ds.Tables["tblLocalRegister"].Rows.Count > 0)
                     {
                         string stre = "";
-                        string maten = "";
+                        List<string> maten = new List<string>();
                         for (i = 0; i <= ds.Tables["tblLocalRegister"].Rows.Count - 1; i++)
                         {
 
@@ -99,7 +99,7 @@ namespace ValraNex
                                 // find it.
                                 kd.CreateTable(tblno, 2, 7);
                                 rows = 2;
-                                maten = maten + stre;
+                                maten.Add(stre);
                             }
                         }
 
@@ -109,12 +109,17 @@ namespace ValraNex
                         if (((Control)kd.ctl).Text != "")
                         {
                             kd.ctl.Save(out stre, TXTextControl.StringStreamType.XMLFormat);
-                            maten = maten + stre;
+                            maten.Add(stre);
                         }
-                        // Reloading the joined XML from every batch puts all the tables back into
-                        // the control as one document, replacing the title and field text set
-                        // before the loop.
-                        kd.ctl.Load(maten, TXTextControl.StringStreamType.XMLFormat);
+                        // Loading the first batch and appending each later batch at the end puts
+                        // all the tables back into the control as one document, replacing the
+                        // title and field text set before the loop.
+                        kd.ctl.Load(maten[0], TXTextControl.StringStreamType.XMLFormat);
+                        for (int b = 1; b < maten.Count; b++)
+                        {
+                            kd.ctl.Selection.Start = kd.ctl.Text.Length;
+                            kd.ctl.Selection.Load(maten[b], TXTextControl.StringStreamType.XMLFormat);
+                        }
                     }
                     Program.MdiObj.tsClientName.Text = vClientName;
                     FrmLetterHeadMaster objLetter = new FrmLetterHeadMaster(); objLetter.SetHeader(kd);  kd.ShowWord();
