@@ -155,12 +155,20 @@ namespace ValraNex
 			DataSet dsOnGoing = new DataSet();
 			clsDBConnection dbclsRetMain = new clsDBConnection();
 			double dOverAnnual = 0;
-			// This deduction covers the whole financial year across every return and nature, not
-			// just the latest return per period as in the methods above.
-			dsOnGoing.Merge(dbclsRetMain.setDataSet("SELECT IIF(ISNULL(sum(nLesssubContract)),0,sum(nLesssubContract))  from tblOnGoing  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " ", "tblOnGoing"));
-			if (dsOnGoing.Tables["tblOnGoing"].Rows.Count > 0)
+			double dSrlNo;
+			DataSet dsPeriod = new DataSet();
+			// This deduction covers the whole financial year across every nature, taken from the
+			// latest return per period as in the methods above.
+			dsPeriod.Merge(dbclsRetMain.setDataSetParam("Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo = ? and nFinYear = ?", "tblReturnTaxPeriod", clsCommon.vCodeNo, clsCommon.nFyear));
+			for (int i = 0; i < dsPeriod.Tables["tblReturnTaxPeriod"].Rows.Count; i++)
 			{
-				dOverAnnual = Convert.ToDouble(dsOnGoing.Tables["tblOnGoing"].Rows[0][0].ToString());
+				dSrlNo = Convert.ToDouble(dsPeriod.Tables["tblReturnTaxPeriod"].Rows[i]["nPeriod"]);
+				dsOnGoing.Clear();
+				dsOnGoing.Merge(dbclsRetMain.setDataSetParam("SELECT IIF(ISNULL(sum(nLesssubContract)),0,sum(nLesssubContract))  from tblOnGoing  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nReturnID = ? and nPeriod = ?", "tblOnGoing", obCommon.FetchMaxReturnID(dSrlNo), dSrlNo));
+				if (dsOnGoing.Tables["tblOnGoing"].Rows.Count > 0)
+				{
+					dOverAnnual += Convert.ToDouble(dsOnGoing.Tables["tblOnGoing"].Rows[0][0].ToString());
+				}
 			}
 			dsOnGoing.Clear();
 			return dOverAnnual;
@@ -170,12 +178,20 @@ namespace ValraNex
 			DataSet dsOnGoing = new DataSet();
 			clsDBConnection dbclsRetMain = new clsDBConnection();
 			double dOverAnnual = 0;
-			// This is the yearly non-taxable deduction, taken over all tblOnGoing rows of the
-			// dealer and year, whichever return or nature they belong to.
-			dsOnGoing.Merge(dbclsRetMain.setDataSet("SELECT IIF(ISNULL(sum(nLessNonTaxable)),0,sum(nLessNonTaxable))  from tblOnGoing  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + "  ", "tblOnGoing"));
-			if (dsOnGoing.Tables["tblOnGoing"].Rows.Count > 0)
+			double dSrlNo;
+			DataSet dsPeriod = new DataSet();
+			// This is the yearly non-taxable deduction, taken over the tblOnGoing rows of the
+			// dealer and year in the latest return of each period, whichever nature they belong to.
+			dsPeriod.Merge(dbclsRetMain.setDataSetParam("Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo = ? and nFinYear = ?", "tblReturnTaxPeriod", clsCommon.vCodeNo, clsCommon.nFyear));
+			for (int i = 0; i < dsPeriod.Tables["tblReturnTaxPeriod"].Rows.Count; i++)
 			{
-				dOverAnnual = Convert.ToDouble(dsOnGoing.Tables["tblOnGoing"].Rows[0][0].ToString());
+				dSrlNo = Convert.ToDouble(dsPeriod.Tables["tblReturnTaxPeriod"].Rows[i]["nPeriod"]);
+				dsOnGoing.Clear();
+				dsOnGoing.Merge(dbclsRetMain.setDataSetParam("SELECT IIF(ISNULL(sum(nLessNonTaxable)),0,sum(nLessNonTaxable))  from tblOnGoing  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nReturnID = ? and nPeriod = ?", "tblOnGoing", obCommon.FetchMaxReturnID(dSrlNo), dSrlNo));
+				if (dsOnGoing.Tables["tblOnGoing"].Rows.Count > 0)
+				{
+					dOverAnnual += Convert.ToDouble(dsOnGoing.Tables["tblOnGoing"].Rows[0][0].ToString());
+				}
 			}
 			dsOnGoing.Clear();
 			return dOverAnnual;
