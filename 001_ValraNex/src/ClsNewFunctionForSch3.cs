@@ -189,7 +189,7 @@ namespace ValraNex
 
         /// <summary>
         /// Adds the sub-contract deductions from tblOnGoing for type-2 periods. The filter uses
-        /// both clsCommon.nPeriodID and the loop's period.
+        /// the loop's period.
         /// </summary>
         public double CompTurnSaleSubLeaseWork()
         {
@@ -216,7 +216,7 @@ namespace ValraNex
                 if (dealerType == 2.0)
                 {
                     dsResult.Clear();
-                    dsResult.Merge(obcon.setDataSet("SELECT IIF(ISNULL(sum(nLesssubContract)),0,sum(nLesssubContract))  from tblOnGoing  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID=" + obCommon.FetchMaxReturnID(period) + "  and nPeriod=" + period + "", "tblOnGoing"));
+                    dsResult.Merge(obcon.setDataSet("SELECT IIF(ISNULL(sum(nLesssubContract)),0,sum(nLesssubContract))  from tblOnGoing  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nReturnID=" + obCommon.FetchMaxReturnID(period) + "  and nPeriod=" + period + "", "tblOnGoing"));
                     if (dsResult.Tables["tblOnGoing"].Rows.Count > 0)
                     {
                         total += Convert.ToDouble(dsResult.Tables["tblOnGoing"].Rows[0][0].ToString());
@@ -307,8 +307,7 @@ namespace ValraNex
 
         /// <summary>
         /// Adds the CST adjustment amounts from tblVATTaxRAODetails. The filter takes its period
-        /// and return ID from clsCommon, not from the loop, and the result is added once for each
-        /// type-2 period.
+        /// and return ID from the loop, so each type-2 period adds its own amount.
         /// </summary>
         public double CSTDetailRAO()
         {
@@ -335,7 +334,7 @@ namespace ValraNex
                 if (dealerType == 2.0)
                 {
                     dsResult.Clear();
-                    dsResult.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nAmtAdj)),0,SUM(nAmtAdj))  from tblVATTaxRAODetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " And  cNature='CST' ", "tblVATTaxRAODetails"));
+                    dsResult.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nAmtAdj)),0,SUM(nAmtAdj))  from tblVATTaxRAODetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nPeriod = " + period + " and nReturnID = " + obCommon.FetchMaxReturnID(period) + " And  cNature='CST' ", "tblVATTaxRAODetails"));
                     if (dsResult.Tables["tblVATTaxRAODetails"].Rows.Count > 0)
                     {
                         total += Convert.ToDouble(dsResult.Tables["tblVATTaxRAODetails"].Rows[0][0].ToString());
@@ -346,8 +345,8 @@ namespace ValraNex
         }
 
         /// <summary>
-        /// Adds CST challan deposits, filtered by clsCommon's current period and return ID. The
-        /// result is added once for each type-2 period.
+        /// Adds CST challan deposits of each type-2 period, filtered by that period and its return
+        /// ID.
         /// </summary>
         public double CSTTaxChallanAmount()
         {
@@ -374,7 +373,7 @@ namespace ValraNex
                 if (dealerType == 2.0)
                 {
                     dsResult.Clear();
-                    dsResult.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited))  from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " And  cNature='CST' ", "tblVATTaxChallanDtl"));
+                    dsResult.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited))  from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nPeriod = " + period + " and nReturnID = " + obCommon.FetchMaxReturnID(period) + " And  cNature='CST' ", "tblVATTaxChallanDtl"));
                     if (dsResult.Tables["tblVATTaxChallanDtl"].Rows.Count > 0)
                     {
                         total += Convert.ToDouble(dsResult.Tables["tblVATTaxChallanDtl"].Rows[0][0].ToString());
@@ -438,8 +437,8 @@ namespace ValraNex
         }
 
         /// <summary>
-        /// Adds only the interest part of the CST challans, filtered by clsCommon's current period
-        /// and return ID.
+        /// Adds only the interest part of the CST challans of each type-2 period, filtered by that
+        /// period and its return ID.
         /// </summary>
         public double CSTTaxChallanIntereset()
         {
@@ -466,7 +465,7 @@ namespace ValraNex
                 if (dealerType == 2.0)
                 {
                     dsResult.Clear();
-                    dsResult.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nIntAmount)),0,SUM(nIntAmount))  from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " And  cNature='CST'  ", "tblVATTaxChallanDtl"));
+                    dsResult.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nIntAmount)),0,SUM(nIntAmount))  from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nPeriod = " + period + " and nReturnID = " + obCommon.FetchMaxReturnID(period) + " And  cNature='CST'  ", "tblVATTaxChallanDtl"));
                     if (dsResult.Tables["tblVATTaxChallanDtl"].Rows.Count > 0)
                     {
                         total += Convert.ToDouble(dsResult.Tables["tblVATTaxChallanDtl"].Rows[0][0].ToString());
@@ -507,7 +506,7 @@ namespace ValraNex
                     dsResult.Clear();
                     // AND binds tighter than OR, so each side of the OR repeats the full filter.
                     // If a side lost its filter, it would match rows of other dealers or years.
-                    dsResult.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited))  from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " And  cNature='CST' and cChallanType='Alongwith Original Return' OR  nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " And  cNature='CST' and cChallanType='With Fresh or Revised Return'", "tblVATTaxChallanDtl"));
+                    dsResult.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited))  from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nPeriod = " + period + " and nReturnID = " + obCommon.FetchMaxReturnID(period) + " And  cNature='CST' and cChallanType='Alongwith Original Return' OR  nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nPeriod = " + period + " and nReturnID = " + obCommon.FetchMaxReturnID(period) + " And  cNature='CST' and cChallanType='With Fresh or Revised Return'", "tblVATTaxChallanDtl"));
                     if (dsResult.Tables["tblVATTaxChallanDtl"].Rows.Count > 0)
                     {
                         total += Convert.ToDouble(dsResult.Tables["tblVATTaxChallanDtl"].Rows[0][0].ToString());
