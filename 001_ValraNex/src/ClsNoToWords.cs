@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace ValraNex
 {
@@ -20,24 +21,25 @@ namespace ValraNex
                 cNo = cNo * -1;
                 bol = true;
             }
-            // The fraction is taken from the default string form of the double, so 12.05 gives
-            // digits "05" and becomes 5, which loses the leading zero.
-            if (Convert.ToString(cNo).IndexOf(".") >= 0)
+            // The fraction is taken from the invariant string form of the double, so 12.05 gives
+            // digits "05" and every digit, zeros included, is spelled.
+            if (Convert.ToString(cNo, CultureInfo.InvariantCulture).IndexOf(".") >= 0)
             {
-                word = Convert.ToString(cNo);
+                word = Convert.ToString(cNo, CultureInfo.InvariantCulture);
+                int digits = word.Length - word.IndexOf(".") - 1;
                 tcNo =Convert.ToInt64(word.Substring(word.IndexOf(".")+1));
                 word = "";
                 // The fraction is spelled digit by digit, building from the last digit toward the
                 // front, so 0.25 gives " Point Two Five ".
-                while (tcNo > 0)
+                while (digits-- > 0)
                 {
-                    word = Word999((tcNo % 10)) + " " + word;
+                    word = ((tcNo % 10) == 0 ? "Zero" : Word999((tcNo % 10))) + " " + word;
                     tcNo = tcNo /10;
                 }
                 word = " Point " + word;
                 // The integer part comes from the text before the point, which keeps it separate
                 // from the fractional digits already converted.
-                tcNo = Convert.ToInt64(Convert.ToString(cNo).Substring(0,Convert.ToString(cNo).IndexOf(".")));
+                tcNo = Convert.ToInt64(Convert.ToString(cNo, CultureInfo.InvariantCulture).Substring(0,Convert.ToString(cNo, CultureInfo.InvariantCulture).IndexOf(".")));
                 return (bol ? "Negative " : "") + Word999(Convert.ToInt64(tcNo.ToString())) + word;
             }
             else
