@@ -21,7 +21,7 @@ namespace ValraNex
         DataTable DTTaxPERIOD, DTNONTIN,DTNONTIN2;
         clsDBConnection obcon = new clsDBConnection();
         double RecordsJ1 = 0, RecordsJ2 = 0, RecordsC = 0, RecordsD = 0, RecordsG = 0, RecordsH = 0, RecordsI = 0;
-        Application xApp = new ApplicationClass();
+        Application xApp = null;
         public static String cDealerType = "";
         /// <summary>
         /// Loads all annexure data for the current dealer code and financial year, then builds the
@@ -88,8 +88,10 @@ namespace ValraNex
             string sText = obj.Text;
             obj.Text = "File Opening...";
             Program.MdiObj.Refresh();
-            Application xApp;
-            Workbook xBook;
+            Application xApp = null;
+            Workbook xBook = null;
+            try
+            {
             while (true)
             {
                 xApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
@@ -404,6 +406,7 @@ namespace ValraNex
                 // saving, so the copy is the only output.
                 xBook.SaveCopyAs(SavePath);
                 xBook.Close(false, SavePath, Type.Missing);
+                xBook = null;
                 xApp.Quit();
                 xApp = null;
                 obj.Text = sText;
@@ -424,6 +427,13 @@ namespace ValraNex
             // This runs only after the loop ends normally; at that point xApp has already been set
             // to null by the last pass.
             clsCommon.DisposeExcelInstance(xApp, xBook);
+            }
+            catch
+            {
+                // A failure closes the workbook and Excel before the error is passed on.
+                clsCommon.DisposeExcelInstance(xApp, xBook);
+                throw;
+            }
         }
 
     }
