@@ -252,13 +252,13 @@ namespace ValraNex
                     clsCommon.FillBlockText(_KD, "Others", 103, 1, 22, false);
                 }
 
-                // Convert.ToDateTime throws on a null or unparsable value. dd/MM/yyyy always
-                // formats to 10 characters, so this check passes whenever the conversion succeeds.
-                if (Convert.ToDateTime(_DT.Rows[0]["cCommDate"]).ToString("dd/MM/yyyy").Length == 10)
+                // A null or empty date is skipped. Convert.ToDateTime still throws on an
+                // unparsable value.
+                if (_DT.Rows[0]["cCommDate"].ToString() != "")
                 {
                     clsCommon.FillBlockText(_KD, Convert.ToDateTime(_DT.Rows[0]["cCommDate"]).ToString("dd/MM/yyyy").Replace("/", ""), 105, 2, 9, false);
                 }
-                if (Convert.ToDateTime(_DT.Rows[0]["cDatePayTax"]).ToString("dd/MM/yyyy").Length == 10)
+                if (_DT.Rows[0]["cDatePayTax"].ToString() != "")
                 {
                     // Substring(3) drops "dd/", leaving MM/yyyy. With the slash removed that is
                     // six characters, MMyyyy.
