@@ -494,8 +494,8 @@ namespace ValraNex
             dataGridView1.Columns.Add(txtCol5);
             #endregion
 
-            // This adds 11 blank rows. Row 0 is a spacer and the 11 reasons fill rows 1 to 11.
-            dataGridView1.Rows.Add(11);
+            // This adds 12 blank rows. Row 0 is a spacer and the 11 reasons fill rows 1 to 11.
+            dataGridView1.Rows.Add(12);
             i = 1;
             dataGridView1.Rows[i].Cells[0].Value = "1.";
             // Column 4 here is the hidden ID. The column layout is shorter than in parta, so the
@@ -614,9 +614,9 @@ namespace ValraNex
             txtCol7.Visible = false;
             dataGridView1.Columns.Add(txtCol7);
             #endregion
-            // This adds 3 rows. Row 0 is a spacer, rows 1 and 2 hold the two Acts and row 3 holds
+            // This adds 4 rows. Row 0 is a spacer, rows 1 and 2 hold the two Acts and row 3 holds
             // the Total.
-            dataGridView1.Rows.Add(3);
+            dataGridView1.Rows.Add(4);
             i = 1;
             dataGridView1.Rows[i].Cells[0].Value = "i";
             dataGridView1.Rows[i].Cells[6].Value = "1";
