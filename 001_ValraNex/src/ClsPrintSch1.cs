@@ -321,9 +321,8 @@ namespace ValraNex
             objPrintCommon.PointP1value("TaxPayableSchedule1", ref qryAmt, ref qryAmt2);
             kd.TableText(108, 2, 3, Convert.ToString(FirstTaxableImports));
             kd.TableText(108, 2, 4, Convert.ToString(SecondTaxableImports));
-            kd.TableText(108, 1, 5, Convert.ToString(Program.val("" + FirstTaxableImports) - Program.val("" + SecondTaxableImports)));
-            // Row 1 takes the PointP1value amounts. Column 5 is written twice, and the later
-            // write, qryAmt2 - qryAmt, is what remains.
+            kd.TableText(108, 2, 5, Convert.ToString(Program.val("" + SecondTaxableImports) - Program.val("" + FirstTaxableImports)));
+            // Row 1 takes the PointP1value amounts, and its column 5 gets qryAmt2 - qryAmt.
             kd.TableText(108, 1, 3, Convert.ToString(qryAmt));
             kd.TableText(108, 1, 4, Convert.ToString(qryAmt2));
             kd.TableText(108, 1, 5, Convert.ToString(Program.val("" + qryAmt2) - Program.val("" + qryAmt)));
@@ -472,7 +471,7 @@ namespace ValraNex
                 // rate then fills row i + 7 with serial i + 3. For example, the first extra rate
                 // goes to row 7 with serial 3. This counts on the template's table ending at row
                 // 6.
-                kd.ctl.Selection.Start = kd.ctl.Tables.GetItem(101).Cells.GetItem(kd.ctl.Tables.GetItem(101).Rows.Count - 1, 7).Start; ;
+                kd.ctl.Selection.Start = kd.ctl.Tables.GetItem(101).Cells.GetItem(kd.ctl.Tables.GetItem(101).Rows.Count, 7).Start; ;
                 kd.ctl.Tables.GetItem(101).Rows.Add(TXTextControl.TableAddPosition.After, 1);
                 kd.TableText(101, i + 7, 1, (i + 3).ToString());
                 // The rate is printed with two decimals and a percent sign. For example, 5 prints
