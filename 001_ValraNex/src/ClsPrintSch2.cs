@@ -142,7 +142,7 @@ namespace ValraNex {
             kd.TableText(109, 6, 4, Convert.ToString(GetTxt(109, 4, 4) - GetTxt(109, 5, 4)));
             kd.TableText(109, 6, 5, Convert.ToString(GetTxt(109, 4, 5) - GetTxt(109, 5, 5)));
             kd.TableText(109, 6, 6, Convert.ToString(GetTxt(109, 4, 6) - GetTxt(109, 5, 6)));
-            kd.TableText(109, 6, 7, Convert.ToString(GetTxt(109, 6, 4) - GetTxt(109, 6, 6)));
+            kd.TableText(109, 6, 7, Convert.ToString(GetTxt(109, 6, 6) - GetTxt(109, 6, 4)));
         }
         /// <summary>
         /// Fills tax payable table 103. Rates 4, 5 and 8 have fixed rows 4, 5 and 6. All other
