@@ -292,9 +292,9 @@ namespace ValraNex
 			// Here vamt1 goes to column 3 and vamt to column 4, the opposite of how table 111 and
 			// table 113 place them. Column 5 is vamt1 minus vamt, so it matches column 4 minus
 			// column 3 only when the two values are equal.
-			kd.TableText(103,4,3,Convert.ToString(vamt1));
-			kd.TableText(103,4,4,Convert.ToString(vamt));
-			kd.TableText(103,4,5,Convert.ToString(vamt1 - vamt));
+			kd.TableText(103,3,3,Convert.ToString(vamt1));
+			kd.TableText(103,3,4,Convert.ToString(vamt));
+			kd.TableText(103,3,5,Convert.ToString(vamt1 - vamt));
 
 			// Table row 3 is written just above, so it goes into the sum at row 7. Table rows 4 to
 			// 6 come from stored rows 2 to 4.
