@@ -100,7 +100,7 @@ namespace ValraNex
             // the current one with the same formatting, so the total row stays last.
             if (i >= 5)
             {
-                kd.ctl.Selection.Start = kd.ctl.Tables.GetItem(vTableID).Cells.GetItem(i + 2, 7).Start;
+                kd.ctl.Selection.Start = kd.ctl.Tables.GetItem(vTableID).Cells.GetItem(i + 3, 7).Start;
                 kd.ctl.Tables.GetItem(vTableID).Rows.Add(TXTextControl.TableAddPosition.AboveEqualFormat, 1);
             }
             kd.TableText(vTableID, (i + 3), 1, (i + 1).ToString());
@@ -147,7 +147,7 @@ namespace ValraNex
         // Total tax is the taxable tax plus the residual turnover amount that the net turnover
         // step left in table 107.
         kd.TableText(109, 2, 3, Convert.ToString(Program.val("" + PLvalue) + Program.val("" + GetTxt(107, 2, 3))));
-        kd.TableText(109, 2, 4, Convert.ToString(Program.val("" + PLvalue1) + Program.val("" + GetTxt(107, 2, 3))));
+        kd.TableText(109, 2, 4, Convert.ToString(Program.val("" + PLvalue1) + Program.val("" + GetTxt(107, 2, 4))));
         kd.TableText(109, 2, 5, Convert.ToString(GetTxt(109, 2, 4) - GetTxt(109, 2, 3)));
 
         printtbldatasub(2, 109, 3, GrdType);
@@ -442,13 +442,12 @@ namespace ValraNex
 
         P2P1Diff = P1value - PLvalue;
         P2P1DiffA = P2value - PLvalue1;
-        // Table 107 holds the turnover left over after the taxable sections. Each figure passes
-        // through clsCommon.CheckNegative, and the tax computation later reads column 3 of this
-        // row.
+        // Table 107 holds the turnover left over after the taxable sections. Columns 3 and 4
+        // pass through clsCommon.CheckNegative, and the tax computation later reads them.
         kd.TableText(107, 2, 3, Convert.ToString(clsCommon.CheckNegative(P1value - PLvalue)));
         kd.TableText(107, 2, 4, Convert.ToString(clsCommon.CheckNegative(P2value - PLvalue1)));
 
-		kd.TableText(107,2,5,Convert.ToString(clsCommon.CheckNegative(GetTxt(107,2,3) - GetTxt(107,2,4))));
+		kd.TableText(107,2,5,Convert.ToString(GetTxt(107,2,4) - GetTxt(107,2,3)));
 	}
 	/// <summary>
 	/// Copies database row vTblRowid into document row vRowID of table vTblid: column 3 is the
