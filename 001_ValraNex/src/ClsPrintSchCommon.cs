@@ -559,7 +559,7 @@ namespace ValraNex
                     {
                         kd.SetFieldText(addressid, Consult.Rows[0]["cAddress"].ToString() + "\n");
                     }
-                    ConsultantMember = od.setDataSet("Select * from tblConsultantMember where nID= " + Convert.ToInt32(Consult.Rows[0]["nID"]), "tblConsultantMember");
+                    ConsultantMember = od.setDataSet("Select * from tblConsultantMember where nID= " + Convert.ToInt32(AuditCert.Rows[0]["nAuditorID"]), "tblConsultantMember");
                     if (ConsultantMember.Rows.Count > 0)
                     {
                         kd.SetFieldText(personid, Convert.ToString(ConsultantMember.Rows[0]["cName"]));
