@@ -36,6 +36,7 @@ namespace ValraNex
     {
       kd.SetReg(clsCommon.IsRegister.ToString());
       kd.FileOpen(Application.StartupPath.ToString() + "\\reports\\" + "Reports-1.bravetix");
+      cNature = "";
       kd.SetCaption("MVAT", Program.MdiObj.Icon);
       // These are blanked first so that fields 101 and 102 are empty when no client row is found.
       // Field 101 is written again below.
@@ -210,6 +211,7 @@ namespace ValraNex
     {
       kd.SetReg(clsCommon.IsRegister.ToString());
       kd.FileOpen(Application.StartupPath.ToString() + "\\reports\\" + "Reports-2.bravetix");
+      cNature = "";
       kd.SetCaption("MVAT", Program.MdiObj.Icon);
       // Clear leaves only this query's rows in the set, so a client missing here is not masked by
       // rows from an earlier call.
@@ -353,6 +355,7 @@ namespace ValraNex
     {
       kd.SetReg(clsCommon.IsRegister.ToString());
       kd.FileOpen(Application.StartupPath.ToString() + "\\reports\\" + "Reports-3.bravetix");
+      cNature = "";
       kd.SetCaption("MVAT", Program.MdiObj.Icon);
       dSet.Clear();
       dSet.Merge(obcon.setDataSet("Select * from tblClientMaster where ncodeNo= " + clsCommon.vCodeNo, "tblClientMaster"));
@@ -377,14 +380,14 @@ namespace ValraNex
             var withBlock = FrmDP;
             withBlock.ShowDialog();
             kd.SetFieldText(103, clsCommon.cPlace.ToString());
-            kd.SetFieldText(106, clsCommon.cPlace.ToString());
+            kd.SetFieldText(105, clsCommon.cPlace.ToString());
             kd.SetFieldText(108, clsCommon.cPlace.ToString());
             if (clsCommon.cDate != "")
             {
               dt = Convert.ToDateTime(clsCommon.cDate);
               date = dt.Date.ToString("dd") + "/" + dt.Date.ToString("MM") + "/" + dt.Date.ToString("yyyy");
               kd.SetFieldText(104, date.ToString());
-              kd.SetFieldText(107, date.ToString());
+              kd.SetFieldText(106, date.ToString());
               kd.SetFieldText(109, date.ToString());
             }
           }
@@ -487,6 +490,7 @@ namespace ValraNex
     {
       kd.SetReg(clsCommon.IsRegister.ToString());
       kd.FileOpen(Application.StartupPath.ToString() + "\\reports\\" + "Reports-4.bravetix");
+      cNature = "";
       kd.SetCaption("MVAT", Program.MdiObj.Icon);
       dSet.Clear();
       dSet.Merge(obcon.setDataSet("Select * from tblClientMaster where ncodeNo= " + clsCommon.vCodeNo, "tblClientMaster"));
@@ -623,6 +627,7 @@ namespace ValraNex
     {
       kd.SetReg(clsCommon.IsRegister.ToString());
       kd.FileOpen(Application.StartupPath.ToString() + "\\reports\\" + "Reports-5.bravetix");
+      cNature = "";
       kd.SetCaption("MVAT", Program.MdiObj.Icon);
       dSet.Clear();
       dSet.Merge(obcon.setDataSet("Select * from tblClientMaster where ncodeNo= " + clsCommon.vCodeNo, "tblClientMaster"));
