@@ -144,8 +144,8 @@ namespace ValraNex
 
         /// <summary>
         /// Same form as the caption overload, but the period is taken from StartDatePTAX and
-        /// EndDatePTAX for MonthID. Their results are read at offsets 0 and 6 in the same way. Note
-        /// that the bank and branch go into swapped rows compared with the first overload.
+        /// EndDatePTAX for MonthID. Their results are read at offsets 0 and 6 in the same way. The
+        /// bank and branch go into the same rows as in the first overload.
         /// </summary>
         public void Report210(double nAmt, string ddate, double intAmt, string BankName, string BranchNAme, string MonthID, double Latefees)
         {
@@ -230,8 +230,8 @@ namespace ValraNex
                 kd.TableText(125, 12, 3, Convert.ToString(nTotal));
                 kd.TableText(142, 1, 1, clsCommon.No_To_Word(Convert.ToInt32(nTotal)));
 
-                kd.TableText(133, 2, 2, Convert.ToString(BranchNAme));
-                kd.TableText(133, 3, 2, Convert.ToString(BankName));
+                kd.TableText(133, 2, 2, Convert.ToString(BankName));
+                kd.TableText(133, 3, 2, Convert.ToString(BranchNAme));
 
                 nTotal = 0;
                 kd.ShowWord();
@@ -364,15 +364,14 @@ namespace ValraNex
 
                 // The third copy's amounts are written only after the first two totals have been
                 // taken, so the column 11 sum covers just what is written below. Late fees go into
-                // row 8 here, not row 5, and the row 5 value written earlier stays in the range
-                // being summed.
+                // row 5, the same cell written earlier, so they are counted once.
                 nTotal = 0;
 
                 kd.TableText(105, 2, 11, Convert.ToString(nAmt));
 
                 kd.TableText(105, 4, 11, Convert.ToString(intAmt));
 
-                kd.TableText(105, 8, 11, Convert.ToString(Latefees));
+                kd.TableText(105, 5, 11, Convert.ToString(Latefees));
 
                 // Third copy: the column 11 total, with digit cells in columns 23 down to 18.
                 nTotal = kd.GetSum(105, 11, 2, 9);
