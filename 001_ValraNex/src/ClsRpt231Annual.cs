@@ -66,15 +66,16 @@ namespace ValraNex
 
                 if (dtttest.Rows.Count > 0)
                 {
-                    kd.TableText(444, 1, 4, dtttest.Rows[0][0].ToString());
-                    kd.TableText(444, 2, 4, dtttest.Rows[0][0].ToString());
+                    kd.TableText(444, 1, 4, dtttest.Rows[0]["nLastRetrun"].ToString());
+                    kd.TableText(444, 2, 4, dtttest.Rows[0]["nFirstReturn"].ToString());
                 }
 
+                dtttest.Clear();
                 dtttest.Merge(obcon.setDataSet("SELECT nEligiableAudit from tblReturnTaxPeriod  where nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod= " + clsCommon.nPeriodID + " and nReturnid = " + clsCommon.nReturnId + "", "tblReturnTaxPeriod"));
 
                 if (dtttest.Rows.Count > 0)
                 {
-                    kd.SetFieldText(156, dtttest.Rows[0][0].ToString());
+                    kd.SetFieldText(156, dtttest.Rows[0]["nEligiableAudit"].ToString());
                 }
 
 
@@ -82,7 +83,7 @@ namespace ValraNex
 
                 for (i = 3; i <= 13; i++)
                 {
-                    if (pan != "")
+                    if (teststr1.Length > i - 3)
                     {
                      
                         pan = teststr1.Substring(i - 3, 1);
@@ -374,7 +375,7 @@ namespace ValraNex
                 // nPeriodID is reused here as a row cursor. Rate rows start at row 2 of table 111.
                 nPeriodID = 2;
                 // This produces one row per tax rate, in ascending rate order.
-                dsclient.Merge(obcon.setDataSet(@"SELECT SUM(nNetTurnOver) as `nNetTurnOver`,SUM(nVatPayable) as `nVatPayable` ,nRate  from tblSalesWithinInvoice where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + "  Group by nRate order By nRate ", "tblSalesWithinInvoice"));
+                dsclient.Merge(obcon.setDataSet(@"SELECT SUM(nNetTurnOver) as `nNetTurnOver`,SUM(nVatPayable) as `nVatPayable` ,nRate  from tblSalesWithinInvoice where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sTaxFreePeriod + "  Group by nRate order By nRate ", "tblSalesWithinInvoice"));
                 
                 if (dsclient.Tables["tblSalesWithinInvoice"].Rows.Count > 0)
                 {
@@ -440,7 +441,7 @@ namespace ValraNex
 
                 // Row 3 of table 112 shows the sum that was just written into row 16, so row 16
                 // must be filled first.
-                kd.TableText(112, 3, 3, Convert.ToString(clsCommon.NilReturn(kd.GetSum(112, 3, 15, 16))));
+                kd.TableText(112, 3, 3, Convert.ToString(clsCommon.NilReturn(kd.GetSum(112, 3, 16, 16))));
 
 
 
@@ -646,13 +647,13 @@ namespace ValraNex
                 // must be filled before the comparisons below.
                 kd.TableText(115, 17, 3, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(kd.GetSum(115, 3, 11, 16)))));
 
-                // When credits exceed liabilities, the excess goes to row 19, and to table 101 row
+                // When credits exceed liabilities, the excess goes to row 18, and to table 101 row
                 // 2 after subtracting the carried-forward credit. CheckNegative is applied to the
                 // result. For example, 500 credit, 300 liability and 50 forwarded give 200 and
                 // 150.
                 if (Convert.ToDouble(kd.GetSum(115, 3, 3, 8)) > Convert.ToDouble(kd.GetSum(115, 3, 11, 16)))
                 {
-                    kd.TableText(115, 19, 3, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(kd.GetSum(115, 3, 3, 8)) - Convert.ToDouble(kd.GetSum(115, 3, 11, 16)))));
+                    kd.TableText(115, 18, 3, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(kd.GetSum(115, 3, 3, 8)) - Convert.ToDouble(kd.GetSum(115, 3, 11, 16)))));
 
                     kd.TableText(101, 2, 3, Convert.ToString(clsCommon.NilReturn(clsCommon.CheckNegative(Convert.ToDouble(kd.GetSum(115, 3, 3, 8)) - Convert.ToDouble(kd.GetSum(115, 3, 11, 16)) - Convert.ToDouble(ndExcetRedit)))));
                 }
@@ -662,8 +663,7 @@ namespace ValraNex
                     kd.TableText(101, 2, 3, "NIL");
                 }
                 // When liabilities exceed credits, the shortfall goes to row 19. For example, 300
-                // credit against 500 liability gives 200. When the two are equal, row 19 shows
-                // NIL.
+                // credit against 500 liability gives 200. Otherwise row 19 shows NIL.
                 if (Convert.ToDouble(kd.GetSum(115, 3, 3, 8)) < Convert.ToDouble(kd.GetSum(115, 3, 11, 16)))
                 {
 
