@@ -73,11 +73,11 @@ namespace ValraNex
 
                 }
 
-                Tbl.Merge(ObjFun.setDataSet("SELECT IIF(nReturnType=0,'Original',IIF(nReturnType=1,'Revised u/s 20(4)(a)' ,IIF(nReturnType=2,'Fresh'  ,IIF(nReturnType=3,'Revised u/s 20(4)(b)' ,'Revised u/s 20(4)(c)'))))  as   Return from tblReturnTaxPeriod  where nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod= " + clsCommon.nPeriodID + " and nReturnid = " + clsCommon.nReturnId + "", "tblReturnTaxPeriod"));
-                // This query's row is merged into Tbl after the audit query, so Rows[0][0] is read
-                // from the first merged row. Only return types whose label contains "u/s" (types
+                Tbl = ObjFun.setDataSet("SELECT IIF(nReturnType=0,'Original',IIF(nReturnType=1,'Revised u/s 20(4)(a)' ,IIF(nReturnType=2,'Fresh'  ,IIF(nReturnType=3,'Revised u/s 20(4)(b)' ,'Revised u/s 20(4)(c)'))))  as   Return from tblReturnTaxPeriod  where nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod= " + clsCommon.nPeriodID + " and nReturnid = " + clsCommon.nReturnId + "", "tblReturnTaxPeriod");
+                // This query's row replaces the audit table, so Rows[0][0] is the return-type
+                // label. Only return types whose label contains "u/s" (types
                 // 1, 3 and higher) are printed in the table cell.
-                if (Tbl.Rows[0][0].ToString().Contains("u/s"))
+                if (Tbl.Rows.Count > 0 && Tbl.Rows[0][0].ToString().Contains("u/s"))
                 { Rpt233.TableText(115, 3, 8, Tbl.Rows[0][0].ToString()); }
 
 
@@ -531,10 +531,9 @@ namespace ValraNex
                 Rpt233.SetFieldText(147, clsCommon.NilReturn(Tbl.Rows[0]["nLessAllowableRet"].ToString()));
 
 
-                // These sums are parsed with Convert.ToInt32, so they must be whole-number text. A
-                // value with a fractional part throws FormatException.
-                nLessRet = Convert.ToInt32(Tbl.Rows[0]["nLessSalesRet"].ToString()) + Convert.ToInt32(Tbl.Rows[0]["nLessAllowableRet"].ToString());
-                nNetRet = Convert.ToInt32(Tbl.Rows[0]["nTotalTurnoverRet"].ToString()) - Convert.ToInt32(nLessRet);
+                // These sums are parsed with Program.val, so fractional amounts are kept.
+                nLessRet = Program.val(Tbl.Rows[0]["nLessSalesRet"].ToString()) + Program.val(Tbl.Rows[0]["nLessAllowableRet"].ToString());
+                nNetRet = Program.val(Tbl.Rows[0]["nTotalTurnoverRet"].ToString()) - nLessRet;
 
                 // The net retail turnover shows NIL when it is not positive. The signed value
                 // still feeds nTotalSHV below.
@@ -552,7 +551,7 @@ namespace ValraNex
                 Rpt233.SetFieldText(151, clsCommon.NilReturn(Tbl.Rows[0]["nTotalTrunoverSHV"].ToString()));
                 Rpt233.SetFieldText(152, clsCommon.NilReturn(Tbl.Rows[0]["nLessSalesSHV"].ToString()));
 
-                nNetSHV = Convert.ToInt32(Tbl.Rows[0]["nTotalTrunoverSHV"].ToString()) - Convert.ToInt32(Tbl.Rows[0]["nLessSalesSHV"].ToString());
+                nNetSHV = Program.val(Tbl.Rows[0]["nTotalTrunoverSHV"].ToString()) - Program.val(Tbl.Rows[0]["nLessSalesSHV"].ToString());
                 if (nNetSHV > 0)
                 {
                     Rpt233.SetFieldText(153, Convert.ToString(clsCommon.NilReturn(nNetSHV)));
@@ -565,7 +564,7 @@ namespace ValraNex
                 // The combined figure adds the signed net retail and second-hand values to the
                 // restaurant and bakery totals. CheckNegative is then applied before it is
                 // written.
-                nTotalSHV = nNetRet + nNetSHV + Convert.ToInt32(Tbl.Rows[0]["nTotalTrunoverRest"].ToString()) + Convert.ToInt32(Tbl.Rows[0]["nTotalTrunoverBaker"].ToString());
+                nTotalSHV = nNetRet + nNetSHV + Program.val(Tbl.Rows[0]["nTotalTrunoverRest"].ToString()) + Program.val(Tbl.Rows[0]["nTotalTrunoverBaker"].ToString());
                 Rpt233.SetFieldText(154, Convert.ToString(clsCommon.NilReturn(clsCommon.CheckNegative(nTotalSHV))));
             }
             else
@@ -891,16 +890,16 @@ namespace ValraNex
                 " and " + MyString, "tblInputTaxCredit");
             if (Tbl.Rows.Count > 0)
             {
-                nCreditBF = Convert.ToInt32(Tbl.Rows[0]["nCreditBF"].ToString());
-                nExcessCredit = Convert.ToInt32(Tbl.Rows[0]["nExcessCredit"].ToString());
-                nEntryTax = Convert.ToInt32(Tbl.Rows[0]["nEntryTax"].ToString());
-                nTaxDeducted = Convert.ToInt32(Tbl.Rows[0]["nTaxDeducted"].ToString());
-                nAmtSalesTax = Convert.ToInt32(Tbl.Rows[0]["nAmtSalesTax"].ToString());
-                nAdjMVAT = Convert.ToInt32(Tbl.Rows[0]["nAdjMVAT"].ToString());
-                nETPayable = Convert.ToInt32(Tbl.Rows[0]["nETPayable"].ToString());
-                nInterestPayable = Convert.ToInt32(Tbl.Rows[0]["nInterestPayable"].ToString());
-                nExcessCrFwd = Convert.ToInt32(Tbl.Rows[0]["nExcessCrFwd"].ToString());
-                nTaxColtAtSource = Convert.ToInt32(Tbl.Rows[0]["nTaxColtAtSource"].ToString());
+                nCreditBF = Program.val(Tbl.Rows[0]["nCreditBF"].ToString());
+                nExcessCredit = Program.val(Tbl.Rows[0]["nExcessCredit"].ToString());
+                nEntryTax = Program.val(Tbl.Rows[0]["nEntryTax"].ToString());
+                nTaxDeducted = Program.val(Tbl.Rows[0]["nTaxDeducted"].ToString());
+                nAmtSalesTax = Program.val(Tbl.Rows[0]["nAmtSalesTax"].ToString());
+                nAdjMVAT = Program.val(Tbl.Rows[0]["nAdjMVAT"].ToString());
+                nETPayable = Program.val(Tbl.Rows[0]["nETPayable"].ToString());
+                nInterestPayable = Program.val(Tbl.Rows[0]["nInterestPayable"].ToString());
+                nExcessCrFwd = Program.val(Tbl.Rows[0]["nExcessCrFwd"].ToString());
+                nTaxColtAtSource = Program.val(Tbl.Rows[0]["nTaxColtAtSource"].ToString());
 
                 Rpt233.TableText(120, 9, 3, Convert.ToString(clsCommon.NilReturn(nTaxColtAtSource)));
                 Rpt233.SetFieldText(194, Convert.ToString(clsCommon.NilReturn(objAnnRet.CompCredit())));
@@ -1239,11 +1238,11 @@ namespace ValraNex
             Rpt233.TableText(113, 1, 3, Convert.ToString(clsCommon.NilReturn(clsCommon.CheckNegative(Program.val(Convert.ToString(TOT)) - Program.val(Convert.ToString(Rpt233.GetSum(112, 4, 2, i)))))));
 
             // The rate-table tax total becomes row 13 of table 120. The liability below is
-            // therefore summed over rows 14 to 20, and its result is written in row 21.
+            // summed over rows 13 to 20, and its result is written in row 21.
             Rpt233.TableText(120, 13, 3, Convert.ToString(clsCommon.NilReturn(Program.val(Convert.ToString(Rpt233.GetSum(112, 4, 2, i))))));
 
-            Sch2EL = Program.val(Convert.ToString(Rpt233.GetSum(120, 3, 14, 20)));
-            Rpt233.TableText(120, 21, 3, Convert.ToString(Rpt233.GetSum(120, 3, 14, 20)));
+            Sch2EL = Program.val(Convert.ToString(Rpt233.GetSum(120, 3, 13, 20)));
+            Rpt233.TableText(120, 21, 3, Convert.ToString(Rpt233.GetSum(120, 3, 13, 20)));
 
             Rpt233.SetFieldText(208, Convert.ToString(clsCommon.NilReturn(Sch2EL)));
             // This recomputes the credit and payable fields with the new liability, replacing what
@@ -1313,7 +1312,7 @@ namespace ValraNex
 
             ClsVAT objVAT = new ClsVAT();
             // Row 20 of table 120 gets the late fee after the liability has already been summed
-            // over rows 14 to 20, so the fee is not part of that total.
+            // over rows 13 to 20, so the fee is not part of that total.
             Rpt233.TableText(120, 20, 3, Convert.ToString(objVAT.VATTaxLateFeeAmount()));
 
             // The letter head is applied to the finished document before it is shown.
