@@ -208,7 +208,7 @@ namespace ValraNex
 
                 if (strAdd != "")
                 {
-                    if (strAdd.Substring(1, 1) == ",")
+                    if (strAdd.Length > 1 && strAdd.Substring(1, 1) == ",")
                     {
                         strAdd = strAdd.Substring(1, strAdd.Length - 1);
 
