@@ -334,7 +334,7 @@ namespace ValraNex
             kd.ctl.Selection.ParagraphFormat.Alignment = TXTextControl.HorizontalAlignment.Left;
             kd.ctl.Selection.Text = "\n Place : -" + cPlace.ToString() + "\t Signature of the person deducting tax \n";
             kd.ctl.Selection.ParagraphFormat.Alignment = TXTextControl.HorizontalAlignment.Left;
-            kd.ctl.Selection.Text = "Date  : -" + cDate.ToString() + "\t Status:-" + MyDataSet.Tables["tblClientMaster"].Rows[0]["cAuthDesignation"].ToString();
+            kd.ctl.Selection.Text = "Date  : -" + cDate.ToString() + "\t Status:-" + (MyDataSet.Tables["tblClientMaster"].Rows.Count > 0 ? MyDataSet.Tables["tblClientMaster"].Rows[0]["cAuthDesignation"].ToString() : "");
         }
         /// <summary>
         /// Joins the contractor's address parts with " ,". A part that is exactly a single space is
