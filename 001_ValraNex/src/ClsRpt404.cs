@@ -46,35 +46,36 @@ namespace ValraNex
                     kd.ctl.Selection.Start = kd.ctl.Tables.GetItem(100).Cells.GetItem(nRow - 1, 11).Start;
                     kd.ctl.Tables.GetItem(100).Rows.Add(TXTextControl.TableAddPosition.After, 1);
                     kd.TableText(100, nRow, 1, Convert.ToString(i+1));
+                    string strConID = ds.Tables["tblTDSDetail"].Rows[i]["ConID"].ToString() == "" ? "NULL" : ds.Tables["tblTDSDetail"].Rows[i]["ConID"].ToString();
 
                     if (nMonthId == 13)
                     {
                         // A certificate stored for the row's own month takes priority. Otherwise
                         // the record with month 0, the yearly certificate, is used.
-                        string strCertificateNo = db.ExecuteResult("Select cCerfifucateNo from tblCertificateNo  Where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and nRecID = " + ds.Tables["tblTDSDetail"].Rows[i]["ConID"].ToString() + " and  nMonthID = " + ds.Tables["tblTDSDetail"].Rows[i]["Monthid"].ToString() + "");
+                        string strCertificateNo = db.ExecuteResult("Select cCerfifucateNo from tblCertificateNo  Where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and nRecID = " + strConID + " and  nMonthID = " + ds.Tables["tblTDSDetail"].Rows[i]["Monthid"].ToString() + "");
 
                         if (strCertificateNo == "")
                         {
-                            kd.TableText(100, nRow, 2, db.ExecuteResult("Select cCerfifucateNo from tblCertificateNo  Where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and nRecID = " + ds.Tables["tblTDSDetail"].Rows[i]["ConID"].ToString() + " and nMonthID = 0 "));
+                            kd.TableText(100, nRow, 2, db.ExecuteResult("Select cCerfifucateNo from tblCertificateNo  Where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and nRecID = " + strConID + " and nMonthID = 0 "));
                         }
                         else
                         {
-                            kd.TableText(100, nRow, 2, db.ExecuteResult("Select cCerfifucateNo from tblCertificateNo  Where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and nRecID = " + ds.Tables["tblTDSDetail"].Rows[i]["ConID"].ToString() + " and  nMonthID = " + ds.Tables["tblTDSDetail"].Rows[i]["Monthid"].ToString() + ""));
+                            kd.TableText(100, nRow, 2, db.ExecuteResult("Select cCerfifucateNo from tblCertificateNo  Where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and nRecID = " + strConID + " and  nMonthID = " + ds.Tables["tblTDSDetail"].Rows[i]["Monthid"].ToString() + ""));
                         }
                     }
                     else
                     {
-                        string strMonthCertificateNo = db.ExecuteResult("Select cCerfifucateNo from tblCertificateNo  Where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and nRecID = " + ds.Tables["tblTDSDetail"].Rows[i]["ConID"].ToString() + " and nMonthID = " + nMonthId + "");
+                        string strMonthCertificateNo = db.ExecuteResult("Select cCerfifucateNo from tblCertificateNo  Where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and nRecID = " + strConID + " and nMonthID = " + nMonthId + "");
 
                         // For months outside 1-12 neither branch runs and the certificate cell
                         // stays blank.
                         if (nMonthId > 0 && nMonthId <= 12 && strMonthCertificateNo == "")
                         {
-                            kd.TableText(100, nRow, 2, db.ExecuteResult("Select cCerfifucateNo from tblCertificateNo  Where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and nRecID = " + ds.Tables["tblTDSDetail"].Rows[i]["ConID"].ToString() + " and nMonthID = 0 "));
+                            kd.TableText(100, nRow, 2, db.ExecuteResult("Select cCerfifucateNo from tblCertificateNo  Where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and nRecID = " + strConID + " and nMonthID = 0 "));
                         }
                         else if (nMonthId > 0 && nMonthId <= 12 && strMonthCertificateNo != "")
                         {
-                            kd.TableText(100, nRow, 2, db.ExecuteResult("Select cCerfifucateNo from tblCertificateNo  Where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and nRecID = " + ds.Tables["tblTDSDetail"].Rows[i]["ConID"].ToString() + " and nMonthID = " + nMonthId + ""));
+                            kd.TableText(100, nRow, 2, db.ExecuteResult("Select cCerfifucateNo from tblCertificateNo  Where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and nRecID = " + strConID + " and nMonthID = " + nMonthId + ""));
                         }
                     }
 
@@ -89,7 +90,7 @@ namespace ValraNex
                         kd.TableText(100, nRow, 4, Convert.ToString(FillMonth(nMonthId)));
                     }
 
-                    kd.TableText(100, nRow, 5, ds.Tables["tblTDSDetail"].Rows[i]["ConName"].ToString() + "," + FetchAddressTDS(Convert.ToDouble(ds.Tables["tblTDSDetail"].Rows[i]["ConID"].ToString())));
+                    kd.TableText(100, nRow, 5, ds.Tables["tblTDSDetail"].Rows[i]["ConName"].ToString() + "," + (strConID == "NULL" ? "" : FetchAddressTDS(Convert.ToDouble(strConID))));
                     kd.TableText(100, nRow, 6, ds.Tables["tblTDSDetail"].Rows[i]["TIN"].ToString());
                     kd.TableText(100, nRow, 7, ds.Tables["tblTDSDetail"].Rows[i]["Paid"].ToString());
                     kd.TableText(100, nRow, 8, ds.Tables["tblTDSDetail"].Rows[i]["TDS"].ToString());
