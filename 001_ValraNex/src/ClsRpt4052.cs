@@ -136,7 +136,7 @@ namespace ValraNex
                 }
 
                 ds.Clear();
-                ds.Merge(db.setDataSet("Select ConMast.nId as `ConID`, ConMast.cContName  as `ConName`,ConMast.cRcNo as `TIN`,TDS.nPaidAmt as `Paid`,TDS.nTDSAmt  as `TDS` from tblTDSDetail as TDS left join tblContractorMaster as ConMast On (TDS.nContId=ConMast.nId) where TDS.ncodeNo= " + clsCommon.vCodeNo + " and TDS.nFinYear =" + clsCommon.nFyear + " and ConMast.cRcNo='' ", "tblTDSDetail2"));
+                ds.Merge(db.setDataSet("Select ConMast.nId as `ConID`, ConMast.cContName  as `ConName`,ConMast.cRcNo as `TIN`,TDS.nPaidAmt as `Paid`,TDS.nTDSAmt  as `TDS` from tblTDSDetail as TDS left join tblContractorMaster as ConMast On (TDS.nContId=ConMast.nId) where TDS.ncodeNo= " + clsCommon.vCodeNo + " and TDS.nFinYear =" + clsCommon.nFyear + " and (ConMast.cRcNo='' or ConMast.cRcNo is null) ", "tblTDSDetail2"));
 
                 // The second table has no TIN column, so paid and withheld amounts sit one column
                 // further left than in table 105.
@@ -152,7 +152,7 @@ namespace ValraNex
                         kd.TableText(106, nRow, 1, Convert.ToString(i + 1));
 
                         kd.TableText(106, nRow, 2, ds.Tables["tblTDSDetail2"].Rows[i]["ConName"] + "");
-                        kd.TableText(106, nRow, 3, FetchAddressTDS(Convert.ToDouble(ds.Tables["tblTDSDetail2"].Rows[i]["ConID"].ToString())));
+                        kd.TableText(106, nRow, 3, FetchAddressTDS(Program.val(ds.Tables["tblTDSDetail2"].Rows[i]["ConID"] + "")));
                                             
                         kd.TableText(106, nRow, 4, ds.Tables["tblTDSDetail2"].Rows[i]["Paid"] + "");
                         kd.TableText(106, nRow, 5, ds.Tables["tblTDSDetail2"].Rows[i]["TDS"] + "");
@@ -261,7 +261,7 @@ namespace ValraNex
                 {
                     // When the building number is empty the string starts " ,". The first check
                     // drops the leading space and the second drops the comma.
-                    if (tempAdd.Substring(1, 1) == ",")
+                    if (tempAdd.Length > 1 && tempAdd.Substring(1, 1) == ",")
                     {
                         tempAdd = tempAdd.Substring(1, tempAdd.Length - 1);
                     }
