@@ -91,7 +91,7 @@ namespace ValraNex
                             // The member is looked up by nAuditorID and restricted to the
                             // consultant firm found above through ncid, so this runs only after
                             // dset1 has a row.
-                            dset2.Merge(obcon.setDataSet("Select b.cName as `Name`, b.cMemberNo as `Member No` from tblDetail709 as a , tblConsultantMember as b where nCodeNo =" + clsCommon.vCodeNo + " and a.nAuditorID=b.nID and b.nCID=" + dset1.Tables["tblDetail709"].Rows[0]["ncid"].ToString() + " ", "tblConsultantMember"));
+                            dset2.Merge(obcon.setDataSetParam("Select b.cName as `Name`, b.cMemberNo as `Member No` from tblDetail709 as a , tblConsultantMember as b where nCodeNo =" + clsCommon.vCodeNo + " and a.nAuditorID=b.nID and a.nAuditorID = ? and b.nCID=" + dset1.Tables["tblDetail709"].Rows[0]["ncid"].ToString() + " ", "tblConsultantMember", Auditorid));
 
                             if (dset2.Tables["tblConsultantMember"].Rows.Count > 0)
                             {
