@@ -93,7 +93,7 @@ namespace ValraNex {
                 // matches any listed period against any listed ID. For periods 1 and 2 with return
                 // IDs 5 and 7, it reads "nPeriod In(1,2) and nReturnid In (5,7)". With no periods
                 // for the year, both lists are empty.
-                str6 = "nPeriod In(" + str3 + ") and nReturnid In (" + str5 + ")";
+                str6 = (str3.Length > 0) ? "nPeriod In(" + str3 + ") and nReturnid In (" + str5 + ")" : "1=0";
                 this.dSet.Clear();
                 // Each section query refills the same table name after Clear, so Rows[j] always
                 // belongs to the current section (8(1), 8(2) or 8(5)).
@@ -114,8 +114,8 @@ namespace ValraNex {
                     this.kd.TableText(0x67, num13, 3, Convert.ToString(Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[j]["nNetTurnOver"].ToString())));
                     num7 += Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[j]["nVatPayable"].ToString());
                     this.kd.TableText(0x67, num13, 4, Convert.ToString(Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[j]["nVatPayable"].ToString())));
-                    num6 += Convert.ToInt32(this.dSet.Tables["tblTaxableInterstateSale"].Rows[j]["nNetTurnOver"].ToString());
-                    num += Convert.ToInt32(this.dSet.Tables["tblTaxableInterstateSale"].Rows[j]["nVatPayable"].ToString());
+                    num6 += Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[j]["nNetTurnOver"].ToString());
+                    num += Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[j]["nVatPayable"].ToString());
                     num13++;
                 }
                 // After the loop, num13 points at the row that follows the last data row. This is
@@ -134,8 +134,8 @@ namespace ValraNex {
                     this.kd.TableText(0x69, num13, 3, this.dSet.Tables["tblTaxableInterstateSale"].Rows[k]["nNetTurnOver"].ToString());
                     num9 += Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[k]["nVatPayable"].ToString());
                     this.kd.TableText(0x69, num13, 4, this.dSet.Tables["tblTaxableInterstateSale"].Rows[k]["nVatPayable"].ToString());
-                    num6 += Convert.ToInt32(this.dSet.Tables["tblTaxableInterstateSale"].Rows[k]["nNetTurnOver"].ToString());
-                    num2 += Convert.ToInt32(this.dSet.Tables["tblTaxableInterstateSale"].Rows[k]["nVatPayable"].ToString());
+                    num6 += Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[k]["nNetTurnOver"].ToString());
+                    num2 += Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[k]["nVatPayable"].ToString());
                     num13++;
                 }
                 this.kd.TableText(0x69, num13, 3, Convert.ToString(num6));
@@ -153,10 +153,10 @@ namespace ValraNex {
                     this.kd.TableText(0x6b, num13, 3, this.dSet.Tables["tblTaxableInterstateSale"].Rows[m]["nNetTurnOver"].ToString());
                     num11 += Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[m]["nVatPayable"].ToString());
                     this.kd.TableText(0x6b, num13, 4, this.dSet.Tables["tblTaxableInterstateSale"].Rows[m]["nVatPayable"].ToString());
-                    num6 += Convert.ToInt32(this.dSet.Tables["tblTaxableInterstateSale"].Rows[m]["nNetTurnOver"].ToString());
+                    num6 += Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[m]["nNetTurnOver"].ToString());
                     num13++;
                     num15 = Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[0]["nVatPayable"].ToString());
-                    num3 += Convert.ToInt32(this.dSet.Tables["tblTaxableInterstateSale"].Rows[m]["nVatPayable"].ToString());
+                    num3 += Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[m]["nVatPayable"].ToString());
                 }
                 this.kd.TableText(0x6b, num13, 3, Convert.ToString(num6));
                 DataTable table = new DataTable();
@@ -184,7 +184,7 @@ namespace ValraNex {
                     this.kd.TableText(0x6f, num13, 3, this.dSet.Tables["tblVATTaxChallanDtl"].Rows[n]["nAmtDeposited"].ToString());
                     this.kd.TableText(0x6f, num13, 4, this.dSet.Tables["tblVATTaxChallanDtl"].Rows[n]["cDateofPayment"].ToString());
                     this.kd.TableText(0x6f, num13, 5, this.dSet.Tables["tblVATTaxChallanDtl"].Rows[n]["cNameofBranch"].ToString());
-                    num16 += Convert.ToInt32(this.dSet.Tables["tblVATTaxChallanDtl"].Rows[n]["nAmtDeposited"].ToString());
+                    num16 += Convert.ToDouble(this.dSet.Tables["tblVATTaxChallanDtl"].Rows[n]["nAmtDeposited"].ToString());
                     num13++;
                 }
                 // The deposited total goes into column 3 of the row after the last challan, which
@@ -200,7 +200,7 @@ namespace ValraNex {
                     this.kd.TableText(0x71, num13, 1, this.dSet.Tables["tblVATTaxRAODetails"].Rows[k]["cRAONo"].ToString());
                     this.kd.TableText(0x71, num13, 2, this.dSet.Tables["tblVATTaxRAODetails"].Rows[k]["nAmtAdj"].ToString());
                     this.kd.TableText(0x71, num13, 3, this.dSet.Tables["tblVATTaxRAODetails"].Rows[k]["cDateofPaymentRAO"].ToString());
-                    num12 += Convert.ToInt32(this.dSet.Tables["tblVATTaxRAODetails"].Rows[k]["nAmtAdj"].ToString());
+                    num12 += Convert.ToDouble(this.dSet.Tables["tblVATTaxRAODetails"].Rows[k]["nAmtAdj"].ToString());
                     num13++;
                 }
                 // The adjustment total goes into column 2, the amount column of this table.
@@ -238,7 +238,7 @@ namespace ValraNex {
                 int num26 = 0;
                 this.dSet.Clear();
                 set.Clear();
-                num26 = Convert.ToInt32(this.obcon.ExecuteResult("Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " "));
+                num26 = Convert.ToInt32(Program.val(this.obcon.ExecuteResult("Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " ")));
                 // The period count read back selects a base period. Below 13 it is 4, from 13 to
                 // 16 it is 13, and from 17 upward it is 17.
                 num25 = (num26 < 13) ? 4 : ((num26 < 0x11) ? 13 : 0x11);
@@ -253,7 +253,7 @@ namespace ValraNex {
                 int num28 = 0;
                 this.dSet.Clear();
                 set.Clear();
-                num28 = Convert.ToInt32(this.obcon.ExecuteResult("Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " "));
+                num28 = Convert.ToInt32(Program.val(this.obcon.ExecuteResult("Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " ")));
                 // The closing excess credit comes from a fixed period chosen by the same
                 // thresholds: 3, 16 or 18.
                 num27 = (num26 < 13) ? 3 : ((num26 < 0x11) ? 0x10 : 0x12);
@@ -462,7 +462,7 @@ namespace ValraNex {
             int num = 0;
             int num2 = 0;
             this.dSet.Clear();
-            num2 = Convert.ToInt32(this.obcon.ExecuteResult("Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " "));
+            num2 = Convert.ToInt32(Program.val(this.obcon.ExecuteResult("Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " ")));
             if ((num2 < 13) && (num2 == 4)) {
                 num = 4;
             }
