@@ -264,7 +264,7 @@ namespace ValraNex
             if (CAPTION == "January")
                 result = "01/01/" + (clsCommon.nFyear + 1) + "-31/01/" + (clsCommon.nFyear + 1);
             else if (CAPTION == "February")
-                result = "01/02/" + (clsCommon.nFyear + 1) + "-28/02/" + (clsCommon.nFyear + 1);
+                result = "01/02/" + (clsCommon.nFyear + 1) + "-" + DateTime.DaysInMonth(Convert.ToInt32(clsCommon.nFyear + 1), 2) + "/02/" + (clsCommon.nFyear + 1);
             else if (CAPTION == "March")
                 result = "01/03/" + (clsCommon.nFyear + 1) + "-31/03/" + (clsCommon.nFyear + 1); 
             else if (CAPTION == "April")
