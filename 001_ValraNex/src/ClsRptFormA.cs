@@ -137,8 +137,8 @@ namespace ValraNex {
                         if (dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cVillage"].ToString() != "") {
                             strAddBussiness = strAddBussiness + " ," + dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cVillage"].ToString();
                         }
-                        if (dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cCity"].ToString() != "") {
-                            strAddBussiness = strAddBussiness + " ," + dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cCity"].ToString();
+                        if (dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cDistrict"].ToString() != "") {
+                            strAddBussiness = strAddBussiness + " ," + dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cDistrict"].ToString();
                         }
                         if (dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cCity"].ToString() != "") {
                             strAddBussiness = strAddBussiness + " ," + dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cCity"].ToString();
@@ -174,8 +174,8 @@ namespace ValraNex {
                         if (dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cVillage"].ToString() != "") {
                             strAddBussiness = strAddBussiness + " ," + dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cVillage"].ToString();
                         }
-                        if (dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cCity"].ToString() != "") {
-                            strAddBussiness = strAddBussiness + " ," + dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cCity"].ToString();
+                        if (dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cDistrict"].ToString() != "") {
+                            strAddBussiness = strAddBussiness + " ," + dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cDistrict"].ToString();
                         }
                         if (dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cCity"].ToString() != "") {
                             strAddBussiness = strAddBussiness + " ," + dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cCity"].ToString();
@@ -210,8 +210,8 @@ namespace ValraNex {
                         if (dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cVillage"].ToString() != "") {
                             strAddBussiness = strAddBussiness + " ," + dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cVillage"].ToString();
                         }
-                        if (dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cCity"].ToString() != "") {
-                            strAddBussiness = strAddBussiness + " ," + dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cCity"].ToString();
+                        if (dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cDistrict"].ToString() != "") {
+                            strAddBussiness = strAddBussiness + " ," + dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cDistrict"].ToString();
                         }
                         if (dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cCity"].ToString() != "") {
                             strAddBussiness = strAddBussiness + " ," + dsCommon.Tables["tblGeneralInfoPlace"].Rows[i]["cCity"].ToString();
