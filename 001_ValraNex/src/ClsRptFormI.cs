@@ -141,9 +141,9 @@ namespace ValraNex
                         {
                             strAddr = strAddr + " ," + dtCommon1.Tables["tblGeneralInfoPlace"].Rows[i]["cCity"].ToString();
                         }
-                        if (dtCommon1.Tables["tblGeneralInfoPlace"].Rows[i]["cCity"].ToString() != "")
+                        if (dtCommon1.Tables["tblGeneralInfoPlace"].Rows[i]["cDistrict"].ToString() != "")
                         {
-                            strAddr = strAddr + " ," + dtCommon1.Tables["tblGeneralInfoPlace"].Rows[i]["cCity"].ToString();
+                            strAddr = strAddr + " ," + dtCommon1.Tables["tblGeneralInfoPlace"].Rows[i]["cDistrict"].ToString();
                         }
                         if (dtCommon1.Tables["tblGeneralInfoPlace"].Rows[i]["cPIN"].ToString() != "")
                         {
