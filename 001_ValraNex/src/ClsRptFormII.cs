@@ -138,7 +138,7 @@ namespace ValraNex
                             kd.TableText(102, J, 1, FS.Tables["TblRegFormSubEmployee"].Rows[K]["cEmplName"].ToString());
                             kd.TableText(102, J, 2, Convert.ToString(FS.Tables["TblRegFormSubEmployee"].Rows[K]["cAddress"].ToString() ?? ""));
                             kd.TableText(102, J, 3, Convert.ToString(Program.val(FS.Tables["TblRegFormSubEmployee"].Rows[K]["nWages"].ToString() ?? "")));
-                            nEmpWages = nEmpWages + Convert.ToInt32(FS.Tables["TblRegFormSubEmployee"].Rows[K]["nWages"].ToString());
+                            nEmpWages = nEmpWages + Convert.ToDouble(Program.val(FS.Tables["TblRegFormSubEmployee"].Rows[K]["nWages"].ToString() ?? ""));
                             J = J + 1;
                         }
                     }
