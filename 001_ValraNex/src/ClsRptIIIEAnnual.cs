@@ -577,9 +577,8 @@ namespace ValraNex
 						KD.TableText(122, i1, 1, DT.Rows[MyCnt]["cRAONo"].ToString());
 						KD.TableText(122, i1, 2, clsCommon.NilReturn(DT.Rows[MyCnt]["nAmtAdj"].ToString()));
 						KD.TableText(122, i1, 3, DT.Rows[MyCnt]["cDateofPaymentRAO"].ToString());
-						// RAO amounts are summed as whole numbers, so a fractional nAmtAdj makes
-						// Convert.ToInt32 throw a FormatException.
-						dtclRao = dtclRao + Convert.ToInt32(DT.Rows[MyCnt]["nAmtAdj"].ToString());
+						// RAO amounts are summed with their fractional parts.
+						dtclRao = dtclRao + Convert.ToDouble(DT.Rows[MyCnt]["nAmtAdj"].ToString());
 						i1 = i1 + 1;
 					}
 					KD.TableText(122, i1, 1, "Total");
