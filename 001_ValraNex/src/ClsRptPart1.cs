@@ -211,7 +211,7 @@ namespace ValraNex
                 }
 
             dSet.Clear();
-                this.dSet.Merge(this.obcon.setDataSet("Select * from tblAuditCertification where ncodeNo= " + clsCommon.vCodeNo, "tblAuditCertification"));
+                this.dSet.Merge(this.obcon.setDataSet("Select * from tblAuditCertification where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear, "tblAuditCertification"));
 
                 if (this.dSet.Tables["tblAuditCertification"].Rows.Count > 0)
                 {
