@@ -68,7 +68,7 @@ namespace ValraNex
             {
                 // Unit i is written to row 7 + i of table 100, columns 2 and 3. This only covers
                 // indexes 0 to 2, so any fourth unit is not printed.
-                for (int i = 0; i < 3; i++)
+                for (int i = 0; i < 3 && i < dSet.Tables["tblAuditGenInfoUnits"].Rows.Count; i++)
                 {
                     if (i == 0)
                     {
