@@ -60,22 +60,22 @@ namespace ValraNex
                     oDataSet.Clear();
                     if (vRetType == "List Of Pending Return")
                     {
-                        // A client counts as pending only if tblReturnMIS has no row at all for
-                        // this return type. Period and year are not checked here.
-                        oDataSet.Merge(oDBConnection.setDataSet("Select * from tblClientMaster  where  nCodeno= "+ odataset4.Tables["tblReturnTaxPeriod"].Rows[i]["nCodeno"]+ " and  nCodeno not in (Select nCodeNo from tblReturnMIS where nReturnID = "+ ReturnType+" ) " + wp + " ", "tblClientMaster")); 
+                        // A client counts as pending only if tblReturnMIS has no row for this
+                        // return type in the chosen period and year.
+                        oDataSet.Merge(oDBConnection.setDataSet("Select * from tblClientMaster  where  nCodeno= "+ odataset4.Tables["tblReturnTaxPeriod"].Rows[i]["nCodeno"]+ " and  nCodeno not in (Select nCodeNo from tblReturnMIS where nReturnID = "+ ReturnType+" and nFinYear =" + clsCommon.nFyear + " and nPeriod =" + nPeriodval + " ) " + wp + " ", "tblClientMaster")); 
 
                     }
                     else if (vRetType == "List Of Filled Returns")
                     {
-                        oDataSet.Merge(oDBConnection.setDataSet("Select * from tblClientMaster as a ,tblReturnMIS as b where a.nCodeno= "+ odataset4.Tables["tblReturnTaxPeriod"].Rows[i]["nCodeno"] +" and  a.nCodeno in (Select nCodeNo from tblReturnMIS where nReturnID = "+ReturnType+" ) "+wp,"tblClientMaster"));
+                        oDataSet.Merge(oDBConnection.setDataSet("Select * from tblClientMaster as a ,tblReturnMIS as b where a.nCodeno= "+ odataset4.Tables["tblReturnTaxPeriod"].Rows[i]["nCodeno"] +" and  a.nCodeno in (Select nCodeNo from tblReturnMIS where nReturnID = "+ReturnType+" and nFinYear =" + clsCommon.nFyear + " and nPeriod =" + nPeriodval + " ) "+wp,"tblClientMaster"));
                     }
                     else if (vRetType == "Challan Deposit")
                     {
-                        oDataSet.Merge(oDBConnection.setDataSet("Select * from tblClientMaster as a ,tblReturnMIS as b where a.nCodeno= " + odataset4.Tables["tblReturnTaxPeriod"].Rows[i]["nCodeno"] + " and  a.nCodeno in (Select nCodeNo from tblReturnMIS Where nReturnID = "+ ReturnType + "  and nChDeposit= 1 ) " + wp, "tblClientMaster"));
+                        oDataSet.Merge(oDBConnection.setDataSet("Select * from tblClientMaster as a ,tblReturnMIS as b where a.nCodeno= " + odataset4.Tables["tblReturnTaxPeriod"].Rows[i]["nCodeno"] + " and  a.nCodeno in (Select nCodeNo from tblReturnMIS Where nReturnID = "+ ReturnType + "  and nChDeposit= 1 and nFinYear =" + clsCommon.nFyear + " and nPeriod =" + nPeriodval + " ) " + wp, "tblClientMaster"));
                     }
                     else if (vRetType == "Challan Not Deposit")
                     {
-                        oDataSet.Merge(oDBConnection.setDataSet("Select * from tblClientMaster as a ,tblReturnMIS as b where a.nCodeno= "+ odataset4.Tables["tblReturnTaxPeriod"].Rows[i]["nCodeno"] +" and  a.nCodeno in (Select nCodeNo from tblReturnMIS Where  nReturnID = "+ ReturnType + "  and nChDeposit= 0) " + wp, "tblClientMaster"));
+                        oDataSet.Merge(oDBConnection.setDataSet("Select * from tblClientMaster as a ,tblReturnMIS as b where a.nCodeno= "+ odataset4.Tables["tblReturnTaxPeriod"].Rows[i]["nCodeno"] +" and  a.nCodeno in (Select nCodeNo from tblReturnMIS Where  nReturnID = "+ ReturnType + "  and nChDeposit= 0 and nFinYear =" + clsCommon.nFyear + " and nPeriod =" + nPeriodval + ") " + wp, "tblClientMaster"));
                     }
 
                     if (oDataSet.Tables["tblClientMaster"].Rows.Count > 0)
