@@ -336,16 +336,16 @@ using System.Windows.Forms;
             }
 
 
-            // Table 118's last row becomes table 116's rows 1 to Count-1 plus table 118's rows 1
-            // to Count-1. The row range is taken from table 116's row count for both tables, so
-            // the two tables must have the same number of rows.
+            // Table 118's last row becomes table 116's rows 1 to Count-1 plus table 118's rows up
+            // to its subtotal row, which is Count-2. Its own last-but-one total is not counted
+            // twice here.
             if (vTblID == 118)
             {
-                kd.TableText(118, kd.ctl.Tables.GetItem(118).Rows.Count, 3, Convert.ToString(this.GetKDValues(1, kd.ctl.Tables.GetItem(116).Rows.Count - 1, 116, 3, kd) + this.GetKDValues(1, kd.ctl.Tables.GetItem(116).Rows.Count - 1, 118, 3, kd)));
-                kd.TableText(118, kd.ctl.Tables.GetItem(118).Rows.Count, 4, Convert.ToString(this.GetKDValues(1, kd.ctl.Tables.GetItem(116).Rows.Count - 1, 116, 4, kd) + this.GetKDValues(1, kd.ctl.Tables.GetItem(116).Rows.Count - 1, 118, 4, kd)));
-                kd.TableText(118, kd.ctl.Tables.GetItem(118).Rows.Count, 5, Convert.ToString(this.GetKDValues(1, kd.ctl.Tables.GetItem(116).Rows.Count - 1, 116, 5, kd) + this.GetKDValues(1, kd.ctl.Tables.GetItem(116).Rows.Count - 1, 118, 5, kd)));
-                kd.TableText(118, kd.ctl.Tables.GetItem(118).Rows.Count, 6, Convert.ToString(this.GetKDValues(1, kd.ctl.Tables.GetItem(116).Rows.Count - 1, 116, 6, kd) + this.GetKDValues(1, kd.ctl.Tables.GetItem(116).Rows.Count - 1, 118, 6, kd)));
-                kd.TableText(118, kd.ctl.Tables.GetItem(118).Rows.Count, 7, Convert.ToString(this.GetKDValues(1, kd.ctl.Tables.GetItem(116).Rows.Count - 1, 116, 7, kd) + this.GetKDValues(1, kd.ctl.Tables.GetItem(116).Rows.Count - 1, 118, 7, kd)));
+                kd.TableText(118, kd.ctl.Tables.GetItem(118).Rows.Count, 3, Convert.ToString(this.GetKDValues(1, kd.ctl.Tables.GetItem(116).Rows.Count - 1, 116, 3, kd) + this.GetKDValues(1, kd.ctl.Tables.GetItem(118).Rows.Count - 2, 118, 3, kd)));
+                kd.TableText(118, kd.ctl.Tables.GetItem(118).Rows.Count, 4, Convert.ToString(this.GetKDValues(1, kd.ctl.Tables.GetItem(116).Rows.Count - 1, 116, 4, kd) + this.GetKDValues(1, kd.ctl.Tables.GetItem(118).Rows.Count - 2, 118, 4, kd)));
+                kd.TableText(118, kd.ctl.Tables.GetItem(118).Rows.Count, 5, Convert.ToString(this.GetKDValues(1, kd.ctl.Tables.GetItem(116).Rows.Count - 1, 116, 5, kd) + this.GetKDValues(1, kd.ctl.Tables.GetItem(118).Rows.Count - 2, 118, 5, kd)));
+                kd.TableText(118, kd.ctl.Tables.GetItem(118).Rows.Count, 6, Convert.ToString(this.GetKDValues(1, kd.ctl.Tables.GetItem(116).Rows.Count - 1, 116, 6, kd) + this.GetKDValues(1, kd.ctl.Tables.GetItem(118).Rows.Count - 2, 118, 6, kd)));
+                kd.TableText(118, kd.ctl.Tables.GetItem(118).Rows.Count, 7, Convert.ToString(this.GetKDValues(1, kd.ctl.Tables.GetItem(116).Rows.Count - 1, 116, 7, kd) + this.GetKDValues(1, kd.ctl.Tables.GetItem(118).Rows.Count - 2, 118, 7, kd)));
             }
 
             // Table 125's last row is table 123's rows plus table 125's rows up to its subtotal
