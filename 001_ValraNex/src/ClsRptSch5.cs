@@ -92,10 +92,8 @@ namespace ValraNex
             printtbldatasub(10, 117, 3, GrdType);
             printtbldatasub(11, 117, 4, GrdType);
             printtbldatasub(12, 117, 5, GrdType);
-            // Source rows 16 and then 12 both target report row 6; the second call only overwrites
-            // when source row 12 exists, so row 6 can show either.
+            // Source row 16 targets report row 6.
             printtbldatasub(16, 117, 6, GrdType);
-            printtbldatasub(12, 117, 6, GrdType);
             printtbldatasub(17, 117, 7, GrdType);
             printtbldatasub(13, 117, 8, GrdType);
             printtbldatasub(18, 117, 9, GrdType);
@@ -235,12 +233,12 @@ namespace ValraNex
             PrintSubTableRatePayData(GrdType, 16, 19);
             PrintSubTableRatePayData(GrdType, 17, 20);
             PrintSubTableRatePayData(GrdType, 18, 21);
-            // Row 22 sums rows 4 to 23 for each amount column.
-            kd.TableText(102, 22, 4, kd.GetSum(102, 4, 4, 23).ToString());
-            kd.TableText(102, 22, 5, kd.GetSum(102, 5, 4, 23).ToString());
-            kd.TableText(102, 22, 6, kd.GetSum(102, 6, 4, 23).ToString());
-            kd.TableText(102, 22, 7, kd.GetSum(102, 7, 4, 23).ToString());
-            kd.TableText(102, 22, 8, kd.GetSum(102, 8, 4, 23).ToString());
+            // Row 24 sums rows 4 to 23 for each amount column.
+            kd.TableText(102, 24, 4, kd.GetSum(102, 4, 4, 23).ToString());
+            kd.TableText(102, 24, 5, kd.GetSum(102, 5, 4, 23).ToString());
+            kd.TableText(102, 24, 6, kd.GetSum(102, 6, 4, 23).ToString());
+            kd.TableText(102, 24, 7, kd.GetSum(102, 7, 4, 23).ToString());
+            kd.TableText(102, 24, 8, kd.GetSum(102, 8, 4, 23).ToString());
             PrintSubTableRatePayData(GrdType, 22, 25);
             PrintSubTableRatePayData(GrdType, 23, 26);
             PrintSubTableRatePayData(GrdType, 25, 27);
