@@ -65,7 +65,7 @@ namespace ValraNex
           
             // Rows are created up front so that rows can be filled by index. The running counter i
             // walks them in display order.
-            dataGridView1.Rows.Add(26);
+            dataGridView1.Rows.Add(27);
 
             int i = 0;
             dataGridView1.Rows[i].Cells[0].Value = "a)";
