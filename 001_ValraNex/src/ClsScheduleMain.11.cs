@@ -48,9 +48,8 @@ namespace ValraNex
             dgvtbID.Visible = false;
             dataGridView1.Columns.Add(dgvtbID);
 
-            // Only 24 rows are added, but the labels below fill indices 0 to 24. Index 24 exists
-            // only while the grid keeps its new-row placeholder (AllowUserToAddRows).
-            dataGridView1.Rows.Add(24);
+            // The labels below fill indices 0 to 24, so 25 rows are added.
+            dataGridView1.Rows.Add(25);
             // Each label line post-increments intRow, so the row order below is the layout.
             // Inserting a row shifts every hard-coded index used for bold and read-only rows.
             int intRow = 0;
@@ -228,9 +227,8 @@ namespace ValraNex
             dgvtbID.Visible = false;
             dataGridView1.Columns.Add(dgvtbID);
 
-            // Only 15 rows are added, but the labels fill indices 0 to 15. Index 15 relies on the
-            // new-row placeholder being present.
-            dataGridView1.Rows.Add(15);
+            // The labels fill indices 0 to 15, so 16 rows are added.
+            dataGridView1.Rows.Add(16);
 
             int intRow = 0;
 
@@ -337,11 +335,13 @@ namespace ValraNex
 
 
             // Positional indices into the 16-row layout above. Row 1 is locked because it holds
-            // the prefilled total.
+            // the prefilled total; 0 and 7 are the headings 7 and 8; 12, d(ii), takes its amount
+            // from the details link.
             GrdFontBold(dataGridView1, 0);
             GrdFontBold(dataGridView1, 3);
             GrdFontBold(dataGridView1, 6);
 
+            GrdFontBold(dataGridView1, 7);
             GrdFontBold(dataGridView1, 12);
             GrdFontBold(dataGridView1, 13);
             GrdFontBold(dataGridView1, 14);
@@ -350,6 +350,7 @@ namespace ValraNex
             GrdReadOnlyRow(dataGridView1, 1, true);
             GrdReadOnlyRow(dataGridView1, 3, true);
             GrdReadOnlyRow(dataGridView1, 6, true);
+            GrdReadOnlyRow(dataGridView1, 7, true);
             GrdReadOnlyRow(dataGridView1, 12, true);
             GrdReadOnlyRow(dataGridView1, 13, true);
             GrdReadOnlyRow(dataGridView1, 14, true);
