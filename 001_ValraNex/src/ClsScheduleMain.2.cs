@@ -318,7 +318,7 @@ namespace ValraNex
 
             // Twenty lines follow row 0. The hidden-row and read-only indices below count on this
             // order.
-            dataGridView1.Rows.Add(20);
+            dataGridView1.Rows.Add(21);
 
             int i = 1;
             dataGridView1.Rows[0].Cells[0].Value = "(1)";
@@ -422,9 +422,11 @@ namespace ValraNex
             GrdAlignmentCol(dataGridView1, 3, DataGridViewContentAlignment.MiddleRight);
             GrdAlignmentCol(dataGridView1, 4, DataGridViewContentAlignment.MiddleRight);
             GrdAlignment(dataGridView1, 0, DataGridViewContentAlignment.MiddleCenter);
-            // Row 3 is the "c)" balance, bold and read-only. Row 18 is also bold and read-only.
+            // Row 3 is the "c)" balance, bold and read-only. Row 18, line "k", is also bold and
+            // read-only: its amount comes from the details link. Row 19, the "l" balance, is bold.
             GrdFontBold(dataGridView1, 3);
             GrdFontBold(dataGridView1, 18);
+            GrdFontBold(dataGridView1, 19);
             GrdReadOnlyRow(dataGridView1, 19, true);
             GrdReadOnlyRow(dataGridView1, 20, true);
             GrdReadOnlyRow(dataGridView1, 0, true);
