@@ -251,7 +251,7 @@ namespace ValraNex
 
             // Row 0 is the caption row and the labels fill rows 1 to 18, so the row-index calls
             // below reach up to 18.
-            dataGridView1.Rows.Add(18);
+            dataGridView1.Rows.Add(19);
             int nRow = 1;
             
             dataGridView1.Rows[0].Cells[0].Value = "(1)";
