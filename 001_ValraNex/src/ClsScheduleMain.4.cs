@@ -140,7 +140,7 @@ namespace ValraNex
 
             // Row 0 holds the column numbers and rows 1 to 15 hold items a) to o), so the code
             // below writes up to index 15.
-            dataGridView1.Rows.Add(15);
+            dataGridView1.Rows.Add(16);
             int i = 1;
             dataGridView1.Rows[0].Cells[0].Value = "(1)";
             dataGridView1.Rows[0].Cells[1].Value = "(2)";
