@@ -269,8 +269,9 @@ namespace ValraNex
             GrdFontBold(dataGridView1, 17);
 
 
-            // Row numbers refer to grid positions. 2 and 4 are the pre-filled 13A(b) and 13A(d), 9
-            // is the pre-filled 13B(a), and 18 to 21 are the 13C rows.
+            // Row numbers refer to grid positions. 2 and 4 are the pre-filled 13A(b) and 13A(d), 6
+            // is 13A(f), filled from its details link, 9 is the pre-filled 13B(a), and 18 to 21 are
+            // the 13C rows.
             GrdReadOnlyRow(dataGridView1, 0, true);
             GrdReadOnlyRow(dataGridView1, 2, true);
             GrdReadOnlyRow(dataGridView1, 4, true);
@@ -448,8 +449,9 @@ namespace ValraNex
 
             GrdFontBold(dataGridView1, 0);
 
-            // Row indexes count the numbering row 0. So 3 is c), 5 is e), 9 is i) and 25 is s),
-            // one more than their position among the lettered lines.
+            // Row indexes count the numbering row 0. So 3 is c), 5 is e), 9 is i), 25 is r) and
+            // 26 is s), one more than their position among the lettered lines. r) takes its
+            // amount from the details link.
             GrdReadOnlyRow(dataGridView1, 0, true);
             GrdReadOnlyRow(dataGridView1, 3, true);
             GrdReadOnlyRow(dataGridView1, 5, true);
