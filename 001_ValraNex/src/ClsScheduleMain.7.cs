@@ -51,7 +51,7 @@ namespace ValraNex
             dataGridView1.Columns.Add(Column7);
             // Row 0 holds the column numbering "(1)".."(5)" and not data, so filling starts at i =
             // 1.
-            dataGridView1.Rows.Add(24);
+            dataGridView1.Rows.Add(25);
             
             int i = 1;
             dataGridView1.Rows[0].Cells[0].Value = "(1)";
