@@ -49,7 +49,7 @@ namespace ValraNex
             dataGridView1.Columns.Add(TxtColumn21);
 
             //-----------------------
-            dataGridView1.Rows.Add(25);
+            dataGridView1.Rows.Add(26);
 
             // Each entry sets the serial number and key on row r, then writes the particulars
             // through r++. That last write moves r on to the next row, so the key and the text of
@@ -338,7 +338,7 @@ namespace ValraNex
             dataGridView1.Columns.Add(TxtColumn21);
 
             //-----------------------
-            dataGridView1.Rows.Add(6);
+            dataGridView1.Rows.Add(7);
 
             // Row 0 is kept for the printed column numbers (1) to (5), so particulars start at row
             // 1 and r starts at 1.
