@@ -65,14 +65,14 @@ namespace ValraNex
             if (dtCer.Rows.Count > 0)
             {
                 sUid = dtCer.Rows[0]["nAuditorID"]+"";
-                // The firm name and the first member found come from nFirmID. sUid is read but not
-                // used below.
+                // The firm name comes from nFirmID; the member is the certifying auditor (sUid)
+                // within that firm.
                 dtCon = Con.Execute("Select * from tblConsultant where nID=" + dtCer.Rows[0]["nFirmID"], "CONS");
                 if (dtCon.Rows.Count > 0)
                 {
                     KD.SetFieldText(106, dtCon.Rows[0]["cFirmName"].ToString());
                 }
-                dtc = Con.Execute("Select ncid,cName,cMemberNo,cStatus  from tblConsultantMember where   nCID =" + dtCer.Rows[0]["nFirmID"], "CMEM");
+                dtc = Con.Execute("Select ncid,cName,cMemberNo,cStatus  from tblConsultantMember where   nCID =" + dtCer.Rows[0]["nFirmID"] + (sUid != "" ? " and nID=" + sUid : ""), "CMEM");
                 if (dtc.Rows.Count > 0)
                 {
                     KD.SetFieldText(107, dtc.Rows[0]["cName"].ToString());
