@@ -333,7 +333,7 @@ namespace ValraNex
                 // Cleared between the three queries as well. They load different table names, but
                 // the reused DataSet would otherwise keep growing with every period's rows.
                 ds.Clear();
-                ds.Merge(obConnection.setDataSet("SELECT IIF(ISNULL(SUM(nTax)),0,SUM(nTax))  from tblSaleoutputDetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + "and nReturnID=" + obCommon.FetchMaxReturnID(vPeriod) + " and nPeriod =" + vPeriod + " ", "tblSaleoutputDetails"));
+                ds.Merge(obConnection.setDataSet("SELECT IIF(ISNULL(SUM(nTax)),0,SUM(nTax))  from tblSaleoutputDetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nReturnID=" + obCommon.FetchMaxReturnID(vPeriod) + " and nPeriod =" + vPeriod + " ", "tblSaleoutputDetails"));
 
                 if (ds.Tables["tblSaleoutputDetails"].Rows.Count > 0)
                 {
@@ -384,7 +384,7 @@ namespace ValraNex
 
                 }
                 ds.Clear();
-                ds.Merge(obConnection.setDataSet("SELECT IIF(ISNULL(SUM(nTaxAmount)),0,SUM(nTaxAmount))  from tblOnGoingDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + "and nReturnID=" + obCommon.FetchMaxReturnID(vPeriod) + " and nPeriod =" + vPeriod + " ", "tblOnGoingDtl"));
+                ds.Merge(obConnection.setDataSet("SELECT IIF(ISNULL(SUM(nTaxAmount)),0,SUM(nTaxAmount))  from tblOnGoingDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nReturnID=" + obCommon.FetchMaxReturnID(vPeriod) + " and nPeriod =" + vPeriod + " ", "tblOnGoingDtl"));
 
                 if (ds.Tables["tblOnGoingDtl"].Rows.Count > 0)
                 {
