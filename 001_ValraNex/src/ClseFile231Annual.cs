@@ -24,6 +24,8 @@ namespace ValraNex
             // The form fields are all on the second worksheet of the template.
             objWS = (Microsoft.Office.Interop.Excel.Worksheet)objWB.Worksheets[2];
             objExcel.Visible = false;
+            try
+            {
             dsData.Merge(dbCon.setDataSet("Select * from tblClientMaster where ncodeNo= " + clsCommon.vCodeNo, "tblClientMaster"));
 
             if (dsData.Tables["tblClientMaster"].Rows.Count > 0)
@@ -492,6 +494,18 @@ namespace ValraNex
             // Starting the file name opens it with whatever program is associated with the
             // extension.
             pro.Start();
+            }
+            finally
+            {
+                if (objWB != null)
+                {
+                    objWB.Close(false, Type.Missing, Type.Missing);
+                }
+                if (objExcel != null)
+                {
+                    objExcel.Quit();
+                }
+            }
         }
     }
 }
