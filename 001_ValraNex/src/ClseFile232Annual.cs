@@ -217,7 +217,12 @@ namespace ValraNex
                 // When the year has no periods, the method returns here, before any file is saved
                 // or opened.
                 if (vqurreturn == "")
+                {
+                    oxw.Close(false, System.Type.Missing, System.Type.Missing);
+                    ox.Workbooks.Close();
+                    ox.Quit();
                     return;
+                }
                 // The outer parentheses keep the OR list together when it is appended after other
                 // conditions with "and".
                 vqurreturn = "(" + vqurreturn + ")";
