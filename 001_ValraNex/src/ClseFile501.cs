@@ -28,10 +28,14 @@ namespace ValraNex
         public void EFile501(string cSavePath, ToolStripStatusLabel obj)
         {
             // Progress is stopped before the macro runs, so any dialog the macro shows is not
-            // covered by the progress display. A failure anywhere before that point leaves the
-            // progress running and Excel open.
+            // covered by the progress display. A failure anywhere stops the progress and closes
+            // Excel before the error is passed on.
             clsProgress.startProgress();
-
+            bool progressRunning = true;
+            Microsoft.Office.Interop.Excel.Application xlapp = null;
+            Microsoft.Office.Interop.Excel.Workbook xBook = null;
+            try
+            {
             string _Str = obj.Text;
 
             obj.Text = "File Opening...";
@@ -40,10 +44,10 @@ namespace ValraNex
             clsDBConnection obcon = new clsDBConnection();
 
             //Create New Workbook
-            Microsoft.Office.Interop.Excel.Application xlapp = new Microsoft.Office.Interop.Excel.ApplicationClass();
+            xlapp = new Microsoft.Office.Interop.Excel.ApplicationClass();
             // Workbooks.Add with a path opens a new, unsaved workbook based on that file as a
             // template. The template file is not edited in place here.
-            Microsoft.Office.Interop.Excel.Workbook xBook = xlapp.Workbooks.Add(cSavePath);
+            xBook = xlapp.Workbooks.Add(cSavePath);
 
             // Each status text names the step before the one that runs next. For example,
             // "Creating Annexure A..." shows while Annexure B is being filled.
@@ -71,6 +75,7 @@ namespace ValraNex
             Program.MdiObj.Refresh();
 
             clsProgress.stopProgress();
+            progressRunning = false;
 
             // Runs the workbook's own macro after every sheet is filled, so it sees the data
             // written above. The 30 Missing.Value arguments fill the optional argument slots of
@@ -88,6 +93,17 @@ namespace ValraNex
             xlapp = null;
 
             obj.Text = _Str;
+            }
+            catch
+            {
+                if (progressRunning)
+                    clsProgress.stopProgress();
+                if (xBook != null)
+                    xBook.Close(false, Type.Missing, Type.Missing);
+                if (xlapp != null)
+                    xlapp.Quit();
+                throw;
+            }
         }
 
         public void EFile501Form501(Microsoft.Office.Interop.Excel.Workbook xBook, clsDBConnection obcon)
