@@ -29,7 +29,7 @@ namespace ValraNex
 
             // Groups are ordered by dealer type, then by the largest gross amount first, and are
             // written in that order.
-            sSql = "select cDealerName,cTinNo,cDealerType,cFormIssued,cDCNo,sum(cGrossAmt) as `cGrossAmt`,sum(cAmtW) as `cAmtW` from tblAnnexures where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableId = 'DOPNEW' Group by cDealerName,cTinNo,cDealerType,cFormIssued,cDCNo,cGrossAmt  Order by cDealerType Asc,cGrossAmt Desc";
+            sSql = "select cDealerName,cTinNo,cDealerType,cFormIssued,cDCNo,sum(cGrossAmt) as `cGrossAmt`,sum(cAmtW) as `cAmtW` from tblAnnexures where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableId = 'DOPNEW' Group by cDealerName,cTinNo,cDealerType,cFormIssued,cDCNo  Order by cDealerType Asc,sum(cGrossAmt) Desc";
             dtbl = obcon.setDataSet(sSql, "DATA");
             // At most 1000 dealers are written, in rows 7..1006. The inner check repeats the loop
             // bound.
@@ -127,7 +127,7 @@ namespace ValraNex
             dtbl = obcon.setDataSet("Select * from tblClientMaster where ncodeNo= " + clsCommon.vCodeNo + "", "tblClientMaster");
             if (dtbl.Rows.Count == 0) return;
 
-            sSql = "select cTINCustSupp,sum(nTaxAmount) as nTaxAmount,sum(nOutputAmount) as nOutputAmount from tblForm801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableId = 'TreeNodePart1AnnexJSch1' or cTableId = 'TreeNodePart1AnnexJSch2' or cTableId = 'TreeNodePart1AnnexJSch3' or cTableId ='TreeNodePart1AnnexJSch6') and cTINCustSupp <> '' group by cTINCustSupp,nOutputAmount Order by  nOutputAmount Desc";
+            sSql = "select cTINCustSupp,sum(nTaxAmount) as nTaxAmount,sum(nOutputAmount) as nOutputAmount from tblForm801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableId = 'TreeNodePart1AnnexJSch1' or cTableId = 'TreeNodePart1AnnexJSch2' or cTableId = 'TreeNodePart1AnnexJSch3' or cTableId ='TreeNodePart1AnnexJSch6') and cTINCustSupp <> '' group by cTINCustSupp Order by  sum(nOutputAmount) Desc";
             dtbl = obcon.setDataSet(sSql, "DATA");
             // Limiting to 999 keeps the listed rows within 8..1006, above the blank-TIN total in
             // row 1008.
@@ -187,7 +187,7 @@ namespace ValraNex
 
             // The list is ordered by output amount, largest first, and capped at 999 rows, in rows
             // 8..1006.
-            sSql = "select cTINCustSupp,sum(nTaxAmount) as nTaxAmount,sum(nOutputAmount) as nOutputAmount from tblForm801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableId = 'TreeNodePart2AnnexJSch1' or cTableId = 'TreeNodePart2AnnexJSch2' or cTableId = 'TreeNodePart2AnnexJSch3' or cTableId ='TreeNodePart2AnnexJSch6')  and cTINCustSupp <> ''  group by cTINCustSupp,nOutputAmount Order by  nOutputAmount Desc ";
+            sSql = "select cTINCustSupp,sum(nTaxAmount) as nTaxAmount,sum(nOutputAmount) as nOutputAmount from tblForm801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableId = 'TreeNodePart2AnnexJSch1' or cTableId = 'TreeNodePart2AnnexJSch2' or cTableId = 'TreeNodePart2AnnexJSch3' or cTableId ='TreeNodePart2AnnexJSch6')  and cTINCustSupp <> ''  group by cTINCustSupp Order by  sum(nOutputAmount) Desc ";
             dtbl = obcon.setDataSet(sSql, "DATA");
             for (int i = 0; i < dtbl.Rows.Count && i < 999; i++)
             {
@@ -240,7 +240,7 @@ namespace ValraNex
             dtbl = obcon.setDataSet("Select * from tblClientMaster where ncodeNo= " + clsCommon.vCodeNo + "", "tblClientMaster");
             if (dtbl.Rows.Count == 0) return;
 
-            sSql = "select cTINCustSupp,sum(nTaxAmount) as nTaxAmount,sum(nOutputAmount) as nOutputAmount from tblForm801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableId = 'TreeNodePart3AnnexJSch1' or cTableId = 'TreeNodePart3AnnexJSch2' or cTableId = 'TreeNodePart3AnnexJSch3' or cTableId ='TreeNodePart3AnnexJSch6') and cTINCustSupp <> ''   group by cTINCustSupp,nOutputAmount Order by  nOutputAmount Desc";
+            sSql = "select cTINCustSupp,sum(nTaxAmount) as nTaxAmount,sum(nOutputAmount) as nOutputAmount from tblForm801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableId = 'TreeNodePart3AnnexJSch1' or cTableId = 'TreeNodePart3AnnexJSch2' or cTableId = 'TreeNodePart3AnnexJSch3' or cTableId ='TreeNodePart3AnnexJSch6') and cTINCustSupp <> ''   group by cTINCustSupp Order by  sum(nOutputAmount) Desc";
             dtbl = obcon.setDataSet(sSql, "DATA");
             // Up to 499 rows fill rows 8..506. The blank-TIN total goes to row 508 and other
             // turnover to row 509.
@@ -282,7 +282,7 @@ namespace ValraNex
             dtbl = obcon.setDataSet("Select * from tblClientMaster where ncodeNo= " + clsCommon.vCodeNo + "", "tblClientMaster");
             if (dtbl.Rows.Count == 0) return;
 
-            sSql = "select cTINCustSupp,sum(nTaxAmount) as nTaxAmount,sum(nOutputAmount) as nOutputAmount from tblForm801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableId = 'TreeNodePart4AnnexJSch1' or cTableId = 'TreeNodePart4AnnexJSch2' or cTableId = 'TreeNodePart4AnnexJSch3' or cTableId ='TreeNodePart4AnnexJSch6') and cTINCustSupp <>''  group by cTINCustSupp,nOutputAmount Order by  nOutputAmount Desc";
+            sSql = "select cTINCustSupp,sum(nTaxAmount) as nTaxAmount,sum(nOutputAmount) as nOutputAmount from tblForm801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableId = 'TreeNodePart4AnnexJSch1' or cTableId = 'TreeNodePart4AnnexJSch2' or cTableId = 'TreeNodePart4AnnexJSch3' or cTableId ='TreeNodePart4AnnexJSch6') and cTINCustSupp <>''  group by cTINCustSupp Order by  sum(nOutputAmount) Desc";
             dtbl = obcon.setDataSet(sSql, "DATA");
             // This sheet's list starts one row lower, at 9. Up to 499 rows fill rows 9..507, with
             // the totals in rows 509 and 510.
@@ -327,7 +327,7 @@ namespace ValraNex
             // They are listed one per record, without grouping.
             sSql = "Select * from tblForm801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and (cTableId = 'TreeNodePart5AnnexJSch1' or cTableId = 'TreeNodePart5AnnexJSch2' or cTableId = 'TreeNodePart5AnnexJSch3' or cTableId ='TreeNodePart5AnnexJSch6') Order by  nGrandAmount Desc ";
             dtbl = obcon.setDataSet(sSql, "DATA");
-            for (int i = 0; i < dtbl.Rows.Count && i < 200; i++)
+            for (int i = 0; i < dtbl.Rows.Count; i++)
             {
                 if (i < 199)
                 {
@@ -341,8 +341,8 @@ namespace ValraNex
                 }
                 else
                 {
-                    // Only the row at index 199 reaches this branch, because the loop stops at
-                    // 200. Its nGrandAmount is added to the total instead of being listed. With
+                    // Rows from index 199 on reach this branch. Their nGrandAmount is added to
+                    // the total instead of being listed. With
                     // 199 rows or fewer, the total written below is 0.
                     TotGrossAmt = TotGrossAmt + Program.val(dtbl.Rows[i]["nGrandAmount"] + "");
 
@@ -370,7 +370,7 @@ namespace ValraNex
             // This uses the same filters as J5, restricted to the Part6 schedules.
             sSql = "Select * from tblForm801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and (cTableId = 'TreeNodePart6AnnexJSch1' or cTableId = 'TreeNodePart6AnnexJSch2' or cTableId = 'TreeNodePart6AnnexJSch3' or cTableId ='TreeNodePart6AnnexJSch6') Order by  nGrandAmount Desc ";
             dtbl = obcon.setDataSet(sSql, "DATA");
-            for (int i = 0; i < dtbl.Rows.Count && i < 1000; i++)
+            for (int i = 0; i < dtbl.Rows.Count; i++)
             {
                 if (i < 999)
                 {
@@ -383,7 +383,7 @@ namespace ValraNex
                 }
                 else
                 {
-                    // The loop stops at 1000, so only the row at index 999 is summed here rather
+                    // Rows from index 999 on are summed here rather
                     // than listed.
                     TotGrossAmt = TotGrossAmt + Program.val(dtbl.Rows[i]["nGrandAmount"] + "");
 
