@@ -450,12 +450,11 @@ namespace ValraNex
 
                 // Row 73 can only come from cRowID 13 of the purchase table, whose row survives
                 // the default branch. The label is set only when both amounts are above zero.
-                // Convert.ToInt16 throws OverflowException when either amount lies outside -32768
-                // to 32767.
+                // Both amounts are compared at their full size.
                 if (i16cRow == 73)
                 {
 
-                    if (System.Convert.ToInt16(Program.val(dtbl.Rows[i]["cAmt1"].ToString())) > 0 && System.Convert.ToInt16(Program.val(dtbl.Rows[i]["cAmt2"].ToString())) > 0)
+                    if (Program.val(dtbl.Rows[i]["cAmt1"].ToString()) > 0 && Program.val(dtbl.Rows[i]["cAmt2"].ToString()) > 0)
                     {
                         wSheet.Cells[73, 3] = "Other";
                     }
