@@ -100,7 +100,7 @@ namespace ValraNex
                 xSheet.Cells[6 + i, 3] = obcon.ExecuteResult("select cRcNo from tblContractorMaster where nCodeNo=" + clsCommon.vCodeNo + " and nId=" + tblTableData.Rows[i]["nContid"] + " ");
                 xSheet.Cells[6 + i, 4] = tblTableData.Rows[i]["cAmt1"];
                 xSheet.Cells[6 + i, 5] = tblTableData.Rows[i]["cAmt2"];
-                xSheet.Cells[6 + i, 6] = tblTableData.Rows[i]["cAmt2"];
+                xSheet.Cells[6 + i, 6] = tblTableData.Rows[i]["cPayDate"] + "" == "" ? "" : Convert.ToDateTime(tblTableData.Rows[i]["cPayDate"]).ToString("dd/MM/yy");
                 xSheet.Cells[6 + i, 7] = tblTableData.Rows[i]["cQuantum"];
                 xSheet.Cells[6 + i, 8] = tblTableData.Rows[i]["cAmt3"];
             }
@@ -225,9 +225,8 @@ namespace ValraNex
             tblTableData = objCon.setDataSet("select sum(cAmt1)as cAmt1,sum(cAmt2)as cAmt2,cRule,sum(nReduction)as nReduction from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableID='Annex5Sch1' or cTableID='Annex5Sch2'  or cTableID='Annex5Sch3'  or cTableID='Annex5Sch4' or cTableID='Annex5Sch5') group by cRule", "DATA");
 
 
-            // Only the first 10 grouped rows are examined, although 13 rules have rows on the
-            // sheet.
-            for (i = 0; (i < tblTableData.Rows.Count & i < 10); i++)
+            // Every grouped row is examined. The 13 listed rules have rows on the sheet.
+            for (i = 0; i < tblTableData.Rows.Count; i++)
             {
                 // Each rule maps to its own row from 54 to 66. Columns 5, 6 and 8 receive the sums
                 // of cAmt1, cAmt2 and nReduction.
@@ -287,10 +286,10 @@ namespace ValraNex
 
             clsDBConnection objCon4 = obcon;
 
-            tblTableData = objCon.setDataSet("select cRate, sum(cAmt1)as cAmt1,sum(cAmt2)as cAmt2,cRateList from tblTableRateData where cTableID IN ('AnnexFullSetSch1','AnnexFullSetSch2','AnnexFullSetSch3','AnnexFullSetSch4','AnnexFullSetSch5') and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cRateList in('Set-off U/r 52A','Set-off U/r 55B') group by cRate,cRateList ", "tblTableData");
+            tblTableData = objCon.setDataSet("select sum(cAmt1)as cAmt1,sum(cAmt2)as cAmt2,cRateList from tblTableRateData where cTableID IN ('AnnexFullSetSch1','AnnexFullSetSch2','AnnexFullSetSch3','AnnexFullSetSch4','AnnexFullSetSch5') and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cRateList in('Set-off U/r 52A','Set-off U/r 55B') group by cRateList ", "tblTableData");
 
-            // Only the two listed set-off kinds reach rows 84 and 85. If several cRate groups
-            // share a kind, the last group read overwrites the row.
+            // Only the two listed set-off kinds reach rows 84 and 85. Each kind is summed across
+            // all its rates.
             for (i = 0; i < tblTableData.Rows.Count; i++)
             {
                 if (tblTableData.Rows[i]["cRateList"].ToString() == "Set-off U/r 52A")
@@ -311,7 +310,7 @@ namespace ValraNex
             // row 75.
             tblTableData = objCon.setDataSet("select cRate, sum(cAmt1)as cAmt1,sum(cAmt2)as cAmt2,cRateList from tblTableRateData where cTableID IN ('AnnexFullSetSch1','AnnexFullSetSch2','AnnexFullSetSch3','AnnexFullSetSch4','AnnexFullSetSch5') and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and  cRate <> 0   group by cRate,cRateList ", "tblTableData");
 
-            for (i = 0; i < tblTableData.Rows.Count & i < 84; i++)
+            for (i = 0; i < tblTableData.Rows.Count & i < 9; i++)
             {
                 xSheet.Cells[75 + i, 2] = tblTableData.Rows[i]["cRate"];
                 xSheet.Cells[75 + i, 4] = tblTableData.Rows[i]["cAmt1"];
