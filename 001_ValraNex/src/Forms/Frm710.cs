@@ -279,7 +279,7 @@ namespace ValraNex.Forms
             }
 
             LoDs.Clear ();
-            LoDs.Merge(obcon.setDataSet("Select * from tblForm710 Where nCodeNo=" + clsCommon.vCodeNo + " " , "tblForm710"));
+            LoDs.Merge(obcon.setDataSet("Select * from tblForm710 Where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " " , "tblForm710"));
             if (LoDs.Tables["tblForm710"].Rows.Count == 0)
             {
                 // Gets the next nID for this dealer code. With no rows, Max is null and the result
@@ -312,7 +312,7 @@ namespace ValraNex.Forms
         {
             DataSet LoDs = new DataSet();
             LoDs.Clear();
-            LoDs.Merge(obcon.setDataSet("Select * from tblForm710 Where nCodeNo=" + clsCommon.vCodeNo + " ", "tblForm710"));
+            LoDs.Merge(obcon.setDataSet("Select * from tblForm710 Where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " ", "tblForm710"));
             // With no saved row, the designer defaults stay: Opt1 checked and both texts empty.
             if (LoDs.Tables["tblForm710"].Rows.Count > 0)
             {
