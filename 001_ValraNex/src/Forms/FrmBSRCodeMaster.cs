@@ -311,7 +311,7 @@ namespace ValraNex.Forms
             int RwIn = 0;
             if (DGrid != null)
             {
-                if (DGrid.CurrentCell != null)
+                if (DGrid.CurrentCell != null && GRdBSRCode.CurrentRow != null)
                 {
                     RwIn = DGrid.CurrentCell.RowIndex;
                     try
@@ -350,8 +350,8 @@ namespace ValraNex.Forms
                         clsCommon.SetReIndex(DGrid, 0);
                     }
                 }
-                // The form closes even when the caller has no current cell, in which case nothing
-                // is copied.
+                // The form closes even when the caller has no current cell or the result grid has
+                // no current row, in which case nothing is copied.
                 Close();
             }
         }
