@@ -430,9 +430,8 @@ namespace ValraNex.Forms
 								} else if (TblName == "TblEmpTaxMaster" && (rsData.Columns[j].Caption == "diffamt" || rsData.Columns[j].Caption == "penalty" || rsData.Columns[j].Caption == "latereturnfee")) {
 									CFieldVal = CFieldVal + (CFieldVal != "" ? "," : "") + Program.val(rsData.Rows[i][j].ToString());
 								} else {
-									// Text values double both single quotes and backslashes here.
-									// The backup copy only doubles quotes.
-									CFieldVal = CFieldVal + (CFieldVal != "" ? ",'" : "'") + rsData.Rows[i][j].ToString().Replace("'","''").Replace("\\","\\\\") + "'";
+									// Text values double single quotes, as the backup copy does.
+									CFieldVal = CFieldVal + (CFieldVal != "" ? ",'" : "'") + rsData.Rows[i][j].ToString().Replace("'","''") + "'";
 								}
 								
 							} else {
@@ -653,7 +652,6 @@ namespace ValraNex.Forms
 			DeleteData("tblAuditEnclSch", cCodeNo);
 			DeleteData("tblSignatory", cCodeNo);
 			DeleteData("TbltaxInterStateDtl", cCodeNo);
-			DeleteData("tblRegForm", cCodeNo);
 			DeleteData("tblForm104", cCodeNo);
 			DeleteData("tblForm708", cCodeNo);
 			DeleteData("tblDetailBranchCon", cCodeNo);
@@ -671,6 +669,7 @@ namespace ValraNex.Forms
 				ConTo.ExecuteResult("Delete From tblRegFormSubEntries Where nRegID =" + rsData.Rows[0]["nID"]);
 				ConTo.ExecuteResult("Delete From tblRegFormSubTaxPay Where nRegID =" + rsData.Rows[0]["nID"]);
 			}
+			DeleteData("tblRegForm", cCodeNo);
 			
 			DeleteData("tblAdminInfo", cCodeNo);
 			// TblAbetement keys its rows on nCode, so DeleteData cannot be used for it.
@@ -788,6 +787,8 @@ namespace ValraNex.Forms
 					InsertData("tblSchReduction", "" + VSList[1,i].Value);
 					InsertData("tblAuditEnclSch", "" + VSList[1,i].Value);
 					InsertData("tblAdminInfo", "" + VSList[1,i].Value);
+					InsertData("tblpurunregdealer", "" + VSList[1,i].Value);
+					InsertData("tblCustomer1", "" + VSList[1,i].Value);
 					InsertData("tblSignatory", "" + VSList[1,i].Value);
 					InsertData("tblRegForm", "" + VSList[1,i].Value);
 					InsertData("TbltaxInterStateDtl", "" + VSList[1,i].Value);
@@ -1053,9 +1054,31 @@ namespace ValraNex.Forms
 			InsertData("tblForm311StayOrder", FromCode, ToCode);
 			for (int i = 0; i <= VSList.Rows.Count - 1; i++) {
 				
-				if (Convert.ToBoolean(VSList[0,i].Value)) {
-					InsertDatawithcon("TblAbetement", " WHERE nCode =" + VSList[1,i].Value + "");
+				if (Convert.ToBoolean(VSList[0,i].Value) && Program.val("" + VSList[1,i].Value) == FromCode) {
+					InsertAbetement(FromCode, ToCode);
 				}
+			}
+		}
+		
+		private void InsertAbetement(double FromCode, double ToCode)
+		{
+			DataTable rsData = ConFrom.setDataSetParam("Select * from TblAbetement WHERE nCode =? ", "DATA", FromCode);
+			for (int i = 0; i <= rsData.Rows.Count - 1; i++) {
+				string CFieldList = "";
+				string CFieldVal = "";
+				List<object> vValues = new List<object>();
+				for (int j = 0; j <= rsData.Columns.Count - 1; j++) {
+					CFieldList = CFieldList + (CFieldList != "" ? "," : "") + rsData.Columns[j].Caption;
+					CFieldVal = CFieldVal + (CFieldVal != "" ? "," : "") + "?";
+					if (rsData.Columns[j].Caption.ToLower() == "ncode") {
+						vValues.Add(ToCode);
+					} else if (rsData.Columns[j].Caption.Substring(0, 1).ToLower() == "n") {
+						vValues.Add(Program.val(rsData.Rows[i][j].ToString()));
+					} else {
+						vValues.Add(rsData.Rows[i][j].ToString());
+					}
+				}
+				ConTo.ExecuteParam("INSERT INTO TblAbetement(" + CFieldList + ") Values(" + CFieldVal + ")", vValues.ToArray());
 			}
 		}
 		
