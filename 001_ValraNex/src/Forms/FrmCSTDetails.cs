@@ -249,12 +249,12 @@ namespace ValraNex.Forms
       this.TxtCSTPayable.Text = Convert.ToString(ObCst.CSTDetailCalc());
       this.TxtRefund.Text = Convert.ToString(clsCommon.CheckNegative(ObCst.CSTDetailRAO()));
       this.TxtAmountAPaid.Text = Convert.ToString(clsCommon.CheckNegative(ObCst.CSTTaxChallanAmountAdvance()));
-      // Total payable is computed once here, before interest and late fees are loaded below.
+      this.TxtAdd.Text = Convert.ToString(ObCst.CSTTaxChallanIntereset());
+      this.TxtLateFees.Text = Convert.ToString(ObCst.CSTTaxChallanLateFees());
+      // Total payable is computed once here, after interest and late fees are loaded.
       // Deductcalc then works from this total.
       this.TxtTotalAmtPayable.Text = Convert.ToString(Program.val(TotalAmtPay().ToString()));
       this.TxtNetCST.Text = Convert.ToString(clsCommon.CheckNegative(NetCST()));
-      this.TxtAdd.Text = Convert.ToString(ObCst.CSTTaxChallanIntereset());
-      this.TxtLateFees.Text = Convert.ToString(ObCst.CSTTaxChallanLateFees());
       Deductcalc();
       // The deferred amount becomes editable only for dealer type 2, and only when a deferment row
       // exists for the period, or for the other periods of the return in periods 19 to 21.
@@ -447,7 +447,7 @@ namespace ValraNex.Forms
       // in both import handlers.
       if (clsCommon.nPeriodID > 18 && clsCommon.nPeriodID < 22)
       {
-        MyDataSet.Merge(obcon.setDataSet("Select Sum(nCreditBF) as nCreditBF,Sum(nExcessCredit) as nExcessCredit,Sum(nEntryTax) as nEntryTax,Sum(nTaxDeducted) as nTaxDeducted,Sum(nAmtSalesTax) as nAmtSalesTax,Sum(nAdjMVAT) as nAdjMVAT,Sum(nETPayable) as nETPayable,Sum(nInterestPayable) as nInterestPayable from tblInputTaxCredit where ncodeNo= " +
+        MyDataSet.Merge(obcon.setDataSet("Select IIF(ISNULL(Sum(nCreditBF)),0,Sum(nCreditBF)) as nCreditBF,IIF(ISNULL(Sum(nExcessCredit)),0,Sum(nExcessCredit)) as nExcessCredit,IIF(ISNULL(Sum(nEntryTax)),0,Sum(nEntryTax)) as nEntryTax,IIF(ISNULL(Sum(nTaxDeducted)),0,Sum(nTaxDeducted)) as nTaxDeducted,IIF(ISNULL(Sum(nAmtSalesTax)),0,Sum(nAmtSalesTax)) as nAmtSalesTax,IIF(ISNULL(Sum(nAdjMVAT)),0,Sum(nAdjMVAT)) as nAdjMVAT,IIF(ISNULL(Sum(nETPayable)),0,Sum(nETPayable)) as nETPayable,IIF(ISNULL(Sum(nInterestPayable)),0,Sum(nInterestPayable)) as nInterestPayable from tblInputTaxCredit where ncodeNo= " +
                                   clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod<>" +
                                   clsCommon.nPeriodID + "  and nReturnID =" + clsCommon.nReturnId,
                                   "tblInputTaxCredit"));
