@@ -90,17 +90,17 @@ namespace ValraNex.Forms
             this.ClearRecord();
             clsCommon.fillCombo(this.CmbState, "vDemoName");
             // These enable states match the default reason, business discontinued, which the
-            // designer sets as checked. The exceptions are the year combo and the Detail button,
-            // which start enabled here until an option handler or Fillrecord sets them.
+            // designer sets as checked. The year combo and the Detail button start disabled
+            // here until an option handler or Fillrecord sets them.
             this.TxtSaidBusiness.Enabled = true;
             this.TxtBusinessMS.Enabled = false;
             this.TxtAccordanceEffect.Enabled = false;
             this.TxtNameOfBusiness.Enabled = false;
             this.TxtAddress.Enabled = false;
             this.TxtDistrict.Enabled = false;
-            this.CmbSalePFYear.Enabled = true;
+            this.CmbSalePFYear.Enabled = false;
             this.TxtOtherReason.Enabled = false;
-            this.CmdDetail.Enabled = true;
+            this.CmdDetail.Enabled = false;
             // The years are added before Fillrecord so a stored cSalePFYear can be matched by
             // SelectedItem.
             this.CmbSalePFYear.Items.Add("2008-2009");
