@@ -499,11 +499,11 @@ namespace ValraNex.Forms
 						depositQuery[5] = clsCommon.nPeriodID;
 						depositQuery[6] = " and a.nReturnID = ";
 						depositQuery[7] = clsCommon.nReturnId;
-						depositQuery[8] = " and nChallanId >0 Group by b.nId,b.cContName ";
+						depositQuery[8] = " and nChallanId >0 and a.nContId = " + Program.val(string.Concat(dataTable.Rows[i]["nId"])) + " Group by b.nId,b.cContName ";
 						dataTable2 = this.Con.Execute(string.Concat(depositQuery), "DATA2");
 						if (dataTable2.Rows.Count > 0)
 						{
-							this.GrdCerNo[3, i].Value = System.Convert.ToDouble(this.GrdCerNo[3, i].Value) + Program.val(string.Concat(dataTable.Rows[i]["nTDSAmt"]));
+							this.GrdCerNo[3, i].Value = System.Convert.ToDouble(this.GrdCerNo[3, i].Value) + Program.val(string.Concat(dataTable2.Rows[0]["nTDSAmt"]));
 						}
 					}
 					else
@@ -583,7 +583,7 @@ namespace ValraNex.Forms
 							dataTable2 = this.Con.Execute(string.Concat(depositQuery), "DATA2");
 							if (dataTable2.Rows.Count > 0)
 							{
-								this.GrdCerNo[3, i].Value = System.Convert.ToDouble(this.GrdCerNo[3, i].Value) + Program.val(string.Concat(dataTable.Rows[i]["nTDSAmt"]));
+								this.GrdCerNo[3, i].Value = System.Convert.ToDouble(this.GrdCerNo[3, i].Value) + Program.val(string.Concat(dataTable2.Rows[0]["nTDSAmt"]));
 							}
 						}
 						else
@@ -630,13 +630,13 @@ namespace ValraNex.Forms
 			for (int i = 0; i < this.DT.Rows.Count; i++)
 			{
 				text = this.DT.Rows[i]["cContName"].ToString().Trim();
-				if (this.ChkCha.Checked)
+				if (this.ChkCha.Checked && text != "")
 				{
 					// Only the branches below produce a number; combinations that match none of
 					// them, such as all three formats with no separator, leave the cell unchanged.
 					if (this.CmbFormat1.Text == "" && this.CmbFormat2.Text == "" && this.CmbFormat3.Text == "" && this.CmbSep.Text == "")
 					{
-						// Substring(0, 1) throws on an empty contractor name. With no format and
+						// Empty contractor names skip these branches, as Substring(0, 1) would throw. With no format and
 						// no separator, "Alpha Works" in row 3 gives "A3".
 						this.GrdCerNo[4, i].Value = string.Concat(new object[]
 						{
