@@ -81,6 +81,7 @@ namespace ValraNex.Forms
             {
                 strsql = "SELECT nCodeNo as `Client Id`,cDisplayCodeNo as `Client Code`,cClientName as `Client Name`,cPANNO as `PAN No`,cTINNO as `TIN No`,cStatus as `Status`,[cBldNo] + ' ' + [cBldName] + ' ' &  [cStreet] + ' ' + [cArea] & ' ' +  [cCity]  as `Address` from tblClientMaster Where cClientName Like '" + ssql + "%' order by  cDisplayCodeNo";
             }
+            this.VSClientList.Columns.Clear();
             dt = obcon.setDataSet(strsql, "tblVATTaxChallanDtl");
             this.VSClientList.DataSource = dt;
             this.VSClientList.Columns[0].Visible = false;
