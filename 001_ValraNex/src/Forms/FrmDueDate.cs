@@ -123,11 +123,10 @@ namespace ValraNex.Forms
             else if (OptHalfYearly.Checked)
             {
                 dataGridView1.Rows.Clear();
-                // Before the half-yearly rows are read, both are reset to their period names and
-                // default dates. Each time this branch runs, whatever due date was stored for nID
-                // 17 and 18 is replaced.
-                objCon.Execute("Update tblDueDate set nPeriod ='First Half',cDueDate ='" + GetDueDate(17) + "' where   nID = 17 and nFinYear =" + clsCommon.nFyear + "");
-                objCon.Execute("Update tblDueDate set nPeriod ='Second Half',cDueDate ='" + GetDueDate(18) + "' where   nID = 18 and nFinYear =" + clsCommon.nFyear + "");
+                // Before the half-yearly rows are read, both are reset to their period names.
+                // Whatever due date was stored for nID 17 and 18 is kept.
+                objCon.Execute("Update tblDueDate set nPeriod ='First Half' where   nID = 17 and nFinYear =" + clsCommon.nFyear + "");
+                objCon.Execute("Update tblDueDate set nPeriod ='Second Half' where   nID = 18 and nFinYear =" + clsCommon.nFyear + "");
                 StrSQl = "Select nID,nPeriod,cDueDate from tblDueDate where nID  between 17 and 18 and nFinYear = "+clsCommon.nFyear;
                 dTable = objCon.setDataSet(StrSQl, "TblDuedate");
                 for (int nRowCount = 0; nRowCount < dTable.Rows.Count; nRowCount++)
