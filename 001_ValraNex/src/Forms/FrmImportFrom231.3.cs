@@ -33,9 +33,11 @@ namespace ValraNex.Forms
             // Excel is started before any branch runs, so every path opens the spreadsheet,
             // including a click that matches no caption.
             var excel = new Excel.ApplicationClass();
+            try
+            {
             // Workbooks.Add with a file name makes a new workbook from that file, so the file
-            // itself is never written to. Doubled backslashes in the path are collapsed first.
-            Excel.Workbook CurrentWorkbook = excel.Workbooks.Add(TxtPath.Text.Replace(@"\\", @"\"));
+            // itself is never written to. Doubled backslashes after a leading network prefix are collapsed first.
+            Excel.Workbook CurrentWorkbook = excel.Workbooks.Add((TxtPath.Text.StartsWith(@"\\") ? @"\" : "") + TxtPath.Text.Replace(@"\\", @"\"));
             // Interop collections start at 1, so this is the second sheet of the workbook.
             Excel.Worksheet ws =
                 (Excel.Worksheet) CurrentWorkbook.Worksheets[2];
@@ -387,8 +389,9 @@ namespace ValraNex.Forms
                                             clsCommon.vCodeNo + " and nFinYear  = " + clsCommon.nFyear +
                                             " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " +
                                             clsCommon.nReturnId + " and nRate = " +
-                                            Program.val(Convert.ToString(DGCommon[1, i].Value)) + "  ", "DATA", 1);
-                                    // Only the first stored row for this rate is read. The update
+                                            Program.val(Convert.ToString(DGCommon[1, i].Value)) + " and cSection = '" +
+                                            Convert.ToString(DGCommon[2, i].Value).Replace("'", "''") + "'  ", "DATA", 1);
+                                    // Only the first stored row for this rate and section is read. The update
                                     // also requires cSection to equal the grid section, so a row
                                     // with another section is left unchanged.
                                     if (dt.Rows.Count > 0)
@@ -524,6 +527,15 @@ namespace ValraNex.Forms
             }
 
             #endregion
+            }
+            finally
+            {
+                if (excel != null)
+                {
+                    excel.Workbooks.Close();
+                    excel.Quit();
+                }
+            }
         }
     }
 }
