@@ -225,35 +225,38 @@ namespace ValraNex.Forms
                 {
                     cText = "";
                     DataTable dt = new DataTable();
-                    // The query re-reads tblClientMaster with the same ordering as the grid, so
-                    // row p here is meant to match grid row p; the two orderings must stay
-                    // identical or labels print for the wrong client.
+                    // The query re-reads tblClientMaster with the same ordering as the grid's
+                    // table, so row r here is meant to match the grid row's position in that
+                    // table; the two orderings must stay identical or labels print for the
+                    // wrong client.
                     dt = Con.Execute("Select * from tblClientmaster order by cDisplayCodeNo","DATA");
+                    DataRow gridRow = ((DataRowView)GrdLabelPrint.Rows[p].DataBoundItem).Row;
+                    int r = gridRow.Table.Rows.IndexOf(gridRow);
                     if ((ChkUPreFix.Checked == true))
                     {
                         // With the prefix on, the name starts with "M/s. "; the address lines
                         // below follow on new lines, with their parts joined by commas.
-                        cText = cText + "M/s. " + dt.Rows[p]["cClientName"].ToString() + "";
+                        cText = cText + "M/s. " + dt.Rows[r]["cClientName"].ToString() + "";
                     }
                     else
                     {
-                        cText += dt.Rows[p]["cClientName"].ToString() + "";
+                        cText += dt.Rows[r]["cClientName"].ToString() + "";
                     }
 
-                    cText = cText + "\n" + dt.Rows[p]["cBldNo"].ToString() + "";
-                    cText = cText + "," + dt.Rows[p]["cBldName"].ToString() + "";
-                    cText = cText + "," + dt.Rows[p]["cStreet"].ToString() + "";
-                    cText = cText + "," + dt.Rows[p]["cArea"].ToString() + "";
+                    cText = cText + "\n" + dt.Rows[r]["cBldNo"].ToString() + "";
+                    cText = cText + "," + dt.Rows[r]["cBldName"].ToString() + "";
+                    cText = cText + "," + dt.Rows[r]["cStreet"].ToString() + "";
+                    cText = cText + "," + dt.Rows[r]["cArea"].ToString() + "";
 
-                    cText = cText + "\n" + dt.Rows[p]["cCity"].ToString() + "";
-                    cText = cText + "," + dt.Rows[p]["cPIN"].ToString() + "";
-                    cText = cText + "," + dt.Rows[p]["cDistrict"].ToString() + "";
-                    cText = cText + "," + dt.Rows[p]["cState"].ToString() + "";
+                    cText = cText + "\n" + dt.Rows[r]["cCity"].ToString() + "";
+                    cText = cText + "," + dt.Rows[r]["cPIN"].ToString() + "";
+                    cText = cText + "," + dt.Rows[r]["cDistrict"].ToString() + "";
+                    cText = cText + "," + dt.Rows[r]["cState"].ToString() + "";
 
-                    cText = cText + "\n" + dt.Rows[p]["cMobNo"].ToString() + "";
-                    cText = cText + "," + dt.Rows[p]["cPhone"].ToString() + "";
-                    cText = cText + "," + dt.Rows[p]["cEmail"].ToString() + "";
-                    cText = cText + "," + dt.Rows[p]["cWebSite"].ToString().Trim() + "";
+                    cText = cText + "\n" + dt.Rows[r]["cMobNo"].ToString() + "";
+                    cText = cText + "," + dt.Rows[r]["cPhone"].ToString() + "";
+                    cText = cText + "," + dt.Rows[r]["cEmail"].ToString() + "";
+                    cText = cText + "," + dt.Rows[r]["cWebSite"].ToString().Trim() + "";
                    
                     {
                         for (int e = 0; e < Program.val(no??""); e++)
