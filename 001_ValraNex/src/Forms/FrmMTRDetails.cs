@@ -265,8 +265,8 @@ namespace ValraNex.Forms
             if (RowIndex >= 0)
             {
                 // Column 0 always holds the record nID in every grid layout this form builds.
-                // Convert.ToInt16 throws for IDs above 32767.
-                vRecID = Convert.ToInt16(GrdMTR6[0, RowIndex].Value);
+                // Convert.ToInt32 reads the ID into the int field.
+                vRecID = Convert.ToInt32(GrdMTR6[0, RowIndex].Value);
             }
         }
         /// <summary>
