@@ -72,13 +72,13 @@ namespace ValraNex.Forms
                 GenPk = obcon.getResult("select IIF(ISNULL(max(nID)),0,max(nID))+1 from `tblFormIII` where  nCodeNo = " + clsCommon.vCodeNo + " and " +
                     " nFinYear =" + clsCommon.nFyear);
 
-                // Amounts are written as quoted text here but as numbers from Program.val in the
-                // update branch. Keep both branches listing the same twelve columns.
+                // Amounts are written as numbers from Program.val here, as in the update branch.
+                // Keep both branches listing the same twelve columns.
                 obcon.exeSQLQuery("insert into `tblFormIII`(`nCodeNo`,`nFinYear`,`nID`,`cName`," +
                     "`cAddress` ,`cDesignation` ,`cCertNo` ,`cFromDt`,`cToDt` ,`nTaxAmt` ,`nIntAmt` ,`nExcessTax`) " +
                     "Values ('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + GenPk + "','" + SqlText(TxtName.Text) + "','" + SqlText(TxtAddress.Text) + "','" +
-                    SqlText(TxtDesignation.Text) + "','" + SqlText(TxtProfessionTax.Text) + "','" + SqlText(TxtPeriodfrom.Text) + "','" + SqlText(TxtPeriodto.Text) + "','" +
-                    SqlText(TxtTaxAmt.Text) + "','" + SqlText(TxtIntAmt.Text) + "','" + SqlText(TxtLessExcessTaxPaid.Text) + "')");
+                    SqlText(TxtDesignation.Text) + "','" + SqlText(TxtProfessionTax.Text) + "','" + SqlText(TxtPeriodfrom.Text) + "','" + SqlText(TxtPeriodto.Text) + "'," +
+                    Program.val(TxtTaxAmt.Text.ToString()) + "," + Program.val(TxtIntAmt.Text.ToString()) + "," + Program.val(TxtLessExcessTaxPaid.Text.ToString()) + ")");
                 ChkNndAddress.Checked = false;
             }
             else
