@@ -149,10 +149,10 @@ namespace ValraNex.Forms
                                 {
                                     if (Program.val(RowVal.ToString()) == 10)
                                     {
-                                        // The audit branch tests cAmt1 here as well, not cAmt2, so
-                                        // an audit figure for the interest row is only written
-                                        // while the return figure is zero.
-                                        if (Program.val(reader.Rows[0]["cAmt1"].ToString()) == 0)
+                                        // The audit branch tests cAmt2, so an audit figure for the
+                                        // interest row is only written while the stored audit
+                                        // figure is zero.
+                                        if (Program.val(reader.Rows[0]["cAmt2"].ToString()) == 0)
                                         {
                                             obcon.Execute("Update tblTableData set cAmt2=" + Amt2 + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='ComputationOfTaxPayableSchedule6' and cRowid ='" + Program.val(RowVal.ToString()) + "'");
                                         }
