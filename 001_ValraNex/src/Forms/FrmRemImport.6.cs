@@ -89,7 +89,7 @@ namespace ValraNex.Forms
                                 // so the old row is dropped and rewritten whole.
                                 obcon.Execute("delete from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReduction' and  cRowid ='" + Program.val(nRateID.ToString()) + "'");
                                 obcon.Execute("insert into tblSchReduction(nCodeNo,nFinYear,cTableID,cRowid,cRate,cAmt1,cAmt2,cAmt3,cAmt4)" +
-                                                 "values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReduction','" + nRateID + "','0','" + Convert.ToDouble(("0" + AmtQ1)) + "','" + Convert.ToDouble(("0" + AmtQ2)) + "','" + Convert.ToDouble(("0" + AmtQ3)) + "','" + Convert.ToDouble(("0" + AmtQ4)) + "')");
+                                                 "values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReduction','" + nRateID + "','0','" + AmtQ1 + "','" + AmtQ2 + "','" + AmtQ3 + "','" + AmtQ4 + "')");
                             }
                             else if (ChkAsPerReturn.Checked == true)
                             {
@@ -106,7 +106,7 @@ namespace ValraNex.Forms
                                     // No stored row yet: quarters 3 and 4 are still 0 here, so the
                                     // new row carries only the return figures.
                                     obcon.Execute("insert into tblSchReduction(nCodeNo,nFinYear,cTableID,cRowid,cRate,cAmt1,cAmt2,cAmt3,cAmt4)" +
-                                                    "values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReduction','" + nRateID + "','0','" + Convert.ToDouble(("0" + AmtQ1)) + "','" + Convert.ToDouble(("0" + AmtQ2)) + "','" + Convert.ToDouble(("0" + AmtQ3)) + "','" + Convert.ToDouble(("0" + AmtQ4)) + "')");
+                                                    "values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReduction','" + nRateID + "','0','" + AmtQ1 + "','" + AmtQ2 + "','" + AmtQ3 + "','" + AmtQ4 + "')");
                                 }
                             }
                             else if (ChkAsPerAudit.Checked == true)
@@ -122,7 +122,7 @@ namespace ValraNex.Forms
                                 else
                                 {
                                     obcon.Execute("insert into tblSchReduction(nCodeNo,nFinYear,cTableID,cRowid,cRate,cAmt1,cAmt2,cAmt3,cAmt4)" +
-                                                     "values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReduction','" + nRateID + "','0','" + Convert.ToDouble(("0" + AmtQ1)) + "','" + Convert.ToDouble(("0" + AmtQ2)) + "','" + Convert.ToDouble(("0" + AmtQ3)) + "','" + Convert.ToDouble(("0" + AmtQ4)) + "')");
+                                                     "values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReduction','" + nRateID + "','0','" + AmtQ1 + "','" + AmtQ2 + "','" + AmtQ3 + "','" + AmtQ4 + "')");
                                 }
                             }
                         }
@@ -131,7 +131,7 @@ namespace ValraNex.Forms
                             // Overwrite mode: the rows were deleted before the loop, so a plain
                             // insert cannot duplicate a row id.
                             obcon.Execute("insert into tblSchReduction(nCodeNo,nFinYear,cTableID,cRowid,cRate,cAmt1,cAmt2,cAmt3,cAmt4)" +
-                                                 "values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReduction','" + nRateID + "','0','" + Convert.ToDouble(("0" + AmtQ1)) + "','" + Convert.ToDouble(("0" + AmtQ2)) + "','" + Convert.ToDouble(("0" + AmtQ3)) + "','" + Convert.ToDouble(("0" + AmtQ4)) + "')");
+                                                 "values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReduction','" + nRateID + "','0','" + AmtQ1 + "','" + AmtQ2 + "','" + AmtQ3 + "','" + AmtQ4 + "')");
                         }
                     }
                 }
