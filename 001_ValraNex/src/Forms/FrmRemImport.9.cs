@@ -166,10 +166,17 @@ namespace ValraNex.Forms
                             obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NetTurnoverofSalesLiableSchedule1','" + Program.val(vMsg.ToString()) + "','','" + Program.val(vAmt.ToString()) + "','" + Program.val(vAmt2.ToString()) + "','')");
                         }
                         #region added for Allowable reduction
-                        // Each import of row id 16 adds a new tblAuditSpecify row. In append mode
-                        // the earlier rows for this table are not deleted here.
+                        // Each import of row id 16 writes one tblAuditSpecify row. In append mode
+                        // the earlier rows for this table are deleted here and the amounts are
+                        // taken from the stored tblTableData row so both tables agree.
                         if (vMsg == 16)
                         {
+                            if (vOverwrite != true)
+                            {
+                                obcon.ExecuteParam("delete From tblAuditSpecify  where nCodeNo= ? and nFinYear =? and cTableId ='NetTurnoverofSalesLiableSchedule1'", clsCommon.vCodeNo, clsCommon.nFyear);
+                                vAmt = Program.val(obcon.setDataSetParam("Select sum(cAmt1) from tblTableData where nCodeNo=? and nFinYear=? and cTableID='NetTurnoverofSalesLiableSchedule1' and cRowid =?", "tblTableData", clsCommon.vCodeNo, clsCommon.nFyear, vMsg.ToString()).Rows[0][0] + "");
+                                vAmt2 = Program.val(obcon.setDataSetParam("Select sum(cAmt2) from tblTableData where nCodeNo=? and nFinYear=? and cTableID='NetTurnoverofSalesLiableSchedule1' and cRowid =?", "tblTableData", clsCommon.vCodeNo, clsCommon.nFyear, vMsg.ToString()).Rows[0][0] + "");
+                            }
                             // The next nID is max(nID)+1 over the whole table, or 1 when the table
                             // is empty. The Access-style iif/isnull syntax ties this query to that
                             // SQL dialect.
