@@ -36,8 +36,8 @@ namespace ValraNex.Forms
 			Microsoft.Office.Interop.Excel.Application xlApp = new Microsoft.Office.Interop.Excel.Application();	
 			// Workbooks.Add with a file path opens a new workbook based on that file, so the
 			// chosen return is read but never written back. Doubled backslashes in the path are
-			// collapsed to single ones first.
-			Workbook xlBook = xlApp.Workbooks.Add(TxtPath.Text.Replace(@"\\",@"\"));
+			// collapsed to single ones first, keeping a leading network-share prefix.
+			Workbook xlBook = xlApp.Workbooks.Add((TxtPath.Text.StartsWith(@"\\") ? @"\" : "") + TxtPath.Text.Replace(@"\\",@"\"));
 			// The second worksheet holds the form type in cell B2 and all header fields read
 			// below. Both form layouts depend on this sheet index.
 			Worksheet xSheet;
@@ -73,6 +73,8 @@ namespace ValraNex.Forms
 				{
 					MessageBox.Show("This Rem File Not Relate to This Financial Year !","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 					sTat.Text = sholdTest;
+					xlBook.Close(false,Type.Missing,Type.Missing);
+					xlApp.Quit();
 					return;
 				}
 				// The sheet's TIN must equal the TIN stored for the current client code, or
@@ -81,12 +83,16 @@ namespace ValraNex.Forms
 				{
 					MessageBox.Show("This TIN No. Not Match With This Client's TIN No.!","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 					sTat.Text = sholdTest;
+					xlBook.Close(false,Type.Missing,Type.Missing);
+					xlApp.Quit();
 					return;
 				}
 				if(Convert.ToString(((Range)xSheet.Cells[4,9]).Value2) == "")
 				{
 					MessageBox.Show("Tin No. is Blank ! So Data Not Picked !","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 					sTat.Text = sholdTest;
+					xlBook.Close(false,Type.Missing,Type.Missing);
+					xlApp.Quit();
 					return;
 				}
 				// The user confirms against the TIN, periodicity, period and return type as read
@@ -106,18 +112,24 @@ namespace ValraNex.Forms
 				{
 					MessageBox.Show("This Rem File Not Relate to This Financial Year !","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 					sTat.Text = sholdTest;
+					xlBook.Close(false,Type.Missing,Type.Missing);
+					xlApp.Quit();
 					return;
 				}
 				if(Convert.ToString(((Range)xSheet.Cells[4,8]).Value2) != objDBC.ExecuteResult("Select cTINNO from tblClientMaster Where nCodeNo = " + clsCommon.vCodeNo) )
 				{
 					MessageBox.Show("This TIN No. Not Match With This Client's TIN No.!","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 					sTat.Text = sholdTest;
+					xlBook.Close(false,Type.Missing,Type.Missing);
+					xlApp.Quit();
 					return;
 				}
 				if(Convert.ToString(((Range)xSheet.Cells[4,8]).Value2) == "")
 				{
 					MessageBox.Show("Tin No. is Blank ! So Data Not Picked !","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 					sTat.Text = sholdTest;
+					xlBook.Close(false,Type.Missing,Type.Missing);
+					xlApp.Quit();
 					return;
 				}
 				msgResult = MessageBox.Show("TIN No. Of Client :->" + ((Range)xSheet.Cells[4,8]).Value2 + " - Periodicity :->" +  ((Range)xSheet.Cells[16,16]).Value2 + " \n Period From :->" + ((Range)xSheet.Cells[19,14]).Value2 + "/" + ((Range)xSheet.Cells[19,16]).Value2 + "/" + ((Range)xSheet.Cells[19,18]).Value2 + " - " + ((Range)xSheet.Cells[19,24]).Value2 + "/" + ((Range)xSheet.Cells[19,26]).Value2 + "/" + ((Range)xSheet.Cells[19,28]).Value2 + "\nType of Return -> " + ((Range)xSheet.Cells[14,16]).Value2 + "\n\nWould You Like To Continue ? ","Bravetix eMVAT",MessageBoxButtons.YesNo,MessageBoxIcon.Question);			
@@ -138,6 +150,8 @@ namespace ValraNex.Forms
 					{
 						MessageBox.Show(" Select Atleast On CheckBox As Per Audit or As Per Return","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 						sTat.Text = sholdTest;
+						xlBook.Close(false,Type.Missing,Type.Missing);
+						xlApp.Quit();
 						return;
 					}
 				}
@@ -150,6 +164,8 @@ namespace ValraNex.Forms
 					{
 						MessageBox.Show(" Select Atleast On CheckBox For Import !","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 						sTat.Text = sholdTest;
+						xlBook.Close(false,Type.Missing,Type.Missing);
+						xlApp.Quit();
 						return;
 					}
 					// Each ticked section is imported on its own, in this fixed order. The boolean
@@ -261,6 +277,8 @@ namespace ValraNex.Forms
 					{
 						MessageBox.Show(" Select Atleast On CheckBox For Import !","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 						sTat.Text = sholdTest;
+						xlBook.Close(false,Type.Missing,Type.Missing);
+						xlApp.Quit();
 						return;
 					}
 					// In the FORM_231 branch, the turnover, purchase and tax sections are imported
