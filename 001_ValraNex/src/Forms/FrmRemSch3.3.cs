@@ -88,7 +88,7 @@ namespace ValraNex.Forms
                             if (ChkAsPerAudit.Checked == true && ChkAsPerReturn.Checked == true)
                             {
                                 obcon.Execute("delete from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and  cRowid ='" + Program.val(vTmp5 + "") + "'");
-                                obcon.Execute("insert into tblSchReduction(nCodeNo,nFinYear,cTableID,cRowid,cRate,cAmt1,cAmt2,cAmt3,cAmt4)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReductionSch3','" + vTmp5 + "','0','" + Convert.ToDouble("0" + vTmp6 + "") + "','" + Convert.ToDouble("0" + vTmp7 + "") + "','" + Convert.ToDouble("0" + sstmp + "") + "','" + Convert.ToDouble("0" + vsstmp + "") + "')");
+                                obcon.Execute("insert into tblSchReduction(nCodeNo,nFinYear,cTableID,cRowid,cRate,cAmt1,cAmt2,cAmt3,cAmt4)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReductionSch3','" + vTmp5 + "','0','" + vTmp6 + "','" + vTmp7 + "','" + sstmp + "','" + vsstmp + "')");
                             }
                             else if (ChkAsPerReturn.Checked == true)
                             {
@@ -104,7 +104,7 @@ namespace ValraNex.Forms
                                     // A new row inserted for a return-only import stores 0 in
                                     // cAmt3 and cAmt4, because sstmp and vsstmp were never set in
                                     // this branch.
-                                    obcon.Execute("insert into tblSchReduction(nCodeNo,nFinYear,cTableID,cRowid,cRate,cAmt1,cAmt2,cAmt3,cAmt4)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReductionSch3','" + vTmp5 + "','0','" + Convert.ToDouble("0" + vTmp6 + "") + "','" + Convert.ToDouble("0" + vTmp7 + "") + "','" + Convert.ToDouble("0" + sstmp + "") + "','" + Convert.ToDouble("0" + vsstmp + "") + "')");
+                                    obcon.Execute("insert into tblSchReduction(nCodeNo,nFinYear,cTableID,cRowid,cRate,cAmt1,cAmt2,cAmt3,cAmt4)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReductionSch3','" + vTmp5 + "','0','" + vTmp6 + "','" + vTmp7 + "','" + sstmp + "','" + vsstmp + "')");
                                 }
                             }
                             else if (ChkAsPerAudit.Checked == true)
@@ -120,7 +120,7 @@ namespace ValraNex.Forms
                                 {
                                     // A new row inserted for an audit-only import stores 0 in
                                     // cAmt1 and cAmt2.
-                                    obcon.Execute("insert into tblSchReduction(nCodeNo,nFinYear,cTableID,cRowid,cRate,cAmt1,cAmt2,cAmt3,cAmt4)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReductionSch3','" + vTmp5 + "','0','" + Convert.ToDouble("0" + vTmp6 + "") + "','" + Convert.ToDouble("0" + vTmp7 + "") + "','" + Convert.ToDouble("0" + sstmp + "") + "','" + Convert.ToDouble("0" + vsstmp + "") + "')");
+                                    obcon.Execute("insert into tblSchReduction(nCodeNo,nFinYear,cTableID,cRowid,cRate,cAmt1,cAmt2,cAmt3,cAmt4)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReductionSch3','" + vTmp5 + "','0','" + vTmp6 + "','" + vTmp7 + "','" + sstmp + "','" + vsstmp + "')");
                                 }
                             }
                         }
@@ -128,7 +128,7 @@ namespace ValraNex.Forms
                         {
                             // No delete is needed here, because the delete at the top of the
                             // method already removed rows 2 to 4 for this code and year.
-                            obcon.Execute("insert into tblSchReduction(nCodeNo,nFinYear,cTableID,cRowid,cRate,cAmt1,cAmt2,cAmt3,cAmt4)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReductionSch3','" + vTmp5 + "','0','" + Convert.ToDouble("0" + vTmp6 + "") + "','" + Convert.ToDouble("0" + vTmp7 + "") + "','" + Convert.ToDouble("0" + sstmp + "") + "','" + Convert.ToDouble("0" + vsstmp + "") + "')");
+                            obcon.Execute("insert into tblSchReduction(nCodeNo,nFinYear,cTableID,cRowid,cRate,cAmt1,cAmt2,cAmt3,cAmt4)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReductionSch3','" + vTmp5 + "','0','" + vTmp6 + "','" + vTmp7 + "','" + sstmp + "','" + vsstmp + "')");
                         }
                     }
                 }
