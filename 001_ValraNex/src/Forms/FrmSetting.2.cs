@@ -160,9 +160,9 @@ namespace ValraNex.Forms
                 {
                     this.CmbReturnPeriod.Text = "Annual-HalfYearly";
                 }
-                // This overwrites the period name set just above with the nReturnType value.
-                // Whatever CmbReturnPeriod shows depends on how that text matches its items.
-                CmbReturnPeriod.Text = foundRows[0]["nReturnType"].ToString();
+                // The nReturnType value is placed in CmbReturnType first; the mapping further
+                // below replaces it with the matching display text.
+                CmbReturnType.Text = foundRows[0]["nReturnType"].ToString();
 
                 // nTypeDealer 0 disables all dealer-specific flags, and 1 enables only the
                 // composition-related ones. 2 enables every flag plus the works-contract option.
@@ -216,16 +216,19 @@ namespace ValraNex.Forms
                     // An empty cWhetherWC defaults the option to index 1. Otherwise the stored
                     // number is used directly as the combo index, so it must lie within CmbOpt's
                     // item range.
+                    var nLoadRecID = vRecID;
+                    vRecID = 0;
                     if (foundRows[0]["cWhetherWC"].ToString() == "")
                     {
                         CmbOpt.SelectedIndex = 1;
                     }
                     else
                     {
-                        // Setting SelectedIndex here raises CmbOpt_SelectedIndexChanged, which may
-                        // offer to delete abatement rows if vRecID is already set.
+                        // Setting SelectedIndex here raises CmbOpt_SelectedIndexChanged; vRecID is
+                        // held at 0 meanwhile so loading does not offer to delete abatement rows.
                         CmbOpt.SelectedIndex = Convert.ToInt32(Program.val(foundRows[0]["cWhetherWC"].ToString()));
                     }
+                    vRecID = nLoadRecID;
 
                 }
                 if (Convert.ToInt32(foundRows[0]["nCompDealer"]) == 1)
@@ -577,9 +580,8 @@ namespace ValraNex.Forms
 
                 if (CmbOpt.SelectedIndex == 1)
                 {
-                    // This query filters on clsCommon.nFyear, not on the year in cmbFYear that the
-                    // grid shows.
-                    dsFind.Merge(obcon.setDataSet("Select * from TblAbetement where nCode=" + clsCommon.vCodeNo + " And nFinYear=" + clsCommon.nFyear + "  And nPeriod = " + Convert.ToInt32(((ListItem)CmbReturnPeriod.SelectedItem).ID) + " And nReturnID = " + Convert.ToInt32(SelRetId), "TblAbetement"));
+                    // This query filters on the year in cmbFYear that the grid shows.
+                    dsFind.Merge(obcon.setDataSet("Select * from TblAbetement where nCode=" + clsCommon.vCodeNo + " And nFinYear=" + Convert.ToDouble(cmbFYear.Text.ToString().Substring(0, 4)) + "  And nPeriod = " + Convert.ToInt32(((ListItem)CmbReturnPeriod.SelectedItem).ID) + " And nReturnID = " + Convert.ToInt32(SelRetId), "TblAbetement"));
                     if (dsFind.Tables["TblAbetement"].Rows.Count > 0)
                     {
 
@@ -588,7 +590,7 @@ namespace ValraNex.Forms
                         if (dlResult == DialogResult.Yes)
                         {
 
-                            SQLStr = "DELETE FROM  TblAbetement WHERE nCode=" + clsCommon.vCodeNo + "  and nPeriod =" + Convert.ToInt32(((ListItem)CmbReturnPeriod.SelectedItem).ID) + " And nReturnID = " + Convert.ToDouble(SelRetId) + " And nFinYear = " + clsCommon.nFyear + " ";
+                            SQLStr = "DELETE FROM  TblAbetement WHERE nCode=" + clsCommon.vCodeNo + "  and nPeriod =" + Convert.ToInt32(((ListItem)CmbReturnPeriod.SelectedItem).ID) + " And nReturnID = " + Convert.ToDouble(SelRetId) + " And nFinYear = " + Convert.ToDouble(cmbFYear.Text.ToString().Substring(0, 4)) + " ";
                             obcon.exeSQLQuery(SQLStr);
                         }
                         else
