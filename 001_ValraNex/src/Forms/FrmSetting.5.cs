@@ -446,7 +446,7 @@ namespace ValraNex.Forms
             {
                 vatPayablecal2 += Program.val(dt.Rows[0]["nITC"] + "");
             }
-            vatPayablecal2 = VATPayableLatest;
+            vatPayablecal2 += VATPayableLatest;
 
 
             double Excess = 0;
