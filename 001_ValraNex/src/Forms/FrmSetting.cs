@@ -91,7 +91,7 @@ namespace ValraNex.Forms {
                             }
                             num++;
                         }
-                    } else if ((this.CmbReturnType.SelectedItem.ToString() != "Original") && (Convert.ToInt32(((ListItem)this.CmbReturnPeriod.SelectedItem).ID) < 18)) {
+                    } else if ((this.CmbReturnType.SelectedItem.ToString() != "Original") && (Convert.ToInt32(((ListItem)this.CmbReturnPeriod.SelectedItem).ID) <= 18)) {
                         MessageBox.Show("Original Return Not Filed In This Period !!!!! \n \n \n   Please Select Original Return ", "Bravetix eMVAT", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
                     }
