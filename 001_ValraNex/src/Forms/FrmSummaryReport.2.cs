@@ -82,9 +82,9 @@ namespace ValraNex.Forms
                 Myear = chk201415.Text.Substring(0, 4);
             }
 
-            // If no box is checked, Myear stays empty and the split yields one empty string.
-            // Convert.ToInt32 then throws a FormatException for the first year.
-            MarrYear = Myear.Split('^');
+            // If no box is checked, Myear stays empty and the split yields no years, so no
+            // year columns are added.
+            MarrYear = Myear.Split(new char[] { '^' }, StringSplitOptions.RemoveEmptyEntries);
 
             for (int mLoopYear = 0; mLoopYear < MarrYear.Length; mLoopYear++)
             {
@@ -215,7 +215,7 @@ namespace ValraNex.Forms
                                 // match wins.
                                 for (int i1 = 0; i1 < GrdDetailPurch.Rows.Count; i1++)
                                 {
-                                    if (Program.val("" + MtblRegister.Rows[k]["nRate"]) == Program.val("" + GrdDetailPurch[1, i1].Value))
+                                    if (("" + GrdDetailPurch[1, i1].Value) != "" && Program.val("" + MtblRegister.Rows[k]["nRate"]) == Program.val("" + GrdDetailPurch[1, i1].Value))
                                     {
                                         MbooExists = true;
                                         temp4 = i1;
