@@ -67,8 +67,8 @@ namespace ValraNex.Forms
                 #region Sales
                 // Columns 0 and 1 are not counted. Column 2 has no earlier column to compare with,
                 // so it is compared with itself and always joins the current run. Example: keys A,
-                // A, B give nloop 2 when B is reached, then S1 = "2^", and the final count makes
-                // S1 "2^1".
+                // A, B give nloop 2 when B is reached, then S1 = "^2^", and the final count makes
+                // S1 "^2^1".
                 for (int ncol = 2; ncol < GrdSales.Columns.Count; ncol++)
                 {
                     int ColLen, ColLen1;
@@ -93,10 +93,9 @@ namespace ValraNex.Forms
                     strCurr = GrdSales[ncol, 0].Value.ToString().Substring(ColLen1, 4);
                     if (strPrev != strCurr)
                     {
-                        // S1 is assigned here, not appended to. After the loop, the array holds
-                        // only the count of the run that closed at the most recent key change,
-                        // followed by the count of the last run.
-                        S1 = System.Convert.ToString(nloop) + "^";
+                        // S1 is appended to here. After the loop, the array holds the count of
+                        // every run closed at a key change, followed by the count of the last run.
+                        S1 = S1 + System.Convert.ToString(nloop) + "^";
                         string[] sList = S1.Split('^');
                         Array.Resize(ref str200809, sList.Length);
                         Array.Copy(sList, str200809, sList.Length);
@@ -148,7 +147,7 @@ namespace ValraNex.Forms
                     strCurr = GrdDetail[ncol, 0].Value.ToString().Substring(ColLen1, 4);
                     if (strPrev != strCurr)
                     {
-                        S1 = System.Convert.ToString(nloop) + "^";
+                        S1 = S1 + System.Convert.ToString(nloop) + "^";
                         string[] sList = S1.Split('^');
                         Array.Resize(ref str200809T, sList.Length);
                         Array.Copy(sList, str200809T, sList.Length);
@@ -193,7 +192,7 @@ namespace ValraNex.Forms
                     strCurr = GrdPurchase[ncol, 0].Value.ToString().Substring(ColLen1, 4);
                     if (strPrev != strCurr)
                     {
-                        S2 = System.Convert.ToString(nloop) + "^";
+                        S2 = S2 + System.Convert.ToString(nloop) + "^";
                         string[] sList = S2.Split('^');
                         Array.Resize(ref str200910, sList.Length);
                         Array.Copy(sList, str200910, sList.Length);
@@ -235,7 +234,7 @@ namespace ValraNex.Forms
                     strCurr = GrdDetailPurch[ncol, 0].Value.ToString().Substring(ColLen1, 4);
                     if (strPrev != strCurr)
                     {
-                        S2 = System.Convert.ToString(nloop) + "^";
+                        S2 = S2 + System.Convert.ToString(nloop) + "^";
                         string[] sList = S2.Split('^');
                         Array.Resize(ref str200910T, sList.Length);
                         Array.Copy(sList, str200910T, sList.Length);
@@ -280,7 +279,7 @@ namespace ValraNex.Forms
                     strCurr = GrdTax[ncol, 0].Value.ToString().Substring(ColLen1, 4);
                     if (strPrev != strCurr)
                     {
-                        S3 = System.Convert.ToString(nloop) + "^";
+                        S3 = S3 + System.Convert.ToString(nloop) + "^";
                         string[] sList = S3.Split('^');
                         Array.Resize(ref str201011, sList.Length);
                         Array.Copy(sList, str201011, sList.Length);
@@ -298,7 +297,9 @@ namespace ValraNex.Forms
                 Array.Copy(sList5, str201011, sList5.Length);
 
                 S3 = "^";
-                nloop = 0;
+                // Column 1, the first challan column, where the print reads them from, is not
+                // compared, so it starts the first run here.
+                nloop = 1;
                 for (int ncol = 2; ncol < GrdDetailTax.Columns.Count; ncol++)
                 {
                     int ColLen, ColLen1;
@@ -318,13 +319,9 @@ namespace ValraNex.Forms
                         strPrev = GrdDetailTax[ncol, 0].Value.ToString().Substring(ColLen1, 4);
 
                     strCurr = GrdDetailTax[ncol, 0].Value.ToString().Substring(ColLen1, 4);
-                    // Unlike the other five loops, this branch adds one to nloop before storing
-                    // it: the challan columns start at column 1, where the print reads them from,
-                    // one column before this count starts. The last run below gets the same one.
                     if (strPrev != strCurr)
                     {
-                        nloop = nloop + 1;
-                        S3 = System.Convert.ToString(nloop) + "^";
+                        S3 = S3 + System.Convert.ToString(nloop) + "^";
                         string[] sList = S3.Split('^');
                         Array.Resize(ref str201011T, sList.Length);
                         Array.Copy(sList, str201011T, sList.Length);
@@ -337,7 +334,7 @@ namespace ValraNex.Forms
                     }
                 }
 
-                S3 = S3 + System.Convert.ToString(nloop + 1);
+                S3 = S3 + System.Convert.ToString(nloop);
                 string[] sList6 = S3.Split('^');
                 Array.Resize(ref str201011T, sList6.Length);
                 Array.Copy(sList6, str201011T, sList6.Length);
@@ -366,11 +363,11 @@ namespace ValraNex.Forms
                         ctl.ctl.Selection.FontSize = 190;
 
                         Slno = Obj.FillDataSales(Slno, GrdSales, GrdDetail, SalSkip200809, System.Convert.ToInt32(str200809[mloopR]), SalTake200809, System.Convert.ToInt32(str200809T[mloopR]), ctl);
-                        // The next start is taken from this group's count plus the 2 leading
-                        // columns, not from the running total. Example: a count of 3 gives a next
+                        // The next start is the running total: this group's count is added to the
+                        // current start. Example: a start of 2 and a count of 3 give a next
                         // start of 5.
-                        SalSkip200809 = System.Convert.ToInt32(str200809[mloopR]) + 2;
-                        SalTake200809 = System.Convert.ToInt32(str200809T[mloopR]) + 2;
+                        SalSkip200809 = SalSkip200809 + System.Convert.ToInt32(str200809[mloopR]);
+                        SalTake200809 = SalTake200809 + System.Convert.ToInt32(str200809T[mloopR]);
                     }
                 }
 
@@ -394,8 +391,8 @@ namespace ValraNex.Forms
                         // Slno is advanced by one between sections so serial numbering continues
                         // across sales, purchase and tax.
                         Slno = Obj.FillDataPurchase(Slno + 1, GrdPurchase, GrdDetailPurch, SalSkip200809, System.Convert.ToInt32(str200910[mloopR]), SalTake200809, System.Convert.ToInt32(str200910T[mloopR]), ctl);
-                        SalSkip200809 = System.Convert.ToInt32(str200910[mloopR]) + 2;
-                        SalTake200809 = System.Convert.ToInt32(str200910T[mloopR]) + 2;
+                        SalSkip200809 = SalSkip200809 + System.Convert.ToInt32(str200910[mloopR]);
+                        SalTake200809 = SalTake200809 + System.Convert.ToInt32(str200910T[mloopR]);
                         // Each purchase group ends with a page break, so the next group or the tax
                         // section starts on a new page.
                         ctl.AddPageBreak();
@@ -423,8 +420,8 @@ namespace ValraNex.Forms
                         Slno = Obj.FillDataTaxDetail(Slno + 1, GrdTax, GrdDetailTax, SalSkip200809, System.Convert.ToInt32(str201011[mloopR]), SalTake200809, System.Convert.ToInt32(str201011T[mloopR]), ctl);
 
                         ctl.ctl.Selection.Bold = true;
-                        SalSkip200809 = System.Convert.ToInt32(str201011[mloopR]) + 2;
-                        SalTake200809 = System.Convert.ToInt32(str201011T[mloopR]) + 2;
+                        SalSkip200809 = SalSkip200809 + System.Convert.ToInt32(str201011[mloopR]);
+                        SalTake200809 = SalTake200809 + System.Convert.ToInt32(str201011T[mloopR]);
                         ctl.AddPageBreak();
                     }
                 }
