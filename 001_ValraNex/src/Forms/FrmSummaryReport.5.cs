@@ -55,9 +55,8 @@ public partial class FrmSummaryReport : Form
         {
             text = chk201415.Text.Substring(0, 4);
         }
-        // An empty text (nothing checked) splits into one empty element, and Convert.ToInt32 on it
-        // throws FormatException.
-        array2 = text.Split('^');
+        // An empty text (nothing checked) splits into no elements, so no year is visited.
+        array2 = text.Split(new char[] { '^' }, StringSplitOptions.RemoveEmptyEntries);
         for (int i = 0; i < array2.Length; i++)
         {
             num3 = Convert.ToInt32(array2[i]);
