@@ -219,16 +219,16 @@ namespace ValraNex.Forms {
         #region " Update Click "
 
         /// <summary>
-        /// Saves whichever grid is visible. Every row in tblTAGSeeting is deleted first, whatever
-        /// its version. After that, only rows whose edit flag (cell 6) is "1" are inserted, and the
-        /// flag is then reset to "0".
+        /// Saves whichever grid is visible. For each row whose edit flag (cell 6) is "1", the
+        /// stored row with the same nID and version is deleted and the row is inserted again, and
+        /// the flag is then reset to "0".
         /// </summary>
         private void CmdUpdate_Click(object sender, EventArgs e) {
             int vro;
             if (RptTally9.Checked) {
-                Con.Execute("Delete From tblTAGSeeting ");
                 for (vro = 0; vro < GrdSeeting.Rows.Count; vro++) {
                     if (Convert.ToString(GrdSeeting.Rows[vro].Cells[6].Value) == "1") {
+                        Con.ExecuteParam("Delete From tblTAGSeeting Where nID=? and cTallyVer = 'VER9'", Program.val(Convert.ToString(GrdSeeting.Rows[vro].Cells[0].Value)));
                         // Single quotes are doubled so the table and tag text stay inside their
                         // SQL string literals. The nID value comes straight from hidden cell 0.
                         Con.Execute("insert into tblTAGSeeting (nID,cDefaultTable,cDefaultTag,cTallyVer) values ( '" + GrdSeeting.Rows[vro].Cells[0].Value + "','" + Convert.ToString(GrdSeeting.Rows[vro].Cells[3].Value).Replace("'", "''") + "','" + Convert.ToString(GrdSeeting.Rows[vro].Cells[5].Value).Replace("'", "''") + "', 'VER9')");
@@ -236,9 +236,9 @@ namespace ValraNex.Forms {
                     }
                 }
             } else if (RptTally7.Checked) {
-                Con.Execute("Delete From tblTAGSeeting");
                 for (vro = 0; vro < GRdTally9.Rows.Count; vro++) {
                     if (Convert.ToString(GRdTally9.Rows[vro].Cells[6].Value) == "1") {
+                        Con.ExecuteParam("Delete From tblTAGSeeting Where nID=? and cTallyVer = 'VER7'", Program.val(Convert.ToString(GRdTally9.Rows[vro].Cells[0].Value)));
                         Con.Execute("insert into tblTAGSeeting (nID,cDefaultTable,cDefaultTag,cTallyVer) values ( '" + GRdTally9.Rows[vro].Cells[0].Value + "','" + Convert.ToString(GRdTally9.Rows[vro].Cells[3].Value).Replace("'", "''") + "','" + Convert.ToString(GRdTally9.Rows[vro].Cells[5].Value).Replace("'", "''") + "', 'VER7')");
                         GRdTally9.Rows[vro].Cells[6].Value = "0";
                     }
