@@ -335,67 +335,67 @@ namespace ValraNex
                 {
                     kd.TableText(142, 3, 4, Convert.ToString(dt.Rows[i]["camt1"]));
                     kd.TableText(142, 3, 5, Convert.ToString(dt.Rows[i]["camt2"]));
-                    kd.TableText(142, 3, 6, Convert.ToString(Convert.ToDouble(dt.Rows[0]["camt1"]) + Convert.ToDouble(dt.Rows[i]["camt2"])));
+                    kd.TableText(142, 3, 6, Convert.ToString(Convert.ToDouble(dt.Rows[i]["camt1"]) + Convert.ToDouble(dt.Rows[i]["camt2"])));
                 }
                 if (Convert.ToString(dt.Rows[i]["cRules"]) == "54 (b)")
                 {
                     kd.TableText(142, 4, 4, Convert.ToString(dt.Rows[i]["camt1"]));
                     kd.TableText(142, 4, 5, Convert.ToString(dt.Rows[i]["camt2"]));
-                    kd.TableText(142, 4, 6, Convert.ToString(Convert.ToDouble(dt.Rows[0]["camt1"]) + Convert.ToDouble(dt.Rows[i]["camt2"])));
+                    kd.TableText(142, 4, 6, Convert.ToString(Convert.ToDouble(dt.Rows[i]["camt1"]) + Convert.ToDouble(dt.Rows[i]["camt2"])));
                 }
                 if (Convert.ToString(dt.Rows[i]["cRules"]) == "54 (c)")
                 {
                     kd.TableText(142, 5, 4, Convert.ToString(dt.Rows[i]["camt1"]));
                     kd.TableText(142, 5, 5, Convert.ToString(dt.Rows[i]["camt2"]));
-                    kd.TableText(142, 5, 6, Convert.ToString(Convert.ToDouble(dt.Rows[0]["camt1"]) + Convert.ToDouble(dt.Rows[i]["camt2"])));
+                    kd.TableText(142, 5, 6, Convert.ToString(Convert.ToDouble(dt.Rows[i]["camt1"]) + Convert.ToDouble(dt.Rows[i]["camt2"])));
                 }
                 if (Convert.ToString(dt.Rows[i]["cRules"]) == "54 (d)")
                 {
                     kd.TableText(142, 6, 4, Convert.ToString(dt.Rows[i]["camt1"]));
                     kd.TableText(142, 6, 5, Convert.ToString(dt.Rows[i]["camt2"]));
-                    kd.TableText(142, 6, 6, Convert.ToString(Convert.ToDouble(dt.Rows[0]["camt1"]) + Convert.ToDouble(dt.Rows[i]["camt2"])));
+                    kd.TableText(142, 6, 6, Convert.ToString(Convert.ToDouble(dt.Rows[i]["camt1"]) + Convert.ToDouble(dt.Rows[i]["camt2"])));
                 }
                 if (Convert.ToString(dt.Rows[i]["cRules"]) == "54 (e)")
                 {
                     kd.TableText(142, 7, 4, Convert.ToString(dt.Rows[i]["camt1"]));
                     kd.TableText(142, 7, 5, Convert.ToString(dt.Rows[i]["camt2"]));
-                    kd.TableText(142, 7, 6, Convert.ToString(Convert.ToDouble(dt.Rows[0]["camt1"]) + Convert.ToDouble(dt.Rows[i]["camt2"])));
+                    kd.TableText(142, 7, 6, Convert.ToString(Convert.ToDouble(dt.Rows[i]["camt1"]) + Convert.ToDouble(dt.Rows[i]["camt2"])));
                 }
                 if (Convert.ToString(dt.Rows[i]["cRules"]) == "54 (f)")
                 {
                     kd.TableText(142, 8, 4, Convert.ToString(dt.Rows[i]["camt1"]));
                     kd.TableText(142, 8, 5, Convert.ToString(dt.Rows[i]["camt2"]));
-                    kd.TableText(142, 8, 6, Convert.ToString(Convert.ToDouble(dt.Rows[0]["camt1"]) + Convert.ToDouble(dt.Rows[i]["camt2"])));
+                    kd.TableText(142, 8, 6, Convert.ToString(Convert.ToDouble(dt.Rows[i]["camt1"]) + Convert.ToDouble(dt.Rows[i]["camt2"])));
                 }
                 if (Convert.ToString(dt.Rows[i]["cRules"]) == "54 (g)")
                 {
                     kd.TableText(142, 9, 4, Convert.ToString(dt.Rows[i]["camt1"]));
                     kd.TableText(142, 9, 5, Convert.ToString(dt.Rows[i]["camt2"]));
-                    kd.TableText(142, 9, 6, Convert.ToString(Convert.ToDouble(dt.Rows[0]["camt1"]) + Convert.ToDouble(dt.Rows[i]["camt2"])));
+                    kd.TableText(142, 9, 6, Convert.ToString(Convert.ToDouble(dt.Rows[i]["camt1"]) + Convert.ToDouble(dt.Rows[i]["camt2"])));
                 }
                 if (Convert.ToString(dt.Rows[i]["cRules"]) == "54 (h)")
                 {
                     kd.TableText(142, 10, 4, Convert.ToString(dt.Rows[i]["camt1"]));
                     kd.TableText(142, 10, 5, Convert.ToString(dt.Rows[i]["camt2"]));
-                    kd.TableText(142, 10, 6, Convert.ToString(Convert.ToDouble(dt.Rows[0]["camt1"]) + Convert.ToDouble(dt.Rows[i]["camt2"])));
+                    kd.TableText(142, 10, 6, Convert.ToString(Convert.ToDouble(dt.Rows[i]["camt1"]) + Convert.ToDouble(dt.Rows[i]["camt2"])));
                 }
                 if (Convert.ToString(dt.Rows[i]["cRules"]) == "54 (i)")
                 {
                     kd.TableText(142, 11, 4, Convert.ToString(dt.Rows[i]["camt1"]));
                     kd.TableText(142, 11, 5, Convert.ToString(dt.Rows[i]["camt2"]));
-                    kd.TableText(142, 11, 6, Convert.ToString(Convert.ToDouble(dt.Rows[0]["camt1"]) + Convert.ToDouble(dt.Rows[i]["camt2"])));
+                    kd.TableText(142, 11, 6, Convert.ToString(Convert.ToDouble(dt.Rows[i]["camt1"]) + Convert.ToDouble(dt.Rows[i]["camt2"])));
                 }
                 if (Convert.ToString(dt.Rows[i]["cRules"]) == "54 (j)")
                 {
                     kd.TableText(142, 12, 4, Convert.ToString(dt.Rows[i]["camt1"]));
                     kd.TableText(142, 12, 5, Convert.ToString(dt.Rows[i]["camt2"]));
-                    kd.TableText(142, 12, 6, Convert.ToString(Convert.ToDouble(dt.Rows[0]["camt1"]) + Convert.ToDouble(dt.Rows[i]["camt2"])));
+                    kd.TableText(142, 12, 6, Convert.ToString(Convert.ToDouble(dt.Rows[i]["camt1"]) + Convert.ToDouble(dt.Rows[i]["camt2"])));
                 }
                 if (Convert.ToString(dt.Rows[i]["cRules"]) == "54 (k)")
                 {
                     kd.TableText(142, 13, 4, Convert.ToString(dt.Rows[i]["camt1"]));
                     kd.TableText(142, 13, 5, Convert.ToString(dt.Rows[i]["camt2"]));
-                    kd.TableText(142, 13, 6, Convert.ToString(Convert.ToDouble(dt.Rows[0]["camt1"]) + Convert.ToDouble(dt.Rows[i]["camt2"])));
+                    kd.TableText(142, 13, 6, Convert.ToString(Convert.ToDouble(dt.Rows[i]["camt1"]) + Convert.ToDouble(dt.Rows[i]["camt2"])));
                 }
             }
             // Row 14 holds the column totals of fixed rows 3 to 13, summed from the values now in
@@ -432,7 +432,7 @@ namespace ValraNex
                 {
                     kd.TableText(112, 3, 4, dt.Rows[i]["cAmt1"].ToString());
                     kd.TableText(112, 3, 5, dt.Rows[i]["cAmt2"].ToString());
-                    kd.TableText(112, 3, 6, Convert.ToString(Convert.ToDouble(dt.Rows[0]["cAmt1"]) + Convert.ToDouble(dt.Rows[i]["cAmt2"])));
+                    kd.TableText(112, 3, 6, Convert.ToString(Convert.ToDouble(dt.Rows[i]["cAmt1"]) + Convert.ToDouble(dt.Rows[i]["cAmt2"])));
                     kd.TableText(112, 3, 7, dt.Rows[i]["nReduction"].ToString());
                     // Column 8 is cAmt2 less the reduction. Example: 500 - 120 gives 380.
                     // Program.val is applied to both values before subtracting.
@@ -442,7 +442,7 @@ namespace ValraNex
                 {
                     kd.TableText(112, 4, 4, dt.Rows[i]["cAmt1"].ToString());
                     kd.TableText(112, 4, 5, dt.Rows[i]["cAmt2"].ToString());
-                    kd.TableText(112, 4, 6, Convert.ToString(Convert.ToDouble(dt.Rows[0]["cAmt1"]) + Convert.ToDouble(dt.Rows[i]["cAmt2"])));
+                    kd.TableText(112, 4, 6, Convert.ToString(Convert.ToDouble(dt.Rows[i]["cAmt1"]) + Convert.ToDouble(dt.Rows[i]["cAmt2"])));
                     kd.TableText(112, 4, 7, dt.Rows[i]["nReduction"].ToString());
                     kd.TableText(112, 4, 8, Convert.ToString(Program.val(dt.Rows[i]["cAmt2"] + "") - Program.val(dt.Rows[i]["nReduction"] + "")));
                 }
@@ -450,7 +450,7 @@ namespace ValraNex
                 {
                     kd.TableText(112, 5, 4, dt.Rows[i]["cAmt1"].ToString());
                     kd.TableText(112, 5, 5, dt.Rows[i]["cAmt2"].ToString());
-                    kd.TableText(112, 5, 6, Convert.ToString(Convert.ToDouble(dt.Rows[0]["cAmt1"]) + Convert.ToDouble(dt.Rows[i]["cAmt2"])));
+                    kd.TableText(112, 5, 6, Convert.ToString(Convert.ToDouble(dt.Rows[i]["cAmt1"]) + Convert.ToDouble(dt.Rows[i]["cAmt2"])));
                     kd.TableText(112, 5, 7, dt.Rows[i]["nReduction"].ToString());
                     kd.TableText(112, 5, 8, Convert.ToString(Program.val(dt.Rows[i]["cAmt2"] + "") - Program.val(dt.Rows[i]["nReduction"] + "")));
                 }
@@ -458,7 +458,7 @@ namespace ValraNex
                 {
                     kd.TableText(112, 6, 4, dt.Rows[i]["cAmt1"].ToString());
                     kd.TableText(112, 6, 5, dt.Rows[i]["cAmt2"].ToString());
-                    kd.TableText(112, 6, 6, Convert.ToString(Convert.ToDouble(dt.Rows[0]["cAmt1"]) + Convert.ToDouble(dt.Rows[i]["cAmt2"])));
+                    kd.TableText(112, 6, 6, Convert.ToString(Convert.ToDouble(dt.Rows[i]["cAmt1"]) + Convert.ToDouble(dt.Rows[i]["cAmt2"])));
                     kd.TableText(112, 6, 7, dt.Rows[i]["nReduction"].ToString());
                     kd.TableText(112, 6, 8, Convert.ToString(Program.val(dt.Rows[i]["cAmt2"] + "") - Program.val(dt.Rows[i]["nReduction"] + "")));
                 }
@@ -466,7 +466,7 @@ namespace ValraNex
                 {
                     kd.TableText(112, 7, 4, dt.Rows[i]["cAmt1"].ToString());
                     kd.TableText(112, 7, 5, dt.Rows[i]["cAmt2"].ToString());
-                    kd.TableText(112, 7, 6, Convert.ToString(Convert.ToDouble(dt.Rows[0]["cAmt1"]) + Convert.ToDouble(dt.Rows[i]["cAmt2"])));
+                    kd.TableText(112, 7, 6, Convert.ToString(Convert.ToDouble(dt.Rows[i]["cAmt1"]) + Convert.ToDouble(dt.Rows[i]["cAmt2"])));
                     kd.TableText(112, 7, 7, dt.Rows[i]["nReduction"].ToString());
                     kd.TableText(112, 7, 8, Convert.ToString(Program.val(dt.Rows[i]["cAmt2"] + "") - Program.val(dt.Rows[i]["nReduction"] + "")));
                 }
@@ -474,7 +474,7 @@ namespace ValraNex
                 {
                     kd.TableText(112, 8, 4, dt.Rows[i]["cAmt1"].ToString());
                     kd.TableText(112, 8, 5, dt.Rows[i]["cAmt2"].ToString());
-                    kd.TableText(112, 8, 6, Convert.ToString(Convert.ToDouble(dt.Rows[0]["cAmt1"]) + Convert.ToDouble(dt.Rows[i]["cAmt2"])));
+                    kd.TableText(112, 8, 6, Convert.ToString(Convert.ToDouble(dt.Rows[i]["cAmt1"]) + Convert.ToDouble(dt.Rows[i]["cAmt2"])));
                     kd.TableText(112, 8, 7, dt.Rows[i]["nReduction"].ToString());
                     kd.TableText(112, 8, 8, Convert.ToString(Program.val(dt.Rows[i]["cAmt2"] + "") - Program.val(dt.Rows[i]["nReduction"] + "")));
                 }
@@ -482,7 +482,7 @@ namespace ValraNex
                 {
                     kd.TableText(112, 9, 4, dt.Rows[i]["cAmt1"].ToString());
                     kd.TableText(112, 9, 5, dt.Rows[i]["cAmt2"].ToString());
-                    kd.TableText(112, 9, 6, Convert.ToString(Convert.ToDouble(dt.Rows[0]["cAmt1"]) + Convert.ToDouble(dt.Rows[i]["cAmt2"])));
+                    kd.TableText(112, 9, 6, Convert.ToString(Convert.ToDouble(dt.Rows[i]["cAmt1"]) + Convert.ToDouble(dt.Rows[i]["cAmt2"])));
                     kd.TableText(112, 9, 7, dt.Rows[i]["nReduction"].ToString());
                     kd.TableText(112, 9, 8, Convert.ToString(Program.val(dt.Rows[i]["cAmt2"] + "") - Program.val(dt.Rows[i]["nReduction"] + "")));
                 }
@@ -490,7 +490,7 @@ namespace ValraNex
                 {
                     kd.TableText(112, 10, 4, dt.Rows[i]["cAmt1"].ToString());
                     kd.TableText(112, 10, 5, dt.Rows[i]["cAmt2"].ToString());
-                    kd.TableText(112, 10, 6, Convert.ToString(Convert.ToDouble(dt.Rows[0]["cAmt1"]) + Convert.ToDouble(dt.Rows[i]["cAmt2"])));
+                    kd.TableText(112, 10, 6, Convert.ToString(Convert.ToDouble(dt.Rows[i]["cAmt1"]) + Convert.ToDouble(dt.Rows[i]["cAmt2"])));
                     kd.TableText(112, 10, 7, dt.Rows[i]["nReduction"].ToString());
                     kd.TableText(112, 10, 8, Convert.ToString(Program.val(dt.Rows[i]["cAmt2"] + "") - Program.val(dt.Rows[i]["nReduction"] + "")));
                 }
@@ -498,7 +498,7 @@ namespace ValraNex
                 {
                     kd.TableText(112, 11, 4, dt.Rows[i]["cAmt1"].ToString());
                     kd.TableText(112, 11, 5, dt.Rows[i]["cAmt2"].ToString());
-                    kd.TableText(112, 11, 6, Convert.ToString(Convert.ToDouble(dt.Rows[0]["cAmt1"]) + Convert.ToDouble(dt.Rows[i]["cAmt2"])));
+                    kd.TableText(112, 11, 6, Convert.ToString(Convert.ToDouble(dt.Rows[i]["cAmt1"]) + Convert.ToDouble(dt.Rows[i]["cAmt2"])));
                     kd.TableText(112, 11, 7, dt.Rows[i]["nReduction"].ToString());
                     kd.TableText(112, 11, 8, Convert.ToString(Program.val(dt.Rows[i]["cAmt2"] + "") - Program.val(dt.Rows[i]["nReduction"] + "")));
                 }
@@ -506,7 +506,7 @@ namespace ValraNex
                 {
                     kd.TableText(112, 12, 4, dt.Rows[i]["cAmt1"].ToString());
                     kd.TableText(112, 12, 5, dt.Rows[i]["cAmt2"].ToString());
-                    kd.TableText(112, 12, 6, Convert.ToString(Convert.ToDouble(dt.Rows[0]["cAmt1"]) + Convert.ToDouble(dt.Rows[i]["cAmt2"])));
+                    kd.TableText(112, 12, 6, Convert.ToString(Convert.ToDouble(dt.Rows[i]["cAmt1"]) + Convert.ToDouble(dt.Rows[i]["cAmt2"])));
                     kd.TableText(112, 12, 7, dt.Rows[i]["nReduction"].ToString());
                     kd.TableText(112, 12, 8, Convert.ToString(Program.val(dt.Rows[i]["cAmt2"] + "") - Program.val(dt.Rows[i]["nReduction"] + "")));
                 }
@@ -514,7 +514,7 @@ namespace ValraNex
                 {
                     kd.TableText(112, 13, 4, dt.Rows[i]["cAmt1"].ToString());
                     kd.TableText(112, 13, 5, dt.Rows[i]["cAmt2"].ToString());
-                    kd.TableText(112, 13, 6, Convert.ToString(Convert.ToDouble(dt.Rows[0]["cAmt1"]) + Convert.ToDouble(dt.Rows[i]["cAmt2"])));
+                    kd.TableText(112, 13, 6, Convert.ToString(Convert.ToDouble(dt.Rows[i]["cAmt1"]) + Convert.ToDouble(dt.Rows[i]["cAmt2"])));
                     kd.TableText(112, 13, 7, dt.Rows[i]["nReduction"].ToString());
                     kd.TableText(112, 13, 8, Convert.ToString(Program.val(dt.Rows[i]["cAmt2"] + "") - Program.val(dt.Rows[i]["nReduction"] + "")));
                 }
@@ -777,7 +777,7 @@ namespace ValraNex
                     k = Program.val(k + "") + Program.val(dt.Rows[i]["cAmt"] + "");
                     j = Program.val(j + "") + Program.val(dt.Rows[i]["nTaxAmt1"] + "");
                     dblDue = Program.val(dblDue + "") + Math.Round(Program.val(dt.Rows[i]["cAmt"].ToString()) * Program.val(dt.Rows[i]["nTaxRt"].ToString()) / 100, MidpointRounding.AwayFromZero);
-                    dblSTTotal = Program.val(dblSTTotal + "") + (Program.val(dblDue + "") - Program.val(j + ""));
+                    dblSTTotal = Program.val(dblDue + "") - Program.val(j + "");
                     kd.TableText(121, r, 7, Convert.ToString(k));
                     kd.TableText(121, r, 8, Convert.ToString(j));
                     kd.TableText(121, r, 10, Convert.ToString(dblDue));
