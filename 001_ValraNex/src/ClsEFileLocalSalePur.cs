@@ -29,6 +29,8 @@ namespace ValraNex
             Worksheet wsht = new Microsoft.Office.Interop.Excel.WorksheetClass();
             Workbook wbk = null;
 
+            try
+            {
             if (vRegType == "Purchase")
             {
                 wbk = app.Workbooks.Add(System.Windows.Forms.Application.StartupPath.ToString() + "\\ExlFile\\mahavat(pur).xls");
@@ -107,6 +109,13 @@ namespace ValraNex
             app = null;
 
             clsCommon.DisposeExcelInstance(app, wbk);
+            }
+            catch
+            {
+                // A failure closes the workbook and Excel before the error is passed on.
+                clsCommon.DisposeExcelInstance(app, wbk);
+                throw;
+            }
         }
     }
 }

@@ -19,7 +19,10 @@ namespace ValraNex
             Microsoft.Office.Interop.Excel.Worksheet vworksheet2 = new WorksheetClass();
             // Workbooks.Add opens the template as a new, unsaved workbook, so the .xls under
             // ExlFile is never changed.
-            Microsoft.Office.Interop.Excel.Workbook workbook = ExcelApp.Workbooks.Add(System.Windows.Forms.Application.StartupPath.ToString() + "\\ExlFile\\FORM-233.xls");
+            Microsoft.Office.Interop.Excel.Workbook workbook = null;
+            try
+            {
+            workbook = ExcelApp.Workbooks.Add(System.Windows.Forms.Application.StartupPath.ToString() + "\\ExlFile\\FORM-233.xls");
             // Every value below goes into the second sheet of the new workbook, addressed by fixed
             // row and column numbers, so those numbers must follow the template's layout.
             vworksheet2 = (Microsoft.Office.Interop.Excel.Worksheet)ExcelApp.Worksheets[(2)];
@@ -1006,6 +1009,13 @@ namespace ValraNex
             ExcelApp.Quit();
             ExcelApp = null;
             clsCommon.DisposeExcelInstance(ExcelApp, workbook);
+            }
+            catch
+            {
+                // A failure closes the workbook and Excel before the error is passed on.
+                clsCommon.DisposeExcelInstance(ExcelApp, workbook);
+                throw;
+            }
         }
     }
 }

@@ -43,7 +43,10 @@ namespace ValraNex
 
             // Workbooks.Add creates a new unsaved workbook from the file instead of opening it for
             // editing, so the file is only written by SaveCopyAs.
-            Microsoft.Office.Interop.Excel.Workbook xBook = oXL.Workbooks.Add(cSavePath);
+            Microsoft.Office.Interop.Excel.Workbook xBook = null;
+            try
+            {
+            xBook = oXL.Workbooks.Add(cSavePath);
             obj.Text = "Creating Part1...";
             Program.MdiObj.Refresh();
 
@@ -149,6 +152,13 @@ namespace ValraNex
 
             obj.Text = StatusMessage;
             clsCommon.DisposeExcelInstance(oXL, xBook);
+            }
+            catch
+            {
+                // A failure closes the workbook and Excel before the error is passed on.
+                clsCommon.DisposeExcelInstance(oXL, xBook);
+                throw;
+            }
         }
         
         private void EFile704LetterSub( Microsoft.Office.Interop.Excel.Workbook xBook, clsDBConnection obcon)
