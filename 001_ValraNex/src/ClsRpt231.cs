@@ -362,10 +362,10 @@ namespace ValraNex
                 kd.SetFieldText(152, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(Calc.PurchaseNetTaxTurn() + Convert.ToDouble(Calc.PurchaseTaxIncluded())))));
                 oDataSet.Clear();
                 // Row 16 of table 112 is the sum of rows 4-15. It must be written before row 3,
-                // because row 3 sums rows 15-16.
+                // because row 3 shows row 16.
                 kd.TableText(112, 16, 3, Convert.ToString(clsCommon.NilReturn(kd.GetSum(112, 3, 4, 15))));
 
-                kd.TableText(112, 3, 3, Convert.ToString(clsCommon.NilReturn(kd.GetSum(112, 3, 15, 16))));
+                kd.TableText(112, 3, 3, Convert.ToString(clsCommon.NilReturn(kd.GetSum(112, 3, 16, 16))));
 
                 oDataSet.Clear();
                 Tot1 = 0;
