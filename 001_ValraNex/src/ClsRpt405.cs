@@ -54,9 +54,8 @@ namespace ValraNex
                     dSet.Clear();
 
                     // A contractor with a non-empty TIN goes to table 110. The next query takes
-                    // the blank-TIN ones for table 112. A TDS row whose contractor is missing from
-                    // the left join has a null TIN and matches neither query, so it is printed
-                    // nowhere and left out of the total.
+                    // the blank-TIN ones for table 112, and the TDS rows whose contractor is
+                    // missing from the left join (null TIN).
                     dSet.Merge(obcon.setDataSet("Select ConMast.nId as `ConID`, ConMast.cContName  as `ConName`,ConMast.cRcNo as `TIN`,TDS.nPaidAmt as `Paid`,TDS.nTDSAmt  as `TDS` from tblTDSDetail as TDS left join tblContractorMaster as ConMast On (TDS.nContId=ConMast.nId ) where TDS.ncodeNo= " + clsCommon.vCodeNo + " and TDS.nFinYear =" + clsCommon.nFyear + " and TDS.nPeriod=" + clsCommon.nPeriodID + "  and TDS.nReturnID =" + clsCommon.nReturnId + "  and TDS.cChallanNo = '" + Chalanid + "' and ConMast.cRcNo <>'' ", "tblTDSDetail"));
                     int  row1 = 2;
                     double SumTDS1 = 0;
@@ -83,7 +82,7 @@ namespace ValraNex
                     }
                     dSet.Clear();
                     
-                    dSet.Merge(obcon.setDataSet("Select ConMast.nId as `ConID`, ConMast.cContName  as `ConName`,ConMast.cRcNo as `TIN`,TDS.nPaidAmt as `Paid`,TDS.nTDSAmt  as `TDS` from tblTDSDetail as TDS left join tblContractorMaster as ConMast On (TDS.nContId=ConMast.nId) where TDS.ncodeNo= " + clsCommon.vCodeNo + " and TDS.nFinYear =" + clsCommon.nFyear + " and TDS.nPeriod=" + clsCommon.nPeriodID + "  and TDS.nReturnID =" + clsCommon.nReturnId + "  and TDS.cChallanNo = '" + Chalanid + "' and ConMast.cRcNo='' ", "tblTDSDetail2"));
+                    dSet.Merge(obcon.setDataSet("Select ConMast.nId as `ConID`, ConMast.cContName  as `ConName`,ConMast.cRcNo as `TIN`,TDS.nPaidAmt as `Paid`,TDS.nTDSAmt  as `TDS` from tblTDSDetail as TDS left join tblContractorMaster as ConMast On (TDS.nContId=ConMast.nId) where TDS.ncodeNo= " + clsCommon.vCodeNo + " and TDS.nFinYear =" + clsCommon.nFyear + " and TDS.nPeriod=" + clsCommon.nPeriodID + "  and TDS.nReturnID =" + clsCommon.nReturnId + "  and TDS.cChallanNo = '" + Chalanid + "' and (ConMast.cRcNo='' or ConMast.cRcNo is null) ", "tblTDSDetail2"));
                     int  row2 = 2;
                     double SumTDS2 = 0; 
                     if(dSet.Tables["tblTDSDetail2"].Rows.Count>0) 
@@ -95,7 +94,7 @@ namespace ValraNex
 
                             kd.TableText(112,row2,1, Convert.ToString(i+1));
                             kd.TableText(112,row2,2,dSet.Tables["tblTDSDetail2"].Rows[i]["ConName"].ToString());
-                            kd.TableText(112,row2,3, FetchAddressTDS(Convert.ToDouble(dSet.Tables["tblTDSDetail2"].Rows[i]["ConID"].ToString())));
+                            kd.TableText(112,row2,3, FetchAddressTDS(Program.val(dSet.Tables["tblTDSDetail2"].Rows[i]["ConID"] + "")));
                             kd.TableText(112,row2,4,dSet.Tables["tblTDSDetail2"].Rows[i]["Paid"].ToString());
                             kd.TableText(112,row2,5,dSet.Tables["tblTDSDetail2"].Rows[i]["TDS"].ToString());
                             SumTDS2 = SumTDS2 + Convert.ToDouble(dSet.Tables["tblTDSDetail2"].Rows[i]["TDS"].ToString());
