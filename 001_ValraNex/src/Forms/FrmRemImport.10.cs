@@ -18,7 +18,7 @@ namespace ValraNex.Forms
             }
             TxtPath.Text = OFD.FileName;
             Microsoft.Office.Interop.Excel.Application xlApp = new Microsoft.Office.Interop.Excel.Application();
-            Workbook xlBook = xlApp.Workbooks.Add(TxtPath.Text.Replace(@"\\", @"\"));
+            Workbook xlBook = xlApp.Workbooks.Add((TxtPath.Text.StartsWith(@"\\") ? @"\" : "") + TxtPath.Text.Replace(@"\\", @"\"));
             EnableCheck(xlBook, TxtPath.Text);
             xlBook.Close(false, Type.Missing, Type.Missing);
             xlApp.Quit();

@@ -41,7 +41,7 @@ namespace ValraNex.Forms
                 return;
             }
             Microsoft.Office.Interop.Excel.Application xlApp = new Microsoft.Office.Interop.Excel.Application();
-            Workbook xlBook = xlApp.Workbooks.Add(TxtPath.Text.Replace(@"\\", @"\"));
+            Workbook xlBook = xlApp.Workbooks.Add((TxtPath.Text.StartsWith(@"\\") ? @"\" : "") + TxtPath.Text.Replace(@"\\", @"\"));
             bool vOverwrite = OptOverWrite.Checked;
             try
             {

@@ -149,10 +149,11 @@ namespace ValraNex.Forms
             if (TxtPath.Text != "")
             {
                 Microsoft.Office.Interop.Excel.Application ExlApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
-                // Doubled backslashes are collapsed to single ones before Excel gets the path.
+                // Doubled backslashes after a leading network prefix are collapsed to single ones
+                // before Excel gets the path.
                 // Workbooks.Add opens a new workbook based on the file rather than the file
                 // itself.
-                Microsoft.Office.Interop.Excel.Workbook ExlWkb = ExlApp.Workbooks.Add(TxtPath.Text.Replace(@"\\", @"\"));
+                Microsoft.Office.Interop.Excel.Workbook ExlWkb = ExlApp.Workbooks.Add((TxtPath.Text.StartsWith(@"\\") ? @"\" : "") + TxtPath.Text.Replace(@"\\", @"\"));
                 Import231(1, ob, ExlWkb);
                 // The workbook is closed without saving and Excel is quit, so no Excel instance is
                 // left running for this dialog.
@@ -171,7 +172,7 @@ namespace ValraNex.Forms
             if (TxtPath.Text != "")
             {
                 Microsoft.Office.Interop.Excel.Application ExlApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
-                Microsoft.Office.Interop.Excel.Workbook ExlWkb = ExlApp.Workbooks.Add(TxtPath.Text.Replace(@"\\", @"\"));
+                Microsoft.Office.Interop.Excel.Workbook ExlWkb = ExlApp.Workbooks.Add((TxtPath.Text.StartsWith(@"\\") ? @"\" : "") + TxtPath.Text.Replace(@"\\", @"\"));
                 Import231(0, ob, ExlWkb);
                 ExlWkb.Close(false, TxtPath.Text.Replace(@"\\", @"\"), Type.Missing); ExlApp.Quit(); ExlApp = null;
             }            
