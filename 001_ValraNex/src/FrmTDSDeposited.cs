@@ -224,7 +224,7 @@ namespace ValraNex
         private void GRDChallan_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex == -1) return;
-            nRecId = Convert.ToInt16(GRDChallan[0, e.RowIndex].Value);
+            nRecId = Convert.ToInt32(GRDChallan[0, e.RowIndex].Value);
             GetDataFromGrid(e.RowIndex);
         }
         private void GetDataFromGrid(int nRowIndex)
