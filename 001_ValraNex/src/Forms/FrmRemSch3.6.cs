@@ -176,11 +176,16 @@ namespace ValraNex.Forms
                         }
 
                         // Row 21 (sheet row 44) is the other reductions line and is also recorded
-                        // as a specified audit item with the same return and audit amounts. In
-                        // merge mode nothing is deleted from tblAuditSpecify first, so each merge
-                        // run adds another entry rather than replacing the earlier one.
+                        // as a specified audit item. In merge mode the earlier items are deleted
+                        // first and the amounts are taken from the stored row so both tables agree.
                         if (Amt1 == 21)
                         {
+                            if (vOverwrite == false)
+                            {
+                                obcon.Execute("delete From tblAuditSpecify  where nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and cTableId ='NetTurnoverofSalesLiableSchedule3'");
+                                Amt2 = Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NetTurnoverofSalesLiableSchedule3' and cRowid ='" + Amt1 + "'") + "");
+                                Amt3 = Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NetTurnoverofSalesLiableSchedule3' and cRowid ='" + Amt1 + "'") + "");
+                            }
 
                             // The next nID is taken as the maximum over the whole tblAuditSpecify
                             // table plus one, or 1 when the table is empty, so ids stay unique
@@ -336,14 +341,18 @@ namespace ValraNex.Forms
 
                         if (Amt1 == 13)
                         {
+                            if (vOverwrite == false)
+                            {
+                                obcon.Execute("delete From tblAuditSpecify  where nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and cTableId ='TurnoverofPurchaseSchedule3'");
+                                Amt2 = Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TurnoverofPurchaseSchedule3' and cRowid ='" + Amt1 + "'") + "");
+                                Amt3 = Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TurnoverofPurchaseSchedule3' and cRowid ='" + Amt1 + "'") + "");
+                            }
 
                             // nID is unique across the whole of tblAuditSpecify, not per code or
                             // per year.
                             int id = Convert.ToInt32(obcon.ExecuteResult("select iif(isnull(max(nID)),1,max(nID)+1) from tblAuditSpecify"));
                             // The description keeps its trailing space, so any lookup that matches
-                            // on this text has to include the space. In merge mode this insert is
-                            // not preceded by a delete, so repeated merge runs add repeated
-                            // entries.
+                            // on this text has to include the space.
                             obcon.Execute("INSERT INTO tblAuditSpecify(nCodeNo,nFinYear,nID,cDesc,nAmount,nAmount2,cTableId) values ( '" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + id + "','Others ','" + Program.val((Amt2.ToString() + "").ToString()) + "','" + Program.val((Amt3.ToString() + "").ToString()) + "','TurnoverofPurchaseSchedule3')");
 
                         }
