@@ -118,7 +118,7 @@ namespace ValraNex
                     dt.Columns.Add("vquery", typeof(string));
                     Qry = "insert into tblChallanDetail(nId,nCodeno,nFinYear,nPeriod,nReturnID,nMonthId,cDueDate,nTDSAmt,nIntAmt,cPayDate,cChallanNo,cDepBank,cChequeNo,cDrwnBank,cBranchName)values(" +
                         nID + "," + clsCommon.vCodeNo + "," + clsCommon.nFyear + "," + clsCommon.nPeriodID + ","
-                        + clsCommon.nReturnId + ",'" + CmbMonth.SelectedValue + "','" + SqlText(TxtDueDate.Text) + "','" + SqlText(TxtTDSAmt.Text) + "','" + SqlText(TxtIntrest.Text) + "','" + SqlText(TxtDate.Text) + "','" + SqlText(Txtchallan.Text) + "','" + SqlText(CmbDepBankName.Text) + "','" + Program.val(TxtChequeNo.Text ?? "") + "','" + SqlText(TxtBankName.Text) + "','" + SqlText(TxtBranchName.Text) + "')";
+                        + clsCommon.nReturnId + ",'" + CmbMonth.SelectedValue + "','" + SqlText(TxtDueDate.Text) + "'," + Program.val(TxtTDSAmt.Text ?? "") + "," + Program.val(TxtIntrest.Text ?? "") + ",'" + SqlText(TxtDate.Text) + "','" + SqlText(Txtchallan.Text) + "','" + SqlText(CmbDepBankName.Text) + "','" + Program.val(TxtChequeNo.Text ?? "") + "','" + SqlText(TxtBankName.Text) + "','" + SqlText(TxtBranchName.Text) + "')";
 
                     dt.Rows.Add(Qry);
                     Con.exeSQLQueryFromTable(dt);

@@ -246,7 +246,7 @@ namespace  ValraNex.Forms
                              + ((TxtDateofPayment.Text == "") ? ("") : SqlText(TxtDateofPayment.Text)) + "','" + ((TxtChallanNo.Text == "") ? (" ") : SqlText(TxtChallanNo.Text)) + "','"
                              + ((TxtAmtDeposited.Text == "") ? (0) : Convert.ToInt64(TxtAmtDeposited.Text)) + "','"  + SqlText(CmbTaxLiability .Text) + "','"
                              + ((Program.val(Convert.ToString(CmbSltPeriod.SelectedValue)) == 0) ? (0) : Convert.ToInt64(CmbSltPeriod.SelectedValue)) + "','" + SqlText(TxtDueDate.Text)
-                             + "','" + SqlText(TxtIntrestAmt.Text) + "'," + TxtLateFees .Text +")";                  
+                             + "','" + Program.val(TxtIntrestAmt.Text) + "'," + TxtLateFees .Text +")";                  
 
                     DataRow row = DTMain.Rows.Add(strSQL);
                     obcon.exeSQLQueryFromTable(DTMain);
