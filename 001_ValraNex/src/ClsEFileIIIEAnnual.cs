@@ -408,8 +408,11 @@ namespace ValraNex
                 objSheet.Cells[102 + nRow, 2] = dtbl.Rows[nRow]["cRAONo"];
                 objSheet.Cells[102 + nRow, 15] = dtbl.Rows[nRow]["nAmtAdj"];
                 vCDate = Convert.ToString(dtbl.Rows[nRow]["cDateofPaymentRAO"]);
-                Year = vCDate.Substring(8, 2);
-                vCDate = vCDate.Substring(0, 5) + "/" + Year;
+                if (vCDate.Length >= 10)
+                {
+                    Year = vCDate.Substring(8, 2);
+                    vCDate = vCDate.Substring(0, 5) + "/" + Year;
+                }
                 objSheet.Cells[102 + nRow, 25] = vCDate;
             }
             }

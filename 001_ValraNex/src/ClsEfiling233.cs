@@ -258,8 +258,11 @@ namespace ValraNex
 
 
                 cDate = vDataSet.Tables["tblVATTaxRAODetails"].Rows[i]["cDateofPaymentRAO"].ToString();
-                cData = cDate.Substring(8, 2);
-                cDate = cDate.Substring(0, 5) + "/" + cData;
+                if (cDate.Length >= 10)
+                {
+                    cData = cDate.Substring(8, 2);
+                    cDate = cDate.Substring(0, 5) + "/" + cData;
+                }
                 vworksheet2.Cells[182 + (i), 21] = cDate;
 
             }

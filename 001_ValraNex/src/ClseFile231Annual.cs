@@ -423,13 +423,14 @@ namespace ValraNex
 
             string cDate = "";
             string cYear = "";
-            for (i = 0; i < dtData.Rows.Count; i++)
+            for (i = 0; i < dtData.Rows.Count && i < 11; i++)
             {
                 cDate = "";
                 cYear = "";
 
                 // Challan rows start at row 111, one row per payment, with amount plus interest in
-                // column 7.
+                // column 7. The form has eleven of them (as the periodic 231 fills at most 11 on
+                // the same template), so further challans would run into the RAO rows at 126.
                 objWS.Cells[i + 111, 2] = dtData.Rows[i]["cChallanNo"];
 
                 //G1
@@ -469,9 +470,12 @@ namespace ValraNex
                 //U1
                 cDate = Convert.ToString(dtData.Rows[i]["cDateofPaymentRAO"]);
                 // The RAO date has the same layout rule as the challan date: "05/03/2014" is
-                // written as "05/03/14", and a value under ten characters throws.
-                cYear = cDate.Substring(8, 2);
-                cDate = cDate.Substring(0, 5) + "/" + cYear;
+                // written as "05/03/14"; a value under ten characters is written as stored.
+                if (cDate.Length >= 10)
+                {
+                    cYear = cDate.Substring(8, 2);
+                    cDate = cDate.Substring(0, 5) + "/" + cYear;
+                }
                 objWS.Cells[i + 126, 21] = cDate;
             }
 

@@ -371,7 +371,7 @@ namespace ValraNex
                 //VAT SCHEDULE A (Details of VAT Challan) 
                 String vCalllanDate = ""; String vDate = "";
                 DT = obcon.Execute("Select nAmtDeposited, nIntAmount,cChallanNo,cDateofPayment,cNameofBank,cNameofBranch from tblVATTaxChallanDtl where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + vqurreturn + " and cNature ='VAT' ", "tblVATTaxChallanDtl");
-                for (vmax = 0; vmax < DT.Rows.Count; vmax++)
+                for (vmax = 0; vmax < DT.Rows.Count && vmax < 12; vmax++)
                 {
                     vCalllanDate = "";
                     vDate = "";
@@ -382,7 +382,9 @@ namespace ValraNex
                     vDate = vCalllanDate.Substring(8, 2);
                     vCalllanDate = vCalllanDate.Substring(0, 5) + "/" + vDate;
                     // Each challan takes one row, starting at 106. The order follows the query
-                    // result, which has no ORDER BY.
+                    // result, which has no ORDER BY. The form has twelve of them (as the periodic
+                    // 232 fills at most 12 on the same template), so the loop stops before the
+                    // refund rows at 121.
                     xd.Cells[106 + vmax, 2] = DT.Rows[vmax]["cChallanNo"].ToString();
                     xd.Cells[106 + vmax, 7] = Program.val(Convert.ToString(DT.Rows[vmax]["nAmtDeposited"])) + Program.val(Convert.ToString(DT.Rows[vmax]["nIntAmount"]));
                     xd.Cells[106 + vmax, 15] = vCalllanDate;
@@ -398,9 +400,12 @@ namespace ValraNex
                     vDate = "";
                     vCalllanDate = Convert.ToString(DT.Rows[vmax]["cDateofPaymentRAO"].ToString());
                     // This uses the same short-date rule as the challan dates. Fewer than 10
-                    // characters throws here.
-                    vDate = vCalllanDate.Substring(8, 2);
-                    vCalllanDate = vCalllanDate.Substring(0, 5) + "/" + vDate;
+                    // characters are written as stored.
+                    if (vCalllanDate.Length >= 10)
+                    {
+                        vDate = vCalllanDate.Substring(8, 2);
+                        vCalllanDate = vCalllanDate.Substring(0, 5) + "/" + vDate;
+                    }
 
                     // Each refund adjustment takes one row, starting at 121.
                     xd.Cells[121 + vmax, 2] = DT.Rows[vmax]["cRAONo"].ToString();

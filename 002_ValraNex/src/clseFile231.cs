@@ -598,8 +598,11 @@ namespace ValraNex
                 objWorkSheet.Cells[n + 135, (object)2] = dsTransport.Tables["tblVATTaxRAODetails"].Rows[n]["cRAONo"];
                 objWorkSheet.Cells[n + 135, (object)11] = dsTransport.Tables["tblVATTaxRAODetails"].Rows[n]["nAmtAdj"];
                 stmp = System.Convert.ToString(dsTransport.Tables["tblVATTaxRAODetails"].Rows[n]["cDateofPaymentRAO"]);
-                stmp1 = stmp.Substring(8, 2);
-                stmp = stmp.Substring(0, 5) + "/" + stmp1;
+                if (stmp.Length >= 10)
+                {
+                    stmp1 = stmp.Substring(8, 2);
+                    stmp = stmp.Substring(0, 5) + "/" + stmp1;
+                }
 
                 objWorkSheet.Cells[n + 135, (object)21] = stmp;
             }
