@@ -152,7 +152,7 @@ namespace ValraNex
             }
             else if (CAPTION == "February" || CAPTION == "2")
             {
-                date2 = "01/02/" + (clsCommon.nFyear + 1) + "-28/02/" + (clsCommon.nFyear + 1);
+                date2 = "01/02/" + (clsCommon.nFyear + 1) + "-" + DateTime.DaysInMonth(Convert.ToInt32(clsCommon.nFyear + 1), 2) + "/02/" + (clsCommon.nFyear + 1);
             }
             else if (CAPTION == "March" || CAPTION == "3")
             {
