@@ -347,9 +347,7 @@ namespace ValraNex
                         kd.TableText(113, nRow, 1, dsRegClientMaster.Tables["tblSalesWithinInvoice"].Rows[i]["nNetTurnOver"].ToString());
                         kd.TableText(113, nRow, 2, dsRegClientMaster.Tables["tblSalesWithinInvoice"].Rows[i]["nRate"].ToString());
                         kd.TableText(113, nRow, 3, dsRegClientMaster.Tables["tblSalesWithinInvoice"].Rows[i]["nVatPayable"].ToString());
-                        // Convert.ToInt32 on the string throws if nVatPayable holds a fractional
-                        // value such as "12.5".
-                        Totamount = Totamount + Convert.ToInt32(dsRegClientMaster.Tables["tblSalesWithinInvoice"].Rows[i]["nVatPayable"].ToString());
+                        Totamount = Totamount + Convert.ToDouble(dsRegClientMaster.Tables["tblSalesWithinInvoice"].Rows[i]["nVatPayable"].ToString());
                         nRow = nRow + 1;
                     }
                     kd.TableText(113, nRow, 3, Convert.ToString(Totamount));
@@ -601,9 +599,7 @@ namespace ValraNex
                     kd.TableText(126, nRow, 4, dsRegClientMaster.Tables["tblVATTaxChallanDtl"].Rows[i]["cDateofPayment"].ToString());
                     // The amount shown per challan is deposit + interest + late fee.
                     kd.TableText(126, nRow, 5, Convert.ToString(Program.val(dsRegClientMaster.Tables["tblVATTaxChallanDtl"].Rows[i]["nAmtDeposited"].ToString()) + Program.val(dsRegClientMaster.Tables["tblVATTaxChallanDtl"].Rows[i]["nIntAmount"].ToString()) + Program.val(dsRegClientMaster.Tables["tblVATTaxChallanDtl"].Rows[i]["nLateFees"].ToString())));
-                    // nAmtDeposited goes through Convert.ToInt32, so a fractional deposit throws
-                    // here while Program.val handles the other two fields.
-                    subAmount = subAmount + Convert.ToInt32(dsRegClientMaster.Tables["tblVATTaxChallanDtl"].Rows[i]["nAmtDeposited"].ToString()) + Program.val(dsRegClientMaster.Tables["tblVATTaxChallanDtl"].Rows[i]["nIntAmount"].ToString()) + Program.val(dsRegClientMaster.Tables["tblVATTaxChallanDtl"].Rows[i]["nLateFees"].ToString());
+                    subAmount = subAmount + Convert.ToDouble(dsRegClientMaster.Tables["tblVATTaxChallanDtl"].Rows[i]["nAmtDeposited"].ToString()) + Program.val(dsRegClientMaster.Tables["tblVATTaxChallanDtl"].Rows[i]["nIntAmount"].ToString()) + Program.val(dsRegClientMaster.Tables["tblVATTaxChallanDtl"].Rows[i]["nLateFees"].ToString());
                     nRow = nRow + 1;
                 }
                 // subAmount is a method local starting at 0, so this total covers only this
@@ -622,7 +618,7 @@ namespace ValraNex
                     kd.TableText(128, nRow, 1, dsRegClientMaster.Tables["tblVATTaxRAODetails"].Rows[i]["cRAONo"].ToString());
                     kd.TableText(128, nRow, 2, dsRegClientMaster.Tables["tblVATTaxRAODetails"].Rows[i]["nAmtAdj"].ToString());
                     kd.TableText(128, nRow, 3, dsRegClientMaster.Tables["tblVATTaxRAODetails"].Rows[i]["cDateofPaymentRAO"].ToString());
-                    Totamount = Totamount + Convert.ToInt32(dsRegClientMaster.Tables["tblVATTaxRAODetails"].Rows[i]["nAmtAdj"].ToString());
+                    Totamount = Totamount + Convert.ToDouble(dsRegClientMaster.Tables["tblVATTaxRAODetails"].Rows[i]["nAmtAdj"].ToString());
                     nRow = nRow + 1;
                 }
                 // The total row is the template row that follows the inserted refund rows.

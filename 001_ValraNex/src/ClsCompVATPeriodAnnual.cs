@@ -403,11 +403,9 @@ namespace ValraNex
                         kd.TableText(113, nIndex, 1, dsTemp.Tables["tblSalesWithinInvoice"].Rows[i]["nNetTurnOver"].ToString());
                         kd.TableText(113, nIndex, 2, dsTemp.Tables["tblSalesWithinInvoice"].Rows[i]["nRate"].ToString());
                         kd.TableText(113, nIndex, 3, dsTemp.Tables["tblSalesWithinInvoice"].Rows[i]["nVatPayable"].ToString());
-                        // Convert.ToInt32 rounds each VAT amount to a whole number, so SumAmt can
-                        // differ from the sum of the cells shown. This total becomes
-                        // dTotTaxPayableForMar, which is deducted from the aggregate payable
-                        // later.
-                        SumAmt += Convert.ToInt32(dsTemp.Tables["tblSalesWithinInvoice"].Rows[i]["nVatPayable"].ToString());
+                        // This total becomes dTotTaxPayableForMar, which is deducted from the
+                        // aggregate payable later.
+                        SumAmt += Convert.ToDouble(dsTemp.Tables["tblSalesWithinInvoice"].Rows[i]["nVatPayable"].ToString());
                         nIndex += 1;
                     }
                     // After the loop, nIndex points at the template's total row, just below the
@@ -525,8 +523,7 @@ namespace ValraNex
                     if (strReturn.Length > 0)
                     {
                         // These build matching comma-separated lists of periods and their latest
-                        // return IDs for the IN clauses below. If there are no periods, both lists
-                        // are empty and the query gets "In()".
+                        // return IDs for the IN clauses below.
                         strReturn = strReturn + "," + Convert.ToDouble(dsTemp3.Tables["tblReturnTaxPeriod"].Rows[t]["nPeriod"]);
                         strFinal = strFinal + "," + cm.FetchMaxReturnID(Convert.ToDouble(dsTemp3.Tables["tblReturnTaxPeriod"].Rows[t]["nPeriod"]));
                     }
@@ -539,7 +536,7 @@ namespace ValraNex
 
                 // With IN on both columns, a row whose period and return ID each appear somewhere
                 // in the lists is matched even if they come from different periods.
-                strOnGoLs = "nPeriod In(" + strReturn + ") and nReturnid In (" + strFinal + ")";
+                strOnGoLs = (strReturn.Length > 0) ? "nPeriod In(" + strReturn + ") and nReturnid In (" + strFinal + ")" : "1=0";
                 dsTemp.Clear();
                 dsTemp.Merge(cn.setDataSet("SELECT IIF(ISNULL(Sum(nNetPurchases)),0,Sum(nNetPurchases))  as `nNetPurchases` ,IIF(ISNULL(Sum(nNetTax)),0,Sum(nNetTax))  as `nNetTax`,nRate  from tblPurchaseRegister where nCodeNo = " + clsCommon.vCodeNo + @" and nFinYear = " + clsCommon.nFyear + " and " + strOnGoLs + "  group by nRate  ", "tblPurchaseRegister"));
                 nIndex = 3;
@@ -752,7 +749,7 @@ namespace ValraNex
                 for (int i = 0; i < dsTemp.Tables["tblVATTaxChallanDtl"].Rows.Count; i++)
                 {
                     dLateFees += Convert.ToDouble(Program.val(dsTemp.Tables["tblVATTaxChallanDtl"].Rows[i]["nLateFees"].ToString()));
-                    dAmtDeposited += Convert.ToInt32(dsTemp.Tables["tblVATTaxChallanDtl"].Rows[i]["nAmtDeposited"].ToString());
+                    dAmtDeposited += Convert.ToDouble(dsTemp.Tables["tblVATTaxChallanDtl"].Rows[i]["nAmtDeposited"].ToString());
                     nIndex += 1;
                 }
                 kd.TableText(124, 6, 2, Convert.ToString(dLateFees));
@@ -890,7 +887,7 @@ namespace ValraNex
                     kd.TableText(126, nIndex, 4, dsTemp.Tables["tblVATTaxChallanDtl"].Rows[i]["cDateofPayment"].ToString());
                     kd.TableText(126, nIndex, 5, dsTemp.Tables["tblVATTaxChallanDtl"].Rows[i]["nAmtDeposited"].ToString());
                     dLateFees += Convert.ToDouble(Program.val(dsTemp.Tables["tblVATTaxChallanDtl"].Rows[i]["nLateFees"].ToString()));
-                    dAmtDeposited += Convert.ToInt32(dsTemp.Tables["tblVATTaxChallanDtl"].Rows[i]["nAmtDeposited"].ToString());
+                    dAmtDeposited += Convert.ToDouble(dsTemp.Tables["tblVATTaxChallanDtl"].Rows[i]["nAmtDeposited"].ToString());
                     nIndex += 1;
                 }
                 kd.TableText(126, nIndex, 5, Convert.ToString(dAmtDeposited));
@@ -906,7 +903,7 @@ namespace ValraNex
                     kd.TableText(128, nIndex, 1, dsTemp.Tables["tblVATTaxRAODetails"].Rows[i]["cRAONo"].ToString());
                     kd.TableText(128, nIndex, 2, dsTemp.Tables["tblVATTaxRAODetails"].Rows[i]["nAmtAdj"].ToString());
                     kd.TableText(128, nIndex, 3, dsTemp.Tables["tblVATTaxRAODetails"].Rows[i]["cDateofPaymentRAO"].ToString());
-                    dSumAmt += Convert.ToInt32(dsTemp.Tables["tblVATTaxRAODetails"].Rows[i]["nAmtAdj"].ToString());
+                    dSumAmt += Convert.ToDouble(dsTemp.Tables["tblVATTaxRAODetails"].Rows[i]["nAmtAdj"].ToString());
                     nIndex += 1;
                 }
                 // After the loop, nIndex is the template's total row, which gets the label and the

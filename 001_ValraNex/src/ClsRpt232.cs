@@ -607,9 +607,8 @@ namespace ValraNex
                      kd.TableText(117, n, 1, ds.Tables["tblVATTaxRAODetails"].Rows[i]["cRAONo"].ToString());
                      kd.TableText(117, n, 2, clsCommon.NilReturn(ds.Tables["tblVATTaxRAODetails"].Rows[i]["nAmtAdj"].ToString()));
                      kd.TableText(117, n, 3, ds.Tables["tblVATTaxRAODetails"].Rows[i]["cDateofPaymentRAO"].ToString());
-                     // Rebuilds AmtAdj from the VAT rows only. Convert.ToInt32 throws on a decimal
-                     // value.
-                     AmtAdj = AmtAdj + Convert.ToInt32(ds.Tables["tblVATTaxRAODetails"].Rows[i]["nAmtAdj"].ToString());
+                     // Rebuilds AmtAdj from the VAT rows only.
+                     AmtAdj = AmtAdj + Convert.ToDouble(ds.Tables["tblVATTaxRAODetails"].Rows[i]["nAmtAdj"].ToString());
                      n++;
                  }
              }

@@ -944,7 +944,7 @@ namespace ValraNex
                     kc.TableText(124, i3, 1, TblData.Tables["tblVATTaxRAODetails"].Rows[j]["cRAONo"].ToString());
                     kc.TableText(124, i3, 2, clsCommon.NilReturn(TblData.Tables["tblVATTaxRAODetails"].Rows[j]["nAmtAdj"].ToString()));
                     kc.TableText(124, i3, 3, TblData.Tables["tblVATTaxRAODetails"].Rows[j]["cDateofPaymentRAO"].ToString());
-                    ndRAOvat = ndRAOvat + Convert.ToInt32(TblData.Tables["tblVATTaxRAODetails"].Rows[j]["nAmtAdj"].ToString());
+                    ndRAOvat = ndRAOvat + Convert.ToDouble(TblData.Tables["tblVATTaxRAODetails"].Rows[j]["nAmtAdj"].ToString());
                     i3 = i3 + 1;
                 }                                
                 kc.TableText(124, i3, 1, "Total");

@@ -274,7 +274,7 @@ namespace ValraNex
                 kd.TableText(113, count, 1, dSet.Tables["tblVATTaxRAODetails"].Rows[i]["cRAONo"].ToString());
                 kd.TableText(113, count, 2, dSet.Tables["tblVATTaxRAODetails"].Rows[i]["nAmtAdj"].ToString());
                 kd.TableText(113, count, 3, dSet.Tables["tblVATTaxRAODetails"].Rows[i]["cDateofPaymentRAO"].ToString());
-                vRAOTotal += Convert.ToInt32(dSet.Tables["tblVATTaxRAODetails"].Rows[i]["nAmtAdj"].ToString());
+                vRAOTotal += Convert.ToDouble(dSet.Tables["tblVATTaxRAODetails"].Rows[i]["nAmtAdj"].ToString());
                 count++;
             }
             kd.TableText(113, count, 2, Convert.ToString(vRAOTotal));
