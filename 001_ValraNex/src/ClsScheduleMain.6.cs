@@ -39,10 +39,10 @@ namespace ValraNex
             clmid.HeaderText = "ID";
             clmid.Visible = false;
             dataGridView1.Columns.Add(clmid);
-            // Five rows in all: row 0 holds the column numbers, rows 1 to 4 hold items a to d, and
+            // Six rows in all: row 0 holds the column numbers, rows 1 to 4 hold items a to d, and
             // row 5 holds total e. The hard-coded row indexes below (1 and 5) depend on this
             // count.
-            dataGridView1.Rows.Add(5);
+            dataGridView1.Rows.Add(6);
             // nRow starts at 1 because row 0 is the column-number caption row.
             int nRow = 1;
             dataGridView1.Rows[0].Cells[0].Value = "(1)";
@@ -144,9 +144,9 @@ namespace ValraNex
             clmid.HeaderText = "ID";
             clmid.Visible = false;
             dataGridView1.Columns.Add(clmid);
-            // Three rows in all: row 0 is the caption, rows 1 and 2 are items a and b, and row 3
+            // Four rows in all: row 0 is the caption, rows 1 and 2 are items a and b, and row 3
             // is total c. The bold and read-only calls below rely on index 3 being the total.
-            dataGridView1.Rows.Add(3);
+            dataGridView1.Rows.Add(4);
             int nRow = 1;
             dataGridView1.Rows[0].Cells[0].Value = "(1)";
             dataGridView1.Rows[0].Cells[1].Value = "(2)";

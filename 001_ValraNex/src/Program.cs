@@ -192,8 +192,8 @@ internal partial class ClsScheduleMain
 
         // Rows are addressed by position from here on, so the bold and read-only calls further
         // down depend on this exact row order; inserting or removing a row shifts every later
-        // index.
-        dataGridView1.Rows.Add(24);
+        // index. The labels fill rows 0 to 24.
+        dataGridView1.Rows.Add(25);
         // i always points at the next unlabelled row and is advanced only on the line that writes
         // the label in column 1, so the serial, prefill and ID cells of a row must be written
         // before that line.
