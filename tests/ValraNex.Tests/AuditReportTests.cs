@@ -305,6 +305,18 @@ namespace ValraNex.Tests
             Assert.Equal(new double[] { 40000, 200000 }, new[] { Cell(g, 2, 0), Cell(g, 2, 1) });
         }
 
+        /// <summary>Schedule I tax payable "as per return" for type-2 returns (option 1): ET payable stays in 6B(d), the last period's credit carried forward goes to 6B(e).</summary>
+        [Fact]
+        public void ScheduleOneComputationImportForTypeTwo()
+        {
+            clsDBConnection con = Return(2);
+            TestData.Insert(con, "tblOption", "nID", 1, "nSchImp", 1);
+            con.Execute("update tblInputTaxCredit set nETPayable = 500, nExcessCrFwd = nPeriod * 100");
+            FrmAuditReport f = Schedule(1, "ComputationOfTaxPayableSchedule1");
+            Assert.Contains("Import Successfully", Run(f, "button3_Click"));
+            Assert.Equal(new double[] { 1000, 1800 }, new[] { 14, 15 }.Select(r => Cell(Grid(f), 2, r)));
+        }
+
         /// <summary>Schedule II "as per return" counts only the Form 232 (composition) returns.</summary>
         [Fact]
         public void ScheduleTwoImportAsPerReturn()
@@ -479,6 +491,25 @@ namespace ValraNex.Tests
             Assert.Equal("Filed late", Ctl<TextBox>(f, "TxtAnyOther").Text);
         }
 
+        /// <summary>Each year keeps its own answers: a later year starts blank and saves beside the earlier one.</summary>
+        [Fact]
+        public void Form710SavesEachYearApart()
+        {
+            clsDBConnection con = Return();
+            Frm710 f = new Frm710();
+            Answer(f.Show);
+            Ctl<TextBox>(f, "TxtAnyOther").Text = "Filed late";
+            Run(f, "CmdSave_Click");
+            f.Close();
+            clsCommon.nFyear = 2013;
+            f = new Frm710();
+            Answer(f.Show);
+            Assert.Equal("", Ctl<TextBox>(f, "TxtAnyOther").Text);
+            Ctl<TextBox>(f, "TxtAnyOther").Text = "Books with auditor";
+            Run(f, "CmdSave_Click");
+            Assert.Equal("Books with auditor", con.ExecuteResult("select cAnyOther from tblForm710 where nFinYear = 2013"));
+        }
+
         [Fact]
         public void DealersAcceptanceSavesAndReloads()
         {
@@ -526,13 +557,14 @@ namespace ValraNex.Tests
 
         /// <summary>ClsNewFunctionForSch3 adds up the year's Form 233 (dealer type 2) returns only.</summary>
         [Theory]
-        [InlineData(2, 27000, 14000)]
-        [InlineData(0, 0, 0)]
-        public void ScheduleThreeYearTotals(int nTypeDealer, double nVatPayable, double nChallans)
+        [InlineData(2, 27000, 14000, 300)]
+        [InlineData(0, 0, 0, 0)]
+        public void ScheduleThreeYearTotals(int nTypeDealer, double nVatPayable, double nChallans, double nCstAdjusted)
         {
-            Return(nTypeDealer);
+            // a CST adjustment in the first half, while the second half is the one selected
+            TestData.Insert(Return(nTypeDealer), "tblVATTaxRAODetails", "nCodeNo", 1, "nFinYear", 2012, "nPeriod", 17, "nReturnID", 0, "cNature", "CST", "nAmtAdj", 300);
             ClsNewFunctionForSch3 o = new ClsNewFunctionForSch3();
-            Assert.Equal(new[] { nVatPayable, nChallans }, new[] { o.VATTaxPayable(), o.VATTaxChallanAmountAdvance() });
+            Assert.Equal(new[] { nVatPayable, nChallans, nCstAdjusted }, new[] { o.VATTaxPayable(), o.VATTaxChallanAmountAdvance(), o.CSTDetailRAO() });
         }
     }
 }

@@ -34,7 +34,7 @@ namespace ValraNex.Tests
                 TestData.Insert(con, "tblVATTaxChallanDtl", key.Concat(new object[] { "nID", cNature == "VAT" ? 1 : 2, "cNature", cNature, "cChallanNo", cNature + "1001", "nAmtDeposited", 8500, "cDateofPayment", "25/10/2008", "cNameofBank", "Bank Of Maharastra", "cChallanType", cNature == "VAT" ? "Alongwith Original Return" : "Advance" }).ToArray());
             TestData.Insert(con, "tblForm801", "nCodeNo", 1, "nFinYear", 2008, "cTableId", "TreeNodePart1AnnXJ12NonAudit", "cTINCustSupp", "27111111111", "nTaxAmount", 500, "nOutputAmount", 4000);
             TestData.Insert(con, "tbl501sub", "nCodeNo", 1, "nFinYear", 2008, "nReturnID", 0, "nID", 1, "nAmount", 7500);
-            TestData.Insert(con, "tblCustomer1", "nRecID", 1, "cName", "Gupta Traders");
+            TestData.Insert(con, "tblCustomer1", "nRecID", 1, "cName", "Gupta Traders", "cTIN", "27333333333V");
             TestData.Insert(con, "TblStatutoryForm", "nCodeNo", 1, "CFormType", "C Form", "CNameDealer", "1", "nValue", 25000);
             return con;
         }
@@ -105,6 +105,29 @@ namespace ValraNex.Tests
             Assert.Equal(value, Cell(file, 1, cCell));
         }
 
+        /// <summary>Row 85 holds the whole turnover at a rate other than 4, 5, 8 and 12.5: sales and works contracts.</summary>
+        [Fact]
+        public void Annual233AddsWorksContractsAtTheOtherRate()
+        {
+            clsDBConnection con = Return();
+            object[] key = { "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 17, "nReturnID", 0 };
+            TestData.Insert(con, "tblSalesWithinInvoice", key.Concat(new object[] { "nID", 2, "nRate", 20, "nNetTurnOver", 30000 }).ToArray());
+            TestData.Insert(con, "tblOnGoingDtl", key.Concat(new object[] { "nID", 1, "nRate", 20, "nAmount", 10000 }).ToArray());
+            string file = Saved("annual233.xls", f => new ClsEFile233Annual().Efiling233Annual(f));
+            Assert.Equal(new object[] { 0.2, 40000.0 }, new[] { "F85", "J85" }.Select(c => Cell(file, 1, c)));
+        }
+
+        /// <summary>The CST e-file of a period 19-21 adds up the 8(2) sales of the year's other periods.</summary>
+        [Fact]
+        public void CstIIIEOfAYearEndPeriodHoldsThe82Sales()
+        {
+            clsDBConnection con = Return();
+            TestData.SelectReturn(con, 1, 2008, 19, 0, 0);
+            TestData.Insert(con, "tblTaxableInterstateSale", "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 17, "nReturnID", 0, "nID", 1, "cSection", "8(2)", "nRate", 2, "nNetTurnOver", 30000);
+            string file = Saved("cst19.xls", f => new ClsEfileIIIE().EFileIIIE(f));
+            Assert.Equal(30000.0, Cell(file, 1, "O52"));
+        }
+
         [Fact]
         public void Form704HoldsTheDealer()
         {
@@ -112,6 +135,27 @@ namespace ValraNex.Tests
             string file = Saved("704.xls", f => new ClseFile704().EFile704(f, Program.MdiObj.tsClientName));
             Assert.Equal("Client 1", Cell(file, 2, "C7"));
             Assert.Equal("Client 1", Cell(file, 3, "G10"));
+        }
+
+        /// <summary>
+        /// Form 704's annexures: one line per party in J1, each set-off kind over all its rates in
+        /// E, the date of payment in D; a purchase turnover above 32767 in Schedule IV.
+        /// </summary>
+        [Fact]
+        public void Form704AnnexuresTotalEachPartyAndSetOff()
+        {
+            clsDBConnection con = Return();
+            foreach (int nAmt in new[] { 4000, 6000 })
+                TestData.Insert(con, "tblForm801", "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 17, "nID", nAmt, "cTableId", "TreeNodePart1AnnexJSch1", "cTINCustSupp", "27222222222", "nTaxAmount", nAmt / 8, "nOutputAmount", nAmt);
+            foreach (double nRate in new[] { 12.5, 4 })
+                TestData.Insert(con, "tblTableRateData", "nCodeNo", 1, "nFinYear", 2008, "nID", nRate * 10, "cTableID", "AnnexFullSetSch1", "cRate", nRate, "cAmt1", 1000, "cAmt2", 100, "cRateList", "Set-off U/r 52A");
+            TestData.Insert(con, "tblTableTaxData", "nCodeNo", 1, "nFinYear", 2008, "nID", 1, "cTableID", "TBTDSSch1", "cAmt1", 50000, "cAmt2", 1000, "cPayDate", "15/06/2008");
+            TestData.Insert(con, "tblTableData", "nCodeNo", 1, "nFinYear", 2008, "nID", 1, "cTableID", "ComputationOfTurnoverofPurchaseSch4", "cRowID", "13", "cAmt1", 40000, "cAmt2", 40000);
+            string file = Saved("704.xls", f => new ClseFile704().EFile704(f, Program.MdiObj.tsClientName));
+            Assert.Equal(new object[] { 10000.0, null }, new[] { "D8", "B9" }.Select(c => Cell(file, 19, c)));
+            Assert.Equal(new object[] { 2000.0, 200.0 }, new[] { "D84", "F84" }.Select(c => Cell(file, 14, c)));
+            Assert.Equal("15/06/08", Cell(file, 13, "F6"));
+            Assert.Equal("Other", Cell(file, 7, "C73"));
         }
 
         [Fact]
@@ -134,6 +178,7 @@ namespace ValraNex.Tests
             file = Saved("cform.xls", f => new ClsCForm().ECForm(f));
             Assert.Equal("C FORM", Cell(file, 1, "A8"));
             Assert.Equal("Gupta Traders", Cell(file, 1, "B8"));
+            Assert.Equal("27333333333V", Cell(file, 1, "C8"));
         }
 
         /// <summary>

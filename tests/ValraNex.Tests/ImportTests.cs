@@ -148,6 +148,25 @@ namespace ValraNex.Tests
             Assert.Equal("40000", Amt(con, "tblTableRateData", "cTableID='Annex4Sch3' and cRate=5"));
         }
 
+        /// <summary>A reduction line with one quarter negative is imported whole, in either mode and screen.</summary>
+        [Theory]
+        [InlineData(false, true)]
+        [InlineData(false, false)]
+        [InlineData(true, true)]
+        [InlineData(true, false)]
+        public void RemReductionTakesANegativeQuarter(bool bSch3, bool bOverwrite)
+        {
+            clsDBConnection con = TestData.NewDatabase();
+            TestData.SelectReturn(con, 1, 2012, 17, 0, 1);
+            int nRow = bSch3 ? 121 : 77;
+            string path = bSch3 ? Book(2, nRow, 19, 900, nRow, 25, -100) : Form231(30, 6, 2012, nRow, 19, 900, nRow, 25, -100);
+            string[] cTicks = bOverwrite ? new[] { "ChkReduction" } : new[] { "ChkReduction", "ChkAsPerReturn" };
+            Form f = bSch3 ? (Form)Open<FrmRemSch3>(path, bOverwrite, cTicks) : Open<FrmRemImport>(path, bOverwrite, cTicks);
+            Assert.Equal(" Import Successfully ", Run(f, "CmdProceed_Click").Last());
+            string cWhere = "cTableID='" + (bSch3 ? "cReductionSch3" : "cReduction") + "'";
+            Assert.Equal(new[] { "900", "-100" }, new[] { Amt(con, "tblSchReduction", cWhere), Amt(con, "tblSchReduction", cWhere, "cAmt2") });
+        }
+
         [Theory]
         [InlineData(31, 3, 2013, TIN, " Import Successfully ")]                                     // last day of FY 2012-13
         [InlineData(30, 4, 2013, TIN, "This Rem File Not Relate to This Financial Year !")]         // a later year's period

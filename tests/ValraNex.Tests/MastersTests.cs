@@ -175,6 +175,20 @@ namespace ValraNex.Tests
             setting.Close();
         }
 
+        [Fact]
+        public void ClientPickedFromALetterAfterATypedSearch()
+        {
+            Clients();
+            FrmClientSearch f = Open<FrmClientSearch>();
+            Ctl<TextBox>(f, "TxtCName").Text = "Abc";
+            Answer(((Button)f.Controls.Find("Alpha25", true).Single()).PerformClick);   // X
+            DataGridView grid = Ctl<DataGridView>(f, "VSClientList");
+            grid.CurrentCell = grid[1, 0];
+            Run(f, "CmdSelect_Click");
+            Assert.Equal(2, clsCommon.vCodeNo);
+            Program.MdiObj.MdiChildren.OfType<FrmSetting>().Single().Close();
+        }
+
         /// <summary>The client master with the given fields typed in (column name, value pairs).</summary>
         static FrmClientMaster ClientMaster(params string[] vFields)
         {
@@ -378,6 +392,21 @@ namespace ValraNex.Tests
             Assert.Equal("", grid[3, 1].Value);
             Run(f, "CmdSave_Click");
             Assert.Equal("25/05/2012|21/06/2012", Row(con, "select a.cDueDate, b.cDueDate from tblDueDate as a, tblDueDate as b where a.nID = 1 and b.nID = 2 and a.nFinYear = 2012 and b.nFinYear = 2012"));
+        }
+
+        [Fact]
+        public void HalfYearDueDateKeepsTheSavedDate()
+        {
+            clsDBConnection con = Clients();
+            FrmDueDate f = Open<FrmDueDate>();
+            Ctl<RadioButton>(f, "OptHalfYearly").Checked = true;
+            DataGridView grid = Ctl<DataGridView>(f, "dataGridView1");
+            grid[3, 0].Value = "15/11/2012";
+            Run(f, "CmdSave_Click");
+            Ctl<RadioButton>(f, "OptMonthly").Checked = true;
+            Ctl<RadioButton>(f, "OptHalfYearly").Checked = true;
+            Assert.Equal("15/11/2012", grid[3, 0].Value);
+            Assert.Equal("15/11/2012", con.ExecuteResult("select cDueDate from tblDueDate where nID = 17 and nFinYear = 2012"));
         }
 
         [Fact]

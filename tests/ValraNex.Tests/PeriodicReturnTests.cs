@@ -158,6 +158,17 @@ namespace ValraNex.Tests
             Assert.Equal(nCst.ToString(), Text(Open(new FrmCSTDetails()), "TxtCSTPayable"));
         }
 
+        /// <summary>The CST computation of period 19 with no CST or input-credit rows saved: the challans' interest and late fees count in the total payable.</summary>
+        [Fact]
+        public void CstTotalCountsChallanInterestAndLateFees()
+        {
+            clsDBConnection con = Return(0);
+            Row(con, "tblVATTaxChallanDtl", "nID", 1, "cNature", "CST", "nIntAmount", 50, "nLateFees", 100);
+            TestData.SelectReturn(con, 1, 2008, 19, 0, 0);
+            FrmCSTDetails c = Open(new FrmCSTDetails());
+            Assert.Equal(new[] { "50", "100", "150" }, new[] { "TxtAdd", "TxtLateFees", "TxtTotalAmtPayable" }.Select(x => Text(c, x)));
+        }
+
         [Fact]
         public void InterStatePurchasesReachTheInterStateScreen()
         {

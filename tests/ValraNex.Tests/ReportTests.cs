@@ -105,6 +105,39 @@ namespace ValraNex.Tests
             Assert.Equal("150000", kd.TableText(101, 14, 2));
         }
 
+        // Annual 231: only the latest return of a period counts, and an excess of credit goes to the
+        // excess-credit row 18 while the balance payable (row 19) is NIL.
+        [Fact]
+        public void Annual231TakesTheLatestReturnAndShowsTheExcessCredit()
+        {
+            TestData.Insert(con, "tblReturnTaxPeriod", "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 4, "nReturnID", 1);
+            SaveSalesPurchases(4, 4, 100000, 0);
+            TestData.Insert(con, "tblSalesWithinInvoice", "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 4, "nReturnID", 1, "nID", 4, "nRate", 4,
+                "nNetTurnOver", 50000, "nVatPayable", 2000);
+            TestData.Insert(con, "tblInputTaxCredit", "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 4, "nReturnID", 1, "nID", 1, "nExcessCredit", 5000);
+            KDKWord.KDKWord kd = Shown(() => new ClsRpt231Annual().Report231Annual());
+            Assert.Equal(new[] { "50000", "2000" }, new[] { kd.TableText(111, 2, 3), kd.TableText(111, 2, 4) });
+            Assert.Equal(new[] { "3000", "NIL" }, new[] { kd.TableText(115, 18, 3), kd.TableText(115, 19, 3) });
+        }
+
+        // Annual 233: retail turnover in rupees and paise is shown net of its deductions.
+        [Fact]
+        public void Annual233ShowsRetailTurnoverWithPaise()
+        {
+            TestData.Insert(con, "tblSaleoutput", "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 4, "nReturnID", 0, "nTotalTurnoverRet", 10000.5, "nLessSalesRet", 0.25);
+            KDKWord.KDKWord kd = Shown(() => new ClsRpt233Annual().Report233Annual());
+            Assert.Equal("10000.25", kd.GetFieldText(148));
+        }
+
+        // TDS certificate list (Form 404): a deduction whose award has no contractor on file is still listed.
+        [Fact]
+        public void Form404ListsADeductionWithoutAContractor()
+        {
+            TestData.Insert(con, "tblTDSDetail", "nID", 1, "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 4, "nMonthId", 4, "nRefId", 5, "nPaidAmt", 20000, "nTDSAmt", 400);
+            KDKWord.KDKWord kd = Shown(() => new ClsRpt404().Report404(13));
+            Assert.Equal(new[] { "20000", "400" }, new[] { kd.TableText(100, 3, 7), kd.TableText(100, 3, 8) });
+        }
+
         [Fact]
         public void CstComputationShowsTheTotalTurnover()
         {
@@ -112,6 +145,60 @@ namespace ValraNex.Tests
             KDKWord.KDKWord kd = Shown(() => new ClsRptCST().RptCST());
             Assert.Equal("27540123456", kd.GetFieldText(103));
             Assert.Equal("112500", kd.TableText(101, 2, 2));
+        }
+
+        /// <summary>The annual CST computation and Form III-E (annual) add sales, challans and RAOs with their paise.</summary>
+        [Fact]
+        public void CstAnnualReturnsKeepPaise()
+        {
+            TestData.Insert(con, "tblTaxableInterstateSale", "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 4, "nID", 1, "cSection", "8(1)", "nRate", 2,
+                "nNetTurnOver", 1000.5, "nVatPayable", 20.01);
+            TestData.Insert(con, "tblVATTaxChallanDtl", "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 4, "nID", 1, "cNature", "CST", "cChallanType", "Advance", "nAmtDeposited", 20.5);
+            TestData.Insert(con, "tblVATTaxRAODetails", "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 4, "nID", 1, "cNature", "CST", "cRAONo", "R1", "nAmtAdj", 10.25);
+            KDKWord.KDKWord kd = Shown(() => new ClsRptCSTA().RptCSTA());
+            Assert.Equal(new[] { "1000.5", "20.5", "10.25" }, new[] { kd.TableText(0x67, 3, 3), kd.TableText(0x6f, 3, 3), kd.TableText(0x71, 3, 2) });
+            kd = Shown(() => new ClsRptIIIEAnnual().ReportIIIEAnnual());
+            Assert.Equal("10.25", kd.TableText(122, 3, 2));
+        }
+
+        /// <summary>The annual CST computation of a year without returns is shown, not refused.</summary>
+        [Fact]
+        public void CstAnnualComputationOfAYearWithoutReturnsShows()
+        {
+            clsCommon.nFyear = 2009;
+            KDKWord.KDKWord kd = Shown(() => new ClsRptCSTA().RptCSTA());
+            Assert.Equal("Shree Ganesh Traders", kd.GetFieldText(0x65));
+        }
+
+        /// <summary>Form 704 Part II of a dealer with one audit unit prints that unit.</summary>
+        [Fact]
+        public void AuditPartTwoPrintsASingleUnit()
+        {
+            TestData.Insert(con, "tblAuditGenInfoUnits", "nCodeNo", 1, "nFinYear", 2008, "nID", 1, "cUnits", "Bhosari Works", "cAddress", "Plot 7, MIDC Bhosari");
+            KDKWord.KDKWord kd = Shown(() => new ClsRptPart2().RptPart2());
+            Assert.Equal(new[] { "Bhosari Works", "Plot 7, MIDC Bhosari" }, new[] { kd.TableText(100, 7, 2), kd.TableText(100, 7, 3) });
+        }
+
+        /// <summary>Schedule V: each computation row prints once, and the grand total takes the rate-wise subtotal.</summary>
+        [Fact]
+        public void ScheduleFiveTotalsCountEachRowOnce()
+        {
+            TestData.Insert(con, "tblTableData", "nCodeNo", 1, "nFinYear", 2008, "nID", 1, "cTableID", "ComputationOfTaxPayableSchedule5", "cRowID", "12", "cAmt1", 100, "cAmt2", 100);
+            TestData.Insert(con, "tblTableData", "nCodeNo", 1, "nFinYear", 2008, "nID", 2, "cTableID", "ComputationOfTaxPayableSchedule5", "cRowID", "16", "cAmt1", 50, "cAmt2", 50);
+            TestData.Insert(con, "tblTableTaxPayData", "nCodeNo", 1, "nFinYear", 2008, "cTableID", "TaxPayableSchedule6", "cRowID", "1", "cRate", 12.5,
+                "cAmt1", 8000, "cAmt2", 1000, "cAmt3", 8000, "cAmt4", 1000);
+            KDKWord.KDKWord kd = Shown(() => new ClsRptSch5().RptSch5(false));
+            Assert.Equal(new[] { "50", "150" }, new[] { kd.TableText(117, 6, 3), kd.TableText(117, 10, 3) });
+            Assert.Equal("8000", kd.TableText(102, 31, 4));
+        }
+
+        /// <summary>Return MIS: a client who filed only another period's return is still pending for this one.</summary>
+        [Fact]
+        public void ReturnMisListsAClientPendingForThePeriod()
+        {
+            TestData.Insert(con, "tblReturnMIS", "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 5, "nID", 1, "nReturnID", 0);
+            KDKWord.KDKWord kd = Shown(() => new ClsRptReturnMIS().ReturnMIS("List Of Pending Return", 4, "April", 0, 0, "Original"));
+            Assert.Equal("Shree Ganesh Traders", kd.TableText(101, 2, 2));
         }
 
         // A VAT challan saved without Select Period (nPayPeriod 0): MTR6 prints its period blocks blank.
@@ -131,6 +218,7 @@ namespace ValraNex.Tests
         {
             KDKWord.KDKWord kd = Shown(() => new ClsRpt210().Report210(nAmt, "18/05/2008", nInt, "April", nLate));
             Assert.Equal(cTotal, kd.TableText(105, 10, 3));
+            Assert.Equal(cTotal, kd.TableText(105, 10, 11));    // third copy
             Assert.Equal("Amount In Words :  " + cWords + " Only", kd.TableText(106, 1, 2));
             kd = Shown(() => new ClsRptCSTChallan().RptCSTChallan(nAmt, nInt, "April", nLate));
             Assert.Equal(cTotal, kd.TableText(127, 7, 2));
@@ -143,9 +231,26 @@ namespace ValraNex.Tests
             foreach (object[] r in new[] { new object[] { "1", 164500, 160000 }, new object[] { "4", 14500, 14000 } })
                 TestData.Insert(con, "tblTableData", "nCodeNo", 1, "nFinYear", 2008, "nID", r[0], "cTableID", "NetTurnoverofSalesLiableSchedule1",
                     "cRowID", r[0], "cAmt1", r[1], "cAmt2", r[2]);
+            TestData.Insert(con, "tblTableData", "nCodeNo", 1, "nFinYear", 2008, "nID", 9, "cTableID", "ComputationOfTaxPayableSchedule1",
+                "cRowID", "9", "cAmt1", 5000, "cAmt2", 5600);
             KDKWord.KDKWord kd = Shown(() => new ClsPrintSch1().PrintSch1(false));
             Assert.Equal(new[] { "164500", "160000", "-4500" }, new[] { kd.TableText(100, 3, 3), kd.TableText(100, 3, 4), kd.TableText(100, 3, 5) });
             Assert.Equal(new[] { "150000", "146000", "-4000" }, new[] { kd.TableText(100, 14, 3), kd.TableText(100, 14, 4), kd.TableText(100, 14, 5) });
+            Assert.Equal(new[] { "5000", "5600", "600" }, new[] { kd.TableText(108, 2, 3), kd.TableText(108, 2, 4), kd.TableText(108, 2, 5) });   // taxable imports
+        }
+
+        // Schedule VI: the turnover left after the 8(1) and 8(2) sales, as returned and as audited, its
+        // difference either way, and the audited tax total built on the audited figure.
+        [Theory]
+        [InlineData(104000, "4000")]
+        [InlineData(96000, "-4000")]
+        public void AuditScheduleVIPrintsTheResidualTurnover(double nAudited, string cDiff)
+        {
+            TestData.Insert(con, "tblTableData", "nCodeNo", 1, "nFinYear", 2008, "nID", 14, "cTableID", "NetTurnoverofSalesLiableSchedule6",
+                "cRowID", "14", "cAmt1", 100000, "cAmt2", nAudited);
+            KDKWord.KDKWord kd = Shown(() => new ClsPrintSch6().PrintSch6(false));
+            Assert.Equal(new[] { "100000", nAudited.ToString(), cDiff }, new[] { kd.TableText(107, 2, 3), kd.TableText(107, 2, 4), kd.TableText(107, 2, 5) });
+            Assert.Equal(new[] { "100000", nAudited.ToString(), cDiff }, new[] { kd.TableText(109, 2, 3), kd.TableText(109, 2, 4), kd.TableText(109, 2, 5) });
         }
 
         [Fact]

@@ -115,6 +115,29 @@ namespace ValraNex.Tests
             f.Close();
         }
 
+        /// <summary>Period-wise over all years prints one group a year, each from its own columns.</summary>
+        [Fact]
+        public void SummaryPeriodWisePrintsEachYearsGroup()
+        {
+            clsDBConnection con = TwoReturns();
+            foreach (int nYear in new[] { 2010, 2011 })
+            {
+                TestData.Insert(con, "tblReturnTaxPeriod", "nCodeNo", 1, "nFinYear", nYear, "nPeriod", 17, "nReturnID", 0);
+                TestData.Insert(con, "tblSalesWithinInvoice", "nCodeNo", 1, "nFinYear", nYear, "nPeriod", 17, "nReturnID", 0, "nRate", 5, "nGrossTurnover", nYear, "nNetTurnOver", nYear);
+            }
+            FrmSummaryReport f = Open(new FrmSummaryReport());
+            foreach (string c in new[] { "Chk200809", "Chk200910", "Chk201011", "chk201112", "chk201213", "chk201314", "chk201415" })
+                Get<CheckBox>(f, c).Checked = true;
+            Get<RadioButton>(f, "OptPeriodWise").Checked = true;
+            Run(f, "CmdDisplay_Click");
+            Run(f, "CmdReport_Click");
+            KDKWord.KDKWord k = KDKWord.KDKWord.LastShown;
+            Assert.Equal(new[] { "First Half [2010]", "First Half [2011]", "Second Half [2012]" }, new[] { k.TableText(101, 1, 3), k.TableText(103, 1, 3), k.TableText(105, 1, 4) });
+            Assert.Equal(new[] { "2010", "2011", "100000" }, new[] { k.TableText(102, 2, 3), k.TableText(104, 2, 3), k.TableText(106, 2, 3) });
+            Assert.Equal(new[] { "C0", "C1" }, new[] { k.TableText(124, 2, 3), k.TableText(124, 3, 6) });
+            f.Close();
+        }
+
         /// <summary>
         /// Display, then the Purchase and Tax Details tabs of a return with no purchases and no
         /// challans, then Exit: the screen closes from the main window with no exception.
@@ -168,7 +191,7 @@ namespace ValraNex.Tests
         [Fact]
         public void BackupThenRestoreBringsTheClientBack()
         {
-            TwoReturns();
+            TestData.Insert(TwoReturns(), "tblCustomer1", "nRecID", 1, "nCodeNo", 1, "cName", @"Shah\Sons");
             clsCommon.vPathBackup = Temp(".zip");
             Assert.Equal(new[] { "DataBase Backup Complete " }, BackupRestore("Backup", true));
             Assert.True(File.Exists(clsCommon.vPathBackup));
@@ -180,6 +203,7 @@ namespace ValraNex.Tests
             Assert.Equal("2", con.ExecuteResult("select count(*) from tblReturnTaxPeriod where nCodeNo = 1"));
             Assert.Equal("300000", con.ExecuteResult("select sum(nNetTurnOver) from tblSalesWithinInvoice where nCodeNo = 1"));
             Assert.Equal("4500", con.ExecuteResult("select sum(nAmtDeposited) from tblVATTaxChallanDtl where nCodeNo = 1"));
+            Assert.Equal(@"Shah\Sons", con.ExecuteResult("select cName from tblCustomer1 where nCodeNo = 1"));
         }
 
         [Fact]
@@ -204,6 +228,21 @@ namespace ValraNex.Tests
             Run(f, "CmdPrint_Click");
             Assert.StartsWith("Client 1", KDKWord.KDKWord.LastShown.TableText(101, 1, 1));
             Assert.StartsWith("Client 2", KDKWord.KDKWord.LastShown.TableText(101, 1, 2));
+            f.Close();
+        }
+
+        [Fact]
+        public void LabelsPrintForTheTickedClientAfterASort()
+        {
+            clsDBConnection con = TestData.NewDatabase();
+            TestData.SelectReturn(con, 1, 2012, 17, 0, 0);
+            TestData.SelectReturn(con, 2, 2012, 17, 0, 0);
+            FrmLabelPrinting f = Open(new FrmLabelPrinting());
+            DataGridView g = Get<DataGridView>(f, "GrdLabelPrint");
+            g.Sort(g.Columns[1], System.ComponentModel.ListSortDirection.Descending);   // as a header click does
+            g[0, 0].Value = true;
+            Run(f, "CmdPrint_Click");
+            Assert.StartsWith("Client 2", KDKWord.KDKWord.LastShown.TableText(101, 1, 1));
             f.Close();
         }
 
@@ -297,6 +336,22 @@ namespace ValraNex.Tests
             Run(f, "CmdApply_Click");
             Run(f, "CmdSave_Click");
             Assert.Equal(cNumbers, string.Join("|", con.setDataSet("select cCerfifucateNo from tblCertificateNo where nCodeNo = 1 order by nRecID", "x").Rows.Cast<DataRow>().Select(r => r[0])));
+            f.Close();
+        }
+
+        /// <summary>A contractor with no name gets the serial alone when name initials are asked for.</summary>
+        [Fact]
+        public void CertificateNumberForAContractorWithNoName()
+        {
+            clsDBConnection con = TestData.NewDatabase();
+            TestData.SelectReturn(con, 1, 2012, 18, 0, 0);
+            TestData.Insert(con, "tblContractorMaster", "nId", 1, "nCodeNo", 1, "cContName", "");
+            TestData.Insert(con, "tblWorksContAward", "nId", 1, "nCodeno", 1, "nContId", 1);
+            TestData.Insert(con, "tblTDSDetail", "nId", 1, "nCodeno", 1, "nFinYear", 2012, "nPeriod", 18, "nReturnID", 0, "nMonthId", 1, "nRefId", 1, "nTDSAmt", 500);
+            FrmCertificateNo f = Open(new FrmCertificateNo());
+            Get<CheckBox>(f, "ChkCha").Checked = true;
+            Run(f, "CmdApply_Click");
+            Assert.Equal("1", Convert.ToString(Get<DataGridView>(f, "GrdCerNo")[4, 0].Value));
             f.Close();
         }
 
