@@ -25,7 +25,10 @@ namespace ValraNex
 			Worksheet worksheet = new WorksheetClass();
 			// Workbooks.Add opens a new workbook based on the template under the startup folder,
 			// so the template file itself is never modified.
-			Microsoft.Office.Interop.Excel.Workbook workbook = applicationClass.Workbooks.Add(System.Windows.Forms.Application.StartupPath.ToString() + "\\ExlFile\\FORM-233.xls");
+			Microsoft.Office.Interop.Excel.Workbook workbook = null;
+			try
+			{
+			workbook = applicationClass.Workbooks.Add(System.Windows.Forms.Application.StartupPath.ToString() + "\\ExlFile\\FORM-233.xls");
 			// The form is filled on the second sheet of the template.
 			worksheet = (Worksheet)applicationClass.Worksheets[2];
 			string vWhy = "";
@@ -1386,6 +1389,13 @@ namespace ValraNex
 			System.Diagnostics.Process process = new System.Diagnostics.Process();
             process.StartInfo.FileName = vFileName;
 			process.Start();
+			}
+			catch
+			{
+				// A failure closes the workbook and Excel before the error is passed on.
+				clsCommon.DisposeExcelInstance(applicationClass, workbook);
+				throw;
+			}
 		}
 	}
 }

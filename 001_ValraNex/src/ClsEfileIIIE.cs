@@ -30,7 +30,10 @@ namespace ValraNex
             Worksheet ws = new WorksheetClass();
             // Workbooks.Add with a file path creates a new, unsaved workbook based on that file.
             // The cells written below are filled in this new workbook, not in the template itself.
-            Workbook wbk = ret.Workbooks.Add(System.Windows.Forms.Application.StartupPath.ToString() + "\\ExlFile\\FORM-CST.xls");
+            Workbook wbk = null;
+            try
+            {
+            wbk = ret.Workbooks.Add(System.Windows.Forms.Application.StartupPath.ToString() + "\\ExlFile\\FORM-CST.xls");
             // Worksheets is taken from the application, so it refers to the workbook just added.
             // Sheet 2 is the sheet that every fixed cell address below points to.
             ws = (Worksheet)ret.Worksheets.get_Item(2);
@@ -563,6 +566,13 @@ namespace ValraNex
             // Releases the Excel instance so that no hidden Excel process stays behind after each
             // run.
             clsCommon.DisposeExcelInstance(ret, wbk);
+            }
+            catch
+            {
+                // A failure closes the workbook and Excel before the error is passed on.
+                clsCommon.DisposeExcelInstance(ret, wbk);
+                throw;
+            }
             
         }
     }

@@ -37,7 +37,10 @@ namespace ValraNex
             Microsoft.Office.Interop.Excel.Application xlApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
             // Workbooks.Add with a path creates an unsaved workbook based on that file, leaving
             // the file itself untouched until SaveCopyAs.
-            Microsoft.Office.Interop.Excel.Workbook xBook = xlApp.Workbooks.Add(cSavePath);
+            Microsoft.Office.Interop.Excel.Workbook xBook = null;
+            try
+            {
+            xBook = xlApp.Workbooks.Add(cSavePath);
             obj.Text = "Creating Form 501...";
             Program.MdiObj.Refresh(); 
             EFileIIIBInformation(xBook, obcon);
@@ -53,6 +56,13 @@ namespace ValraNex
             xlApp.Quit();
             xlApp = null;
             obj.Text = lbltext;
+            }
+            catch
+            {
+                // A failure closes the workbook and Excel before the error is passed on.
+                clsCommon.DisposeExcelInstance(xlApp, xBook);
+                throw;
+            }
         }
 
         /// <summary>

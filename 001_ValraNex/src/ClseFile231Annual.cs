@@ -20,12 +20,13 @@ namespace ValraNex
             Microsoft.Office.Interop.Excel.Worksheet objWS = new Microsoft.Office.Interop.Excel.WorksheetClass();
             // Workbooks.Add with a path creates a new workbook based on the template file, so the
             // template itself is not modified.
-            Microsoft.Office.Interop.Excel.Workbook objWB = objExcel.Workbooks.Add(System.Windows.Forms.Application.StartupPath.ToString() + "\\ExlFile\\FORM-231.xls");
+            Microsoft.Office.Interop.Excel.Workbook objWB = null;
+            try
+            {
+            objWB = objExcel.Workbooks.Add(System.Windows.Forms.Application.StartupPath.ToString() + "\\ExlFile\\FORM-231.xls");
             // The form fields are all on the second worksheet of the template.
             objWS = (Microsoft.Office.Interop.Excel.Worksheet)objWB.Worksheets[2];
             objExcel.Visible = false;
-            try
-            {
             dsData.Merge(dbCon.setDataSet("Select * from tblClientMaster where ncodeNo= " + clsCommon.vCodeNo, "tblClientMaster"));
 
             if (dsData.Tables["tblClientMaster"].Rows.Count > 0)

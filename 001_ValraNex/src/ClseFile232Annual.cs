@@ -36,7 +36,10 @@ namespace ValraNex
            
             // Workbooks.Add opens a new workbook based on the template, so the template itself is
             // never the target of a save.
-            Microsoft.Office.Interop.Excel.Workbook oxw = ox.Workbooks.Add(System.Windows.Forms.Application.StartupPath.ToString() + @"\ExlFile\FORM-232.xls");
+            Microsoft.Office.Interop.Excel.Workbook oxw = null;
+            try
+            {
+            oxw = ox.Workbooks.Add(System.Windows.Forms.Application.StartupPath.ToString() + @"\ExlFile\FORM-232.xls");
           
             
                 // Interop worksheet indexes start at 1, so this is the second sheet of the
@@ -429,6 +432,13 @@ namespace ValraNex
             Process process = new Process();
             process.StartInfo.FileName = vFileName;
             process.Start();
+            }
+            catch
+            {
+                // A failure closes the workbook and Excel before the error is passed on.
+                clsCommon.DisposeExcelInstance(ox, oxw);
+                throw;
+            }
                
          
         }
