@@ -31,12 +31,12 @@ namespace ValraNex
         public void NonAudit(string cSavePath, ToolStripStatusLabel obj, string FilePath)
         {
             // The first J1 query uses Execute while the rest use setDataSet. Rows are grouped by
-            // TIN and output amount, so one TIN can give several rows. Rows with a blank TIN are
-            // left out here and summed separately in DTANNJ11.
-            DTANNJ1 = obcon.Execute("select cTINCustSupp,sum(nTaxAmount) as nTaxAmount,sum(nOutputAmount) as nOutputAmount from tblForm801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableId = 'TreeNodePart1AnnXJ12NonAudit' and cTINCustSupp <> '' group by cTINCustSupp,nOutputAmount ", "DATA");
+            // TIN, so each TIN gives one row. Rows with a blank TIN are left out here and summed
+            // separately in DTANNJ11.
+            DTANNJ1 = obcon.Execute("select cTINCustSupp,sum(nTaxAmount) as nTaxAmount,sum(nOutputAmount) as nOutputAmount from tblForm801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableId = 'TreeNodePart1AnnXJ12NonAudit' and cTINCustSupp <> '' group by cTINCustSupp ", "DATA");
             RecordsJ1 = DTANNJ1.Rows.Count;
 
-            DTANNJ2 = obcon.setDataSet("select cTINCustSupp,sum(nTaxAmount) as nTaxAmount,sum(nOutputAmount) as nOutputAmount from tblForm801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableId = 'TreeNodePart2AnnXJ12NonAudit'  and cTINCustSupp <> ''  group by cTINCustSupp,nOutputAmount  ", "DATA");
+            DTANNJ2 = obcon.setDataSet("select cTINCustSupp,sum(nTaxAmount) as nTaxAmount,sum(nOutputAmount) as nOutputAmount from tblForm801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableId = 'TreeNodePart2AnnXJ12NonAudit'  and cTINCustSupp <> ''  group by cTINCustSupp  ", "DATA");
             RecordsJ2 = DTANNJ2.Rows.Count;
 
             DTANNC = obcon.setDataSet("select * from tblAnnexureCSch1 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='AnnexCAnnXCD' order by nID", "DATA");
@@ -45,7 +45,7 @@ namespace ValraNex
             DTANND = obcon.setDataSet("select TaxData.nContid as `nContid`,TaxData.cAmt1 as `cAmt1`,TaxData.cAmt2 as `cAmt2`,TaxData.cAmt3 as `cAmt3`,TaxData.cAmt4 as `cAmt4`,TaxData.cPayDate as `cPayDate`,TaxData.cQuantum as `cQuantum` from tblTableTaxData  as `TaxData` left join tblContractorMaster as `tblCont` On  TaxData.nContid=tblCont.Nid where TaxData.nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TBTDSSch1AnnXCD' ", "DATA");
             RecordsD = DTANND.Rows.Count;
 
-            DTANNG = obcon.setDataSet("select cDealerName,cTinNo,cDealerType,cFormIssued,cDCNo,sum(cGrossAmt),sum(cAmtW) from tblAnnexures where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableId = 'DOPNEW' Group by cDealerName,cTinNo,cDealerType,cFormIssued,cDCNo,cGrossAmt ", "DATA");
+            DTANNG = obcon.setDataSet("select cDealerName,cTinNo,cDealerType,cFormIssued,cDCNo,sum(cGrossAmt),sum(cAmtW) from tblAnnexures where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableId = 'DOPNEW' Group by cDealerName,cTinNo,cDealerType,cFormIssued,cDCNo ", "DATA");
             RecordsG = DTANNG.Rows.Count;
 
             DTANNH = obcon.setDataSet("select * from tblTableForm where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='ConsignSupportedAnnXHI'", "DATA");
