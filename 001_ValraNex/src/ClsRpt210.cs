@@ -422,8 +422,7 @@ namespace ValraNex
             }
             else if (CAPTION == "February")
             {
-                // February always ends on the 28th here, whatever year nFyear + 1 is.
-                dat = "01/02/" + (clsCommon.nFyear + 1) + "-28/02/" + (clsCommon.nFyear + 1);
+                dat = "01/02/" + (clsCommon.nFyear + 1) + "-" + DateTime.DaysInMonth(Convert.ToInt32(clsCommon.nFyear + 1), 2) + "/02/" + (clsCommon.nFyear + 1);
             }
             else if (CAPTION == "March")
             {
@@ -506,7 +505,7 @@ namespace ValraNex
             }
             else if (clsCommon.nPeriodID == 2)
             {
-                dat = "01/02/" + (clsCommon.nFyear + 1) + "-28/02/" + (clsCommon.nFyear + 1);
+                dat = "01/02/" + (clsCommon.nFyear + 1) + "-" + DateTime.DaysInMonth(Convert.ToInt32(clsCommon.nFyear + 1), 2) + "/02/" + (clsCommon.nFyear + 1);
             }
             else if (clsCommon.nPeriodID == 3)
             {
