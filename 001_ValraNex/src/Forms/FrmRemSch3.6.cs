@@ -182,9 +182,9 @@ namespace ValraNex.Forms
                         {
                             if (vOverwrite == false)
                             {
-                                obcon.Execute("delete From tblAuditSpecify  where nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and cTableId ='NetTurnoverofSalesLiableSchedule3'");
-                                Amt2 = Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NetTurnoverofSalesLiableSchedule3' and cRowid ='" + Amt1 + "'") + "");
-                                Amt3 = Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NetTurnoverofSalesLiableSchedule3' and cRowid ='" + Amt1 + "'") + "");
+                                obcon.ExecuteParam("delete From tblAuditSpecify  where nCodeNo= ? and nFinYear =? and cTableId ='NetTurnoverofSalesLiableSchedule3'", clsCommon.vCodeNo, clsCommon.nFyear);
+                                Amt2 = Program.val(obcon.setDataSetParam("Select sum(cAmt1) from tblTableData where nCodeNo=? and nFinYear=? and cTableID='NetTurnoverofSalesLiableSchedule3' and cRowid =?", "tblTableData", clsCommon.vCodeNo, clsCommon.nFyear, Amt1.ToString()).Rows[0][0] + "");
+                                Amt3 = Program.val(obcon.setDataSetParam("Select sum(cAmt2) from tblTableData where nCodeNo=? and nFinYear=? and cTableID='NetTurnoverofSalesLiableSchedule3' and cRowid =?", "tblTableData", clsCommon.vCodeNo, clsCommon.nFyear, Amt1.ToString()).Rows[0][0] + "");
                             }
 
                             // The next nID is taken as the maximum over the whole tblAuditSpecify
@@ -343,9 +343,9 @@ namespace ValraNex.Forms
                         {
                             if (vOverwrite == false)
                             {
-                                obcon.Execute("delete From tblAuditSpecify  where nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and cTableId ='TurnoverofPurchaseSchedule3'");
-                                Amt2 = Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TurnoverofPurchaseSchedule3' and cRowid ='" + Amt1 + "'") + "");
-                                Amt3 = Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TurnoverofPurchaseSchedule3' and cRowid ='" + Amt1 + "'") + "");
+                                obcon.ExecuteParam("delete From tblAuditSpecify  where nCodeNo= ? and nFinYear =? and cTableId ='TurnoverofPurchaseSchedule3'", clsCommon.vCodeNo, clsCommon.nFyear);
+                                Amt2 = Program.val(obcon.setDataSetParam("Select sum(cAmt1) from tblTableData where nCodeNo=? and nFinYear=? and cTableID='TurnoverofPurchaseSchedule3' and cRowid =?", "tblTableData", clsCommon.vCodeNo, clsCommon.nFyear, Amt1.ToString()).Rows[0][0] + "");
+                                Amt3 = Program.val(obcon.setDataSetParam("Select sum(cAmt2) from tblTableData where nCodeNo=? and nFinYear=? and cTableID='TurnoverofPurchaseSchedule3' and cRowid =?", "tblTableData", clsCommon.vCodeNo, clsCommon.nFyear, Amt1.ToString()).Rows[0][0] + "");
                             }
 
                             // nID is unique across the whole of tblAuditSpecify, not per code or
