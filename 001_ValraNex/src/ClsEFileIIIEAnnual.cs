@@ -418,8 +418,7 @@ namespace ValraNex
             }
             catch
             {
-                objBook.Close(false, System.Type.Missing, System.Type.Missing);
-                objApp.Quit();
+                clsCommon.DisposeExcelInstance(objApp, objBook);
                 throw;
             }
             MessageBox.Show(vFileName + " File Saved Successfully....", "GALNELIO Softwares (I) Pvt. Ltd.");

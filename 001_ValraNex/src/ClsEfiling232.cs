@@ -27,7 +27,6 @@ namespace ValraNex
             // dialogs are not hidden behind it. If anything below throws, the indicator is
             // stopped and the hidden Excel process is closed before the exception is passed on.
             clsProgress.startProgress();
-            bool progressRunning = true;
 
             Excel.Application oexcel;
             Excel.Worksheet objSheet = new Excel.Worksheet();
@@ -459,7 +458,6 @@ namespace ValraNex
 
 
             clsProgress.stopProgress();
-            progressRunning = false;
 
             // The macro is called by name and must exist in the template as
             // Form_232.CommandButton1_Click. The thirty nulls fill the optional argument slots of
@@ -481,9 +479,8 @@ namespace ValraNex
             }
             catch
             {
-                if (progressRunning) clsProgress.stopProgress();
-                if (objBook != null) objBook.Close(false, Type.Missing, Type.Missing);
-                if (oexcel != null) oexcel.Quit();
+                clsProgress.stopProgress();
+                clsCommon.DisposeExcelInstance(oexcel, objBook);
                 throw;
             }
         }

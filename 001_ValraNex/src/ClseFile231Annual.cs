@@ -502,14 +502,7 @@ namespace ValraNex
             }
             finally
             {
-                if (objWB != null)
-                {
-                    objWB.Close(false, Type.Missing, Type.Missing);
-                }
-                if (objExcel != null)
-                {
-                    objExcel.Quit();
-                }
+                clsCommon.DisposeExcelInstance(objExcel, objWB);
             }
         }
     }

@@ -31,7 +31,6 @@ namespace ValraNex
             // covered by the progress display. A failure anywhere stops the progress and closes
             // Excel before the error is passed on.
             clsProgress.startProgress();
-            bool progressRunning = true;
             Microsoft.Office.Interop.Excel.Application xlapp = null;
             Microsoft.Office.Interop.Excel.Workbook xBook = null;
             try
@@ -75,7 +74,6 @@ namespace ValraNex
             Program.MdiObj.Refresh();
 
             clsProgress.stopProgress();
-            progressRunning = false;
 
             // Runs the workbook's own macro after every sheet is filled, so it sees the data
             // written above. The 30 Missing.Value arguments fill the optional argument slots of
@@ -96,12 +94,8 @@ namespace ValraNex
             }
             catch
             {
-                if (progressRunning)
-                    clsProgress.stopProgress();
-                if (xBook != null)
-                    xBook.Close(false, Type.Missing, Type.Missing);
-                if (xlapp != null)
-                    xlapp.Quit();
+                clsProgress.stopProgress();
+                clsCommon.DisposeExcelInstance(xlapp, xBook);
                 throw;
             }
         }

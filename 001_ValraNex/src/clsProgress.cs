@@ -28,10 +28,11 @@ public static class clsProgress
     }
 
     /// <summary>
-    /// Call only after startProgress, because th is null afterwards.
+    /// Does nothing when the window is already stopped, because th is null afterwards.
     /// </summary>
     public static void stopProgress()
     {
+        if (th == null) return;
         th.Abort();
         th = null; ;
         frmProgress obj = new frmProgress();

@@ -31,11 +31,9 @@ namespace ValraNex.Classes
         {
             Excel.Application excelApp = null;
             Excel.Workbook wb = null;
-            bool progressRunning = false;
             try
             {
                 clsProgress.startProgress();
-                progressRunning = true;
                 excelApp = new Excel.ApplicationClass();
                 Excel.Worksheet ws = new Excel.WorksheetClass();
 
@@ -250,7 +248,6 @@ namespace ValraNex.Classes
                 }
 
                 clsProgress.stopProgress();
-                progressRunning = false;
                 // Runs the template's own validation macro before saving, so the template must
                 // contain the Annexures module. The trailing arguments fill out Run's optional
                 // argument list.
@@ -269,26 +266,8 @@ namespace ValraNex.Classes
             }
             catch (Exception ex)
             {
-                if (progressRunning)
-                {
-                    clsProgress.stopProgress();
-                }
-                try
-                {
-                    if (wb != null)
-                    {
-                        wb.Close(false, Type.Missing, Type.Missing);
-                    }
-                    if (excelApp != null)
-                    {
-                        excelApp.Quit();
-                    }
-                }
-                catch (Exception)
-                {
-                }
-                wb = null;
-                excelApp = null;
+                clsProgress.stopProgress();
+                clsCommon.DisposeExcelInstance(excelApp, wb);
                 MessageBox.Show(ex.Message.ToString(), "Error !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
