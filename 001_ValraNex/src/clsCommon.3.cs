@@ -20,6 +20,17 @@ namespace ValraNex
         #region Amounts
 
         /// <summary>
+        /// The rate in a REM sheet's rate cell, as a percentage: a cell formatted as a percentage
+        /// gives 5 % as 0.05, so its number is multiplied by 100; text such as "5%" already holds
+        /// the percentage.
+        /// </summary>
+        public static double RatePercent(object vCell)
+        {
+            string cRate = Convert.ToString(vCell);
+            return Program.val(cRate.Replace("%", "")) * (cRate.Contains("%") ? 1 : 100);
+        }
+
+        /// <summary>
         /// Amounts printed on the returns: an exact zero prints "NIL", anything else as it is.
         /// </summary>
         public static string NilReturn(double nAmount)

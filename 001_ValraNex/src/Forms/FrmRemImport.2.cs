@@ -191,7 +191,7 @@ public partial class FrmRemImport : Form
                 // before it. For example, a percentage cell reading 0.125 and the text "12.5%"
                 // both give 12.5. The same key is used in every query for this row, so it must
                 // match how the rate was stored.
-                num5 = Program.val(string.Concat((object)((Range)worksheet.Cells[i, 7]).Value2).ToString().Replace("%", "")) * (string.Concat((object)((Range)worksheet.Cells[i, 7]).Value2).ToString().Contains("%") ? 1 : 100.0);
+                num5 = clsCommon.RatePercent(((Range)worksheet.Cells[i, 7]).Value2);
                 // Checks whether this rate is already stored. If it is, the stored sums are added
                 // to the sheet values; if not, the sheet values are used as they are.
                 dataTable = obcon.Execute("Select  cRate from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable82' and cRate =" + num5, "Data");
@@ -244,7 +244,7 @@ public partial class FrmRemImport : Form
             {
                 // The rate key in overwrite mode is computed the same way as above, so keys stay
                 // consistent between the two modes.
-                num5 = Program.val(string.Concat((object)((Range)worksheet.Cells[i, 7]).Value2).ToString().Replace("%", "")) * (string.Concat((object)((Range)worksheet.Cells[i, 7]).Value2).ToString().Contains("%") ? 1 : 100.0);
+                num5 = clsCommon.RatePercent(((Range)worksheet.Cells[i, 7]).Value2);
                 num = Program.val(string.Concat((object)((Range)worksheet.Cells[i, 15]).Value2));
                 num2 = Program.val(string.Concat((object)((Range)worksheet.Cells[i, 25]).Value2));
                 num3 = Program.val(string.Concat((object)((Range)worksheet.Cells[i, 15]).Value2));

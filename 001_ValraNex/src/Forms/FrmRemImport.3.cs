@@ -46,7 +46,7 @@ namespace ValraNex.Forms
                     // Column 7 holds the rate. A stray "%" is stripped and the value is scaled by
                     // 100, so a percent cell whose Value2 is 0.05 is stored as cRate 5. The merge
                     // lookups match on this scaled value, so both must be scaled the same way.
-                    vRate = Program.val(Convert.ToString((object)((Microsoft.Office.Interop.Excel.Range)xSheet.Cells[row, 7]).Value2).Replace("%", "")) * (Convert.ToString((object)((Microsoft.Office.Interop.Excel.Range)xSheet.Cells[row, 7]).Value2).Contains("%") ? 1 : 100);
+                    vRate = clsCommon.RatePercent(((Microsoft.Office.Interop.Excel.Range)xSheet.Cells[row, 7]).Value2);
                     // Tells whether this rate already has stored rows to add the sheet amounts
                     // onto.
                     tb = obcon.Execute("Select  cRate from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + vRate + " and cSection ='" + vSection + "' ", "Data");
@@ -103,7 +103,7 @@ namespace ValraNex.Forms
                 {
                     // Overwrite mode ignores the checkboxes and always fills both the return and
                     // audit columns from the same two sheet columns.
-                    vRate = Program.val(Convert.ToString((object)((Microsoft.Office.Interop.Excel.Range)xSheet.Cells[row, 7]).Value2).Replace("%", "")) * (Convert.ToString((object)((Microsoft.Office.Interop.Excel.Range)xSheet.Cells[row, 7]).Value2).Contains("%") ? 1 : 100);
+                    vRate = clsCommon.RatePercent(((Microsoft.Office.Interop.Excel.Range)xSheet.Cells[row, 7]).Value2);
                     vAmt1 = Program.val(Convert.ToString((object)((Microsoft.Office.Interop.Excel.Range)xSheet.Cells[row, 15]).Value2));
                     vAmt2 = Program.val(Convert.ToString((object)((Microsoft.Office.Interop.Excel.Range)xSheet.Cells[row, 25]).Value2));
                     vAmt3 = Program.val(Convert.ToString((object)((Microsoft.Office.Interop.Excel.Range)xSheet.Cells[row, 15]).Value2));

@@ -40,7 +40,7 @@ namespace ValraNex.Forms
 					// The rate is stored multiplied by 100 after stripping any percent sign. For
 					// example, a cell value of 0.05 becomes 5. It is the key for every lookup,
 					// update and delete on this table.
-					vRate = Program.val(Convert.ToString(((Microsoft.Office.Interop.Excel.Range)workSheet.Cells[j, 6]).Value2).Replace("%", "")) * (Convert.ToString(((Microsoft.Office.Interop.Excel.Range)workSheet.Cells[j, 6]).Value2).Contains("%") ? 1 : 100);
+					vRate = clsCommon.RatePercent(((Microsoft.Office.Interop.Excel.Range)workSheet.Cells[j, 6]).Value2);
 					dt = obcon.Execute("Select  cRate from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Annex4Sch1' and cRate =" + vRate + "", "Data");
 					if (dt.Rows.Count > 0)
 					{
@@ -93,7 +93,7 @@ namespace ValraNex.Forms
 				}
 				else
 				{
-					vRate = Program.val(Convert.ToString(((Microsoft.Office.Interop.Excel.Range)workSheet.Cells[j, 6]).Value2).Replace("%", "")) * (Convert.ToString(((Microsoft.Office.Interop.Excel.Range)workSheet.Cells[j, 6]).Value2).Contains("%") ? 1 : 100);
+					vRate = clsCommon.RatePercent(((Microsoft.Office.Interop.Excel.Range)workSheet.Cells[j, 6]).Value2);
 					HalfAmt = Program.val(Convert.ToString(((Microsoft.Office.Interop.Excel.Range)workSheet.Cells[j, 10]).Value2));
 					HalfTax = Program.val(Convert.ToString(((Microsoft.Office.Interop.Excel.Range)workSheet.Cells[j, 22]).Value2));
 					FullAmt = Program.val(Convert.ToString(((Microsoft.Office.Interop.Excel.Range)workSheet.Cells[j, 10]).Value2));

@@ -42,7 +42,7 @@ namespace ValraNex.Forms
                     // percentage gives Value2 as a fraction, so 5% reads as 0.05 and is stored as
                     // 5; the "%" is stripped for cells holding text, whose number is already the
                     // percentage.
-                    vRate = Program.val(Convert.ToString((object)((Range)xWorkSheet.Cells[i, 6]).Value2).Replace("%", "")) * (Convert.ToString((object)((Range)xWorkSheet.Cells[i, 6]).Value2).Contains("%") ? 1 : 100);
+                    vRate = clsCommon.RatePercent(((Range)xWorkSheet.Cells[i, 6]).Value2);
                     // This looks up only whether a row for this rate already exists, which decides
                     // between adding to stored sums and taking the sheet figures alone.
                     odset = obcon.Execute("Select  cRate from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule1' and cRate =" + vRate + "", "Data");
@@ -99,7 +99,7 @@ namespace ValraNex.Forms
                 {
                     // Overwrite mode ignores the stored data (already deleted above) and always
                     // fills all four amounts from the sheet.
-                    vRate = Program.val(Convert.ToString((object)((Range)xWorkSheet.Cells[i, 6]).Value2).Replace("%", "")) * (Convert.ToString((object)((Range)xWorkSheet.Cells[i, 6]).Value2).Contains("%") ? 1 : 100);
+                    vRate = clsCommon.RatePercent(((Range)xWorkSheet.Cells[i, 6]).Value2);
                     vBalTaxN = Program.val(Convert.ToString((object)((Range)xWorkSheet.Cells[i, 10]).Value2));
                     vBalTaxR = Program.val(Convert.ToString((object)((Range)xWorkSheet.Cells[i, 22]).Value2));
                     vBalTaxNK = Program.val(Convert.ToString((object)((Range)xWorkSheet.Cells[i, 10]).Value2));

@@ -38,7 +38,7 @@ namespace ValraNex.Forms
                     // The rate cell may hold text with a percent sign or a fraction. Multiplying
                     // by 100 turns a fraction into a whole percent, e.g. 0.05 becomes 5. This rate
                     // is the key that matches stored rows.
-                    vRate = Program.val(Convert.ToString((object)xSheet.Cells[i, 6].Value2).Replace("%", "")) * (Convert.ToString((object)xSheet.Cells[i, 6].Value2).Contains("%") ? 1 : 100);
+                    vRate = clsCommon.RatePercent(xSheet.Cells[i, 6].Value2);
                     dt = obcon.Execute("Select  cRate from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Annex4Sch3' and cRate =" + vRate + "", "Data");
                     if (dt.Rows.Count > 0)
                     {
@@ -101,7 +101,7 @@ namespace ValraNex.Forms
                 {
                     // In overwrite mode the ticked boxes are ignored, and both the return pair and
                     // the audit pair are filled from the sheet.
-                    vRate = Program.val(Convert.ToString((object)xSheet.Cells[i, 6].Value2).Replace("%", "")) * (Convert.ToString((object)xSheet.Cells[i, 6].Value2).Contains("%") ? 1 : 100);
+                    vRate = clsCommon.RatePercent(xSheet.Cells[i, 6].Value2);
                     VAmt1 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2));
                     VAmt2 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2));
                     VAmt3 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2));

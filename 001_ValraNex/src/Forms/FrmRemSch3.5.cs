@@ -43,7 +43,7 @@ namespace ValraNex.Forms
                     // The rate is read with any "%" removed and then multiplied by 100. A cell
                     // holding the fraction 0.125 is stored as rate 12.5. The same scaled value is
                     // used to match cRate in every query below.
-                    vRate = Program.val(Convert.ToString((object)xSheet.Cells[i, 6].Value2).ToString().Replace("%", "")) * (Convert.ToString((object)xSheet.Cells[i, 6].Value2).ToString().Contains("%") ? 1 : 100);
+                    vRate = clsCommon.RatePercent(xSheet.Cells[i, 6].Value2);
                     vTable = obcon.Execute("Select  cRate from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule3' and cRate ="+vRate+"", "Data");
                     // The stored sums are added only when the rate already exists. Otherwise the
                     // amounts come from the sheet alone.
@@ -102,7 +102,7 @@ namespace ValraNex.Forms
                 {
                     // Overwrite mode fills all four amounts from the sheet, whatever the
                     // checkboxes say.
-                    vRate = Program.val(Convert.ToString((object)xSheet.Cells[i, 6].Value2).ToString().Replace("%", "")) * (Convert.ToString((object)xSheet.Cells[i, 6].Value2).ToString().Contains("%") ? 1 : 100);
+                    vRate = clsCommon.RatePercent(xSheet.Cells[i, 6].Value2);
                     vAmt1 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2));
                     vAmt2 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2));
                     vAmt3 = Program.val(Convert.ToString((object)xSheet.Cells[i, 10].Value2));

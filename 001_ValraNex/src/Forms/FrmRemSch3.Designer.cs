@@ -167,7 +167,7 @@ namespace ValraNex.Forms
 				Amt2 = 0;
 				if (! vOverwrite)
 				{
-					Rate = Program.val((xSheet.Cells[M, 7].Value2 + "").Replace("%", "")) * ((xSheet.Cells[M, 7].Value2 + "").Contains("%") ? 1 : 100);
+					Rate = clsCommon.RatePercent(xSheet.Cells[M, 7].Value2);
 					Existing = obcon.Execute("Select  cRate from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable82' and cRate =" + Rate + "", "Data");
 					if (Existing.Rows.Count > 0)
 					{
@@ -213,7 +213,7 @@ namespace ValraNex.Forms
 				}
 				else
 				{
-					Rate = Program.val((xSheet.Cells[M, 7].Value2 + "").Replace("%", "")) * ((xSheet.Cells[M, 7].Value2 + "").Contains("%") ? 1 : 100);
+					Rate = clsCommon.RatePercent(xSheet.Cells[M, 7].Value2);
 					Amt1 = Program.val(xSheet.Cells[M, 15].Value2 + "");
 					Amt2 = Program.val(xSheet.Cells[M, 25].Value2 + "");
 					Amt3 = Program.val(xSheet.Cells[M, 15].Value2 + "");

@@ -45,7 +45,7 @@ namespace ValraNex.Forms
                     // "%" sign is stripped and the number is multiplied by 100, so a
                     // percent-formatted cell whose Value2 is 0.05 becomes 5. A row whose rate
                     // comes out as 0 is skipped when writing.
-                    dblImportOther = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 7]).Value2).Replace("%", "")) * (Convert.ToString(((Excel.Range)xSheet.Cells[i, 7]).Value2).Contains("%") ? 1 : 100);
+                    dblImportOther = clsCommon.RatePercent(((Excel.Range)xSheet.Cells[i, 7]).Value2);
                     rsdue = obcon.Execute("Select  cRate from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblImportOther + " and cSection ='" + vSection + "' ", "Data");
                     if (rsdue.Rows.Count > 0)
                     {
@@ -103,7 +103,7 @@ namespace ValraNex.Forms
                 {
                     // In overwrite mode the sheet values are taken as they are, and the same cell
                     // fills both the return and the audit columns.
-                    dblImportOther = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 7]).Value2).Replace("%", "")) * (Convert.ToString(((Excel.Range)xSheet.Cells[i, 7]).Value2).Contains("%") ? 1 : 100);
+                    dblImportOther = clsCommon.RatePercent(((Excel.Range)xSheet.Cells[i, 7]).Value2);
                     dblStatePurchase = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 15]).Value2));
                     dblOtherStatePurchase = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 25]).Value2));
                     dblStatePurchaseT = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 15]).Value2));
