@@ -38,6 +38,8 @@ namespace ValraNex.Forms
 			// chosen return is read but never written back. Doubled backslashes in the path are
 			// collapsed to single ones first, keeping a leading network-share prefix.
 			Workbook xlBook = xlApp.Workbooks.Add((TxtPath.Text.StartsWith(@"\\") ? @"\" : "") + TxtPath.Text.Replace(@"\\",@"\"));
+			try
+			{
 			// The second worksheet holds the form type in cell B2 and all header fields read
 			// below. Both form layouts depend on this sheet index.
 			Worksheet xSheet;
@@ -73,8 +75,6 @@ namespace ValraNex.Forms
 				{
 					MessageBox.Show("This Rem File Not Relate to This Financial Year !","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 					sTat.Text = sholdTest;
-					xlBook.Close(false,Type.Missing,Type.Missing);
-					xlApp.Quit();
 					return;
 				}
 				// The sheet's TIN must equal the TIN stored for the current client code, or
@@ -83,16 +83,12 @@ namespace ValraNex.Forms
 				{
 					MessageBox.Show("This TIN No. Not Match With This Client's TIN No.!","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 					sTat.Text = sholdTest;
-					xlBook.Close(false,Type.Missing,Type.Missing);
-					xlApp.Quit();
 					return;
 				}
 				if(Convert.ToString(((Range)xSheet.Cells[4,9]).Value2) == "")
 				{
 					MessageBox.Show("Tin No. is Blank ! So Data Not Picked !","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 					sTat.Text = sholdTest;
-					xlBook.Close(false,Type.Missing,Type.Missing);
-					xlApp.Quit();
 					return;
 				}
 				// The user confirms against the TIN, periodicity, period and return type as read
@@ -112,24 +108,18 @@ namespace ValraNex.Forms
 				{
 					MessageBox.Show("This Rem File Not Relate to This Financial Year !","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 					sTat.Text = sholdTest;
-					xlBook.Close(false,Type.Missing,Type.Missing);
-					xlApp.Quit();
 					return;
 				}
 				if(Convert.ToString(((Range)xSheet.Cells[4,8]).Value2) != objDBC.ExecuteResult("Select cTINNO from tblClientMaster Where nCodeNo = " + clsCommon.vCodeNo) )
 				{
 					MessageBox.Show("This TIN No. Not Match With This Client's TIN No.!","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 					sTat.Text = sholdTest;
-					xlBook.Close(false,Type.Missing,Type.Missing);
-					xlApp.Quit();
 					return;
 				}
 				if(Convert.ToString(((Range)xSheet.Cells[4,8]).Value2) == "")
 				{
 					MessageBox.Show("Tin No. is Blank ! So Data Not Picked !","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 					sTat.Text = sholdTest;
-					xlBook.Close(false,Type.Missing,Type.Missing);
-					xlApp.Quit();
 					return;
 				}
 				msgResult = MessageBox.Show("TIN No. Of Client :->" + ((Range)xSheet.Cells[4,8]).Value2 + " - Periodicity :->" +  ((Range)xSheet.Cells[16,16]).Value2 + " \n Period From :->" + ((Range)xSheet.Cells[19,14]).Value2 + "/" + ((Range)xSheet.Cells[19,16]).Value2 + "/" + ((Range)xSheet.Cells[19,18]).Value2 + " - " + ((Range)xSheet.Cells[19,24]).Value2 + "/" + ((Range)xSheet.Cells[19,26]).Value2 + "/" + ((Range)xSheet.Cells[19,28]).Value2 + "\nType of Return -> " + ((Range)xSheet.Cells[14,16]).Value2 + "\n\nWould You Like To Continue ? ","Bravetix eMVAT",MessageBoxButtons.YesNo,MessageBoxIcon.Question);			
@@ -150,8 +140,6 @@ namespace ValraNex.Forms
 					{
 						MessageBox.Show(" Select Atleast On CheckBox As Per Audit or As Per Return","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 						sTat.Text = sholdTest;
-						xlBook.Close(false,Type.Missing,Type.Missing);
-						xlApp.Quit();
 						return;
 					}
 				}
@@ -164,8 +152,6 @@ namespace ValraNex.Forms
 					{
 						MessageBox.Show(" Select Atleast On CheckBox For Import !","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 						sTat.Text = sholdTest;
-						xlBook.Close(false,Type.Missing,Type.Missing);
-						xlApp.Quit();
 						return;
 					}
 					// Each ticked section is imported on its own, in this fixed order. The boolean
@@ -277,8 +263,6 @@ namespace ValraNex.Forms
 					{
 						MessageBox.Show(" Select Atleast On CheckBox For Import !","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 						sTat.Text = sholdTest;
-						xlBook.Close(false,Type.Missing,Type.Missing);
-						xlApp.Quit();
 						return;
 					}
 					// In the FORM_231 branch, the turnover, purchase and tax sections are imported
@@ -408,11 +392,16 @@ namespace ValraNex.Forms
 				// a routine imported no rows.
 				MessageBox.Show(" Import Successfully ","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 			}
-			// Restore the status bar text saved on entry. Then close the workbook without saving
-			// and quit the Excel instance started above.
+			// Restore the status bar text saved on entry.
 			sTat.Text = sholdTest;
-			xlBook.Close(false,Type.Missing,Type.Missing);
-			xlApp.Quit();
+			}
+			finally
+			{
+				// Every way out closes the workbook without saving and quits the Excel instance
+				// started above.
+				xlBook.Close(false,Type.Missing,Type.Missing);
+				xlApp.Quit();
+			}
 			xlApp = null;
 		}
 
