@@ -140,14 +140,11 @@ namespace ValraNex
                 kd.SetFieldText(116, ds.Tables["tblClientMaster"].Rows[0]["cClientName"].ToString());
                 kd.SetFieldText(117, ds.Tables["tblClientMaster"].Rows[0]["cTINNO"].ToString());
                 kd.SetFieldText(120, ds.Tables["tblClientMaster"].Rows[0]["cClientName"].ToString() + "\n (" + ds.Tables["tblClientMaster"].Rows[0]["cAuthDesignation"].ToString() + ")");
+                kd.SetFieldText(123, "             " + ds.Tables["tblClientMaster"].Rows[0]["cClientName"].ToString() + "\n \t(" + ds.Tables["tblClientMaster"].Rows[0]["cAuthDesignation"].ToString() + ")");
                 // These read tblFormC only when the earlier check found an application row.
                 if (ds.Tables["tblFormC"].Rows.Count > 0)
                 {
                     kd.SetFieldText(122, Convert.ToString(ds.Tables["tblFormC"].Rows[0]["CDate"]));
-                }
-                kd.SetFieldText(123, "             " + ds.Tables["tblClientMaster"].Rows[0]["cClientName"].ToString() + "\n \t(" + ds.Tables["tblClientMaster"].Rows[0]["cAuthDesignation"].ToString() + ")");
-                if (ds.Tables["tblFormC"].Rows.Count > 0)
-                {
                     kd.SetFieldText(125, Convert.ToString(ds.Tables["tblFormC"].Rows[0]["CDate"]));
                 }
             }
