@@ -368,6 +368,11 @@ namespace ValraNex.Tests
             Assert.Equal(new[] { "User Create Successfully " }, Run(f, "CmdOK_Click"));
             string cUser = con.ExecuteResult("select nUserName from tblUserLoginID where cPassword = 'secret1'");
             Assert.Equal("1", con.ExecuteResult("select nID from tblListFill where cType = 'Chk_SEC'"));
+            Ctl<Control>(f, "TxtUserName").Text = "clerk";   // a second user in the same session
+            Ctl<Control>(f, "TxtNewPassword").Text = "secret3";
+            Ctl<Control>(f, "TxtConfirmPass").Text = "secret3";
+            Assert.Equal(new[] { "User Create Successfully " }, Run(f, "CmdOK_Click"));
+            Assert.Equal("2", con.ExecuteResult("select nUserCode from tblUserLoginID where nUserName = 'clerk'"));
 
             FrmLoginID login = Open<FrmLoginID>();
             Ctl<TextBox>(login, "TxtUserName").Text = cUser;

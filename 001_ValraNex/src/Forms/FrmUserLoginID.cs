@@ -497,6 +497,7 @@ namespace ValraNex.Forms
         private void button1_Click(object sender, EventArgs e)
         {
             GrpName = "GrpCreateUser";
+            vRecID = 0;
             this.TxtUserName.Text = ""; this.TxtNewPassword.Text = ""; this.TxtConfirmPass.Text = "";
             this.GrpSetPassword.Visible = false;
             this.GrpCreateUser.Visible = true;
@@ -533,6 +534,7 @@ namespace ValraNex.Forms
                             vRecID = Convert.ToInt32(Con.ExecuteResult("Select  iif(isnull(Max(nUserCode)),1,Max(nUserCode)+ 1) as `Maxid` from tblUserLoginID"));
                             Con.exeSQLQuery("Insert into tblUserLoginID(nUserCode,nUserName,cPassword)values('" + vRecID + "','" + SqlText(this.TxtUserName.Text) + "','" + SqlText(this.TxtNewPassword.Text.Trim()) + "')");
                             MessageBox.Show("User Create Successfully ", "Bravetix eMVAT", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            vRecID = 0;
                         }
                     }
                     else
