@@ -292,5 +292,28 @@ namespace ValraNex.Tests
             typeof(FrmShowEfileErrors).GetMethod("FrmShowEfileErrors_Load", Any).Invoke(frm, new object[] { frm, EventArgs.Empty });
             Assert.Equal("1   Errors Found", ((Label)typeof(FrmShowEfileErrors).GetField("label1", Any).GetValue(frm)).Text);
         }
+
+        /// <summary>A Form 704 error sheet of four columns lists its errors; the repeated heading row is not one.</summary>
+        [Fact]
+        public void Form704ErrorSheetOfFourColumnsShows()
+        {
+            TestData.NewDatabase();
+            HSSFWorkbook wb = new HSSFWorkbook();
+            ISheet sh = wb.CreateSheet("Errors");
+            string[][] rows = { new[] { "Form 704 e-file" }, new[] { "TIN 27540123456" }, new[] { "Errors found" },
+                new[] { "Sr No", "Sheet Name", "Line No.", "Error Description" }, new[] { "1", "Part 1", "12", "Name of the dealer is blank" } };
+            for (int r = 0; r < rows.Length; r++)
+                for (int c = 0; c < rows[r].Length; c++)
+                    (sh.GetRow(r) ?? sh.CreateRow(r)).CreateCell(c).SetCellValue(rows[r][c]);
+            string file = Path.Combine(Path.GetDirectoryName(clsCommon.vDataPath), "errors704.xls");
+            using (FileStream fs = File.Create(file)) wb.Write(fs);
+            FrmShowEfileErrors.veFileSheetPath = file;
+            FrmShowEfileErrors.veFileErrorsSheet = "Errors";
+            FrmShowEfileErrors.vEFileName = "Form 704";
+            FrmShowEfileErrors frm = new FrmShowEfileErrors();
+            typeof(FrmShowEfileErrors).GetMethod("FrmShowEfileErrors_Load", Any).Invoke(frm, new object[] { frm, EventArgs.Empty });
+            FrmShowEfileErrors.vEFileName = "";
+            Assert.Equal("1   Errors Found", ((Label)typeof(FrmShowEfileErrors).GetField("label1", Any).GetValue(frm)).Text);
+        }
     }
 }

@@ -219,10 +219,10 @@ namespace ValraNex.Forms
                 // even if they hold data.
                 for (int i = 2; i < table.Rows.Count; i++)
                 {
-                    // Indexes column 4 before checking the column count, so the three-column
-                    // branch below can only run if column 4 exists. Unlike FillGrid, nothing here
-                    // is wrapped in try/catch.
-                    if (table.Rows[i][4].ToString() != "Error Description" && table.Rows[i][0].ToString() != "")
+                    // Checks column 4, or the last column of a narrower sheet, for the header text,
+                    // so sheets with fewer columns reach the branches below. Unlike FillGrid,
+                    // nothing here is wrapped in try/catch.
+                    if (table.Rows[i][Math.Min(4, table.Columns.Count - 1)].ToString() != "Error Description" && table.Rows[i][0].ToString() != "")
                     {
                         this.GrdErrors.Rows.Add(1);
                         if (table.Columns.Count > 3)
@@ -231,7 +231,10 @@ namespace ValraNex.Forms
                             this.GrdErrors[1, num].Value = table.Rows[i][1].ToString();
                             this.GrdErrors[2, num].Value = table.Rows[i][2].ToString();
                             this.GrdErrors[3, num].Value = table.Rows[i][3].ToString();
-                            this.GrdErrors[4, num].Value = table.Rows[i][4].ToString();
+                            if (table.Columns.Count > 4)
+                            {
+                                this.GrdErrors[4, num].Value = table.Rows[i][4].ToString();
+                            }
                         }
                         else
                         {
