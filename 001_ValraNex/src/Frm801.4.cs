@@ -503,7 +503,7 @@ namespace ValraNex
                     {
                         if (MessageBox.Show("Are You Sure...???? You want to Delete Current Record", "Bravetix e MVAT", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk).ToString() == "Yes")
                         {
-                            od.Execute("delete from tblForm801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableId = '" + GrdType + "' and nID=" + Program.val(Convert.ToString(GrdForm801.Rows[e.RowIndex].Cells[7].Value)) + "");
+                            od.Execute("delete from tblForm801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableId = '" + GrdType + "' and nID=" + Program.val(Convert.ToString(GrdForm801.Rows[e.RowIndex].Cells[8].Value)) + "");
                             GrdForm801.Rows.RemoveAt(e.RowIndex);
                             reindexsrno();
                         }
@@ -516,7 +516,7 @@ namespace ValraNex
                     {
                         if (MessageBox.Show("Are You Sure...???? You want to Delete Current Record", "Bravetix e MVAT", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk).ToString() == "Yes")
                         {
-                            od.Execute("delete from tblForm801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableId = '" + GrdType + "' and nID=" + Program.val(Convert.ToString(GrdForm801.Rows[e.RowIndex].Cells[7].Value)) + "");
+                            od.Execute("delete from tblForm801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableId = '" + GrdType + "' and nID=" + Program.val(Convert.ToString(GrdForm801.Rows[e.RowIndex].Cells[8].Value)) + "");
                             GrdForm801.Rows.RemoveAt(e.RowIndex);
                             reindexsrno();
                         }

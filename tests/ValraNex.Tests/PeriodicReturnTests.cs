@@ -336,6 +336,21 @@ namespace ValraNex.Tests
             Assert.Equal("5625", Convert.ToString(g[6, 0].Value));
         }
 
+        /// <summary>The Delete button of a stored Annexure J1 row removes that row from the database too.</summary>
+        [Theory]
+        [InlineData("AnnXJ1RR")]
+        [InlineData("AnnXJ12NonAudit")]
+        public void AnnexureJRowDeleteRemovesTheStoredRow(string cType)
+        {
+            clsDBConnection con = Return(0);
+            Row(con, "tblForm801", "nID", 5, "cTableId", "TreeNodePart1" + cType, "cTINCustSupp", "27111111111", "nTaxAmount", 5000);
+            Frm801.vTypeGrd = cType;
+            Frm801 f = new Frm801();
+            TestData.Answering(f.Show);
+            TestData.Answering(() => f.GetType().GetMethod("GrdForm801_CellClick", Any).Invoke(f, new object[] { f, new DataGridViewCellEventArgs(7, 0) }), DialogResult.Yes);
+            Assert.Equal("0", con.ExecuteResult("select count(*) from tblForm801"));
+        }
+
         [Fact]
         public void CancellationSaves()
         {
