@@ -83,15 +83,15 @@ namespace ValraNex
                         }
                         // This runs whether the user chose Yes or No, so append mode still
                         // replaces the other-turnover row. Only one total row exists per code,
-                        // year and table, and it holds the sum from this import alone, not the old
-                        // total plus the new one.
+                        // year and table, and in append mode it holds the old total plus the sum
+                        // from this import.
                         od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + "  and cTableId = '" + this.GrdType + "'", "Data");
 
                       
                         // Counters are reset for each part because each branch declares its own.
                         int No = 0;
                         string TIN = "";
-                        ExportAmt = 0;
+                        ExportAmt = (strResult == "No") ? Program.val(dt2.Rows[0]["nTurnoverAmt"] + "") : 0;
                         for (int i = 0; i < dtExcel1.Rows.Count; i++)
                         {
                             // Rows with a blank financial year are skipped without being counted.
@@ -147,7 +147,8 @@ namespace ValraNex
                         }
 
                         // The total is written even when no rows were imported, in which case it
-                        // is 0. This keeps exactly one turnover row after the delete above.
+                        // keeps the earlier total, or 0 after an overwrite. This keeps exactly one
+                        // turnover row after the delete above.
                         od.Execute("insert into tblOtherTurnover801(nCodeNo,nFinYear,nPeriod,nReturnID,cTableId,nTurnoverAmt)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','0','0','" + this.GrdType + "',  + '" + Program.val(ExportAmt + "").ToString() + "')");
                        
                         // No counts inserted rows, not sheet rows. If every row belongs to another
