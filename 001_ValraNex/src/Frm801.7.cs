@@ -27,6 +27,7 @@ namespace ValraNex
                 OleDbDataAdapter dataAdapter = new OleDbDataAdapter(DataCommand);
                 DataSet dataSet = new DataSet();
                 dataAdapter.Fill(dataSet);
+                objConexionExcel.Close();
                 return dataSet.Tables[0];
             }
             catch (Exception er)
@@ -66,7 +67,7 @@ namespace ValraNex
                 {
                     MessageBox.Show("" + er.Message.ToString() + "", "Error !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                // The connection is closed only on the failure path, so a caller that gets null
+                // The connection is closed on the failure path as well; a caller that gets null
                 // must check for it before using the table.
                 objConexionExcel.Close();
                 return null;
