@@ -53,7 +53,7 @@ namespace ValraNex
 					od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and cTableId = '" + GrdType + "'", "Data");
 					int iCnt = 0;
 					string ssqlCHK = "";
-					SumGross = 0;
+					SumGross = (PersonalCode == "No") ? Program.val(dt_sheck801other.Rows[0]["nTurnoverAmt"] + "") : 0;
 					for (int i = 0; i <= dt.Rows.Count - 1; i++) {
 						if (Convert.ToString(dt.Rows[i]["Financial year"].ToString()) != "") {
 							if (Convert.ToString(dt.Rows[i]["Financial year"].ToString()) == Convert.ToString(clsCommon.nFyear + "-" + (clsCommon.nFyear + 1))) {
