@@ -93,7 +93,7 @@ namespace ValraNex
 		{
 			// A header click gives row index -1; it is ignored so the grid indexer is never called
 			// with it.
-			if (nSelId != -1)
+			if (nSelId != -1 && nSelId < GrdRemarks.Rows.Count)
 			{
 				if (GrdRemarks[0, nSelId].Value + "" != "")
 				{

@@ -456,6 +456,24 @@ namespace ValraNex.Tests
             Assert.Equal("27111111111", con.ExecuteResult("select cTINCustSupp from tblForm801 where cTableId like '%AnnexJSch1'"));
         }
 
+        /// <summary>The remarks list: a row clicked, then the search narrowed below it, and Select
+        /// leaves the list open and the caller's cell as it was.</summary>
+        [Fact]
+        public void RemarksSelectAfterANarrowedSearch()
+        {
+            clsDBConnection con = Return();
+            foreach (string c in new[] { "Advance", "Agent", "Audit fee", "Bank charges" })
+                TestData.Insert(con, "tblDescription", "nID", 1, "cDescription", c);
+            DataGridView caller = new DataGridView();
+            FrmAddRemarks f = new FrmAddRemarks(caller);
+            Answer(f.Show);
+            f.GetType().GetMethod("GrdRemarks_CellClick", Any).Invoke(f, new object[] { f, new DataGridViewCellEventArgs(0, 3) });
+            Ctl<Control>(f, "TxtDesSearch").Text = "Ad";
+            Run(f, "Cmdselect_Click");
+            Assert.True(f.Visible);
+            f.Close();
+        }
+
         [Fact]
         public void NonAuditAnnexureCDealersSave()
         {
