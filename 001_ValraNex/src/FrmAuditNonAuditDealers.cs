@@ -71,7 +71,7 @@ namespace ValraNex
                     }
                 }
             }
-            // Reload appends rows to the grid without clearing it first.
+            // Reload clears the grid and fills it again from the stored rows.
             FilldataFrom();
         }
 
@@ -83,6 +83,7 @@ namespace ValraNex
             {
                 dt = Con.Execute("select * from tblAnnexureCSch1 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='" + AnnexType + "' order by nID", "tblAnnexureCSch1");
 
+                GrdNonAudit.Rows.Clear();
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     // Rows.Add raises RowsAdded, which writes the serial number into column 0 for
