@@ -797,7 +797,7 @@ namespace ValraNex
                 groupBoxFullSet.Top = groupBoxPTP.Height + datagridview1.Height + 10;
                 groupBoxFullSet.Width = 666;
                 CmdGroup.Left = groupBoxFullSet.Left;
-                CmdGroup.Top = groupBoxFullSet.Height + groupBoxFullSet.Height + datagridview1.Height;
+                CmdGroup.Top = groupBoxFullSet.Top + groupBoxFullSet.Height;
                 CmdGroup.Width = groupBoxFullSet.Width;
 
             }
