@@ -63,6 +63,11 @@ namespace ValraNex
 						dtTDSData = CheckFiles(profilename, "TDS detail");
 						if (dtTDSData == null)
 							return;
+						if (dtTDSData.Rows.Count == 0)
+						{
+							objConexionExcel.Close();
+							return;
+						}
 
 						// Only the first data row is checked here. With code and name both blank,
 						// the import stops if turnover or tax deducted is blank or amount paid is
@@ -132,10 +137,10 @@ namespace ValraNex
 										}
 									}
 									od.Execute("insert into tblTableTaxData(nCodeNo,nFinYear,cTableID,cPeriodFrom,cPeriodTo,cAmt1,cAmt2,cAmt3,cAmt4,cPayDate,cQuantum,nContid)values(" + clsCommon.vCodeNo + "," + clsCommon.nFyear + ",'" + GrdType + "','','',"
-									+ Convert.ToDouble("0" + dtTDSData.Rows[i]["Turnover on which TDS made *"]) + ","
-									+ Convert.ToDouble("0" + dtTDSData.Rows[i]["Amount of tax deducted *"]) + ","
+									+ Program.val(string.Concat(dtTDSData.Rows[i]["Turnover on which TDS made *"])) + ","
+									+ Program.val(string.Concat(dtTDSData.Rows[i]["Amount of tax deducted *"])) + ","
 									+ Program.val(string.Concat(dtTDSData.Rows[i]["Amount paid *"])) + ","
-									+ Program.val(string.Concat(dtTDSData.Rows[i]["Amount of Tax to be deducted"])) + ",'" + dt + "','" + Convert.ToDouble("0" + dtTDSData.Rows[i]["Interest Amount"]) + "'," + ContId + ")");
+									+ Program.val(string.Concat(dtTDSData.Rows[i]["Amount of Tax to be deducted"])) + ",'" + dt + "','" + Program.val(string.Concat(dtTDSData.Rows[i]["Interest Amount"])) + "'," + ContId + ")");
 								}
 							}
 
@@ -193,6 +198,7 @@ namespace ValraNex
 					System.Windows.Forms.MessageBox.Show(ex.Message.ToString(), "Error !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 				// Returning null means the message has already been shown, so callers just return.
+				objConexionExcel.Close();
 				return null;
 			}
 
