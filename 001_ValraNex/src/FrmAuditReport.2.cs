@@ -385,12 +385,12 @@ namespace ValraNex {
             }
         }
          /// <summary>
-         /// Unlike the other trees, this click hides the set-off box but calls no save, so savesch5
-         /// is not reached from here.
+         /// This click hides the set-off box and saves the selected section through savesch5.
          /// </summary>
          private void TVSch5_Click(object sender, EventArgs e) {
             TVSch5.SelectedNode.ForeColor = Color.Black;
             RTBAmtSetOff.Visible = false;
+            savesch5(TVSch5.SelectedNode.Name,false);
         }
             private void savesch5(string vstr,bool vmsg) {
             switch (vstr) {
