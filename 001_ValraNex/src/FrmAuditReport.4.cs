@@ -218,7 +218,7 @@ namespace ValraNex
                         }
                         // The decimal count is checked only for keys still accepted, so a dropped
                         // second point stays dropped.
-                        if (e.Handled == false)
+                        if (e.Handled == false && e.KeyChar != (char)8)
                         {
                             if (this.datagridview1.Rows[this.datagridview1.CurrentCell.RowIndex].Cells[this.datagridview1.CurrentCell.ColumnIndex].EditedFormattedValue.ToString().Contains("."))
                             {
@@ -269,8 +269,9 @@ namespace ValraNex
                             index = this.datagridview1.Rows[this.datagridview1.CurrentCell.RowIndex].Cells[this.datagridview1.CurrentCell.ColumnIndex].EditedFormattedValue.ToString().LastIndexOf(".");
                             length = this.datagridview1.Rows[this.datagridview1.CurrentCell.RowIndex].Cells[this.datagridview1.CurrentCell.ColumnIndex].EditedFormattedValue.ToString().Length;
                             // The same rule applies here: with two digits already after the point
-                            // (length − index = 3), the key is dropped.
-                            if (length - index > 2)
+                            // (length − index = 3), a key typed after the point is dropped. A
+                            // second point stays dropped.
+                            if (e.KeyChar == '.' || (length - index > 2 && e.KeyChar != (char)8 && ((TextBox)sender).SelectionStart > index))
                             {
                                 e.Handled = true;
                             }
