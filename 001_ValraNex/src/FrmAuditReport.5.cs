@@ -397,7 +397,7 @@ namespace ValraNex
 
             // In these grids the rate is in column 2 and the amount is in column 1. This is the
             // reverse of the TaxPayable grids.
-            if (GrdType == "Annex5Sch1" || GrdType == "Annex5Sch2" || GrdType == "Annex5Sch3" || GrdType == "Annex3Sch4" || GrdType == "Annex5Sch5")
+            if (GrdType == "Annex5Sch1" || GrdType == "Annex5Sch2" || GrdType == "Annex5Sch3" || GrdType == "Annex5Sch4" || GrdType == "Annex5Sch5")
             {
                 if (e.ColumnIndex == 1 || e.ColumnIndex == 2)
                 {
@@ -644,7 +644,7 @@ namespace ValraNex
             }
             // These annex grids apply the tax only while vImportSch is set. Rate capping is done
             // either way.
-            if ((GrdType == "Annex2Sch1" || GrdType == "Annex1Sch1" || GrdType == "Annex3Sch1" || GrdType == "Annex2Sch2" || GrdType == "Annex1Sch2" || GrdType == "Annex3Sch2" || GrdType == "Annex2Sch3" || GrdType == "Annex1Sch3" || GrdType == "Annex3Sch3") || (GrdType == "Annex2Sch4" || GrdType == "Annex1Sch4" || GrdType == "Annex3Sch5" || GrdType == "Annex2Sch5" || GrdType == "Annex1Sch5" || GrdType == "Annex3Sch5"))
+            if ((GrdType == "Annex2Sch1" || GrdType == "Annex1Sch1" || GrdType == "Annex3Sch1" || GrdType == "Annex2Sch2" || GrdType == "Annex1Sch2" || GrdType == "Annex3Sch2" || GrdType == "Annex2Sch3" || GrdType == "Annex1Sch3" || GrdType == "Annex3Sch3") || (GrdType == "Annex2Sch4" || GrdType == "Annex1Sch4" || GrdType == "Annex3Sch4" || GrdType == "Annex2Sch5" || GrdType == "Annex1Sch5" || GrdType == "Annex3Sch5"))
             {
                 if (e.ColumnIndex == 1)
                 {
@@ -1013,10 +1013,10 @@ namespace ValraNex
                             datagridview1[e.ColumnIndex, 24].Value = ChkNegative(Convert.ToString((datagridview1[e.ColumnIndex, 24].Value)));
                             datagridview1[e.ColumnIndex, 25].Value = val(Convert.ToString(datagridview1[e.ColumnIndex, 23].Value)) - val(Convert.ToString(datagridview1[e.ColumnIndex, 22].Value));
                             datagridview1[e.ColumnIndex, 25].Value = ChkNegative(Convert.ToString((datagridview1[e.ColumnIndex, 25].Value)));
-                            datagridview1[e.ColumnIndex, 24].Value = val(Convert.ToString(datagridview1[e.ColumnIndex, 23].Value)) - val(Convert.ToString(datagridview1[e.ColumnIndex, 22].Value));
-                            datagridview1[e.ColumnIndex, 24].Value = ChkNegative(Convert.ToString((datagridview1[e.ColumnIndex, 25].Value)));
-                            datagridview1[e.ColumnIndex, 25].Value = val(Convert.ToString(datagridview1[e.ColumnIndex, 22].Value)) - val(Convert.ToString(datagridview1[e.ColumnIndex, 23].Value));
-                            datagridview1[e.ColumnIndex, 25].Value = ChkNegative(Convert.ToString((datagridview1[e.ColumnIndex, 24].Value)));
+                            datagridview1[e.ColumnIndex, 24].Value = val(Convert.ToString(datagridview1[e.ColumnIndex, 22].Value)) - val(Convert.ToString(datagridview1[e.ColumnIndex, 23].Value));
+                            datagridview1[e.ColumnIndex, 24].Value = ChkNegative(Convert.ToString((datagridview1[e.ColumnIndex, 24].Value)));
+                            datagridview1[e.ColumnIndex, 25].Value = val(Convert.ToString(datagridview1[e.ColumnIndex, 23].Value)) - val(Convert.ToString(datagridview1[e.ColumnIndex, 22].Value));
+                            datagridview1[e.ColumnIndex, 25].Value = ChkNegative(Convert.ToString((datagridview1[e.ColumnIndex, 25].Value)));
                         }
                     }
                 }
@@ -1078,7 +1078,7 @@ namespace ValraNex
                             datagridview1[e.ColumnIndex, 3].Value = val(Convert.ToString(datagridview1[e.ColumnIndex, 1].Value)) - val(Convert.ToString(datagridview1[e.ColumnIndex, 2].Value));
                             datagridview1[e.ColumnIndex, 3].Value = ChkNegative(Convert.ToString((datagridview1[e.ColumnIndex, 3].Value)));
                         }
-                        if (e.RowIndex == 4 || e.RowIndex == 5 || e.RowIndex == 6 || e.RowIndex == 7 || e.RowIndex == 8 || e.RowIndex == 9 || e.RowIndex == 10 || e.RowIndex == 11 || e.RowIndex == 12 || e.RowIndex == 13 || e.RowIndex == 14 || e.RowIndex == 15 || e.RowIndex == 16)
+                        if (e.RowIndex == 1 || e.RowIndex == 2 || e.RowIndex == 4 || e.RowIndex == 5 || e.RowIndex == 6 || e.RowIndex == 7 || e.RowIndex == 8 || e.RowIndex == 9 || e.RowIndex == 10 || e.RowIndex == 11 || e.RowIndex == 12 || e.RowIndex == 13 || e.RowIndex == 14 || e.RowIndex == 15 || e.RowIndex == 16)
                         {
                             datagridview1[e.ColumnIndex, 17].Value = val(Convert.ToString(datagridview1[e.ColumnIndex, 3].Value)) - (val(Convert.ToString(datagridview1[e.ColumnIndex, 4].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 5].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 6].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 7].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 8].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 9].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 10].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 11].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 12].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 13].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 14].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 15].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 16].Value)));
                             datagridview1[e.ColumnIndex, 17].Value = ChkNegative(Convert.ToString((datagridview1[e.ColumnIndex, 17].Value)));
@@ -1104,7 +1104,7 @@ namespace ValraNex
                             datagridview1[e.ColumnIndex, 3].Value = val(Convert.ToString(datagridview1[e.ColumnIndex, 1].Value)) - val(Convert.ToString(datagridview1[e.ColumnIndex, 2].Value));
                             datagridview1[e.ColumnIndex, 3].Value = ChkNegative(Convert.ToString((datagridview1[e.ColumnIndex, 3].Value)));
                         }
-                        if (e.RowIndex == 4 || e.RowIndex == 5 || e.RowIndex == 6 || e.RowIndex == 7 || e.RowIndex == 8 || e.RowIndex == 9 || e.RowIndex == 10 || e.RowIndex == 11 || e.RowIndex == 12 || e.RowIndex == 13 || e.RowIndex == 14)
+                        if (e.RowIndex == 1 || e.RowIndex == 2 || e.RowIndex == 4 || e.RowIndex == 5 || e.RowIndex == 6 || e.RowIndex == 7 || e.RowIndex == 8 || e.RowIndex == 9 || e.RowIndex == 10 || e.RowIndex == 11 || e.RowIndex == 12 || e.RowIndex == 13 || e.RowIndex == 14)
                         {
                             datagridview1[e.ColumnIndex, 15].Value = val(Convert.ToString(datagridview1[e.ColumnIndex, 3].Value)) - (val(Convert.ToString(datagridview1[e.ColumnIndex, 4].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 5].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 6].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 7].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 8].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 9].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 10].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 11].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 12].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 13].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 14].Value)));
                             datagridview1[e.ColumnIndex, 15].Value = ChkNegative(Convert.ToString((datagridview1[e.ColumnIndex, 15].Value)));
