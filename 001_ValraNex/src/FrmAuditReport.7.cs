@@ -608,7 +608,7 @@ namespace ValraNex
 					}
 					else
 					{
-						return Convert.ToDouble(s);
+						break;
 					}
 				}
 				else
