@@ -207,6 +207,7 @@ namespace ValraNex
             OFD.FileName = "";
             OFD.ShowDialog();
             j = OFD.FileName;
+            if (j == "") return;
             System.Data.DataTable dt2 = new System.Data.DataTable();
             Worksheet ws = new Worksheet();
             Microsoft.Office.Interop.Excel.Application ExcelApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
@@ -216,17 +217,18 @@ namespace ValraNex
             {
                 if (GrdType == "ConsignSupported" || GrdType == "ConsignSupportedAnnXHI")
                 {
-                    ws = (Microsoft.Office.Interop.Excel.Worksheet)WorkbookE.Worksheets[1];
                     String sheetname = "[Annexure -H$]";
                     System.Data.DataTable dt =
                             OpenEcelSheet(j, "Annexure -H", " SELECT  * FROM  " + sheetname + "");
-                    if (dt == null) return;
+                    if (dt == null) { CloseImportExcel(ExcelApp, WorkbookE, j); return; }
                     if (dt.Rows.Count == 0)
                     {
                         MessageBox.Show("No Record found for import!", "eMVAT VAT", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         objConexionExcel.Close();
+                        CloseImportExcel(ExcelApp, WorkbookE, j);
                         return;
                     }
+                    ws = (Microsoft.Office.Interop.Excel.Worksheet)WorkbookE.Worksheets["Annexure -H"];
                     if (Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[2, 1]).Text) != "")
                     {
                         dt2 = dbl.setDataSet("select * from tblTableForm where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='" + GrdType + "'", "Data");
@@ -240,6 +242,7 @@ namespace ValraNex
                             else if (vans == "Cancel")
                             {
                                 objConexionExcel.Close();
+                                CloseImportExcel(ExcelApp, WorkbookE, j);
                                 return;
                             }
                         }
@@ -280,16 +283,17 @@ namespace ValraNex
                 } //end if
                 else if (GrdType == "SalesSupported" || GrdType == "SalesSupportedAnnXHI")
                 {
-                    ws = (Microsoft.Office.Interop.Excel.Worksheet)WorkbookE.Worksheets[1];
                     String sheetname = "[Annexure I$]";
                     System.Data.DataTable dt = OpenEcelSheet(j, "Annexure I", " SELECT  * FROM  " + sheetname + "");
-                    if (dt == null) return;
+                    if (dt == null) { CloseImportExcel(ExcelApp, WorkbookE, j); return; }
                     if (dt.Rows.Count == 0)
                     {
                         MessageBox.Show("No Record found for import!", "eMVAT VAT", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         objConexionExcel.Close();
+                        CloseImportExcel(ExcelApp, WorkbookE, j);
                         return;
                     }
+                    ws = (Microsoft.Office.Interop.Excel.Worksheet)WorkbookE.Worksheets["Annexure I"];
                         if (Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[2, 1]).Text) != "")
                         {
                             dt2 = dbl.setDataSet("select * from tblTableForm where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='" + GrdType + "'", "Data");
@@ -303,6 +307,7 @@ namespace ValraNex
                                 else if (vans == "Cancel")
                                 {
                                     objConexionExcel.Close();
+                                    CloseImportExcel(ExcelApp, WorkbookE, j);
                                     return;
 
                                 }
@@ -346,6 +351,14 @@ namespace ValraNex
             ExcelApp = null;
             clsCommon.DisposeExcelInstance(ExcelApp, WorkbookE);
             objConexionExcel.Close();
+        }
+
+        private void CloseImportExcel(Microsoft.Office.Interop.Excel.Application ExcelApp, Microsoft.Office.Interop.Excel.Workbook WorkbookE, string j)
+        {
+            WorkbookE.Close(false, j, Type.Missing);
+            ExcelApp.Quit();
+            ExcelApp = null;
+            clsCommon.DisposeExcelInstance(ExcelApp, WorkbookE);
         }
 
         public System.Data.DataTable OpenEcelSheet(String strExlPath, String strSheet, String whereString)
@@ -502,7 +515,7 @@ namespace ValraNex
         private void datagridview1_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
            
-            if (datagridview1.CurrentCell.ReadOnly == false)
+            if (datagridview1.CurrentCell != null && datagridview1.CurrentCell.ReadOnly == false)
             {
                 if (GrdType == "NetTurnoverofSalesLiableSchedule1" || GrdType == "NetTurnoverofSalesLiableSchedule2" || GrdType == "ComputationOfTaxPayableSchedule1" || GrdType == "TurnoverofPurchaseSchedule1" || GrdType == "TurnoverofPurchaseSchedule2" || GrdType == "ComputationSch2" || GrdType == "NetTurnoverofSalesLiableSchedule3" || GrdType == "NTCompositionSch3" || GrdType == "ComputationofNetTurnover96G" || GrdType == "ComputationofNetTurnover96F" || GrdType == "TurnoverofPurchaseSchedule3" || GrdType == "ComputationOfTaxPayableSchedule3" || GrdType == "NetTurnoverofSalesLiableSchedule4" || GrdType == "ComputationOfTurnoverofPurchaseSch4" || GrdType == "CompTaxPayableSchedule4" || GrdType == "CQBUR78816" || GrdType == "CQBUR78817" || GrdType == "CQBUR78818" || GrdType == "NetTurnoverofSalesLiableSchedule5" || GrdType == "PurchaseEligible" || GrdType == "ComputationOfTaxPayableSchedule5" || GrdType == "NetTurnoverofSalesLiableSchedule6" || GrdType == "ComputationOfTaxPayableSchedule6")
                 {
