@@ -103,6 +103,7 @@ namespace ValraNex
         private void SaveBI()
         {
             string vSql, cCom = "", vCom = "";
+            bool vFirstRow = true;
             DataSet prdata = new DataSet();
             DataSet prds = new DataSet();
             double vID = 0;
@@ -138,8 +139,9 @@ namespace ValraNex
                 {
                     // The first filled row starts the strings without a leading '^'. Later rows
                     // are appended after a '^'.
-                    if (cCom == "" || vCom == "")
+                    if (vFirstRow)
                     {
+                        vFirstRow = false;
                         cCom = GrdComm[1, i].Value + "";
                         vCom = GrdComm[2, i].Value + "";
 

@@ -190,6 +190,12 @@ namespace ValraNex.Tests
             Answer(() => tv.SelectedNode = tv.Nodes.Find("EnclosureSch", true)[0]);
             Ctl<CheckBox>(f, "ChkTaxAudit").Checked = true;
             Run(f, "button1_Click");
+            Answer(() => tv.SelectedNode = tv.Nodes.Find("BI", true)[0]);
+            DataGridView comm = Ctl<DataGridView>(f, "GrdComm");
+            comm[1, 0].Value = "Rice";          // no schedule entry
+            comm[1, 1].Value = "Oil";
+            comm[2, 1].Value = "2";
+            Run(f, "button1_Click");
             f.Close();
 
             f = Part12("AuditCertification");
@@ -201,6 +207,9 @@ namespace ValraNex.Tests
             Assert.Equal("Tally", Ctl<Control>(f, "TxtNameSoftware").Text);
             Answer(() => tv.SelectedNode = tv.Nodes.Find("EnclosureSch", true)[0]);
             Assert.True(Ctl<CheckBox>(f, "ChkTaxAudit").Checked);
+            Answer(() => tv.SelectedNode = tv.Nodes.Find("BI", true)[0]);
+            comm = Ctl<DataGridView>(f, "GrdComm");
+            Assert.Equal(new object[] { "Rice", "Oil" }, new[] { comm[1, 0].Value, comm[1, 1].Value });
         }
 
         /// <summary>Enclosures tick the schedule of the current return's dealer type (Form 231: I, 232: II, 233: III); with no return, that of Form 231.</summary>
