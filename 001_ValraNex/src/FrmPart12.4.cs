@@ -404,7 +404,7 @@ namespace ValraNex
                     dsTemp.Merge(od.setDataSet("Select IIF(ISNULL(Max(nID)),1,Max(nID)+1) as MaxId from tblAnnexures ", "tblAnnexures"));
                     if (dsTemp.Tables["tblAnnexures"].Rows.Count > 0)
                     {
-                        vSnO = Convert.ToDouble(dsTemp.Tables["tblAnnexures"].Rows[0]["MaxId"]);
+                        vSnO = Convert.ToDouble(dsTemp.Tables["tblAnnexures"].Rows[0]["MaxId"]) + StrSql.Count;
                     }
                    
                     // Every row is written with cTableId 'DOPNEW', so the delete above and
