@@ -343,7 +343,7 @@ namespace ValraNex
                 }
                 if (GrdType == "OI")
                 {
-                    if (datagridview1.CurrentCell.ColumnIndex == 3 && datagridview1.CurrentCell.ColumnIndex == 4 && datagridview1.CurrentCell.ColumnIndex == 5)
+                    if (datagridview1.CurrentCell.ColumnIndex == 3 || datagridview1.CurrentCell.ColumnIndex == 4 || datagridview1.CurrentCell.ColumnIndex == 5)
                     {
                         tb.KeyPress += new KeyPressEventHandler(txtEdit_KeyPress);                        
                     }
@@ -534,7 +534,7 @@ namespace ValraNex
                                                              val(Convert.ToString(datagridview1[e.ColumnIndex, 8].Value)) +
                                                              val(Convert.ToString(datagridview1[e.ColumnIndex, 9].Value)) +
                                                              val(Convert.ToString(datagridview1[e.ColumnIndex, 10].Value))));
-                    datagridview1[e.ColumnIndex, 14].Value = Convert.ToDouble(datagridview1[e.ColumnIndex, 11].Value) + Convert.ToDouble(datagridview1[e.ColumnIndex, 12].Value) + Convert.ToDouble(datagridview1[e.ColumnIndex, 13].Value);
+                    datagridview1[e.ColumnIndex, 14].Value = val(Convert.ToString(datagridview1[e.ColumnIndex, 11].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 12].Value)) + val(Convert.ToString(datagridview1[e.ColumnIndex, 13].Value));
                 }
 
 
