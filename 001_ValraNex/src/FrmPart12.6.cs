@@ -813,7 +813,7 @@ namespace ValraNex
             {
                 FrmDetailsParta frm = new FrmDetailsParta();
                 FrmDetailsParta.VDetails = "UCST";
-                frm.groupBox1.Text = datagridview1[1, 11].Value.ToString();
+                frm.groupBox1.Text = datagridview1[1, 10].Value.ToString();
                 frm.ShowDialog();
                 o1.FillSpecify(2, 10, "UCST", datagridview1);
             }

@@ -172,6 +172,26 @@ namespace ValraNex.Tests
             Assert.Equal(new double[] { 80000, 5000, 4500, 3800, 4000 }, new[] { 3, 14, 16, 21, 24 }.Select(r => Cell(g, 3, r)));
         }
 
+        /// <summary>Table 3 works out its balances, a cleared interest cell counting as nothing; its "any other" details fill their own row.</summary>
+        [Fact]
+        public void TableThreeTotalsAndAnyOtherDetails()
+        {
+            clsDBConnection con = Return();
+            TestData.Insert(con, "tblAuditSpecify", "nCodeno", 1, "nFinYear", 2012, "nID", 1, "cDesc", "Refund adjusted", "nAmount", 300, "nAmount2", 200, "cTableId", "UCST");
+            FrmPart12 f = Part12("partb");
+            DataGridView g = Grid(f);
+            g[3, 4].Value = "1000";
+            g[3, 12].Value = "70";
+            g[3, 12].Value = DBNull.Value;      // the user clears the cell
+            g[3, 13].Value = "50";
+            Assert.Equal(new double[] { 1000, 1050 }, new[] { 11, 14 }.Select(r => Cell(g, 3, r)));
+            string title = null;
+            TestData.Answering(() => f.GetType().GetMethod("LnkDetails1_Click", Any).Invoke(f, new object[] { f, EventArgs.Empty }), DialogResult.OK,
+                d => { title = ((FrmDetailsParta)d).groupBox1.Text; d.Close(); });
+            Assert.Equal(Convert.ToString(g[1, 10].Value), title);
+            Assert.Equal(new double[] { 300, 200, 800 }, new[] { Cell(g, 2, 10), Cell(g, 3, 10), Cell(g, 3, 11) });
+        }
+
         /// <summary>Audit and certification, general information and enclosures are panels, not grids; they save and reload.</summary>
         [Fact]
         public void PartOnePanelsSaveAndReload()
