@@ -206,7 +206,7 @@ namespace ValraNex
           string sExcelTableName = "[AnnexG$]";
           // Sheet rows with no TIN or RC number are left out by the query, so they are never
           // counted or imported.
-          DataTable excelData = OpenEcelSheet(fileName, "AnnexG", "SELECT  `Name of Dealer`,`TIN or RC Number*`,`Declaration or Certificate Type`,`Issuing State`,`Declaration No`,`Gross Amount`,`Amount for which declaration received` FROM  " + sExcelTableName + " where `TIN or RC Number*` <>null");
+          DataTable excelData = OpenEcelSheet(fileName, "AnnexG", "SELECT  `Name of Dealer`,`TIN or RC Number*`,`Declaration or Certificate Type`,`Issuing State`,`Declaration No`,`Gross Amount`,`Amount for which declaration received` FROM  " + sExcelTableName + " where `TIN or RC Number*` is not null");
           if (excelData == null) return;
           if (excelData.Rows.Count == 0)
           {
