@@ -25,6 +25,7 @@ namespace ValraNex
 				OleDbDataAdapter dadapterExcel = new OleDbDataAdapter(cmdExcel);
 				DataSet dtExcel = new DataSet();
 				dadapterExcel.Fill(dtExcel);
+				this.objConexionExcel.Close();
 				// index 0 to get the data from Excel Sheet1
 				return dtExcel.Tables[0];
 			}
@@ -40,8 +41,8 @@ namespace ValraNex
 				{
 					MessageBox.Show(exp.Message.ToString(), "Error !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
-				// The connection is closed only on failure; after a successful fill it stays open,
-				// so the next call's ConnectionString assignment runs on an open connection.
+				// The connection is closed on failure as well as after a successful fill,
+				// so the next call's ConnectionString assignment runs on a closed connection.
 				this.objConexionExcel.Close();
 				return null;
 			}

@@ -133,6 +133,10 @@ namespace ValraNex.Tests
             List<string> shown = TestData.Answering(() => f.GetType().GetMethod("CmdExcel_Click", Any).Invoke(f, new object[] { f, EventArgs.Empty }), DialogResult.OK, TestData.Choosing(Ctl<FileDialog>(f, "openFileDialog1"), path));
             Assert.Contains("1 Record Import Successfully", shown);
             Assert.Equal(new object[] { "Gupta Traders", "27111111111V" }, new[] { Grid(f)[1, 0].Value, Grid(f)[2, 0].Value });
+            // the sheet reads again and again on the same screen
+            MethodInfo open = f.GetType().GetMethod("OpenEcelSheet", Any);
+            object[] args = { path, "AnnexG", "SELECT `Name of Dealer` FROM [AnnexG$]" };
+            Assert.Empty(Answer(() => { open.Invoke(f, args); Assert.Equal(1, ((DataTable)open.Invoke(f, args)).Rows.Count); }));
         }
 
         /// <summary>Each grid of Parts I and II keeps what is typed once saved.</summary>
