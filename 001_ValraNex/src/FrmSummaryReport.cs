@@ -288,11 +288,10 @@ namespace ValraNex
                 ApplicationClass xlapp;
                 Worksheet xlworksheet;
 
-                // The dialog result is ignored; a cancelled dialog leaves FileName empty, which is
-                // caught by the check below. If an earlier export set FileName, cancelling may
-                // still export to that earlier path.
-                saveFileDialog1.ShowDialog();
-                string saveFile = saveFileDialog1.FileName;
+                // Any dialog result other than OK leaves the path empty, which is caught by the
+                // check below.
+                DialogResult saveResult = saveFileDialog1.ShowDialog();
+                string saveFile = saveResult == DialogResult.OK ? saveFileDialog1.FileName : "";
 
                 if (saveFile == "")
                 {

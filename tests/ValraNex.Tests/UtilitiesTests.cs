@@ -102,6 +102,23 @@ namespace ValraNex.Tests
             f.Close();
         }
 
+        /// <summary>Cancelling the save dialog of a second export writes no file, not even the first one's.</summary>
+        [Fact]
+        public void SummaryExportCancelledWritesNothing()
+        {
+            TwoReturns();
+            FrmSummaryReport f = Summary(false);
+            string file = Temp(".xls");
+            Run(f, "CmdExportExcel_Click", file);
+            File.Delete(file);
+            FileDialog dlg = Get<FileDialog>(f, "saveFileDialog1");
+            List<string> shown = TestData.Answering(() => f.GetType().GetMethod("CmdExportExcel_Click", Any).Invoke(f, new object[] { f, EventArgs.Empty }), DialogResult.No,
+                box => { if (box.GetType().Name == "DialogForm") ((Button)typeof(FileDialog).GetField("cancelButton", Any).GetValue(dlg)).PerformClick(); });
+            Assert.Empty(shown);
+            Assert.False(File.Exists(file));
+            f.Close();
+        }
+
         /// <summary>The period-wise print lists each period's challans with their amounts, as the screen shows them.</summary>
         [Fact]
         public void SummaryPeriodWisePrintsTheChallanAmounts()
