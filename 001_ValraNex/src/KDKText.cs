@@ -266,7 +266,7 @@ namespace ValraNex
 
             try
             {
-                strDate = Convert.ToDateTime(strDate).ToString("dd/MMM/yyyy");
+                strDate = Convert.ToDateTime(strDate, CultureInfo.InvariantCulture).ToString("dd/MMM/yyyy");
                 // Compares the typed day with the parsed day to catch a date that did not parse to
                 // the same day; for example "31.4.2020" parses to no valid day and falls to the
                 // catch, while "05.06.2020" gives "05/Jun/2020" and passes.
@@ -460,7 +460,7 @@ namespace ValraNex
             if (varTextType == enTextType.typUnsingedReal || varTextType == enTextType.typSingedReal)
             {
                 LimitValue = 0;
-                LimitValue = Program.val(textBox.Text);
+                LimitValue = val(textBox.Text);
                 if (varTextType == enTextType.typSingedReal && (LimitValue > vLimitMax || LimitValue < vLimitMin))
                 {
                     MessageBox.Show("Value Limit " + vLimitMin.ToString() + " : " + vLimitMax.ToString());
@@ -475,12 +475,12 @@ namespace ValraNex
                 // for example "7.5" to "7.50".
                 if (textBox.Text == "")
                     textBox.Text = "0.00";
-                textBox.Text = Program.val(textBox.Text).ToString("0.00");
+                textBox.Text = val(textBox.Text).ToString("0.00");
             }
             if (varTextType == enTextType.typSingedInt || varTextType == enTextType.typUnsingedInt)
             {
                 LimitValue = 0;
-                LimitValue = Program.val(textBox.Text);
+                LimitValue = val(textBox.Text);
                 if (varTextType == enTextType.typSingedInt && (LimitValue > vLimitMax || LimitValue < vLimitMin))
                 {
                     MessageBox.Show("Value Limit " + vLimitMin.ToString() + " : " + vLimitMax.ToString());
@@ -495,7 +495,7 @@ namespace ValraNex
                 {
                     if (textBox.Text == "")
                         textBox.Text = "0";
-                    textBox.Text = Program.val(textBox.Text).ToString("0");
+                    textBox.Text = val(textBox.Text).ToString("0");
                 }
             }
             if (varTextType == enTextType.typIntString)
@@ -530,7 +530,7 @@ namespace ValraNex
                         }
                         else
                         {
-                            return Convert.ToDouble(strVal);
+                            break;
                         }
                     }
                     else
@@ -540,7 +540,7 @@ namespace ValraNex
                 }
                 try
                 {
-                    return Convert.ToDouble(strVal);
+                    return Convert.ToDouble(strVal, CultureInfo.InvariantCulture);
                 }
                 catch
                 {

@@ -181,6 +181,22 @@ namespace ValraNex.Tests
             Assert.Equal("5500", Text(Open(new FrmInterstateturnover()), "TxtPurchaseTotTurnover"));
         }
 
+        /// <summary>A pasted amount whose figures don't make a number counts 0, on leaving the box and on saving.</summary>
+        [Fact]
+        public void PastedAmountThatIsNoNumberCountsZero()
+        {
+            Return(0);
+            FrmTaxDetInterState f = Open(new FrmTaxDetInterState());
+            Get<KDKText>(f, "TxtGrossTurnover").Text = "6000";
+            KDKText box = Get<KDKText>(f, "TxtGoodsReturn");
+            box.Text = "500-600 Rs";
+            Call(box, "textBox_Leave");
+            Assert.Equal("0", box.Text);
+            box.Text = "500-600 Rs";
+            f.SaveData();
+            Assert.Equal(6000, new ClsVAT().vTaxInterStateNetTurnDetail());
+        }
+
         /// <summary>Tax-free goods and branch transfers of the summary, net of goods returned.</summary>
         [Theory]
         [InlineData(true, "Purchase", 2500)]
