@@ -162,6 +162,7 @@ namespace MemoPad
             this.Text = "Contoso Tools(Reminder Pad)";
             this.TopMost = true;
             this.Activated += new System.EventHandler(this.Memo_Activated);
+            this.Deactivate += new System.EventHandler(this.Memo_Deactivate);
             this.Closing += new System.ComponentModel.CancelEventHandler(this.Memo_Closing);
             this.Load += new System.EventHandler(this.Memo_Load);
             this.ResumeLayout(false);
