@@ -13,6 +13,7 @@ namespace MemoPad
         public const string PLACEHOLDER = "(New Item)" ;
 
         private int hoverIndex = -1 ;
+        private ListViewItem draggedItem = null ;
 
 
         public Notes()
@@ -88,6 +89,7 @@ namespace MemoPad
             if (((ListViewItem)e.Item).Tag == null)
             {
                 this.hoverIndex = ((ListViewItem)e.Item).Index;
+                this.draggedItem = (ListViewItem)e.Item;
 
                 this.DoDragDrop(Notes.REORDERING, DragDropEffects.Move);
             }
@@ -138,7 +140,7 @@ namespace MemoPad
                     this.hoverIndex = over.Index;
 
                     // Dropping an entry on itself is refused.
-                    drgevent.Effect = (over == this.SelectedItems[0]) ?
+                    drgevent.Effect = (over == this.draggedItem) ?
                         DragDropEffects.None :
                         DragDropEffects.Move ;
                 }
@@ -165,8 +167,8 @@ namespace MemoPad
             // Clone before Remove so the dragged entry keeps its text, check state and font. The
             // insert index is read from the drop target after removal, so a downward drag lands
             // just above the target.
-            ListViewItem placeHolder = (ListViewItem)this.SelectedItems[0].Clone() ;
-            this.SelectedItems[0].Remove() ;
+            ListViewItem placeHolder = (ListViewItem)this.draggedItem.Clone() ;
+            this.draggedItem.Remove() ;
             this.Items.Insert(over.Index, placeHolder) ;
             this.hoverIndex = -1 ;
         }
