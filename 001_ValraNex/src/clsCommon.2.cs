@@ -103,14 +103,17 @@ namespace ValraNex
 
             for (int i = 0; i < GrdPurFromDealer.Rows.Count; i++)
             {
-                // Each grid row restarts the table column counter; the serial cell itself is left
-                // unfilled here, only visible grid columns are written.
+                // Each grid row restarts the table column counter; the serial cell is written
+                // first when PrintSrNo is set, then the visible grid columns.
                 SrColCnt = PrintSrNo ? 1 : 0;
 
                 // Rows are added only when the table has too few for row i + 2, so a table that
                 // already has enough rows is not grown.
                 if (i + 1 >= kw.ctl.Tables.GetItem(101).Rows.Count)
                     kw.AddTableRow(101, i, 1, TXTextControl.TableAddPosition.After);
+
+                if (PrintSrNo)
+                    kw.TableText(101, i + 2, 1, (i + 1).ToString());
 
                 for (int a = 0; a < GrdPurFromDealer.ColumnCount; a++)
                 {
