@@ -169,6 +169,7 @@ namespace ValraNex
 			OleDbCommand cmd = new OleDbCommand("SELECT COUNT(*) FROM "+vTableName+" "+vCondition,Conn);
 			if(Convert.ToDouble(cmd.ExecuteScalar())!=vCount)
 			{
+				OleDbTransaction tx=null;
 				try
 				{
 
@@ -182,18 +183,29 @@ namespace ValraNex
 					}
 					odds.Tables[0].TableName=vTableName;
 
-					cmd= new OleDbCommand("DELETE FROM "+vTableName+" "+vCondition,Conn);
+					tx=Conn.BeginTransaction();
+					cmd= new OleDbCommand("DELETE FROM "+vTableName+" "+vCondition,Conn,tx);
 					cmd.ExecuteNonQuery();
 
 					
 					OleDbDataAdapter odda=new OleDbDataAdapter("SELECT * FROM "+vTableName,Conn);
+					odda.SelectCommand.Transaction=tx;
 
 					OleDbCommandBuilder oddb=new OleDbCommandBuilder(odda);
 					odda.InsertCommand=oddb.GetInsertCommand();
+					odda.InsertCommand.Transaction=tx;
 					odda.Fill(odds,vTableName);
 					odda.Update(odds,vTableName);
+					tx.Commit();
 				}
-				catch{}
+				catch
+				{
+					if(tx!=null)
+					{
+						try{tx.Rollback();}
+						catch{}
+					}
+				}
 			}
 				
 		}

@@ -57,6 +57,20 @@ namespace System.Data.OleDb
 			IsExcel = false;
 			State = ConnectionState.Closed;
 		}
+
+		public OleDbTransaction BeginTransaction() { return new OleDbTransaction(Sqlite.BeginTransaction()); }
+	}
+
+	/// <summary>A transaction on the connection's file: every command on that file takes part in it.</summary>
+	public sealed class OleDbTransaction
+	{
+		readonly SqliteTransaction transaction;
+
+		internal OleDbTransaction(SqliteTransaction transaction) { this.transaction = transaction; }
+
+		public void Commit() { transaction.Commit(); }
+
+		public void Rollback() { transaction.Rollback(); }
 	}
 
 	public sealed class OleDbCommand
@@ -68,6 +82,10 @@ namespace System.Data.OleDb
 			CommandText = cmdText;
 			Connection = connection;
 		}
+
+		public OleDbCommand(string cmdText, OleDbConnection connection, OleDbTransaction transaction) : this(cmdText, connection) { Transaction = transaction; }
+
+		public OleDbTransaction Transaction { get; set; }
 
 		public string CommandText { get; set; }
 

@@ -33,6 +33,19 @@ namespace ValraNex.Tests
         }
 
         [Fact]
+        public void XmlImportThatFailsKeepsTheRowsItWouldReplace()
+        {
+            string cPath = NewDbPath();
+            new clsDataBase(cPath).createDB();
+            clsDBConnection con = new clsDBConnection(cPath);
+            // the row has no cPeriod, which the table needs, so its insert fails
+            string cXml = Path.Combine(Path.GetDirectoryName(cPath), "periods.xml");
+            File.WriteAllText(cXml, "<NewDataSet><TblPeriodMaster><nID>1</nID></TblPeriodMaster></NewDataSet>");
+            con.importXMLData(cXml, "TblPeriodMaster", 1, "");
+            Assert.Equal("21", con.ExecuteResult("select count(*) from TblPeriodMaster"));
+        }
+
+        [Fact]
         public void BackupCopyHasEveryClientTableAndNoLookupRows()
         {
             string cPath = NewDbPath();
