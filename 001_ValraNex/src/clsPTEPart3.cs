@@ -60,7 +60,7 @@ namespace ValraNex
 
                 if (ds.Tables["TblEmpTaxDetail"].Rows.Count > 0)
 				{
-					kd.TableText(100, 2, 3, Convert.ToString(ds.Tables["TblEmpTaxDetail"].Rows[0]["U225"].ToString()));
+					kd.TableText(100, 3, 3, Convert.ToString(ds.Tables["TblEmpTaxDetail"].Rows[0]["U225"].ToString()));
 					kd.TableText(100, 4, 3, Convert.ToString(ds.Tables["TblEmpTaxDetail"].Rows[0]["U235"].ToString()));
 					kd.TableText(100, 5, 3, Convert.ToString(ds.Tables["TblEmpTaxDetail"].Rows[0]["U350"].ToString()));
 					kd.TableText(100, 6, 3, Convert.ToString(ds.Tables["TblEmpTaxDetail"].Rows[0]["U510"].ToString()));

@@ -138,6 +138,15 @@ namespace ValraNex.Tests
             Assert.Equal(new[] { "20000", "400" }, new[] { kd.TableText(100, 3, 7), kd.TableText(100, 3, 8) });
         }
 
+        // Profession tax Form III: each slab's count stands in the row of its tax.
+        [Fact]
+        public void ProfessionTaxFormThreeCountsEachSlabInItsRow()
+        {
+            TestData.Insert(con, "TblEmpTaxDetail", "nCodeNo", 1, "nID", 1, "nMasterID", 1, "cPeriod", "April", "n2to25", 3, "n25to35", 2);
+            KDKWord.KDKWord kd = Shown(() => new ClsPTEPart3().ReportPTEPart3(1, 0, 0));
+            Assert.Equal(new[] { "3", "2" }, new[] { kd.TableText(100, 3, 3), kd.TableText(100, 4, 3) });
+        }
+
         [Fact]
         public void CstComputationShowsTheTotalTurnover()
         {
