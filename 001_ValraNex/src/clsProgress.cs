@@ -8,6 +8,7 @@ namespace ValraNex
 public static class clsProgress
 {
     static  Thread th=new Thread(showProgressForm);
+    static volatile frmProgress progressForm;
 
     /// <summary>
     /// Each call creates a new thread, so the dialog runs its own message loop and does not block
@@ -15,6 +16,7 @@ public static class clsProgress
     /// </summary>
     public static void startProgress()
     {
+         progressForm = null;
          th = new Thread(showProgressForm);
         th.Name="first";
         th.Start();
@@ -23,7 +25,10 @@ public static class clsProgress
     public static void showProgressForm()
     {
         frmProgress obj = new frmProgress();
+        progressForm = obj;
         obj.ShowDialog();
+        progressForm = null;
+        obj.Dispose();
       
     }
 
@@ -33,7 +38,18 @@ public static class clsProgress
     public static void stopProgress()
     {
         if (th == null) return;
-        th.Abort();
+        while (th.IsAlive)
+        {
+            frmProgress f = progressForm;
+            if (f != null && f.IsHandleCreated)
+            {
+                try { f.BeginInvoke(new MethodInvoker(f.Close)); }
+                catch (System.InvalidOperationException) { }
+                break;
+            }
+            Thread.Sleep(10);
+        }
+        th.Join();
         th = null; ;
         frmProgress obj = new frmProgress();
         obj.Close();

@@ -5,8 +5,8 @@ using System.Windows.Forms;
 namespace ValraNex.Forms
 {
     /// <summary>
-    /// Busy window that clsProgress shows on its own thread around long e-file runs and ends with
-    /// Thread.Abort. Under Mono, whose windowing code now and then ends or hangs the whole program
+    /// Busy window that clsProgress shows on its own thread around long e-file runs and closes
+    /// when the run ends. Under Mono, whose windowing code now and then ends or hangs the whole program
     /// when a second thread shows a window, it is not shown: the e-file runs alone.
     /// </summary>
     public class frmProgress : Form
@@ -18,7 +18,7 @@ namespace ValraNex.Forms
         private static Thread thWindow;
 
         /// <summary>
-        /// clsProgress.stopProgress makes one right after its Thread.Abort: waiting here until the
+        /// clsProgress.stopProgress makes one right after it closes the window: waiting here until the
         /// busy window is gone keeps the caller's next window from meeting it half closed.
         /// </summary>
         public frmProgress()
@@ -30,13 +30,12 @@ namespace ValraNex.Forms
             this.InitializeComponent();
         }
 
-        /// <summary>Set when the thread that clsProgress aborts is ended; the window then closes.</summary>
+        /// <summary>Set when the thread that clsProgress started is ended; the window then closes.</summary>
         private volatile bool bStopped;
 
         /// <summary>
-        /// Waits on the caller's thread, which clsProgress ends with Thread.Abort, while the window
-        /// is shown on a thread of its own: an abort in the middle of Mono's windowing code would
-        /// leave it in disorder and hang the program, so the aborted thread only sleeps.
+        /// Waits on the caller's thread, the one clsProgress starts, while the window is shown on a
+        /// thread of its own, until the window is closed.
         /// </summary>
         public new DialogResult ShowDialog()
         {
