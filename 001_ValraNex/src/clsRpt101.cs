@@ -509,7 +509,7 @@ namespace ValraNex
 
                 dSet.Clear();
                 // Only the first in-state place fills the fixed table 127. Any further places are
-                // written into table 301, which is created below.
+                // written into tables from id 301, which are created below.
                 dSet.Merge(obcon.setDataSet("Select * from tblGeneralInfoPlace where ncodeNo= " + clsCommon.vCodeNo + " and cState='Maharashtra'", "tblGeneralInfoPlace"));
                 if (dSet.Tables["tblGeneralInfoPlace"].Rows.Count > 0)
                 {
@@ -583,7 +583,7 @@ namespace ValraNex
                 dSet.Clear();
                 dSet.Merge(obcon.setDataSet("Select * from tblGeneralInfoBank where ncodeNo= " + clsCommon.vCodeNo + " ", "tblGeneralInfoBank"));
                 // The first account always goes in the fixed table 138. Accounts from index 1
-                // onward go into the created table 401.
+                // onward go into the created tables from id 401.
                 if (dSet.Tables["tblGeneralInfoBank"].Rows.Count > 0)
                 {
                     kd.TableText(138, 1, 2, dSet.Tables["tblGeneralInfoBank"].Rows[0]["cMICRNo"].ToString().ToUpper());
@@ -608,6 +608,7 @@ namespace ValraNex
                         kd.TableText(iStartCol, 3, 2, dSet.Tables["tblGeneralInfoBank"].Rows[counter]["cBranchName"].ToString().ToUpper());
                         kd.TableText(iStartCol, 4, 2, dSet.Tables["tblGeneralInfoBank"].Rows[counter]["cAcNo"].ToString().ToUpper());
                         kd.TableText(iStartCol, 5, 2, dSet.Tables["tblGeneralInfoBank"].Rows[counter]["cAcType"].ToString().ToUpper());
+                        iStartCol++;
                     }
                 }
                 iStartCol = 301;
@@ -627,6 +628,7 @@ namespace ValraNex
                         // id + 2.
                         FillRecord(iStartCol + 1, 2, 7, 1, 1, dSet.Tables["tblGeneralInfoPlace"].Rows[counter]["cPIN"].ToString(), true);
                         kd.TableText(iStartCol + 2, 1, 2, dSet.Tables["tblGeneralInfoPlace"].Rows[counter]["cPhone"].ToString().ToUpper());
+                        iStartCol = iStartCol + 3;
                     }
 
                 }
@@ -647,6 +649,7 @@ namespace ValraNex
                         // 12 characters fit in columns 2 to 13.
                         FillRecord(iStartCol + 1, 2, 13, 1, 1, dSet.Tables["tblGeneralInfoPlace"].Rows[counter]["cCSTRCNo"].ToString(), true);
                         kd.TableText(iStartCol + 2, 1, 2, dSet.Tables["tblGeneralInfoPlace"].Rows[counter]["cPhone"].ToString().ToUpper());
+                        iStartCol = iStartCol + 3;
                     }
 
                 }
@@ -710,7 +713,7 @@ namespace ValraNex
         }
         /// <summary>
         /// Creates a 5-row, 2-column labelled bank table CounterRow times, each time at the current
-        /// cursor and with id StartTabid.
+        /// cursor, with ids StartTabid, StartTabid + 1 and so on.
         /// </summary>
         void TableCreateBank(int StartTabid, int CounterRow)
         {
@@ -722,6 +725,7 @@ namespace ValraNex
                 kd.TableText(StartTabid, 3, 1, "Branch");
                 kd.TableText(StartTabid, 4, 1, "Account Number");
                 kd.TableText(StartTabid, 5, 1, "Account Type");
+                StartTabid++;
             }
         }
         /// <summary>
@@ -773,6 +777,7 @@ namespace ValraNex
                 kd.SetTableColWidth(StartTabid + 1, "26,12,12,12,12,12,12");
                 kd.CreateTable(StartTabid + 2, 1, 2, 0);
                 kd.TableText(StartTabid + 2, 1, 1, "Telephone No. 1");
+                StartTabid = StartTabid + 3;
 
             }
         }
@@ -797,6 +802,7 @@ namespace ValraNex
                 kd.SetTableColWidth(StartTabid + 1, "20,6,6,6,6,6,6,6,6,6,6,6,6");
                 kd.CreateTable(StartTabid + 2, 1, 2, 0);
                 kd.TableText(StartTabid + 2, 1, 1, "Telephone No.");
+                StartTabid = StartTabid + 3;
 
             }
         }
@@ -908,7 +914,7 @@ namespace ValraNex
                     {
                         vTemp = vImpDate;
                     }
-                    else if (Convert.ToDateTime(vOImpDate) < Convert.ToDateTime(vImpDate))
+                    else
                     {
                         vTemp = vOImpDate;
                     }
@@ -935,7 +941,7 @@ namespace ValraNex
                     {
                         vTemp = vImpDate;
                     }
-                    else if (Convert.ToDateTime(vTImpDate) < Convert.ToDateTime(vImpDate))
+                    else
                     {
                         vTemp = vTImpDate;
                     }
@@ -959,7 +965,7 @@ namespace ValraNex
                     {
                         vTemp = vOImpDate;
                     }
-                    else if (Convert.ToDateTime(vTImpDate) < Convert.ToDateTime(vOImpDate))
+                    else
                     {
                         vTemp = vTImpDate;
                     }

@@ -129,6 +129,18 @@ namespace ValraNex.Tests
             Assert.Equal("10000.25", kd.GetFieldText(148));
         }
 
+        /// <summary>Form 101: each bank account after the first has a table of its own, and two equal threshold dates print that date.</summary>
+        [Fact]
+        public void Form101PrintsEachExtraAccountAndEqualThresholdDates()
+        {
+            foreach (int n in new[] { 1, 2, 3 })
+                TestData.Insert(con, "tblGeneralInfoBank", "nCodeNo", 1, "nID", n, "cBankName", "Bank " + n, "cAcNo", "100" + n);
+            TestData.Insert(con, "tblExceecding", "nCodeNo", 1, "nID", 1, "cImpDate", "05/06/2008", "cOImpDate", "05/06/2008");
+            KDKWord.KDKWord kd = Shown(() => new ClsRpt101().Report101());
+            Assert.Equal(new[] { "1002", "1003" }, new[] { kd.TableText(401, 4, 2), kd.TableText(402, 4, 2) });
+            Assert.Equal("05062008", string.Concat(Enumerable.Range(1, 8).Select(c => kd.TableText(116, 1, c))));
+        }
+
         // TDS certificate list (Form 404): a deduction whose award has no contractor on file is still listed.
         [Fact]
         public void Form404ListsADeductionWithoutAContractor()
