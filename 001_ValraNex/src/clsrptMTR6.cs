@@ -39,10 +39,10 @@ namespace ValraNex
             kd.FileOpen(Application.StartupPath + "\\" + "reports" + "\\Form MTR6.BRAVETIX");
             kd.SetCaption("MVAT", Program.MdiObj.Icon);
 
-            // Drops a leading comma from the fetched address. Substring(0, 1) needs a non-empty
-            // string here, so an empty address throws.
+            // Drops a leading comma from the fetched address. An empty address is left as it
+            // is.
             vAddress = obCommon.FetchAddress(true);
-            if (vAddress.Substring(0, 1) == ",")
+            if (vAddress.Length > 0 && vAddress.Substring(0, 1) == ",")
             {
                 vAddress = vAddress.Substring(1, vAddress.Length - 1);
             }
