@@ -32,7 +32,7 @@ namespace ValraNex
                         nFrwdCr = Program.val(Convert.ToString(datagridview1.Rows[i].Cells[4].Value)),
                         nreduction = Program.val(Convert.ToString(datagridview1.Rows[i].Cells[6].Value));
 
-                    if (Convert.ToString(nOutputTax) != "" && Convert.ToString(nITC) != "" && Convert.ToString(nFrwdCr) != "" && Convert.ToString(datagridview1.Rows[i].Cells[5].Value) != "")
+                    if (Convert.ToString(nOutputTax) != "" && Convert.ToString(nITC) != "" && Convert.ToString(nFrwdCr) != "")
                     {
                         if (Math.Abs(nOutputTax) == 0 && Math.Abs(nITC) == 0 && Math.Abs(nFrwdCr) == 0)
                         {
@@ -100,12 +100,9 @@ namespace ValraNex
                         }
                         else
                         {
-                            if (Convert.ToString(datagridview1.Rows[i].Cells[4].Value) != "")
-                            {
                                 strSql = "insert into tblTableRateData(nCodeNo,nFinYear,cTableID,cRate,cAmt1,cAmt2,cAmt3,cAmt4,cRemarks,cRule,nReduction,cSection,cRules)" +
                                     "values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + this.GrdType + "','" + nRate + "','" + nOutputTax + "','" + nITC + "','0','0',' ',' ','0','','" + (Convert.ToString(datagridview1.Rows[i].Cells[4].Value) == "" ? "54 (a)" : Convert.ToString(datagridview1.Rows[i].Cells[4].Value).Replace("'", "''")) + "')";
                                 arList.Add(strSql);
-                            }
                         }
                     }
                 }
@@ -200,10 +197,10 @@ namespace ValraNex
                 {
                     double orgreturns, debit, credit, net;
 
-                    orgreturns = Convert.ToDouble("0" + datagridview1.Rows[i].Cells[2].Value);
-                    debit = Convert.ToDouble("0" + datagridview1.Rows[i].Cells[3].Value);
-                    credit = Convert.ToDouble("0" + datagridview1.Rows[i].Cells[4].Value);
-                    net = Convert.ToDouble("0" + datagridview1.Rows[i].Cells[5].Value);
+                    orgreturns = Program.val(Convert.ToString(datagridview1.Rows[i].Cells[2].Value));
+                    debit = Program.val(Convert.ToString(datagridview1.Rows[i].Cells[3].Value));
+                    credit = Program.val(Convert.ToString(datagridview1.Rows[i].Cells[4].Value));
+                    net = Program.val(Convert.ToString(datagridview1.Rows[i].Cells[5].Value));
                     if (orgreturns > 0 || debit > 0 || credit > 0 || net > 0)
                     {
                         strSql = "insert into tblTableRateData(nCodeNo,nFinYear,cTableID,cRate,cAmt1,cAmt2,cAmt3,cAmt4,cRemarks,cRule,nReduction,cSection)" +
