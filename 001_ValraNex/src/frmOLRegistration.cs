@@ -815,9 +815,9 @@ namespace ValraNex
                     break;
                 }
                 // This is the branch the timer3 calls hit: Value is an element id, and the element
-                // gets focus and a keypress to wake its script. An empty id can match here too,
-                // for example when "RequestID" is passed with an empty Value.
-                if (Tag.GetAttribute("id") == Value)
+                // gets focus and a keypress to wake its script. An empty Value never matches here,
+                // so a "RequestID" scan with an empty Value goes through every input.
+                if (Value != "" && Tag.GetAttribute("id") == Value)
                 {
                     Tag.InvokeMember("focus");
                     Tag.InvokeMember("keypress");
@@ -928,9 +928,9 @@ namespace ValraNex
                         {
                             SetButton("dijit_form_Button_0");
                             document.All["sDate2"].InvokeMember("focus");
-                            // The format string "yy-MM-yyyy" writes, for example, 1 March 2021 as
-                            // "21-03-2021".
-                            document.All["sDate2"].SetAttribute("value", Convert.ToDateTime(dr["cDate"].ToString()).ToString("yy-MM-yyyy"));
+                            // The format string "dd-MM-yyyy" writes, for example, 1 March 2021 as
+                            // "01-03-2021".
+                            document.All["sDate2"].SetAttribute("value", Convert.ToDateTime(dr["cDate"].ToString()).ToString("dd-MM-yyyy"));
                             document.All["sBill2"].InvokeMember("focus");
                             document.All["sBill2"].SetAttribute("value", dr["cBill"].ToString());
                             document.All["sVendee2"].InvokeMember("focus");
@@ -964,7 +964,7 @@ namespace ValraNex
                         {
                             SetButton("dijit_form_Button_1");
                             document.All["sDate1"].InvokeMember("focus");
-                            document.All["sDate1"].SetAttribute("value", Convert.ToDateTime(dr["cDate"].ToString()).ToString("yy-MM-yyyy"));
+                            document.All["sDate1"].SetAttribute("value", Convert.ToDateTime(dr["cDate"].ToString()).ToString("dd-MM-yyyy"));
                             document.All["sBill1"].InvokeMember("focus");
                             document.All["sBill1"].SetAttribute("value", dr["cBill"].ToString());
                             document.All["sVendee1"].InvokeMember("focus");
@@ -1358,11 +1358,14 @@ namespace ValraNex
                             document2.All["pp12"].InvokeMember(cmd);
                             document2.All["pp110"].InvokeMember(cmd);
                             document2.All["pp112"].InvokeMember(cmd);
-                            document2.All["pp113"].InvokeMember(cmd);
-                            document2.All["pm11"].InvokeMember(cmd);
-                            document2.All["pm12"].InvokeMember(cmd);
-                            document2.All["pf11"].InvokeMember(cmd);
-                            document2.All["pe11"].InvokeMember(cmd);
+                            if (ClsERegistration.Registration_type == "PTRC" || ClsERegistration.Registration_type == "PTEC")
+                            {
+                                document2.All["pp113"].InvokeMember(cmd);
+                                document2.All["pm11"].InvokeMember(cmd);
+                                document2.All["pm12"].InvokeMember(cmd);
+                                document2.All["pf11"].InvokeMember(cmd);
+                                document2.All["pe11"].InvokeMember(cmd);
+                            }
                             // The save button has a different generated id on the professional-tax
                             // and sales-tax pop-ups.
                             if (ClsERegistration.Registration_type == "PTRC" || ClsERegistration.Registration_type == "PTEC")
@@ -1729,11 +1732,13 @@ namespace ValraNex
             {
                 // The bank pop-up has no District/Taluka/Village steps, so it is filled in a
                 // single tick whatever FillingState holds.
+                timer1.Enabled = false;
                 BankDetail();
                 isCompleted = true;
             }
             else if (webBrowser2.Url.AbsoluteUri.ToUpper() == "HTTP://MAHAVAT.GOV.IN/EREGISTRATION/JSPS/COMMADITY.JSP")
             {
+                timer1.Enabled = false;
                 Commodity();
                 isCompleted = true;
             }
@@ -1858,6 +1863,10 @@ namespace ValraNex
             else if (webBrowser2.Url.AbsoluteUri.ToUpper() == "HTTP://MAHAVAT.GOV.IN/EREGISTRATION/JSPS/BANK.JSP")
             {
                 SetButton2("dijit_form_Button_5"); timer2.Enabled = false;
+            }
+            else if (webBrowser2.Url.AbsoluteUri.ToUpper() == "HTTP://MAHAVAT.GOV.IN/EREGISTRATION/JSPS/COMMADITY.JSP")
+            {
+                timer2.Enabled = false;
             }
         }
 
@@ -2007,14 +2016,15 @@ namespace ValraNex
                     try
                     {
                           TimerMain.Enabled = false;
-                          // Sets the applicant nature to "Select" and then to "Individual" with
+                          // Sets the applicant nature to "Select" and then to the stored nature with
                           // keypresses in between, so the change handler fires even if the field
-                          // already held "Individual". This overrides the cAppNature value entered
-                          // on document load.
+                          // already held it. The stored cAppNature value is entered again, or
+                          // "Individual" when no record exists.
+                          DataTable dtNature = er.RegAll("KeyPerson");
                           webBrowser1.Document.All["nature_of_applicant"].InvokeMember("keypress");
                           webBrowser1.Document.All["nature_of_applicant"].SetAttribute("value", "Select");
                           webBrowser1.Document.All["nature_of_applicant"].InvokeMember("keypress");
-                          webBrowser1.Document.All["nature_of_applicant"].SetAttribute("value", "Individual");
+                          webBrowser1.Document.All["nature_of_applicant"].SetAttribute("value", dtNature.Rows.Count > 0 ? dtNature.Rows[0]["cAppNature"].ToString() : "Individual");
                           webBrowser1.Document.All["nature_of_applicant"].InvokeMember("click");
                     }
                     catch (Exception ex) { }
