@@ -367,8 +367,8 @@ namespace ValraNex
                     // and deductions, and row 10 is the net.
                     kd.TableText(114, 2, 3, Convert.ToString(SIgross));
                     kd.TableText(114, 2, 4, Convert.ToString(STgross));
-                    kd.TableText(114, 6, 3, Convert.ToString(clsCommon.NilReturn(kd.GetSum(114, 3, 4, 5))));
-                    kd.TableText(114, 6, 4, Convert.ToString(clsCommon.NilReturn(kd.GetSum(114, 4, 4, 5))));
+                    kd.TableText(114, 6, 3, Convert.ToString(clsCommon.NilReturn(kd.GetSum(114, 3, 3, 5))));
+                    kd.TableText(114, 6, 4, Convert.ToString(clsCommon.NilReturn(kd.GetSum(114, 4, 3, 5))));
                     kd.TableText(114, 10, 3, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(r) + -Convert.ToDouble(kd.GetSum(114, 3, 8, 9)))));
                     kd.TableText(114, 3, 4, Convert.ToString(clsCommon.NilReturn(ds.Tables["tblReductionCredit"].Rows[0]["nTaxLess531"].ToString())));
                     kd.TableText(114, 4, 4, Convert.ToString(clsCommon.NilReturn(ds.Tables["tblReductionCredit"].Rows[0]["nTaxLess532"].ToString())));
@@ -378,8 +378,8 @@ namespace ValraNex
                     kd.TableText(114, 10, 4, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(r) + -Convert.ToDouble(kd.GetSum(114, 4, 8, 9)))));
                     // Row 6 is summed again after rows 3 to 5 of the tax column are written, so
                     // both columns include all three reductions.
-                    kd.TableText(114, 6, 3, Convert.ToString(clsCommon.NilReturn(kd.GetSum(114, 3, 4, 5))));
-                    kd.TableText(114, 6, 4, Convert.ToString(clsCommon.NilReturn(kd.GetSum(114, 4, 4, 5))));
+                    kd.TableText(114, 6, 3, Convert.ToString(clsCommon.NilReturn(kd.GetSum(114, 3, 3, 5))));
+                    kd.TableText(114, 6, 4, Convert.ToString(clsCommon.NilReturn(kd.GetSum(114, 4, 3, 5))));
                     // For example, a gross of 1000 and reductions of 200 give 800 in row 7. Row 10
                     // then becomes 800 + 50 − 30 = 820 when rows 8 and 9 hold 50 and 30.
                     kd.TableText(114, 7, 3, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(kd.GetSum(114, 3, 2, 2) - Convert.ToDouble(kd.GetSum(114, 3, 6, 6))))));
