@@ -54,7 +54,7 @@ namespace ValraNex
                 word.SetFieldText(100, dset.Tables["tblClientMaster"].Rows[0][2].ToString());
                 word.SetFieldText(232, dset.Tables["tblClientMaster"].Rows[0][2].ToString());
                 word.SetFieldText(233, dset.Tables["tblClientMaster"].Rows[0][2].ToString());
-                word.SetFieldText(101, dset.Tables["tblClientMaster"].Rows[0]["cBldNo"].ToString());
+                word.SetFieldText(103, dset.Tables["tblClientMaster"].Rows[0]["cBldNo"].ToString());
                 word.SetFieldText(102, dset.Tables["tblClientMaster"].Rows[0]["cBldName"].ToString());
                 word.SetFieldText(104, dset.Tables["tblClientMaster"].Rows[0]["cStreet"].ToString());
                 word.SetFieldText(105, dset.Tables["tblClientMaster"].Rows[0]["cArea"].ToString());
