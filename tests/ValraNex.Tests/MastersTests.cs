@@ -348,8 +348,9 @@ namespace ValraNex.Tests
                 Ctl<Control>(f, v[0]).Text = v[1];
             Pick(f, "CmbStatus", "Proprietor");
             Assert.Empty(Run(f, "TxtPan_Leave"));
+            Run(f, "CmbGender_Leave");          // tabbing through the gender keeps the prefix
             Assert.Empty(Run(f, "CmdSave_Click"));
-            Assert.Equal("1|Ramesh D'Souza|ABCPP1234K|Proprietor", Row(con, "select nCodeNo, cName, cPAN, cStatus from tblSignatory"));
+            Assert.Equal("1|Ramesh D'Souza|ABCPP1234K|Proprietor|S/O", Row(con, "select nCodeNo, cName, cPAN, cStatus, cPrefix from tblSignatory"));
             Assert.Equal("Ramesh D'Souza", Ctl<DataGridView>(Open<FrmDtSignatory>(), "GrdOwners")[1, 0].Value);
         }
 

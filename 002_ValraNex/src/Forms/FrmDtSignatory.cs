@@ -123,6 +123,7 @@ namespace ValraNex.Forms
             {
                 // The prefix list is rebuilt from the chosen gender. Male allows only S/O, Female
                 // allows D/O and W/O, and any other text leaves the list empty.
+                string prefix = this.CmbPrefix.Text;
                 this.CmbPrefix.Items.Clear();
                 if (this.CmbGender.Text == "Male")
                 {
@@ -133,6 +134,7 @@ namespace ValraNex.Forms
                     this.CmbPrefix.Items.Add("D/O");
                     this.CmbPrefix.Items.Add("W/O");
                 }
+                this.CmbPrefix.Text = prefix;
             }
             else
             {
