@@ -42,16 +42,19 @@ namespace ValraNex.Forms
             double nOutputTax = 0;
             double nFromReturn = 0;
 
-            // Only the case where all three boxes are checked yields several years. When one or
-            // two are checked, the first checked box in this order is the only year used.
+            // Every checked box adds its year, in this order, so several checked boxes yield
+            // several years.
             if (Chk200809.Checked == true && Chk200910.Checked == true && Chk201011.Checked == true)
                 vTxtYear = Chk200809.Text.Substring(0, 4).ToString() + "^" + Chk200910.Text.Substring(0, 4).ToString() + "^" + Chk201011.Text.Substring(0, 4).ToString();
-            else if (Chk200809.Checked == true)
-                vTxtYear = Chk200809.Text.Substring(0, 4);
-            else if (Chk200910.Checked == true)
-                vTxtYear = Chk200910.Text.Substring(0, 4);
-            else if (Chk201011.Checked == true)
-                vTxtYear = Chk201011.Text.Substring(0, 4);
+            else
+            {
+                if (Chk200809.Checked == true)
+                    vTxtYear = Chk200809.Text.Substring(0, 4);
+                if (Chk200910.Checked == true)
+                    vTxtYear += (vTxtYear == "" ? "" : "^") + Chk200910.Text.Substring(0, 4);
+                if (Chk201011.Checked == true)
+                    vTxtYear += (vTxtYear == "" ? "" : "^") + Chk201011.Text.Substring(0, 4);
+            }
 
 
             // At least one year box must be checked. Otherwise the split gives a single empty
@@ -265,6 +268,7 @@ namespace ValraNex.Forms
                                 // This is reset for each challan so that a match found for one row
                                 // does not mark the next one.
                                 Bolstatus = false;
+                                int nMatchRow = 0;
 
                                     // The scan starts at row 1 to skip the header row. It compares
                                     // fixed columns 1 and 2 as text against the challan number and
@@ -274,14 +278,15 @@ namespace ValraNex.Forms
                                         if ((dtblChallan.Rows[k]["cChallanNo"] + "") == (GrdDetailTax[1, j].Value + "") && (dtblChallan.Rows[k]["cDateofPayment"] + "") == (GrdDetailTax[2, j].Value + ""))
                                         {
                                             Bolstatus = true;
+                                            nMatchRow = j;
                                         }
                                     }
 
 
                                     if (Bolstatus == true)
                                     {
-                                        GrdDetailTax[GrdDetail.Columns.Count - 2, k + 1].Value = dtblChallan.Rows[k]["cDateofPayment"] + "";
-                                        GrdDetailTax[GrdDetail.Columns.Count - 1, k + 1].Value = Program.val(GrdDetailTax[GrdDetailTax.Columns.Count - 1, k].Value + "") + Program.val(dtblChallan.Rows[k]["nChallanAmount"] + "");
+                                        GrdDetailTax[GrdDetailTax.Columns.Count - 2, nMatchRow].Value = dtblChallan.Rows[k]["cDateofPayment"] + "";
+                                        GrdDetailTax[GrdDetailTax.Columns.Count - 1, nMatchRow].Value = Program.val(GrdDetailTax[GrdDetailTax.Columns.Count - 1, nMatchRow].Value + "") + Program.val(dtblChallan.Rows[k]["nChallanAmount"] + "");
                                     }
                                     else
                                     {
@@ -295,10 +300,9 @@ namespace ValraNex.Forms
                                             // header.
                                             GrdDetailTax.Rows.Add(1);
                                             GrdDetailTax[0, GrdDetailTax.Rows.Count - 2].Value = (GrdDetailTax.Rows.Count - 2);
-                                            // The challan number passes through Program.val and is
-                                            // stored as a number, while the date is stored as
+                                            // The challan number and the date are both stored as
                                             // text.
-                                            GrdDetailTax[GrdDetailTax.Columns.Count - 3, GrdDetailTax.Rows.Count - 2].Value = Program.val(dtblChallan.Rows[k]["cChallanNo"] + "");
+                                            GrdDetailTax[GrdDetailTax.Columns.Count - 3, GrdDetailTax.Rows.Count - 2].Value = dtblChallan.Rows[k]["cChallanNo"] + "";
                                             GrdDetailTax[GrdDetailTax.Columns.Count - 2, GrdDetailTax.Rows.Count - 2].Value = dtblChallan.Rows[k]["cDateofPayment"] + "";
                                             GrdDetailTax[GrdDetailTax.Columns.Count - 1, GrdDetailTax.Rows.Count - 2].Value = Program.val(dtblChallan.Rows[k]["nChallanAmount"] + "");
                                         }
