@@ -85,10 +85,9 @@ namespace ValraNex.Forms
 
                 if (strVal1 != strVal2)
                 {
-                    // str is replaced here rather than appended to. The result therefore holds at
-                    // most two counts: the columns before the last key change and the columns from
-                    // that change on.
-                    str = Convert.ToString(nCount) + "^";
+                    // The count of the group just ended is appended to str, so every group keeps
+                    // its own entry.
+                    str = str + Convert.ToString(nCount) + "^";
                     strRows = str.Split('^');
                     nCount = 0;
                     // The count restarts at 1 because the column that starts the new group belongs
@@ -101,8 +100,8 @@ namespace ValraNex.Forms
                 }
             }
 
-            // The split always yields two entries. With no key change the first entry is empty,
-            // for example "^6" gives "" and "6", and the output loops skip empty entries.
+            // The first entry is always empty, for example "^6" gives "" and "6" and "^4^6" gives
+            // "", "4" and "6"; the output loops skip empty entries.
             str = str + Convert.ToString(nCount);
             strRows = str.Split('^');
 
@@ -119,7 +118,7 @@ namespace ValraNex.Forms
 
                 if (strVal1 != strVal2)
                 {
-                    str = Convert.ToString(nCount) + "^";
+                    str = str + Convert.ToString(nCount) + "^";
                     strRows1 = str.Split('^');
                     nCount = 0;
                     nCount++;
@@ -147,7 +146,7 @@ namespace ValraNex.Forms
 
                 if (strVal1 != strVal2)
                 {
-                    str = Convert.ToString(nCount) + "^";
+                    str = str + Convert.ToString(nCount) + "^";
                     strRowsP = str.Split('^');
                     nCount = 0;
                     nCount++;
@@ -175,7 +174,7 @@ namespace ValraNex.Forms
 
                 if (strVal1 != strVal2)
                 {
-                    str = Convert.ToString(nCount) + "^";
+                    str = str + Convert.ToString(nCount) + "^";
                     strRows1P = str.Split('^');
                     nCount = 0;
                     nCount++;
@@ -204,7 +203,7 @@ namespace ValraNex.Forms
 
                 if (strVal1 != strVal2)
                 {
-                    str = Convert.ToString(nCount) + "^";
+                    str = str + Convert.ToString(nCount) + "^";
                     strRowsT = str.Split('^');
                     nCount = 0;
                     nCount++;
@@ -222,7 +221,9 @@ namespace ValraNex.Forms
 
             string[] strRows1T = new string[1];
             str = "^";
-            nCount = 0;
+            // Column 1, the first challan column, where the print reads them from, is not
+            // compared, so it starts the first group here.
+            nCount = 1;
             for (int i = 2; i < GrdDetailTax.Columns.Count; i++)
             {
                 int n1 = i - 1 == 1 ? GrdDetailTax[i, 0].Value.ToString().Length : GrdDetailTax[i - 1, 0].Value.ToString().Length - 5;
@@ -233,8 +234,7 @@ namespace ValraNex.Forms
 
                 if (strVal1 != strVal2)
                 {
-                    nCount++;
-                    str = Convert.ToString(nCount) + "^";
+                    str = str + Convert.ToString(nCount) + "^";
                     strRows1T = str.Split('^');
                     nCount = 0;
                     nCount++;
@@ -250,9 +250,8 @@ namespace ValraNex.Forms
 
 
 
-            // Data columns start at index 2. After the first group has been written, the next
-            // group starts at its count + 2. For example, counts 4 and 3 give columns 2..5, then
-            // 6..8.
+            // Data columns start at index 2. Each group starts where the one before it ended: its
+            // start plus its count. For example, counts 4 and 3 give columns 2..5, then 6..8.
             int nRecSales = 2;
             int nRecSalesD = 2;
             for (int i = 0; i < strRows.Length; i++)
@@ -270,8 +269,8 @@ namespace ValraNex.Forms
                     // The value returned by each fill call is passed into the next one, so the
                     // sales, purchase and tax sections must be written in this order.
                     nStartnoredline = obRpt.FillDataSales(nStartnoredline, GrdSales, GrdDetail, nRecSales, Convert.ToInt32(strRows[i]), nRecSalesD, Convert.ToInt32(strRows1[i]), objword);
-                    nRecSales = Convert.ToInt32(strRows[i]) + 2;
-                    nRecSalesD = Convert.ToInt32(strRows1[i]) + 2;
+                    nRecSales = nRecSales + Convert.ToInt32(strRows[i]);
+                    nRecSalesD = nRecSalesD + Convert.ToInt32(strRows1[i]);
                 }
             }
 
@@ -291,8 +290,8 @@ namespace ValraNex.Forms
                     objword.ctl.Selection.Text = "\n\n Purchase Details";
                     objword.ctl.Selection.FontSize = 190;
                     nStartnoredline = obRpt.FillDataPurchase(nStartnoredline + 1, GrdPurchase, GrdDetailPurch, nRecSales, Convert.ToInt32(strRowsP[i]), nRecSalesD, Convert.ToInt32(strRows1P[i]), objword);
-                    nRecSales = Convert.ToInt32(strRowsP[i]) + 2;
-                    nRecSalesD = Convert.ToInt32(strRows1P[i]) + 2;
+                    nRecSales = nRecSales + Convert.ToInt32(strRowsP[i]);
+                    nRecSalesD = nRecSalesD + Convert.ToInt32(strRows1P[i]);
                     // A page break follows each purchase group and each tax group, but not the
                     // sales groups.
                     objword.AddPageBreak();
@@ -314,8 +313,8 @@ namespace ValraNex.Forms
                     objword.ctl.Selection.FontSize = 190;
                     nStartnoredline = obRpt.FillDataTaxDetail(nStartnoredline + 1, GrdTax, GrdDetailTax, nRecSales, Convert.ToInt32(strRowsT[i]), nRecSalesD, Convert.ToInt32(strRows1T[i]), objword);
                     objword.ctl.Selection.Bold = true;
-                    nRecSales = Convert.ToInt32(strRowsT[i]) + 2;
-                    nRecSalesD = Convert.ToInt32(strRows1T[i]) + 2;
+                    nRecSales = nRecSales + Convert.ToInt32(strRowsT[i]);
+                    nRecSalesD = nRecSalesD + Convert.ToInt32(strRows1T[i]);
                     objword.AddPageBreak();
                 }
             }
