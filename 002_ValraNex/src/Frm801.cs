@@ -264,14 +264,14 @@ namespace ValraNex
                     // Here a row is kept if any of cells 1 to 6 is non-empty.
                     if (GrdForm801.Rows[i].Cells[1].Value + "" != "" || GrdForm801.Rows[i].Cells[2].Value + "" != "" || GrdForm801.Rows[i].Cells[3].Value + "" != "" || GrdForm801.Rows[i].Cells[4].Value + "" != "" || GrdForm801.Rows[i].Cells[5].Value + "" != "" || GrdForm801.Rows[i].Cells[6].Value + "" != "")
                     {
-                        // Cell 1 goes through val before it is stored as cTaxIvoiceNo, so a
-                        // non-numeric invoice number is stored as whatever val returns for it.
+                        // Cell 1 is stored as text in cTaxIvoiceNo, so letters and separators
+                        // in the invoice number are kept.
                         // Cells 4, 5 and 6 map to tax, output and grand amount.
                         od.Execute("insert into tblForm801(nCodeNo,nFinYear,nPeriod,nReturnID,cTaxIvoiceNo,cTaxInvoiceDate,cTINCustSupp,cTableId,nTaxAmount,nOutputAmount,nGrandAmount)values('" + clsCommon.vCodeNo +
                             "','" + clsCommon.nFyear +
                             "','" + clsCommon.nPeriodID +
                             "' ,'" + clsCommon.nReturnId +
-                            "','" + (val((GrdForm801.Rows[i].Cells[1].Value)+"")) +
+                            "','" + SqlText(GrdForm801.Rows[i].Cells[1].Value) +
                             "','" + SqlText(GrdForm801.Rows[i].Cells[2].Value) +
                             "','" + SqlText(GrdForm801.Rows[i].Cells[3].Value) +
                             "','" + GrdType +
