@@ -106,11 +106,11 @@ namespace ValraNex
                     kd.SetFieldText(212, Ds.Tables["tblClientMaster"].Rows[0]["cSepretCode"].ToString().Substring(1));
 
                 }
-                // Six cells take one digit each of the PIN. A PIN shorter than six characters
+                // Six cells take one digit each of the PIN. A non-empty PIN shorter than six characters
                 // makes Substring throw.
                 for (i = 5; i <= 10; i++)
                 {
-                    str = Ds.Tables["tblClientMaster"].Rows[0]["cPin"].ToString().Substring(i - 5, 1);
+                    str = Ds.Tables["tblClientMaster"].Rows[0]["cPin"].ToString() == "" ? "" : Ds.Tables["tblClientMaster"].Rows[0]["cPin"].ToString().Substring(i - 5, 1);
                     kd.TableText(101, 1, i, str);
                 }
                 // The dates are taken by position: characters 0 to 1, then 2 to 3, then 6 to 7.
@@ -224,14 +224,14 @@ namespace ValraNex
                     kd.SetFieldText(117, clsCommon.NilReturn(Ds.Tables["tblSaleoutput"].Rows[0]["nTotalTurnoverRet"].ToString()));
                     kd.SetFieldText(118, clsCommon.NilReturn(Ds.Tables["tblSaleoutput"].Rows[0]["nLessSalesRet"].ToString()));
                     kd.SetFieldText(119, clsCommon.NilReturn(Ds.Tables["tblSaleoutput"].Rows[0]["nLessAllowableRet"].ToString()));
-                    // TotSales and DAGood use Convert.ToInt32, so a stored value with a fractional
-                    // part throws a FormatException here, while the display fields above only pass
+                    // TotSales and DAGood use Convert.ToDouble, so a stored value with a fractional
+                    // part is kept here, while the display fields above only pass
                     // the raw strings to NilReturn.
-                    TotSales = Convert.ToInt32(Ds.Tables["tblSaleoutput"].Rows[0]["nLessSalesRet"].ToString()) + Convert.ToInt32(Ds.Tables["tblSaleoutput"].Rows[0]["nLessAllowableRet"].ToString());
+                    TotSales = Convert.ToDouble(Ds.Tables["tblSaleoutput"].Rows[0]["nLessSalesRet"].ToString()) + Convert.ToDouble(Ds.Tables["tblSaleoutput"].Rows[0]["nLessAllowableRet"].ToString());
                     // Deductions are subtracted from total turnover; for example 100000 turnover
                     // less 5000 returns and 2000 allowable gives 93000. A zero or negative result
                     // prints "NIL" below instead of the number.
-                    DAGood = Convert.ToInt32(Ds.Tables["tblSaleoutput"].Rows[0]["nTotalTurnoverRet"].ToString()) - Convert.ToInt32(TotSales);
+                    DAGood = Convert.ToDouble(Ds.Tables["tblSaleoutput"].Rows[0]["nTotalTurnoverRet"].ToString()) - Convert.ToDouble(TotSales);
                     kd.SetFieldText(120, Convert.ToString(TotSales));
                     if (DAGood > 0)
                     {
@@ -247,7 +247,7 @@ namespace ValraNex
                     kd.SetFieldText(125, clsCommon.NilReturn(Ds.Tables["tblSaleoutput"].Rows[0]["nLessSalesSHV"].ToString()));
                     // Second-hand turnover less its deductions. A negative value still feeds into
                     // TotUpDamt even though field 126 then shows "NIL".
-                    UpDamt15p = Convert.ToInt32(Ds.Tables["tblSaleoutput"].Rows[0]["nTotalTrunoverSHV"].ToString()) - Convert.ToInt32(Ds.Tables["tblSaleoutput"].Rows[0]["nLessSalesSHV"].ToString());
+                    UpDamt15p = Convert.ToDouble(Ds.Tables["tblSaleoutput"].Rows[0]["nTotalTrunoverSHV"].ToString()) - Convert.ToDouble(Ds.Tables["tblSaleoutput"].Rows[0]["nLessSalesSHV"].ToString());
                     if (UpDamt15p > 0)
                     {
                         kd.SetFieldText(126, Convert.ToString(clsCommon.NilReturn(UpDamt15p)));
@@ -259,7 +259,7 @@ namespace ValraNex
                     // The total of this section is the net goods turnover plus the net second-hand
                     // turnover, restaurant turnover and bakery turnover. For example 93000 + 4000
                     // + 10000 + 3000 = 110000.
-                    TotUpDamt = DAGood + UpDamt15p + Convert.ToInt32(Ds.Tables["tblSaleoutput"].Rows[0]["nTotalTrunoverRest"].ToString()) + Convert.ToInt32(Ds.Tables["tblSaleoutput"].Rows[0]["nTotalTrunoverBaker"].ToString());
+                    TotUpDamt = DAGood + UpDamt15p + Convert.ToDouble(Ds.Tables["tblSaleoutput"].Rows[0]["nTotalTrunoverRest"].ToString()) + Convert.ToDouble(Ds.Tables["tblSaleoutput"].Rows[0]["nTotalTrunoverBaker"].ToString());
                     kd.SetFieldText(127, Convert.ToString(clsCommon.NilReturn(TotUpDamt)));
                 }
                 else
@@ -368,8 +368,8 @@ namespace ValraNex
                     kd.TableText(104, j, 3, clsCommon.NilReturn(Ds.Tables["tblSaleoutputDetails"].Rows[i]["nSalesAmt"].ToString()));
                     kd.TableText(104, j, 4, clsCommon.NilReturn(Ds.Tables["tblSaleoutputDetails"].Rows[i]["nTax"].ToString()));
                     // TotTax keeps a running total of the rate-wise tax, and it is later used for
-                    // fields 165 and 169. Convert.ToInt32 throws on a fractional tax value.
-                    TotTax += Convert.ToInt32(Ds.Tables["tblSaleoutputDetails"].Rows[i]["nTax"].ToString());
+                    // fields 165 and 169. Convert.ToDouble keeps a fractional tax value.
+                    TotTax += Convert.ToDouble(Ds.Tables["tblSaleoutputDetails"].Rows[i]["nTax"].ToString());
                     j++;
                 }
                 // The TOTAL label and sums go in row j + 1, one row below the next free row. The
@@ -473,15 +473,15 @@ namespace ValraNex
                 // This value is overwritten by the sum at line 422.
                 TotUpDamt = UpDamt12p + TotTax;
 
-                UpDamt125p = Convert.ToInt32(Ds.Tables["tblInputTaxCredit"].Rows[0]["nAmtSalesTax"].ToString());
-                UpDamt15p = Convert.ToInt32(Ds.Tables["tblInputTaxCredit"].Rows[0]["nAdjMVAT"].ToString());
-                UpDamt5p = Convert.ToInt32(Ds.Tables["tblInputTaxCredit"].Rows[0]["nETPayable"].ToString());
-                InterestAmt = Convert.ToInt32(Ds.Tables["tblInputTaxCredit"].Rows[0]["nInterestPayable"].ToString());
+                UpDamt125p = Math.Truncate(Convert.ToDouble(Ds.Tables["tblInputTaxCredit"].Rows[0]["nAmtSalesTax"].ToString()));
+                UpDamt15p = Math.Truncate(Convert.ToDouble(Ds.Tables["tblInputTaxCredit"].Rows[0]["nAdjMVAT"].ToString()));
+                UpDamt5p = Math.Truncate(Convert.ToDouble(Ds.Tables["tblInputTaxCredit"].Rows[0]["nETPayable"].ToString()));
+                InterestAmt = Math.Truncate(Convert.ToDouble(Ds.Tables["tblInputTaxCredit"].Rows[0]["nInterestPayable"].ToString()));
                 TotUpDamt = TotTax + UpDamt125p + UpDamt15p + UpDamt5p + InterestAmt;
                                 
                 // The carried-forward excess is converted to an integer before it is shown, so any
                 // fraction is not kept.
-                kd.SetFieldText(172, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(Convert.ToInt32(Ds.Tables["tblInputTaxCredit"].Rows[0]["nExcessCrFwd"].ToString())))));
+                kd.SetFieldText(172, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(Math.Truncate(Convert.ToDouble(Ds.Tables["tblInputTaxCredit"].Rows[0]["nExcessCrFwd"].ToString()))))));
 
                 // Field 173 is set only when there is an excess. It shows the excess less the
                 // carried-forward part; for example 3000 excess less 1000 carried forward gives
