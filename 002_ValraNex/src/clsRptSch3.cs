@@ -157,9 +157,8 @@ namespace ValraNex
             kd.TableText(114, 7, 3, ChkNegative(System.Convert.ToString(Program.val(clsSch.SumlastYearTax().ToString()))));
             kd.TableText(114, 7, 4, ChkNegative(System.Convert.ToString(Program.val(clsSch.SumlastYearTax().ToString()))));
 
-            // Reads row 2 columns 2 and 1 of table 114, not the amount columns 3 and 4 used
-            // elsewhere in this table.
-            kd.TableText(114, 7, 5, System.Convert.ToString(val(System.Convert.ToString(GetTxt(114, 2, 2))) - val(System.Convert.ToString(GetTxt(114, 2, 1)))));
+            // Reads row 7 amount columns 4 and 3 of table 114, as elsewhere in this table.
+            kd.TableText(114, 7, 5, System.Convert.ToString(val(System.Convert.ToString(GetTxt(114, 7, 4))) - val(System.Convert.ToString(GetTxt(114, 7, 3)))));
 
             printtbldatasub(24, 114, 8, GrdType);
 
@@ -197,7 +196,7 @@ namespace ValraNex
             printtbldatasub(2, 107, 3, GrdType);
             kd.TableText(107, 4, 3, ChkNegative(System.Convert.ToString(GetTxt(107, 2, 3) - GetTxt(107, 3, 3))));
             kd.TableText(107, 4, 4, ChkNegative(System.Convert.ToString(GetTxt(107, 2, 4) - GetTxt(107, 3, 4))));
-            kd.TableText(107, 4, 5, System.Convert.ToString(GetTxt(107, 4, 3) - GetTxt(107, 4, 4)));
+            kd.TableText(107, 4, 5, System.Convert.ToString(GetTxt(107, 4, 4) - GetTxt(107, 4, 3)));
 
             printtbldatasub(4, 107, 5, GrdType);
             printtbldatasub(5, 107, 6, GrdType);

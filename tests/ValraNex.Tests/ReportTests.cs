@@ -274,6 +274,15 @@ namespace ValraNex.Tests
             Assert.Equal(new[] { "100000", nAudited.ToString(), cDiff }, new[] { kd.TableText(109, 2, 3), kd.TableText(109, 2, 4), kd.TableText(109, 2, 5) });
         }
 
+        /// <summary>Schedule III's purchase turnover: row 4's difference is audited less returned, as in the other rows.</summary>
+        [Fact]
+        public void AuditScheduleIIIPurchaseDifferenceIsAuditedLessReturned()
+        {
+            TestData.Insert(con, "tblTableData", "nCodeNo", 1, "nFinYear", 2008, "nID", 1, "cTableID", "TurnoverofPurchaseSchedule3", "cRowID", "1", "cAmt1", 1000, "cAmt2", 1200);
+            KDKWord.KDKWord kd = Shown(() => new ClsRptSch3().PrintSch3(false));
+            Assert.Equal(new[] { "1000", "1200", "200" }, new[] { kd.TableText(107, 4, 3), kd.TableText(107, 4, 4), kd.TableText(107, 4, 5) });
+        }
+
         [Fact]
         public void StatutoryFormApplicationTotalsTheFormsAsked()
         {
