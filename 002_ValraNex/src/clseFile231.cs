@@ -456,6 +456,8 @@ namespace ValraNex
                     // rno ends as the number of register lines written, from 1 to 5, because this
                     // branch runs only when at least one row exists.
                     rno = n1 + 1;
+                    nPurNetTurnover = 0;
+                    n22 = 0;
                     dmm = DBConnection.Execute("Select nRate,nNetPur,nPurTaxPayable from tblpurunregdealer where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod=" + clsCommon.nPeriodID + "  and nReturnID =" + clsCommon.nReturnId + "  and nRate =" + dtlocal.Rows[n1]["nRate"].ToString() + " and nPurApplicable =1", "TBL");
 
                     if (dmm.Rows.Count != 0)
