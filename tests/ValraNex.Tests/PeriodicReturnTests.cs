@@ -294,6 +294,16 @@ namespace ValraNex.Tests
             Assert.Equal("Advance", Text(f, "CmbChallanType"));
         }
 
+        [Fact]
+        public void FinishedPortalPageFillsTheProgressBar()
+        {
+            Return(0);
+            FrmTaxPaymentdetails f = new FrmTaxPaymentdetails();
+            f.GetType().GetMethod("WebBrowserePayment_ProgressChanged", Any).Invoke(f, new object[] { f, new WebBrowserProgressChangedEventArgs(-1, 10000) });
+            Assert.Equal(10000, Get<ProgressBar>(f, "progressBar1").Value);   // -1: the page has loaded
+            f.Dispose();
+        }
+
         /// <summary>A detail screen replaces the summary, and its Exit brings the summary back in its place.</summary>
         [Fact]
         public void ExemptedSalesReplaceTheSummaryAndExitBringsItBack()

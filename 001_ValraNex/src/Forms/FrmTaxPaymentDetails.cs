@@ -1062,7 +1062,7 @@ namespace  ValraNex.Forms
         private void WebBrowserePayment_ProgressChanged(object sender, WebBrowserProgressChangedEventArgs e)
         {
             progressBar1.Maximum = (int)Convert.ToInt16( e.MaximumProgress);
-            progressBar1.Value = (int)Convert.ToInt16(e.CurrentProgress);
+            progressBar1.Value = (int)(e.CurrentProgress < 0 ? progressBar1.Maximum : Math.Min(e.CurrentProgress, progressBar1.Maximum));
         }
 
         private void CmdeFileExit_Click(object sender, EventArgs e)
