@@ -1026,9 +1026,7 @@ namespace ValraNex
                     Rpt233.TableText(124, i, 1, Tbl.Rows[m]["cRAONo"].ToString());
                     Rpt233.TableText(124, i, 2, clsCommon.NilReturn(Tbl.Rows[m]["nAmtAdj"].ToString()));
                     Rpt233.TableText(124, i, 3, Tbl.Rows[m]["cDateofPaymentRAO"].ToString());
-                    // The amount is parsed as a whole number, so nAmtAdj must hold whole-number
-                    // text for this to succeed.
-                    nRAOAmt = nRAOAmt + Convert.ToInt32(Tbl.Rows[m]["nAmtAdj"].ToString());
+                    nRAOAmt = nRAOAmt + Convert.ToDouble(Tbl.Rows[m]["nAmtAdj"].ToString());
                     i = i + 1;
                 }
                 Rpt233.TableText(124, i, 1, "Total");

@@ -129,6 +129,15 @@ namespace ValraNex.Tests
             Assert.Equal("10000.25", kd.GetFieldText(148));
         }
 
+        // Annual 233: an RAO amount with paise is listed and totalled.
+        [Fact]
+        public void Annual233ListsRaoAmountsWithPaise()
+        {
+            TestData.Insert(con, "tblVATTaxRAODetails", "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 4, "nID", 1, "cNature", "VAT", "cRAONo", "R1", "nAmtAdj", 10.25, "cDateofPaymentRAO", "21/05/2008");
+            KDKWord.KDKWord kd = Shown(() => new ClsRpt233Annual().Report233Annual());
+            Assert.Equal(new[] { "R1", "10.25" }, new[] { kd.TableText(124, 2, 1), kd.TableText(124, 3, 2) });
+        }
+
         /// <summary>Form 101: each bank account after the first has a table of its own, and two equal threshold dates print that date.</summary>
         [Fact]
         public void Form101PrintsEachExtraAccountAndEqualThresholdDates()
