@@ -1806,6 +1806,7 @@ namespace ValraNex
             }
             else if (webBrowser2.Url.AbsoluteUri.ToUpper() == "HTTP://WWW.MAHAVAT.GOV.IN/PTRC_PTECREGISTRATION/JSPS/BANK.JSP")
             {                
+                    timer1.Enabled = false;
                     BankDetail();
                 isCompleted = true;
             }
