@@ -94,7 +94,7 @@ namespace ValraNex
             { "tblTableChallanData", "cDateFile", "TEXT(15)" },
             { "tblTableTaxData", "cAmt4", "Double" },
             { "tblAuditBusInfoOAct", "nPaymentMade", "Double" }, { "tblAuditBusInfoOAct", "nReturnFiled", "Double" },
-            { "tblAuditBusInfo", "nScheduleEnt", "Double" },
+            { "tblAuditBusInfo", "nScheduleEnt", "TEXT(255)" },
             { "tblAuditMIS", "cEACNO", "TEXT(50)" }, { "tblAuditMIS", "cEFileDate", "TEXT(15)" },
             { "tblReturnTaxPeriod", "nEligiableAudit", "Double" }, { "tblReturnTaxPeriod", "nMandap", "Double" },
             { "tblInputTaxCredit", "nTaxColtAtSource", "Double" },

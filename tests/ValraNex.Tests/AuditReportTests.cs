@@ -233,7 +233,7 @@ namespace ValraNex.Tests
             Assert.True(Ctl<CheckBox>(f, "ChkTaxAudit").Checked);
             Answer(() => tv.SelectedNode = tv.Nodes.Find("BI", true)[0]);
             comm = Ctl<DataGridView>(f, "GrdComm");
-            Assert.Equal(new object[] { "Rice", "Oil" }, new[] { comm[1, 0].Value, comm[1, 1].Value });
+            Assert.Equal(new object[] { "Rice", "Oil", "2" }, new[] { comm[1, 0].Value, comm[1, 1].Value, comm[2, 1].Value });
         }
 
         /// <summary>Enclosures tick the schedule of the current return's dealer type (Form 231: I, 232: II, 233: III); with no return, that of Form 231.</summary>
