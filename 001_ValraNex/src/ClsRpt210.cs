@@ -83,9 +83,8 @@ namespace ValraNex
                 kd.SetFieldText(126, dSet.Tables["tblClientMaster"].Rows[0]["cAuthDesignation"].ToString());
                 kd.SetFieldText(127, dSet.Tables["tblClientMaster"].Rows[0]["cAuthDesignation"].ToString());
                 vAddress = obCommon.FetchAddress(true);
-                // Drops a leading comma from the address. Substring(0, 1) throws if FetchAddress
-                // returns an empty string.
-                if (vAddress.Substring(0, 1) == ",")
+                // Drops a leading comma from the address. An empty address is left as it is.
+                if (vAddress.Length > 0 && vAddress.Substring(0, 1) == ",")
                 {
                     vAddress = vAddress.Substring(1, vAddress.Length - 1);
                 }
@@ -200,7 +199,7 @@ namespace ValraNex
                 kd.SetFieldText(126, dSet.Tables["tblClientMaster"].Rows[0]["cAuthDesignation"].ToString());
                 kd.SetFieldText(127, dSet.Tables["tblClientMaster"].Rows[0]["cAuthDesignation"].ToString());
                 vAddress = obCommon.FetchAddress(true);
-                if (vAddress.Substring(0, 1) == ",")
+                if (vAddress.Length > 0 && vAddress.Substring(0, 1) == ",")
                 {
                     vAddress = vAddress.Substring(1, vAddress.Length - 1);
                 }
@@ -296,7 +295,7 @@ namespace ValraNex
                 kd.SetFieldText(126, dSet.Tables["tblClientMaster"].Rows[0]["cAuthDesignation"].ToString());
                 kd.SetFieldText(127, dSet.Tables["tblClientMaster"].Rows[0]["cAuthDesignation"].ToString());
                 vAddress = obCommon.FetchAddress(true);
-                if (vAddress.Substring(0, 1) == ",")
+                if (vAddress.Length > 0 && vAddress.Substring(0, 1) == ",")
                 {
                     vAddress = vAddress.Substring(1, vAddress.Length - 1);
                 }

@@ -119,7 +119,7 @@ namespace ValraNex
                 string cAddress = "";
                 cAddress = obCommon.FetchAddress(false);
                 // A leading comma is stripped, for example ",Main Road" becomes "Main Road".
-                if (cAddress.Substring(0, 1) == ",")
+                if (cAddress.Length > 0 && cAddress.Substring(0, 1) == ",")
                 {
                     cAddress = cAddress.Substring(1, cAddress.Length - 1);
                 }

@@ -55,9 +55,9 @@ namespace ValraNex
             kd.SetFieldText(602, "a");
 
             cAddress = objcommon.FetchAddress(true);
-            // Substring(0, 1) throws on an empty address. The leading comma is stripped because
-            // FetchAddress can return the address with an empty first part.
-            if (cAddress.Substring(0, 1) == ",")
+            // The leading comma is stripped because FetchAddress can return the address with an
+            // empty first part; an empty address is left as it is.
+            if (cAddress.Length > 0 && cAddress.Substring(0, 1) == ",")
             {
                 cAddress = cAddress.Substring(1, cAddress.Length - 1);
             }

@@ -240,6 +240,19 @@ namespace ValraNex.Tests
             Assert.Equal("14500", kd.TableText(125, 2, 3));
         }
 
+        /// <summary>The challans of a client with no address on file print an empty address.</summary>
+        [Fact]
+        public void ChallansOfAClientWithoutAnAddressPrint()
+        {
+            con.Execute("update tblClientMaster set cCity = '', cPIN = '' where nCodeNo = 1");
+            KDKWord.KDKWord kd = Shown(() => new ClsRptMTR6().ReportMTR6(14500, "18/05/2008", 0, 14500, "April", 0));
+            Assert.Equal("Shree Ganesh Traders\nAddress:-", kd.TableText(123, 1, 2));
+            kd = Shown(() => new ClsRpt210().Report210(14500, "18/05/2008", 0, "April", 0));
+            Assert.Equal("", kd.TableText(102, 3, 2));
+            kd = Shown(() => new ClsRptCSTChallan().RptCSTChallan(14500, 0, "April", 0));
+            Assert.Equal("", kd.TableText(127, 2, 2));
+        }
+
         // Challan totals: GetSum adds the amount, interest and late-fee cells; the words follow the total.
         [Theory]
         [InlineData(7000, 0, 1000, "8000", "Eight Thousand")]
