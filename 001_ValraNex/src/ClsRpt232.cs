@@ -149,11 +149,11 @@ namespace ValraNex
                     kd.SetFieldText(211, ds.Tables["tblClientMaster"].Rows[0]["cSepretCode"].ToString().Substring(0, 1));
                     kd.SetFieldText(212, ds.Tables["tblClientMaster"].Rows[0]["cSepretCode"].ToString().Substring(1));
                 }
-                // Spreads the six PIN characters over columns 5 to 10 of table 101. A PIN shorter
-                // than six characters makes Substring throw.
+                // Spreads the six PIN characters over columns 5 to 10 of table 101. A non-empty PIN
+                // shorter than six characters makes Substring throw.
                 for (n = 5; n <= 10; n++)
                 {
-                    p = ds.Tables["tblClientMaster"].Rows[0]["cPin"].ToString().Substring(n - 5, 1);
+                    p = ds.Tables["tblClientMaster"].Rows[0]["cPin"].ToString() == "" ? "" : ds.Tables["tblClientMaster"].Rows[0]["cPin"].ToString().Substring(n - 5, 1);
                     kd.TableText(101, 1, n, p);
 
                 }
@@ -279,12 +279,13 @@ namespace ValraNex
                 kd.SetFieldText(118, Convert.ToString(clsCommon.NilReturn(ds.Tables["tblSaleoutput"].Rows[0]["nLessSalesRet"].ToString())));
                 kd.SetFieldText(119, Convert.ToString(clsCommon.NilReturn(ds.Tables["tblSaleoutput"].Rows[0]["nLessAllowableRet"].ToString())));
 
-                // These amounts go through Convert.ToInt32, so a blank or decimal value in these
-                // columns throws. The deduction salescategory is subtracted from total turnover.
+                // These amounts go through Convert.ToDouble, so a blank value in these columns
+                // throws and a decimal one is kept. The deduction salescategory is subtracted from
+                // total turnover.
                 // For example, 100000 - (20000 + 5000) gives 75000 for field 121.
-                salescategory = Convert.ToInt32(ds.Tables["tblSaleoutput"].Rows[0]["nLessSalesRet"].ToString()) + Convert.ToInt32(ds.Tables["tblSaleoutput"].Rows[0]["nLessAllowableRet"].ToString());
+                salescategory = Convert.ToDouble(ds.Tables["tblSaleoutput"].Rows[0]["nLessSalesRet"].ToString()) + Convert.ToDouble(ds.Tables["tblSaleoutput"].Rows[0]["nLessAllowableRet"].ToString());
 
-                TotalTurnOver = Convert.ToInt32(ds.Tables["tblSaleoutput"].Rows[0]["nTotalTurnoverRet"].ToString()) - Convert.ToInt32(salescategory);
+                TotalTurnOver = Convert.ToDouble(ds.Tables["tblSaleoutput"].Rows[0]["nTotalTurnoverRet"].ToString()) - Convert.ToDouble(salescategory);
 
                 kd.SetFieldText(120, Convert.ToString(salescategory));
 
@@ -308,7 +309,7 @@ namespace ValraNex
 
 
                 double secondHandTrunOver;
-                secondHandTrunOver = Convert.ToInt32(ds.Tables["tblSaleoutput"].Rows[0]["nTotalTrunoverSHV"].ToString()) - Convert.ToInt32(ds.Tables["tblSaleoutput"].Rows[0]["nLessSalesSHV"].ToString());
+                secondHandTrunOver = Convert.ToDouble(ds.Tables["tblSaleoutput"].Rows[0]["nTotalTrunoverSHV"].ToString()) - Convert.ToDouble(ds.Tables["tblSaleoutput"].Rows[0]["nLessSalesSHV"].ToString());
                 if (secondHandTrunOver > 0)
                 {
                     kd.SetFieldText(126, Convert.ToString(clsCommon.NilReturn(secondHandTrunOver)));
@@ -323,7 +324,7 @@ namespace ValraNex
                 double GrossTrunOver;
                 // Gross turnover is the sum of net turnover, net second-hand turnover, restaurant
                 // turnover and bakery turnover. For example, 75000 + 10000 + 0 + 5000 gives 90000.
-                GrossTrunOver = (TotalTurnOver + secondHandTrunOver + Convert.ToInt32(ds.Tables["tblSaleoutput"].Rows[0]["nTotalTrunoverRest"].ToString())) + Convert.ToInt32(ds.Tables["tblSaleoutput"].Rows[0]["nTotalTrunoverBaker"].ToString());
+                GrossTrunOver = (TotalTurnOver + secondHandTrunOver + Convert.ToDouble(ds.Tables["tblSaleoutput"].Rows[0]["nTotalTrunoverRest"].ToString())) + Convert.ToDouble(ds.Tables["tblSaleoutput"].Rows[0]["nTotalTrunoverBaker"].ToString());
 
                 kd.SetFieldText(127, Convert.ToString(clsCommon.NilReturn(GrossTrunOver)));
 
@@ -432,8 +433,8 @@ namespace ValraNex
                 kd.TableText(104, n, 3, clsCommon.NilReturn(ds.Tables["tblSaleoutputDetails"].Rows[i]["nSalesAmt"].ToString()));
                 kd.TableText(104, n, 4, clsCommon.NilReturn(ds.Tables["tblSaleoutputDetails"].Rows[i]["nTax"].ToString()));
                 // Keeps a running total of output tax per rate. It feeds field 165 and VATPayable
-                // later. Convert.ToInt32 throws on a value that is not a whole number.
-                VATOutSales = VATOutSales + Convert.ToInt32(ds.Tables["tblSaleoutputDetails"].Rows[i]["nTax"].ToString());
+                // later. Convert.ToDouble keeps a value that is not a whole number.
+                VATOutSales = VATOutSales + Convert.ToDouble(ds.Tables["tblSaleoutputDetails"].Rows[i]["nTax"].ToString());
                 n++;
             }
 
@@ -524,12 +525,12 @@ namespace ValraNex
              if (ds.Tables["tblInputTaxCredit"].Rows.Count > 0)
              {
                  VATOutOldTax = VATOutMVAT + VATOutSales;
-                 VATExcessCrFwd = Convert.ToInt32(ds.Tables["tblInputTaxCredit"].Rows[0]["nAmtSalesTax"].ToString());
-                 VATAdjMVAT = Convert.ToInt32(ds.Tables["tblInputTaxCredit"].Rows[0]["nAdjMVAT"].ToString());
-                 VATExcess = Convert.ToInt32(ds.Tables["tblInputTaxCredit"].Rows[0]["nETPayable"].ToString());
-                 VATExcessCr = Convert.ToInt32(ds.Tables["tblInputTaxCredit"].Rows[0]["nInterestPayable"].ToString());
+                 VATExcessCrFwd = Math.Truncate(Convert.ToDouble(ds.Tables["tblInputTaxCredit"].Rows[0]["nAmtSalesTax"].ToString()));
+                 VATAdjMVAT = Math.Truncate(Convert.ToDouble(ds.Tables["tblInputTaxCredit"].Rows[0]["nAdjMVAT"].ToString()));
+                 VATExcess = Math.Truncate(Convert.ToDouble(ds.Tables["tblInputTaxCredit"].Rows[0]["nETPayable"].ToString()));
+                 VATExcessCr = Math.Truncate(Convert.ToDouble(ds.Tables["tblInputTaxCredit"].Rows[0]["nInterestPayable"].ToString()));
                  VATOutOldTax = VATOutSales + VATExcessCrFwd + VATAdjMVAT + VATExcess + VATExcessCr;
-                 kd.SetFieldText(172, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(Convert.ToInt32(ds.Tables["tblInputTaxCredit"].Rows[0]["nExcessCrFwd"].ToString())))));
+                 kd.SetFieldText(172, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(Math.Truncate(Convert.ToDouble(ds.Tables["tblInputTaxCredit"].Rows[0]["nExcessCrFwd"].ToString()))))));
                  if (TotalTurnOver - (VATTaxPay + AmtDep) > 0)
                  {
                      CreditMortenance = Convert.ToDouble(TotalTurnOver) - Convert.ToDouble(VATTaxPay + AmtDep);

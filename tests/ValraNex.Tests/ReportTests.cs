@@ -138,6 +138,19 @@ namespace ValraNex.Tests
             Assert.Equal(new[] { "R1", "10.25" }, new[] { kd.TableText(124, 2, 1), kd.TableText(124, 3, 2) });
         }
 
+        /// <summary>Form 232 of a client without a PIN takes retail turnover and tax with paise, and the credit carried forward in rupees.</summary>
+        [Fact]
+        public void Return232TakesPaiseWithoutAPin()
+        {
+            con.Execute("update tblClientMaster set cPIN = '' where nCodeNo = 1");
+            object[] key = { "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 4, "nReturnID", 0 };
+            TestData.Insert(con, "tblSaleoutput", key.Concat(new object[] { "nTotalTurnoverRet", 10000.5, "nLessSalesRet", 0.25 }).ToArray());
+            TestData.Insert(con, "tblSaleoutputDetails", key.Concat(new object[] { "nID", 1, "nRates", 12.5, "nSalesAmt", 10000.25, "nTax", 1250.03 }).ToArray());
+            TestData.Insert(con, "tblInputTaxCredit", key.Concat(new object[] { "nID", 1, "nExcessCrFwd", 100.5 }).ToArray());
+            KDKWord.KDKWord kd = Shown(() => new ClsRpt232().Report232());
+            Assert.Equal(new[] { "10000.25", "1250.03", "100" }, new[] { kd.GetFieldText(121), kd.GetFieldText(165), kd.GetFieldText(172) });
+        }
+
         /// <summary>Form 101: each bank account after the first has a table of its own, and two equal threshold dates print that date.</summary>
         [Fact]
         public void Form101PrintsEachExtraAccountAndEqualThresholdDates()
