@@ -61,8 +61,7 @@ namespace ValraNex
                    }
                     
                 }
-                // Column 5 of the client row drives tick field 101. Field 101 is written again at
-                // line 74 with cBldNo, so the later write is what stays on the form.
+                // Column 5 of the client row drives tick field 101.
                 if (TblData.Tables["tblClientMaster"].Rows[0][5].ToString() == "0")
                     kc.SetFieldText(101, "");
                 else
@@ -88,7 +87,7 @@ namespace ValraNex
                 kc.SetFieldText(100, TblData.Tables["tblClientMaster"].Rows[0][2].ToString());
                 kc.SetFieldText(232, TblData.Tables["tblClientMaster"].Rows[0][2].ToString());//partner Name
                 kc.SetFieldText(233, TblData.Tables["tblClientMaster"].Rows[0][2].ToString());// proprietor Name
-                kc.SetFieldText(101, TblData.Tables["tblClientMaster"].Rows[0]["cBldNo"].ToString());
+                kc.SetFieldText(103, TblData.Tables["tblClientMaster"].Rows[0]["cBldNo"].ToString());
                 kc.SetFieldText(102, TblData.Tables["tblClientMaster"].Rows[0]["cBldName"].ToString());
                 kc.SetFieldText(104, TblData.Tables["tblClientMaster"].Rows[0]["cStreet"].ToString());
                 kc.SetFieldText(105, TblData.Tables["tblClientMaster"].Rows[0]["cArea"].ToString());

@@ -97,7 +97,7 @@ namespace ValraNex
                 Rpt233.SetFieldText(232, MyDS.Tables["tblClientMaster"].Rows[0][2].ToString());
                 Rpt233.SetFieldText(233, MyDS.Tables["tblClientMaster"].Rows[0][2].ToString());
 
-                Rpt233.SetFieldText(101, MyDS.Tables["tblClientMaster"].Rows[0]["cBldNo"].ToString());
+                Rpt233.SetFieldText(103, MyDS.Tables["tblClientMaster"].Rows[0]["cBldNo"].ToString());
                 Rpt233.SetFieldText(102, MyDS.Tables["tblClientMaster"].Rows[0]["cBldName"].ToString());
                 Rpt233.SetFieldText(104, MyDS.Tables["tblClientMaster"].Rows[0]["cStreet"].ToString());
                 Rpt233.SetFieldText(105, MyDS.Tables["tblClientMaster"].Rows[0]["cArea"].ToString());

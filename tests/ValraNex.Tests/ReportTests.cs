@@ -151,6 +151,17 @@ namespace ValraNex.Tests
             Assert.Equal(new[] { "10000.25", "1250.03", "100" }, new[] { kd.GetFieldText(121), kd.GetFieldText(165), kd.GetFieldText(172) });
         }
 
+        /// <summary>Forms 233 (period and annual) keep the registration tick in field 101 and print the building number in field 103.</summary>
+        [Fact]
+        public void Return233KeepsTheTickBesideTheBuildingNumber()
+        {
+            con.Execute("update tblClientMaster set nIsCSTNo = 1, cBldNo = '12A' where nCodeNo = 1");
+            KDKWord.KDKWord kd = Shown(() => new ClsRpt233().Report233());
+            Assert.Equal(new[] { "a", "12A" }, new[] { kd.GetFieldText(101), kd.GetFieldText(103) });
+            kd = Shown(() => new ClsRpt233Annual().Report233Annual());
+            Assert.Equal(new[] { "a", "12A" }, new[] { kd.GetFieldText(101), kd.GetFieldText(103) });
+        }
+
         /// <summary>Form 101: each bank account after the first has a table of its own, and two equal threshold dates print that date.</summary>
         [Fact]
         public void Form101PrintsEachExtraAccountAndEqualThresholdDates()
