@@ -414,12 +414,10 @@ namespace ValraNex
                         ((TXTextControl.TextControlBase)kd.ctl).Selection.Start = ((TXTextControl.TextControlBase)kd.ctl).Tables.GetItem(119).Cells.GetItem(nRow - 1, 3).Start;
                         ((TXTextControl.TextControlBase)kd.ctl).Tables.GetItem(119).Rows.Add(TXTextControl.TableAddPosition.After, 1);
 
+                        dNetPur = 0; dPurTaxPayable = 0;
                         PurDS = clsDbConObj.Execute("Select nRate,nNetPur,nPurTaxPayable from tblpurunregdealer where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod=" + clsCommon.nPeriodID + "  and nReturnID =" + clsCommon.nReturnId + "  and nRate =" + dtPurchaseRegister.Rows[i]["nRate"].ToString() + " and nPurApplicable =1", "TBL");
                         if (PurDS.Rows.Count != 0)
                         {
-                            // When no unregistered-dealer row matches this rate, dRt, dNetPur and
-                            // dPurTaxPayable are not reset, so the values from the previous
-                            // matching rate are carried into this row's totals.
                             dRt = Convert.ToDouble(PurDS.Rows[0]["nRate"].ToString());
                             dNetPur = Convert.ToDouble(PurDS.Rows[0]["nNetPur"].ToString());
                             dPurTaxPayable = Convert.ToDouble(PurDS.Rows[0]["nPurTaxPayable"].ToString());

@@ -724,6 +724,7 @@ namespace ValraNex
                 for (int i = 0; i < dtPurchaseRegister.Rows.Count && i < 5; i++)
                 {
                     jj = i + 1;
+                    TaxNetPurchase01 = 0; TaxNetPurchase02 = 0;
                     if (clsCommon.nPeriodID > 18 && clsCommon.nPeriodID < 22)
                     {
                         dtRate = vDBConnection.Execute("Select nRate, IIF(ISNULL(Sum(nNetPur)),0,Sum(nNetPur)) as nNetPur, IIF(ISNULL(Sum(nPurTaxPayable)),0,Sum(nPurTaxPayable)) as nPurTaxPayable from tblpurunregdealer where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod<>" + clsCommon.nPeriodID + "  and nReturnID =" + clsCommon.nReturnId + "  and nRate =" + dtPurchaseRegister.Rows[i]["nRate"].ToString() + " and nPurApplicable =1 group by nRate", "TBL");
@@ -732,9 +733,6 @@ namespace ValraNex
                     {
                         dtRate = vDBConnection.Execute("Select nRate, nNetPur,nPurTaxPayable from tblpurunregdealer where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod=" + clsCommon.nPeriodID + "  and nReturnID =" + clsCommon.nReturnId + "  and nRate =" + dtPurchaseRegister.Rows[i]["nRate"].ToString() + " and nPurApplicable =1", "TBL");
                     }
-                    // When no unregistered row exists for this rate, TaxNetPurchase01/02 keep the
-                    // values from the previous iteration; they are reset only once, before the
-                    // loop.
                     if (dtRate.Rows.Count != 0)
                     {
 

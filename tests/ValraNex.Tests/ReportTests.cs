@@ -85,6 +85,17 @@ namespace ValraNex.Tests
             Assert.Equal(new[] { "7975", "2846", "NIL" }, new[] { kd.TableText(115, 3, 3), kd.TableText(115, 18, 3), kd.TableText(115, 19, 3) });
         }
 
+        /// <summary>The VAT computation adds a rate's unregistered-dealer purchases to that rate's line only.</summary>
+        [Fact]
+        public void VatComputationAddsUnregisteredPurchasesToTheirRateOnly()
+        {
+            SaveSalesPurchases(4, 4, 50000, 10000);
+            SaveSalesPurchases(4, 12.5, 98000, 40000);
+            TestData.Insert(con, "tblpurunregdealer", "nRecID", 1, "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 4, "nPurApplicable", 1, "nRate", 4, "nNetPur", 2000, "nPurTaxPayable", 80);
+            KDKWord.KDKWord kd = Shown(() => new ClsCompVATPeriod().PeriodicReturn());
+            Assert.Equal(new[] { "12000", "480", "40000", "5000" }, new[] { kd.TableText(119, 3, 1), kd.TableText(119, 3, 3), kd.TableText(119, 4, 1), kd.TableText(119, 4, 3) });
+        }
+
         [Fact]
         public void ReturnsOfAClientWithNoDataPrintNil()
         {
