@@ -203,12 +203,18 @@ namespace System.Data.OleDb
 			DataTable schema = null;
 			List<KeyValuePair<string, string>> alias = null;
 			var used = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
+			string[] plain = (string[])names.Clone();
 			for (int i = 0; i < names.Length; i++)
 			{
 				if (seen[names[i]] < 2) continue;
 				if (schema == null) { schema = r.GetSchemaTable(); alias = JetSql.Aliases(sql); }
 				string table = System.Convert.ToString(schema.Rows[i]["BaseTableName"]);
 				if (table == "") continue;
+				// a column selected twice from one table that is not joined to itself keeps its name
+				if (alias.Count(p => string.Equals(p.Key, table, StringComparison.OrdinalIgnoreCase)) < 2
+					&& Enumerable.Range(0, plain.Length).All(j => !string.Equals(plain[j], plain[i], StringComparison.OrdinalIgnoreCase)
+						|| string.Equals(System.Convert.ToString(schema.Rows[j]["BaseTableName"]), table, StringComparison.OrdinalIgnoreCase)))
+					continue;
 				// the n-th column of this name from this table belongs to the table's n-th alias
 				string key = table + "." + names[i];
 				int n = used.ContainsKey(key) ? used[key] : 0;

@@ -65,7 +65,7 @@ namespace ValraNex.Tests
         [InlineData("233", "J81", 100000.0, "B167", "VAT1001")]
         public void PeriodicVatReturnHoldsSalesAndChallans(string cForm, string cCell1, object value1, string cCell2, object value2)
         {
-            Return();
+            TestData.Insert(Return(), "tblpurunregdealer", "nRecID", 1, "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 17, "nReturnID", 0, "nPurApplicable", 1, "nRate", 4, "nNetPur", 2000, "nPurTaxPayable", 80);
             string file = Saved(cForm + ".xls", f =>
             {
                 if (cForm == "231") new ClseFile231().EFile231(f);
