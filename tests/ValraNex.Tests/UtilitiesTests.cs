@@ -119,6 +119,25 @@ namespace ValraNex.Tests
             f.Close();
         }
 
+        /// <summary>Two ticked years give a column each in every grid; a challan paid in two periods is one row.</summary>
+        [Fact]
+        public void SummaryYearWiseShowsEachTickedYearAndItsChallans()
+        {
+            clsDBConnection con = TwoReturns();
+            TestData.Insert(con, "tblVATTaxChallanDtl", "nCodeNo", 1, "nFinYear", 2012, "nPeriod", 18, "nReturnID", 0, "cNature", "VAT", "cChallanNo", "C0", "cDateofPayment", "20-10-2012", "nAmtDeposited", 300);
+            FrmSummaryReport f = Open(new FrmSummaryReport());
+            Get<CheckBox>(f, "chk201112").Checked = true;
+            Get<CheckBox>(f, "chk201213").Checked = true;
+            Assert.Empty(Run(f, "CmdDisplay_Click"));
+            Func<string, int, string> row = (g, r) => string.Join("|", Enumerable.Range(2, Get<DataGridView>(f, g).Columns.Count - 2).Select(c => Get<DataGridView>(f, g)[c, r].Value + ""));
+            Assert.Equal("|300000", row("GrdSales", 13));
+            Assert.Equal("|210000", row("GrdPurchase", 14));
+            Assert.Equal("|15050", row("GrdTax", 1));
+            DataGridView d = Get<DataGridView>(f, "GrdDetailTax");
+            Assert.Equal(new[] { "C0|20-10-2012|2300", "C1|20-10-2012|2550" }, Enumerable.Range(1, d.Rows.Count - 2).Select(r => d[4, r].Value + "|" + d[5, r].Value + "|" + d[6, r].Value));
+            f.Close();
+        }
+
         /// <summary>The period-wise print lists each period's challans with their amounts, as the screen shows them.</summary>
         [Fact]
         public void SummaryPeriodWisePrintsTheChallanAmounts()

@@ -37,8 +37,7 @@ namespace ValraNex.Forms
             GrdDetailPurch.Columns.RemoveAt(3);
             GrdDetailPurch.Columns.RemoveAt(2);
 
-            // All years are used only when every one of the seven boxes is checked. Otherwise only
-            // the first checked box in this order is used, and any others are ignored.
+            // Every checked box adds its year, in this order; all seven checked give all years.
             if (Chk200809.Checked == true && Chk200910.Checked == true && Chk201011.Checked == true && chk201112.Checked == true
                 && chk201213.Checked == true && chk201314.Checked == true && chk201415.Checked == true)
             {
@@ -53,33 +52,36 @@ namespace ValraNex.Forms
                 + chk201314.Text.Substring(0, 4).ToString() + "^"
                 + chk201415.Text.Substring(0, 4).ToString() +"";
             }
-            else if (Chk200809.Checked == true)
+            else
             {
-                Myear = Chk200809.Text.Substring(0,4);
-            }
-            else if (Chk200910.Checked == true)
-            {
-                Myear = Chk200910.Text.Substring(0, 4);
-            }
-            else if (Chk201011.Checked == true)
-            {
-                Myear = Chk201011.Text.Substring(0, 4);
-            }
-            else if (chk201112.Checked == true)
-            {
-                Myear = chk201112.Text.Substring(0, 4);
-            }
-            else if (chk201213.Checked == true)
-            {
-                Myear = chk201213.Text.Substring(0, 4);
-            }
-            else if (chk201314.Checked == true)
-            {
-                Myear = chk201314.Text.Substring(0, 4);
-            }
-            else if (chk201415.Checked == true)
-            {
-                Myear = chk201415.Text.Substring(0, 4);
+                if (Chk200809.Checked == true)
+                {
+                    Myear = Chk200809.Text.Substring(0,4);
+                }
+                if (Chk200910.Checked == true)
+                {
+                    Myear += (Myear == "" ? "" : "^") + Chk200910.Text.Substring(0, 4);
+                }
+                if (Chk201011.Checked == true)
+                {
+                    Myear += (Myear == "" ? "" : "^") + Chk201011.Text.Substring(0, 4);
+                }
+                if (chk201112.Checked == true)
+                {
+                    Myear += (Myear == "" ? "" : "^") + chk201112.Text.Substring(0, 4);
+                }
+                if (chk201213.Checked == true)
+                {
+                    Myear += (Myear == "" ? "" : "^") + chk201213.Text.Substring(0, 4);
+                }
+                if (chk201314.Checked == true)
+                {
+                    Myear += (Myear == "" ? "" : "^") + chk201314.Text.Substring(0, 4);
+                }
+                if (chk201415.Checked == true)
+                {
+                    Myear += (Myear == "" ? "" : "^") + chk201415.Text.Substring(0, 4);
+                }
             }
 
             // If no box is checked, Myear stays empty and the split yields no years, so no

@@ -41,27 +41,29 @@ namespace ValraNex.Forms
 
             double vTotSaleTax = 0;
 
-            // When all seven years are checked, their start years are joined with '^' and each one
-            // becomes a column. Otherwise only the first checked year is used. Each checkbox text
-            // must start with a four-digit year, because Substring(0, 4) and the Convert.ToInt32
-            // call below rely on it. At least one box must be checked, since an empty vFinYear
-            // cannot be converted to an int.
+            // Every checked year's start year is joined with '^' and each one becomes a column.
+            // Each checkbox text must start with a four-digit year, because Substring(0, 4) and the
+            // Convert.ToInt32 call below rely on it. At least one box must be checked, since an
+            // empty vFinYear cannot be converted to an int.
             if (Chk200809.Checked == true && Chk200910.Checked == true && Chk201011.Checked == true && chk201112.Checked == true && chk201213.Checked == true && chk201314.Checked == true && chk201415.Checked == true)
                 vFinYear = Chk200809.Text.Substring(0, 4).ToString() + "^" + Chk200910.Text.Substring(0, 4).ToString() + "^" + Chk201011.Text.Substring(0, 4).ToString() + "^" + chk201112.Text.Substring(0, 4).ToString() + "^" + chk201213.Text.Substring(0, 4).ToString() + "^" + chk201314.Text.Substring(0, 4).ToString() + "^" + chk201415.Text.Substring(0, 4).ToString();
-            else if (Chk200809.Checked == true)
-                vFinYear = Chk200809.Text.Substring(0, 4);
-            else if (Chk200910.Checked == true)
-                vFinYear = Chk200910.Text.Substring(0, 4);
-            else if (Chk201011.Checked == true)
-                vFinYear = Chk201011.Text.Substring(0, 4);
-            else if (chk201112.Checked == true)
-                vFinYear = chk201112.Text.Substring(0, 4);
-            else if (chk201213.Checked == true)
-                vFinYear = chk201213.Text.Substring(0, 4);
-            else if (chk201314.Checked == true)
-                vFinYear = chk201314.Text.Substring(0, 4);
-            else if (chk201415.Checked == true)
-                vFinYear = chk201415.Text.Substring(0, 4);
+            else
+            {
+                if (Chk200809.Checked == true)
+                    vFinYear = Chk200809.Text.Substring(0, 4);
+                if (Chk200910.Checked == true)
+                    vFinYear += (vFinYear == "" ? "" : "^") + Chk200910.Text.Substring(0, 4);
+                if (Chk201011.Checked == true)
+                    vFinYear += (vFinYear == "" ? "" : "^") + Chk201011.Text.Substring(0, 4);
+                if (chk201112.Checked == true)
+                    vFinYear += (vFinYear == "" ? "" : "^") + chk201112.Text.Substring(0, 4);
+                if (chk201213.Checked == true)
+                    vFinYear += (vFinYear == "" ? "" : "^") + chk201213.Text.Substring(0, 4);
+                if (chk201314.Checked == true)
+                    vFinYear += (vFinYear == "" ? "" : "^") + chk201314.Text.Substring(0, 4);
+                if (chk201415.Checked == true)
+                    vFinYear += (vFinYear == "" ? "" : "^") + chk201415.Text.Substring(0, 4);
+            }
             
             // A single year with no '^' splits into a one-element array, so the loop below runs
             // once.
@@ -323,21 +325,23 @@ namespace ValraNex.Forms
                             for (int k = 0; k < DtbChallanHistory.Rows.Count; k++)
                             {
                                 flagChallanHistory = false;
+                                int nMatchRow = 0;
                                 // The search starts at row 1 because row 0 holds the header
-                                // labels. A match needs both the challan number (column 1) and the
-                                // payment date (column 2) to be equal.
+                                // labels. A match needs both the challan number and the payment
+                                // date in this year's columns to be equal.
                                 for (int iRow = 1; iRow < GrdDetailTax.Rows.Count; iRow++)
                                 {
-                                    if (Convert.ToString(DtbChallanHistory.Rows[k]["cChallanNo"]) == Convert.ToString(GrdDetailTax[1, iRow].Value) && Convert.ToString(DtbChallanHistory.Rows[k]["cDateofPayment"]) == Convert.ToString(GrdDetailTax[2, iRow].Value))
+                                    if (Convert.ToString(DtbChallanHistory.Rows[k]["cChallanNo"]) == Convert.ToString(GrdDetailTax[GrdDetailTax.Columns.Count - 3, iRow].Value) && Convert.ToString(DtbChallanHistory.Rows[k]["cDateofPayment"]) == Convert.ToString(GrdDetailTax[GrdDetailTax.Columns.Count - 2, iRow].Value))
                                     {
                                         flagChallanHistory = true;
+                                        nMatchRow = iRow;
                                     }
                                 }
 
                                 if (flagChallanHistory == true)
                                 {
-                                    GrdDetailTax[GrdDetail.Columns.Count - 2, k + 1].Value = Convert.ToString(DtbChallanHistory.Rows[k]["cDateofPayment"]);
-                                    GrdDetailTax[GrdDetail.Columns.Count - 1, k + 1].Value = Program.val(Convert.ToString(GrdDetailTax[GrdDetailTax.Columns.Count - 1, k].Value)) + Program.val(Convert.ToString(DtbChallanHistory.Rows[k]["nChallanAmount"]));
+                                    GrdDetailTax[GrdDetailTax.Columns.Count - 2, nMatchRow].Value = Convert.ToString(DtbChallanHistory.Rows[k]["cDateofPayment"]);
+                                    GrdDetailTax[GrdDetailTax.Columns.Count - 1, nMatchRow].Value = Program.val(Convert.ToString(GrdDetailTax[GrdDetailTax.Columns.Count - 1, nMatchRow].Value)) + Program.val(Convert.ToString(DtbChallanHistory.Rows[k]["nChallanAmount"]));
                                 }
                                 else
                                 {
@@ -350,9 +354,9 @@ namespace ValraNex.Forms
                                         // gets a running serial number.
                                         GrdDetailTax.Rows.Add(1);
                                         GrdDetailTax[0, GrdDetailTax.Rows.Count - 2].Value = (GrdDetailTax.Rows.Count - 2);
-                                        // The challan number is stored through Program.val, so it
-                                        // is written as a number rather than as the raw text.
-                                        GrdDetailTax[GrdDetailTax.Columns.Count - 3, GrdDetailTax.Rows.Count - 2].Value = Program.val(Convert.ToString(DtbChallanHistory.Rows[k]["cChallanNo"]));
+                                        // The challan number is stored as the raw text, as the
+                                        // match above compares it.
+                                        GrdDetailTax[GrdDetailTax.Columns.Count - 3, GrdDetailTax.Rows.Count - 2].Value = Convert.ToString(DtbChallanHistory.Rows[k]["cChallanNo"]);
                                         GrdDetailTax[GrdDetailTax.Columns.Count - 2, GrdDetailTax.Rows.Count - 2].Value = Convert.ToString(DtbChallanHistory.Rows[k]["cDateofPayment"]);
                                         GrdDetailTax[GrdDetailTax.Columns.Count - 1, GrdDetailTax.Rows.Count - 2].Value = Program.val(Convert.ToString(DtbChallanHistory.Rows[k]["nChallanAmount"]));
                                     }

@@ -122,8 +122,7 @@ namespace ValraNex.Forms
         }
 
         /// <summary>
-        /// Start years of the ticked year boxes: all seven when every box is ticked, otherwise the
-        /// first ticked one (the rule of the other summaries).
+        /// Start years of the ticked year boxes, in the order of the boxes.
         /// </summary>
         private int[] SummaryYears()
         {
@@ -136,7 +135,7 @@ namespace ValraNex.Forms
                     vYears.Add(Convert.ToInt32(vBox.Text.Substring(0, 4)));
                 }
             }
-            return vYears.Count == vBoxes.Length || vYears.Count == 0 ? vYears.ToArray() : new int[] { vYears[0] };
+            return vYears.ToArray();
         }
 
         /// <summary>
