@@ -200,10 +200,10 @@ namespace ValraNex
                         }
                         // As in sales, the turnover row is cleared on every path that reaches
                         // here, including append.
+                        ExportAmt = (strResult == "No") ? Program.val(od.setDataSetParam("select Sum(nTurnoverAmt) as nTurnoverAmt from tblOtherTurnover801 where nCodeNo = ? and nFinYear = ? and cTableId = ?", "Data", clsCommon.vCodeNo, clsCommon.nFyear, this.GrdType).Rows[0]["nTurnoverAmt"] + "") : 0;
                         od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + "  and cTableId = '" + this.GrdType + "'", "Data");
                        
                         int No = 0;
-                        ExportAmt = 0;
                         string TIN = "";
                         for (int i = 0; i < dtExcel1.Rows.Count; i++)
                         {
@@ -291,10 +291,10 @@ namespace ValraNex
                                     return;
                                 }
                         }
+                        ExportAmt = (strResult == "No") ? Program.val(od.setDataSetParam("select Sum(nTurnoverAmt) as nTurnoverAmt from tblOtherTurnover801 where nCodeNo = ? and nFinYear = ? and cTableId = ?", "Data", clsCommon.vCodeNo, clsCommon.nFyear, this.GrdType).Rows[0]["nTurnoverAmt"] + "") : 0;
                         od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + "  and cTableId = '" + this.GrdType + "'", "Data");
              
                         int No = 0;
-                        ExportAmt = 0;
                         string TIN = "";
                         for (int i = 0; i < dtExcel1.Rows.Count; i++)
                         {
@@ -381,10 +381,10 @@ namespace ValraNex
                         }
 
 
+                        ExportAmt = (strResult == "No") ? Program.val(od.setDataSetParam("select Sum(nTurnoverAmt) as nTurnoverAmt from tblOtherTurnover801 where nCodeNo = ? and nFinYear = ? and cTableId = ?", "Data", clsCommon.vCodeNo, clsCommon.nFyear, this.GrdType).Rows[0]["nTurnoverAmt"] + "") : 0;
                         od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableId = '" + this.GrdType + "'", "Data");
                        
                         int No = 0;
-                        ExportAmt = 0;
                         string TIN = "";
                         for (int i = 0; i < dtExcel1.Rows.Count; i++)
                         {
@@ -549,11 +549,11 @@ namespace ValraNex
                         }        
                         // As in the other parts, the turnover row is cleared even when the user
                         // chose append.
+                        ExportAmt = (strResult == "No") ? Program.val(od.setDataSetParam("select Sum(nTurnoverAmt) as nTurnoverAmt from tblOtherTurnover801 where nCodeNo = ? and nFinYear = ? and cTableId = ?", "Data", clsCommon.vCodeNo, clsCommon.nFyear, this.GrdType).Rows[0]["nTurnoverAmt"] + "") : 0;
                         od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableId = '" + this.GrdType + "'", "Data");
                 
 
                         int No = 0;
-                        ExportAmt = 0;
                         string TIN = "";
                         for (int i = 0; i < dtExcel1.Rows.Count; i++)
                         {

@@ -116,9 +116,9 @@ namespace ValraNex
 						}
 					}
 
+					SumGross = (PersonalCode == "No") ? Program.val(od.setDataSetParam("select Sum(nTurnoverAmt) as nTurnoverAmt from tblOtherTurnover801 where nCodeNo = ? and nFinYear = ? and nPeriod = ? and nReturnID = ? and cTableId = ?", "Data", clsCommon.vCodeNo, clsCommon.nFyear, clsCommon.nPeriodID, clsCommon.nReturnId, GrdType).Rows[0]["nTurnoverAmt"] + "") : 0;
 					od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and cTableId = '" + GrdType + "'", "Data");
 					int iCnt = 0;
-					SumGross =0;
 					string ssqlCHK = "";
 					for (int i = 0; i <= dt.Rows.Count - 1; i++) {
 						if (Convert.ToString(dt.Rows[i]["Financial year"].ToString()) != "") {
@@ -180,9 +180,9 @@ namespace ValraNex
 						}
 					}
 
+					SumGross = (PersonalCode == "No") ? Program.val(od.setDataSetParam("select Sum(nTurnoverAmt) as nTurnoverAmt from tblOtherTurnover801 where nCodeNo = ? and nFinYear = ? and nPeriod = ? and nReturnID = ? and cTableId = ?", "Data", clsCommon.vCodeNo, clsCommon.nFyear, clsCommon.nPeriodID, clsCommon.nReturnId, GrdType).Rows[0]["nTurnoverAmt"] + "") : 0;
 					od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and cTableId = '" + GrdType + "'", "Data");
 					int iCnt = 0;
-					SumGross = 0;
 					string ssqlCHK = "";
 					for (int i = 0; i <= dt.Rows.Count - 1; i++) {
 						if (Convert.ToString(dt.Rows[i]["Financial year"].ToString()) != "") {
@@ -246,9 +246,9 @@ namespace ValraNex
 						}
 					}
 
+					SumGross = (PersonalCode == "No") ? Program.val(od.setDataSetParam("select Sum(nTurnoverAmt) as nTurnoverAmt from tblOtherTurnover801 where nCodeNo = ? and nFinYear = ? and nPeriod = ? and nReturnID = ? and cTableId = ?", "Data", clsCommon.vCodeNo, clsCommon.nFyear, clsCommon.nPeriodID, clsCommon.nReturnId, GrdType).Rows[0]["nTurnoverAmt"] + "") : 0;
 					od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and cTableId = '" + GrdType + "'", "Data");
 					int iCnt = 0;
-					SumGross = 0;
 					string ssqlCHK = "";
 					for (int i = 0; i <= dt.Rows.Count - 1; i++) {
 						if (Convert.ToString(dt.Rows[i]["Financial year"].ToString()) != "") {
@@ -362,9 +362,9 @@ namespace ValraNex
 						}
 					}
 
+					SumGross = (PersonalCode == "No") ? Program.val(od.setDataSetParam("select Sum(nTurnoverAmt) as nTurnoverAmt from tblOtherTurnover801 where nCodeNo = ? and nFinYear = ? and nPeriod = ? and nReturnID = ? and cTableId = ?", "Data", clsCommon.vCodeNo, clsCommon.nFyear, clsCommon.nPeriodID, clsCommon.nReturnId, GrdType).Rows[0]["nTurnoverAmt"] + "") : 0;
 					od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and cTableId = '" + GrdType + "'", "Data");
 					int iCnt = 0;
-					SumGross = 0;
 					string ssqlCHK = "";
 					for (int i = 0; i <= dt.Rows.Count - 1; i++) {
 						ssqlCHK = "";

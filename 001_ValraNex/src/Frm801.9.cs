@@ -100,15 +100,15 @@ namespace ValraNex
 
                         // This clear runs on both 'Yes' and 'No'. On append ('No') the existing
                         // tblForm801 rows stay, but the other-turnover row for this code, year and
-                        // table is still removed. The total written below then covers only this
-                        // file's rows.
+                        // table is still removed. The total written below then holds the old total
+                        // plus this file's rows on append, and this file's rows alone otherwise.
                         od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + "  and cTableId = '" + GrdType + "'", "Data");
 
 
 
                         nCount = 0;
                         strTin = "";
-                        dblTotalOtherTurnOver = 0;
+                        dblTotalOtherTurnOver = (strresponse == "No") ? Program.val(DtCheckPurchase.Rows[0]["nTurnoverAmt"] + "") : 0;
                         for (int i = 0; i < datatable.Rows.Count; i++)
                         {
                             if (Convert.ToString(datatable.Rows[i]["Financial year"].ToString()) != "")
@@ -216,10 +216,10 @@ namespace ValraNex
                         }
                         // As in the Sales branch, the other-turnover rows for this key are cleared
                         // whether the user chose overwrite or append.
+                        dblTotalOtherTurnOver = (strresponse == "No") ? Program.val(od.setDataSetParam("select Sum(nTurnoverAmt) as nTurnoverAmt from tblOtherTurnover801 where nCodeNo = ? and nFinYear = ? and cTableId = ?", "Data", clsCommon.vCodeNo, clsCommon.nFyear, GrdType).Rows[0]["nTurnoverAmt"] + "") : 0;
                         od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + "  and cTableId = '" + GrdType + "'", "Data");
 
                         nCount = 0;
-                        dblTotalOtherTurnOver = 0;
                         strTin = "";
                         for (int i = 0; i < datatable.Rows.Count; i++)
                         {

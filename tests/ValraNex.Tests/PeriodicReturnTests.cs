@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
 using ValraNex.Forms;
 using Xunit;
 
@@ -375,6 +378,39 @@ namespace ValraNex.Tests
             TestData.Answering(f.Show);
             TestData.Answering(() => f.GetType().GetMethod("GrdForm801_CellClick", Any).Invoke(f, new object[] { f, new DataGridViewCellEventArgs(7, 0) }), DialogResult.Yes);
             Assert.Equal("0", con.ExecuteResult("select count(*) from tblForm801"));
+        }
+
+        /// <summary>A Form 801 / Annexure J sheet imported twice on one screen, the second time appended
+        /// ('No'), keeps both imports' rows and adds up their other turnover.</summary>
+        [Theory]
+        [InlineData("Form801", "TreeNodePart1", "Sales", "TIN of customer")]
+        [InlineData("Form801", "TreeNodePart2", "Purchases", "TIN of Supplier")]
+        [InlineData("AnnXJ12NonAudit", "TreeNodePart1AnnXJ12NonAudit", "Sales", "TIN of customer")]
+        [InlineData("AnnexJSch1", "TreeNodePart1AnnexJSch1", "Sales", "TIN of customer")]
+        public void Form801ImportAppendAddsToTheTurnover(string cType, string cGrd, string cSheet, string cTin)
+        {
+            clsDBConnection con = Return(0);
+            HSSFWorkbook wb = new HSSFWorkbook();
+            ISheet sh = wb.CreateSheet(cSheet);
+            object[] head = { "Financial year", cTin, "Net taxable amount", "Output VAT amount", "Grand Total", "OtherLocal Taxable Sales" };
+            object[] row = { "2008-2009", "27111111111", 1000, 125, 1125, 300 };
+            for (int c = 0; c < head.Length; c++)
+            {
+                (sh.GetRow(0) ?? sh.CreateRow(0)).CreateCell(c).SetCellValue((string)head[c]);
+                ICell cell = (sh.GetRow(1) ?? sh.CreateRow(1)).CreateCell(c);
+                if (row[c] is string) cell.SetCellValue((string)row[c]); else cell.SetCellValue(Convert.ToDouble(row[c]));
+            }
+            string path = Path.Combine(Path.GetTempPath(), "vnx-801-" + Guid.NewGuid().ToString("N") + ".xls");
+            using (FileStream fs = File.Create(path)) wb.Write(fs);
+
+            Frm801.vTypeGrd = cType;
+            Frm801 f = new Frm801();
+            TestData.Answering(f.Show);
+            f.GrdType = cGrd;
+            for (int n = 0; n < 2; n++)
+                TestData.Answering(() => Call(f, "CmdImpEx_Click"), DialogResult.No, TestData.Choosing(Get<FileDialog>(f, "openFileDialog1"), path));
+            Assert.Equal("2", con.ExecuteResult("select count(*) from tblForm801"));
+            Assert.Equal("600", con.ExecuteResult("select sum(nTurnoverAmt) from tblOtherTurnover801"));
         }
 
         [Fact]
