@@ -313,7 +313,7 @@ namespace ValraNex
                         od.Execute("insert into tblForm801(nCodeNo,nFinYear,nPeriod,nReturnID,cTaxIvoiceNo,cTaxInvoiceDate,cTINCustSupp,cTableId,nTaxAmount,nOutputAmount,nGrandAmount)values('" + clsCommon.vCodeNo +
                             "','" + clsCommon.nFyear +
                             "','0' ,'0','" +
-                            (val((GrdForm801.Rows[i].Cells[1].Value)+"")) +
+                            SqlText(GrdForm801.Rows[i].Cells[1].Value) +
                             "','" + SqlText(GrdForm801.Rows[i].Cells[2].Value) +
                             "','" + SqlText(GrdForm801.Rows[i].Cells[3].Value) +
                             "','" + GrdType +
@@ -348,7 +348,7 @@ namespace ValraNex
                         od.Execute("insert into tblForm801(nCodeNo,nFinYear,nPeriod,nReturnID,cTaxIvoiceNo,cTaxInvoiceDate,cTINCustSupp,cTableId,nTaxAmount,nOutputAmount,nGrandAmount)values('" + clsCommon.vCodeNo +
                             "','" + clsCommon.nFyear +
                             "','0','0','" +
-                            (val((GrdForm801.Rows[i].Cells[1].Value)+"")) +
+                            SqlText(GrdForm801.Rows[i].Cells[1].Value) +
                             "','" + SqlText(GrdForm801.Rows[i].Cells[2].Value) +
                             "','" + SqlText(GrdForm801.Rows[i].Cells[3].Value) +
                             "','" + GrdType +
