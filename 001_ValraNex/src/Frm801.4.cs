@@ -429,9 +429,8 @@ namespace ValraNex
 
         /// <summary>
         /// Reads only the leading run of digits, '-' and '.', and stops at the first other
-        /// character. "12.5 kg" gives 12.5, "abc" gives 0 and an empty string gives 0. Only the
-        /// whole-string conversion below is inside the try, so a prefix such as "1-2" that reaches
-        /// it and fails to parse gives 0.
+        /// character. "12.5 kg" gives 12.5, "abc" gives 0 and an empty string gives 0. A prefix such
+        /// as "1-2" that fails to parse gives 0.
         /// </summary>
         public double val(string vstr)
         {
@@ -449,7 +448,7 @@ namespace ValraNex
                         if (vstr1 == "")
                             return 0;
                         else
-                            return Convert.ToDouble(vstr1);
+                            break;
                     }
                     vstr1 = vstr1 + vstr.Substring(i, 1);
                 }

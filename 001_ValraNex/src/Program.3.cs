@@ -226,7 +226,7 @@ namespace ValraNex
                         {
                             return (0);
                         }
-                        return (Convert.ToDouble(cnt));
+                        break;
                     }
                     else
                     {
