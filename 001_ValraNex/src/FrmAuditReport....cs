@@ -791,10 +791,7 @@ namespace ValraNex
                 groupBoxPTP.Top = datagridview1.Top + datagridview1.Height;
                 groupBoxPTP.Width = 666;
                 groupBoxFullSet.Left = datagridview1.Left;
-                // The top is worked out from heights alone, so the stack lines up only while the
-                // grid's Top stays near zero. Example: a grid height of 400 with a 60-pixel panel
-                // gives 60 + 400 + 10 = 470.
-                groupBoxFullSet.Top = groupBoxPTP.Height + datagridview1.Height + 10;
+                groupBoxFullSet.Top = groupBoxPTP.Top + groupBoxPTP.Height;
                 groupBoxFullSet.Width = 666;
                 CmdGroup.Left = groupBoxFullSet.Left;
                 CmdGroup.Top = groupBoxFullSet.Top + groupBoxFullSet.Height;

@@ -431,6 +431,17 @@ namespace ValraNex.Tests
             Assert.Equal("4:5000:200 5:7000:350", string.Join(" ", con.setDataSet("select cRate, cAmt1, cAmt2 from tblTableRateData where cTableID='AnnexFullSetSch1' and cRate<>0 order by cRate", "t").Rows.Cast<DataRow>().Select(d => d[0] + ":" + d[1] + ":" + d[2])));
         }
 
+        /// <summary>Annexure E, Full Set Off: the purchase-tax panel, the set-off panel and the buttons stack without overlapping.</summary>
+        [Fact]
+        public void FullSetOffPanelsStackClearOfEachOther()
+        {
+            Return();
+            FrmAuditReport f = Schedule(1, "AnnexFullSetSch1");
+            Control[] stack = { Ctl<GroupBox>(f, "groupBoxPTP"), Ctl<GroupBox>(f, "groupBoxFullSet"), Ctl<GroupBox>(f, "CmdGroup") };
+            for (int i = 1; i < stack.Length; i++)
+                Assert.True(stack[i].Top >= stack[i - 1].Bottom, stack[i].Name);
+        }
+
         /// <summary>An amount cell given a letter shows the code's message and drops the key; digits go in.</summary>
         [Theory]
         [InlineData(1, "NetTurnoverofSalesLiableSchedule1", 4, 3, 'a', true)]
