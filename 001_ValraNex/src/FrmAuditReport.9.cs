@@ -419,12 +419,12 @@ namespace ValraNex
                 {
                     od.Execute("insert into tblTableTaxData(nCodeNo,nFinYear,cTableID,cPeriodFrom,cPeriodTo,cAmt1,cAmt2,cAmt3,cAmt4,cPayDate,cQuantum,nContid)" +
                         "values('" + (clsCommon.vCodeNo) + "','" + clsCommon.nFyear + "','" + GrdType + "','','','" +
-                        (Convert.ToDouble("0" + datagridview1.Rows[i].Cells[3].Value)) + "','" +
-                        (Convert.ToDouble("0" + datagridview1.Rows[i].Cells[4].Value)) + "','" +
-                        (Convert.ToDouble("0" + datagridview1.Rows[i].Cells[5].Value)) + "','" +
-                        (Convert.ToDouble("0" + datagridview1.Rows[i].Cells[6].Value)) + "','" +
+                        Program.val(Convert.ToString(datagridview1.Rows[i].Cells[3].Value)) + "','" +
+                        Program.val(Convert.ToString(datagridview1.Rows[i].Cells[4].Value)) + "','" +
+                        Program.val(Convert.ToString(datagridview1.Rows[i].Cells[5].Value)) + "','" +
+                        Program.val(Convert.ToString(datagridview1.Rows[i].Cells[6].Value)) + "','" +
                         SqlText(datagridview1.Rows[i].Cells[7].Value) + "','" +
-                        (Convert.ToDouble("0" + datagridview1.Rows[i].Cells[8].Value)) + "','" +
+                        Program.val(Convert.ToString(datagridview1.Rows[i].Cells[8].Value)) + "','" +
                         SqlText(datagridview1.Rows[i].Cells[1].Value) + "')");
                 }
             }

@@ -78,6 +78,32 @@ namespace ValraNex.Tests
 
         static double Cell(DataGridView g, int nCol, int nRow) { return Program.val(Convert.ToString(g[nCol, nRow].Value)); }
 
+        /// <summary>Writes an .xls with the given sheets (name, rows, name, rows, ...); gives its path.</summary>
+        static string Xls(params object[] sheets)
+        {
+            NPOI.HSSF.UserModel.HSSFWorkbook wb = new NPOI.HSSF.UserModel.HSSFWorkbook();
+            for (int s = 0; s < sheets.Length; s += 2)
+            {
+                NPOI.SS.UserModel.ISheet sh = wb.CreateSheet((string)sheets[s]);
+                object[][] rows = (object[][])sheets[s + 1];
+                for (int r = 0; r < rows.Length; r++)
+                {
+                    NPOI.SS.UserModel.IRow row = sh.CreateRow(r);
+                    for (int c = 0; c < rows[r].Length; c++)
+                        if (rows[r][c] is string) row.CreateCell(c).SetCellValue((string)rows[r][c]); else row.CreateCell(c).SetCellValue((double)rows[r][c]);
+                }
+            }
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "vnx-audit-" + Guid.NewGuid().ToString("N") + ".xls");
+            using (System.IO.FileStream fs = System.IO.File.Create(path)) wb.Write(fs);
+            return path;
+        }
+
+        /// <summary>Runs an import handler of the schedule screen, choosing 'path' in its file dialog and answering Yes.</summary>
+        static List<string> Import(FrmAuditReport f, string cHandler, string path)
+        {
+            return TestData.Answering(() => f.GetType().GetMethod(cHandler, Any).Invoke(f, new object[] { f, EventArgs.Empty }), DialogResult.Yes, TestData.Choosing(Ctl<FileDialog>(f, "OFD"), path));
+        }
+
         // ---------------------------------------------------------------- Part I and Part II
 
         /// <summary>Table 2 (MVAT) and Table 3 (CST) "as per return" add up the latest return of each period.</summary>
@@ -516,6 +542,21 @@ namespace ValraNex.Tests
             Run(f, "Cmdselect_Click");
             Assert.True(f.Visible);
             f.Close();
+        }
+
+        /// <summary>Annexure D import from Excel: an amount cell holding text counts as 0, a negative one is kept, and Save keeps both rows.</summary>
+        [Fact]
+        public void TdsImportTakesTextAndNegativeAmounts()
+        {
+            clsDBConnection con = Return();
+            string path = Xls("TDS detail", new[] {
+                new object[] { "Contractor Code*", "Name Of Contractor*", "TIN", "Turnover on which TDS made *", "Amount of tax deducted *", "Amount paid *", "Amount of Tax to be deducted", "Date of Payment", "Interest Amount" },
+                new object[] { "C1", "Gupta Traders", "27111111111", 100000.0, 2000.0, 100000.0, 2000.0, "", "Nil" },
+                new object[] { "C2", "Shah Builders", "27222222222", -10000.0, -200.0, 0.0, 0.0, "", "" } });
+            FrmAuditReport f = Schedule(1, "TBTDSSch1");
+            Assert.Contains("Import Successfully", Import(f, "CmdImportTDS_Click", path));
+            Run(f, "button1_Click");
+            Assert.Equal("100000:2000:0 -10000:-200:0", string.Join(" ", con.setDataSet("select cAmt1, cAmt2, cQuantum from tblTableTaxData where cTableID='TBTDSSch1' order by cAmt1 desc", "t").Rows.Cast<DataRow>().Select(d => d[0] + ":" + d[1] + ":" + d[2])));
         }
 
         [Fact]
