@@ -402,6 +402,8 @@ namespace ValraNex.Tests
         [InlineData(4, "NetTurnoverofSalesLiableSchedule4", "1=100000 2=20000 4=3000 8=5000", "3=80000 18=72000")]
         [InlineData(5, "NetTurnoverofSalesLiableSchedule5", "1=100000 2=20000 4=3000 8=5000", "3=80000 17=72000")]
         [InlineData(6, "NetTurnoverofSalesLiableSchedule6", "1=100000 2=20000 11=5000", "10=80000 15=75000")]
+        [InlineData(5, "NetTurnoverofSalesLiableSchedule5", "1=100000 2=20000", "3=80000 17=80000")]
+        [InlineData(5, "PurchaseEligible", "1=100000 2=20000", "3=80000 15=80000")]
         public void ScheduleTotalsSaveAndReload(int nSch, string cNode, string cInputs, string cTotals)
         {
             Return();
@@ -416,6 +418,29 @@ namespace ValraNex.Tests
             f.Close();
             g = Grid(Schedule(nSch, cNode));
             Assert.Equal(amounts(cInputs).Concat(amounts(cTotals)), rows(cInputs).Concat(rows(cTotals)).Select(r => Cell(g, 3, r)));
+        }
+
+        /// <summary>Schedule IV, tax payable or refundable: row c is a - b and row d is b - a, neither below 0.</summary>
+        [Fact]
+        public void ScheduleFourPayableAndRefundableRows()
+        {
+            Return();
+            DataGridView g = Grid(Schedule(4, "CompTaxPayableSchedule4"));
+            g[3, 4].Value = "50000";            // credit available (b)
+            g[3, 13].Value = "80000";           // tax payable (a)
+            Assert.Equal(new double[] { 50000, 80000, 30000, 0 }, new[] { 23, 22, 24, 25 }.Select(r => Cell(g, 3, r)));
+        }
+
+        /// <summary>Schedule V, like the other schedules, keeps a grid's edits when another node is clicked.</summary>
+        [Fact]
+        public void ScheduleFiveSavesOnNodeClick()
+        {
+            Return();
+            FrmAuditReport f = Schedule(5, "NetTurnoverofSalesLiableSchedule5");
+            Grid(f)[3, 4].Value = "3000";
+            Run(f, "TVSch5_Click");
+            f.Close();
+            Assert.Equal(3000, Cell(Grid(Schedule(5, "NetTurnoverofSalesLiableSchedule5")), 3, 4));
         }
 
         /// <summary>Rate-wise grids: tax = amount x rate, rounded half away from zero; a rate over 100 becomes 100.</summary>
@@ -457,6 +482,23 @@ namespace ValraNex.Tests
             Assert.Equal("4:5000:200 5:7000:350", string.Join(" ", con.setDataSet("select cRate, cAmt1, cAmt2 from tblTableRateData where cTableID='AnnexFullSetSch1' and cRate<>0 order by cRate", "t").Rows.Cast<DataRow>().Select(d => d[0] + ":" + d[1] + ":" + d[2])));
         }
 
+        /// <summary>Annexure E, reduction u/s 53 and purchases not eligible: a row whose rule is left blank is saved under the default rule.</summary>
+        [Theory]
+        [InlineData("Annex5Sch1", "cRule", "53(1)")]
+        [InlineData("Annex3Sch1", "cRules", "54 (a)")]
+        public void AnnexureRowWithoutRuleSavesUnderTheDefault(string cNode, string cColumn, string cRule)
+        {
+            clsDBConnection con = Return();
+            FrmAuditReport f = Schedule(1, cNode);
+            DataGridView g = Grid(f);
+            if (g.Rows[0].IsNewRow) g.Rows.Add();
+            g[1, 0].Value = "5.00";
+            g[2, 0].Value = "4000";
+            g[3, 0].Value = "200";
+            Run(f, "button1_Click");
+            Assert.Equal(cRule, con.ExecuteResult("select " + cColumn + " from tblTableRateData where cTableID='" + cNode + "' and cRate=5"));
+        }
+
         /// <summary>Annexure E, Full Set Off: the purchase-tax panel, the set-off panel and the buttons stack without overlapping.</summary>
         [Fact]
         public void FullSetOffPanelsStackClearOfEachOther()
@@ -486,6 +528,25 @@ namespace ValraNex.Tests
             List<string> shown = Answer(() => g.EditingControl.GetType().GetMethod("OnKeyPress", Any).Invoke(g.EditingControl, new object[] { key }));
             Assert.Equal(bRefused, key.Handled);
             Assert.Equal(bRefused ? new[] { "Please Enter Numeric/Positive Value" } : new string[0], shown.ToArray());
+        }
+
+        /// <summary>Annexure I: an amount cell that already has two decimals still takes backspace, and a digit typed before the point.</summary>
+        [Theory]
+        [InlineData(6, "SalesSupported", 7, '\b', 5)]
+        [InlineData(6, "SalesSupported", 7, '5', 0)]
+        public void TwoDecimalAmountCellTakesCorrections(int nSch, string cNode, int nCol, char cKey, int nCaret)
+        {
+            Return();
+            FrmAuditReport f = Schedule(nSch, cNode);
+            DataGridView g = Grid(f);
+            if (g.Rows[0].IsNewRow) g.Rows.Add();
+            g[nCol, 0].Value = "12.34";
+            g.CurrentCell = g[nCol, 0];
+            g.BeginEdit(false);
+            ((TextBox)g.EditingControl).SelectionStart = nCaret;
+            KeyPressEventArgs key = new KeyPressEventArgs(cKey);
+            Answer(() => g.EditingControl.GetType().GetMethod("OnKeyPress", Any).Invoke(g.EditingControl, new object[] { key }));
+            Assert.False(key.Handled);
         }
 
         /// <summary>Annexure K works out additions, deductions and the turnover as per return; OK copies its lines into the schedule.</summary>
@@ -559,6 +620,20 @@ namespace ValraNex.Tests
             Assert.Equal("100000:2000:0 -10000:-200:0", string.Join(" ", con.setDataSet("select cAmt1, cAmt2, cQuantum from tblTableTaxData where cTableID='TBTDSSch1' order by cAmt1 desc", "t").Rows.Cast<DataRow>().Select(d => d[0] + ":" + d[1] + ":" + d[2])));
         }
 
+        /// <summary>Annexure I import reads the rows of its own sheet, wherever that sheet stands in the workbook.</summary>
+        [Fact]
+        public void AnnexureIImportReadsItsOwnSheet()
+        {
+            clsDBConnection con = Return();
+            string path = Xls("Notes", new[] { new object[] { "Fill in the sheet Annexure I" } },
+                "Annexure I", new[] {
+                new object[] { "Name of Dealer", "TIN", "Invoice No", "Invoice Date", "Amount", "Rate", "Tax Amount", "Declaration" },
+                new object[] { "Gupta Traders", "27111111111", "INV-7", "12/10/2012", 50000.0, "2%", 1000.0, "C" } });
+            FrmAuditReport f = Schedule(6, "SalesSupported");
+            Assert.Contains("Import Successfully", Import(f, "CmdImport_Click", path));
+            Assert.Equal("Gupta Traders", con.ExecuteResult("select cName from tblTableForm where cTableID='SalesSupported'"));
+        }
+
         [Fact]
         public void NonAuditAnnexureCDealersSave()
         {
@@ -574,6 +649,7 @@ namespace ValraNex.Tests
             g[3, 0].Value = "27111111111";
             Run(f, "CmdSAve_Click");
             Assert.Equal("27111111111", con.ExecuteResult("select cTIN from tblAnnexureCSch1"));
+            Assert.Equal(2, g.Rows.Count);      // the stored row and the new row, not a blank row more per save
         }
 
         // ---------------------------------------------------------------- Form 710, acceptance, MIS
