@@ -37,52 +37,10 @@ namespace ValraNex.Forms
             GrdDetailPurch.Columns.RemoveAt(3);
             GrdDetailPurch.Columns.RemoveAt(2);
 
-            // Every checked box adds its year, in this order; all seven checked give all years.
-            if (Chk200809.Checked == true && Chk200910.Checked == true && Chk201011.Checked == true && chk201112.Checked == true
-                && chk201213.Checked == true && chk201314.Checked == true && chk201415.Checked == true)
-            {
-                // The first four characters of each checkbox text are joined with "^" and split
-                // again further down. For example, a text starting "2008" gives Finyear 2008 and a
-                // header of "[2008] - [2009]".
-                Myear = "" + Chk200809.Text.Substring(0, 4).ToString() + "^"
-                + Chk200910.Text.Substring(0, 4).ToString() + "^"
-                + Chk201011.Text.Substring(0, 4).ToString() + "^"
-                + chk201112.Text.Substring(0, 4).ToString() + "^"
-                + chk201213.Text.Substring(0, 4).ToString() + "^"
-                + chk201314.Text.Substring(0, 4).ToString() + "^"
-                + chk201415.Text.Substring(0, 4).ToString() +"";
-            }
-            else
-            {
-                if (Chk200809.Checked == true)
-                {
-                    Myear = Chk200809.Text.Substring(0,4);
-                }
-                if (Chk200910.Checked == true)
-                {
-                    Myear += (Myear == "" ? "" : "^") + Chk200910.Text.Substring(0, 4);
-                }
-                if (Chk201011.Checked == true)
-                {
-                    Myear += (Myear == "" ? "" : "^") + Chk201011.Text.Substring(0, 4);
-                }
-                if (chk201112.Checked == true)
-                {
-                    Myear += (Myear == "" ? "" : "^") + chk201112.Text.Substring(0, 4);
-                }
-                if (chk201213.Checked == true)
-                {
-                    Myear += (Myear == "" ? "" : "^") + chk201213.Text.Substring(0, 4);
-                }
-                if (chk201314.Checked == true)
-                {
-                    Myear += (Myear == "" ? "" : "^") + chk201314.Text.Substring(0, 4);
-                }
-                if (chk201415.Checked == true)
-                {
-                    Myear += (Myear == "" ? "" : "^") + chk201415.Text.Substring(0, 4);
-                }
-            }
+            // The start years of the checked boxes, joined with "^" and split again further down.
+            // For example, a text starting "2008" gives Finyear 2008 and a header of
+            // "[2008] - [2009]".
+            Myear = string.Join("^", SummaryYears());
 
             // If no box is checked, Myear stays empty and the split yields no years, so no
             // year columns are added.

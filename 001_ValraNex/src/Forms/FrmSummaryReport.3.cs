@@ -42,28 +42,9 @@ namespace ValraNex.Forms
             double vTotSaleTax = 0;
 
             // Every checked year's start year is joined with '^' and each one becomes a column.
-            // Each checkbox text must start with a four-digit year, because Substring(0, 4) and the
-            // Convert.ToInt32 call below rely on it. At least one box must be checked, since an
-            // empty vFinYear cannot be converted to an int.
-            if (Chk200809.Checked == true && Chk200910.Checked == true && Chk201011.Checked == true && chk201112.Checked == true && chk201213.Checked == true && chk201314.Checked == true && chk201415.Checked == true)
-                vFinYear = Chk200809.Text.Substring(0, 4).ToString() + "^" + Chk200910.Text.Substring(0, 4).ToString() + "^" + Chk201011.Text.Substring(0, 4).ToString() + "^" + chk201112.Text.Substring(0, 4).ToString() + "^" + chk201213.Text.Substring(0, 4).ToString() + "^" + chk201314.Text.Substring(0, 4).ToString() + "^" + chk201415.Text.Substring(0, 4).ToString();
-            else
-            {
-                if (Chk200809.Checked == true)
-                    vFinYear = Chk200809.Text.Substring(0, 4);
-                if (Chk200910.Checked == true)
-                    vFinYear += (vFinYear == "" ? "" : "^") + Chk200910.Text.Substring(0, 4);
-                if (Chk201011.Checked == true)
-                    vFinYear += (vFinYear == "" ? "" : "^") + Chk201011.Text.Substring(0, 4);
-                if (chk201112.Checked == true)
-                    vFinYear += (vFinYear == "" ? "" : "^") + chk201112.Text.Substring(0, 4);
-                if (chk201213.Checked == true)
-                    vFinYear += (vFinYear == "" ? "" : "^") + chk201213.Text.Substring(0, 4);
-                if (chk201314.Checked == true)
-                    vFinYear += (vFinYear == "" ? "" : "^") + chk201314.Text.Substring(0, 4);
-                if (chk201415.Checked == true)
-                    vFinYear += (vFinYear == "" ? "" : "^") + chk201415.Text.Substring(0, 4);
-            }
+            // At least one box must be checked, since an empty vFinYear cannot be converted to
+            // an int.
+            vFinYear = string.Join("^", SummaryYears());
             
             // A single year with no '^' splits into a one-element array, so the loop below runs
             // once.

@@ -466,30 +466,9 @@ namespace ValraNex.Forms
             string nSal = "0";
             #endregion
 
-            // Every checked box adds its year, in this order; all seven checked give all years. If
-            // none is checked, strYearwise stays empty and Convert.ToInt32 fails on it.
-            if (Chk200809.Checked == true && Chk200910.Checked == true && Chk201011.Checked == true
-                && chk201112.Checked == true && chk201213.Checked == true && chk201314.Checked == true && chk201415.Checked == true)
-                strYearwise = Chk200809.Text.Substring(0, 4).ToString() + "^" + Chk200910.Text.Substring(0, 4).ToString() + "^" +
-                      Chk201011.Text.Substring(0, 4).ToString() + "^" + chk201112.Text.Substring(0, 4).ToString() + "^" + chk201213.Text.Substring(0, 4).ToString() + "^"
-                      + chk201314.Text.Substring(0, 4).ToString() + "^" + chk201415.Text.Substring(0, 4).ToString();
-            else
-            {
-                if (Chk200809.Checked == true)
-                    strYearwise = Chk200809.Text.Substring(0, 4);
-                if (Chk200910.Checked == true)
-                    strYearwise += (strYearwise == "" ? "" : "^") + Chk200910.Text.Substring(0, 4);
-                if (Chk201011.Checked == true)
-                    strYearwise += (strYearwise == "" ? "" : "^") + Chk201011.Text.Substring(0, 4);
-                if (chk201112.Checked == true)
-                    strYearwise += (strYearwise == "" ? "" : "^") + chk201112.Text.Substring(0, 4);
-                if (chk201213.Checked == true)
-                    strYearwise += (strYearwise == "" ? "" : "^") + chk201213.Text.Substring(0, 4);
-                if (chk201314.Checked == true)
-                    strYearwise += (strYearwise == "" ? "" : "^") + chk201314.Text.Substring(0, 4);
-                if (chk201415.Checked == true)
-                    strYearwise += (strYearwise == "" ? "" : "^") + chk201415.Text.Substring(0, 4);
-            }
+            // Every checked box adds its year, in this order. If none is checked, strYearwise
+            // stays empty and Convert.ToInt32 fails on it.
+            strYearwise = string.Join("^", SummaryYears());
 
             strYear = strYearwise.Split('^');
             for (i = 0; i < strYear.Length; i++)

@@ -19,44 +19,8 @@ public partial class FrmSummaryReport : Form
         double result = 0.0;
         double num4 = 0.0;
         double num5 = 0.0;
-        // Every checked year is joined with '^', in this order; all seven checked give all years.
-        if (Chk200809.Checked && Chk200910.Checked && Chk201011.Checked && chk201112.Checked && chk201213.Checked && chk201314.Checked && chk201415.Checked)
-        {
-            // Each checkbox caption must start with a four-digit year, because Substring(0, 4)
-            // becomes nFinYear; a shorter caption throws.
-            text = Chk200809.Text.Substring(0, 4).ToString() + "^" + Chk200910.Text.Substring(0, 4).ToString() + "^" + Chk201011.Text.Substring(0, 4).ToString() + "^" + chk201112.Text.Substring(0, 4).ToString() + "^" + chk201213.Text.Substring(0, 4).ToString() + "^" + chk201314.Text.Substring(0, 4).ToString() + "^" + chk201415.Text.Substring(0, 4).ToString();
-        }
-        else
-        {
-            if (Chk200809.Checked)
-            {
-                text = Chk200809.Text.Substring(0, 4);
-            }
-            if (Chk200910.Checked)
-            {
-                text += (text == "" ? "" : "^") + Chk200910.Text.Substring(0, 4);
-            }
-            if (Chk201011.Checked)
-            {
-                text += (text == "" ? "" : "^") + Chk201011.Text.Substring(0, 4);
-            }
-            if (chk201112.Checked)
-            {
-                text += (text == "" ? "" : "^") + chk201112.Text.Substring(0, 4);
-            }
-            if (chk201213.Checked)
-            {
-                text += (text == "" ? "" : "^") + chk201213.Text.Substring(0, 4);
-            }
-            if (chk201314.Checked)
-            {
-                text += (text == "" ? "" : "^") + chk201314.Text.Substring(0, 4);
-            }
-            if (chk201415.Checked)
-            {
-                text += (text == "" ? "" : "^") + chk201415.Text.Substring(0, 4);
-            }
-        }
+        // Every checked year is joined with '^', in this order.
+        text = string.Join("^", SummaryYears());
         // An empty text (nothing checked) splits into no elements, so no year is visited.
         array2 = text.Split(new char[] { '^' }, StringSplitOptions.RemoveEmptyEntries);
         for (int i = 0; i < array2.Length; i++)
