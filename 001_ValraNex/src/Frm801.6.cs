@@ -200,7 +200,7 @@ namespace ValraNex
                         }
                         // As in sales, the turnover row is cleared on every path that reaches
                         // here, including append.
-                        ExportAmt = (strResult == "No") ? Program.val(od.setDataSetParam("select Sum(nTurnoverAmt) as nTurnoverAmt from tblOtherTurnover801 where nCodeNo = ? and nFinYear = ? and cTableId = ?", "Data", clsCommon.vCodeNo, clsCommon.nFyear, this.GrdType).Rows[0]["nTurnoverAmt"] + "") : 0;
+                        ExportAmt = (strResult == "No") ? StoredOtherTurnover(false) : 0;
                         od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + "  and cTableId = '" + this.GrdType + "'", "Data");
                        
                         int No = 0;
@@ -291,7 +291,7 @@ namespace ValraNex
                                     return;
                                 }
                         }
-                        ExportAmt = (strResult == "No") ? Program.val(od.setDataSetParam("select Sum(nTurnoverAmt) as nTurnoverAmt from tblOtherTurnover801 where nCodeNo = ? and nFinYear = ? and cTableId = ?", "Data", clsCommon.vCodeNo, clsCommon.nFyear, this.GrdType).Rows[0]["nTurnoverAmt"] + "") : 0;
+                        ExportAmt = (strResult == "No") ? StoredOtherTurnover(false) : 0;
                         od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + "  and cTableId = '" + this.GrdType + "'", "Data");
              
                         int No = 0;
@@ -381,7 +381,7 @@ namespace ValraNex
                         }
 
 
-                        ExportAmt = (strResult == "No") ? Program.val(od.setDataSetParam("select Sum(nTurnoverAmt) as nTurnoverAmt from tblOtherTurnover801 where nCodeNo = ? and nFinYear = ? and cTableId = ?", "Data", clsCommon.vCodeNo, clsCommon.nFyear, this.GrdType).Rows[0]["nTurnoverAmt"] + "") : 0;
+                        ExportAmt = (strResult == "No") ? StoredOtherTurnover(false) : 0;
                         od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableId = '" + this.GrdType + "'", "Data");
                        
                         int No = 0;
@@ -549,7 +549,7 @@ namespace ValraNex
                         }        
                         // As in the other parts, the turnover row is cleared even when the user
                         // chose append.
-                        ExportAmt = (strResult == "No") ? Program.val(od.setDataSetParam("select Sum(nTurnoverAmt) as nTurnoverAmt from tblOtherTurnover801 where nCodeNo = ? and nFinYear = ? and cTableId = ?", "Data", clsCommon.vCodeNo, clsCommon.nFyear, this.GrdType).Rows[0]["nTurnoverAmt"] + "") : 0;
+                        ExportAmt = (strResult == "No") ? StoredOtherTurnover(false) : 0;
                         od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableId = '" + this.GrdType + "'", "Data");
                 
 
@@ -622,6 +622,16 @@ namespace ValraNex
                 MessageBox.Show(ex.Message.ToString(), "Error !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             }
+        }
+
+        /// <summary>The other-turnover total stored for this grid's part: of the year, or of the
+        /// return's period.</summary>
+        double StoredOtherTurnover(bool bPeriod)
+        {
+            DataTable dt = bPeriod
+                ? od.setDataSetParam("select Sum(nTurnoverAmt) as nTurnoverAmt from tblOtherTurnover801 where nCodeNo = ? and nFinYear = ? and nPeriod = ? and nReturnID = ? and cTableId = ?", "Data", clsCommon.vCodeNo, clsCommon.nFyear, clsCommon.nPeriodID, clsCommon.nReturnId, GrdType)
+                : od.setDataSetParam("select Sum(nTurnoverAmt) as nTurnoverAmt from tblOtherTurnover801 where nCodeNo = ? and nFinYear = ? and cTableId = ?", "Data", clsCommon.vCodeNo, clsCommon.nFyear, GrdType);
+            return Program.val(dt.Rows[0]["nTurnoverAmt"] + "");
         }
     }
 }

@@ -116,7 +116,7 @@ namespace ValraNex
 						}
 					}
 
-					SumGross = (PersonalCode == "No") ? Program.val(od.setDataSetParam("select Sum(nTurnoverAmt) as nTurnoverAmt from tblOtherTurnover801 where nCodeNo = ? and nFinYear = ? and nPeriod = ? and nReturnID = ? and cTableId = ?", "Data", clsCommon.vCodeNo, clsCommon.nFyear, clsCommon.nPeriodID, clsCommon.nReturnId, GrdType).Rows[0]["nTurnoverAmt"] + "") : 0;
+					SumGross = (PersonalCode == "No") ? StoredOtherTurnover(true) : 0;
 					od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and cTableId = '" + GrdType + "'", "Data");
 					int iCnt = 0;
 					string ssqlCHK = "";
@@ -180,7 +180,7 @@ namespace ValraNex
 						}
 					}
 
-					SumGross = (PersonalCode == "No") ? Program.val(od.setDataSetParam("select Sum(nTurnoverAmt) as nTurnoverAmt from tblOtherTurnover801 where nCodeNo = ? and nFinYear = ? and nPeriod = ? and nReturnID = ? and cTableId = ?", "Data", clsCommon.vCodeNo, clsCommon.nFyear, clsCommon.nPeriodID, clsCommon.nReturnId, GrdType).Rows[0]["nTurnoverAmt"] + "") : 0;
+					SumGross = (PersonalCode == "No") ? StoredOtherTurnover(true) : 0;
 					od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and cTableId = '" + GrdType + "'", "Data");
 					int iCnt = 0;
 					string ssqlCHK = "";
@@ -246,7 +246,7 @@ namespace ValraNex
 						}
 					}
 
-					SumGross = (PersonalCode == "No") ? Program.val(od.setDataSetParam("select Sum(nTurnoverAmt) as nTurnoverAmt from tblOtherTurnover801 where nCodeNo = ? and nFinYear = ? and nPeriod = ? and nReturnID = ? and cTableId = ?", "Data", clsCommon.vCodeNo, clsCommon.nFyear, clsCommon.nPeriodID, clsCommon.nReturnId, GrdType).Rows[0]["nTurnoverAmt"] + "") : 0;
+					SumGross = (PersonalCode == "No") ? StoredOtherTurnover(true) : 0;
 					od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and cTableId = '" + GrdType + "'", "Data");
 					int iCnt = 0;
 					string ssqlCHK = "";
@@ -362,7 +362,7 @@ namespace ValraNex
 						}
 					}
 
-					SumGross = (PersonalCode == "No") ? Program.val(od.setDataSetParam("select Sum(nTurnoverAmt) as nTurnoverAmt from tblOtherTurnover801 where nCodeNo = ? and nFinYear = ? and nPeriod = ? and nReturnID = ? and cTableId = ?", "Data", clsCommon.vCodeNo, clsCommon.nFyear, clsCommon.nPeriodID, clsCommon.nReturnId, GrdType).Rows[0]["nTurnoverAmt"] + "") : 0;
+					SumGross = (PersonalCode == "No") ? StoredOtherTurnover(true) : 0;
 					od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and cTableId = '" + GrdType + "'", "Data");
 					int iCnt = 0;
 					string ssqlCHK = "";

@@ -216,7 +216,7 @@ namespace ValraNex
                         }
                         // As in the Sales branch, the other-turnover rows for this key are cleared
                         // whether the user chose overwrite or append.
-                        dblTotalOtherTurnOver = (strresponse == "No") ? Program.val(od.setDataSetParam("select Sum(nTurnoverAmt) as nTurnoverAmt from tblOtherTurnover801 where nCodeNo = ? and nFinYear = ? and cTableId = ?", "Data", clsCommon.vCodeNo, clsCommon.nFyear, GrdType).Rows[0]["nTurnoverAmt"] + "") : 0;
+                        dblTotalOtherTurnOver = (strresponse == "No") ? StoredOtherTurnover(false) : 0;
                         od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + "  and cTableId = '" + GrdType + "'", "Data");
 
                         nCount = 0;
