@@ -220,12 +220,12 @@ namespace ValraNex
                     String sheetname = "[Annexure -H$]";
                     System.Data.DataTable dt =
                             OpenEcelSheet(j, "Annexure -H", " SELECT  * FROM  " + sheetname + "");
-                    if (dt == null) { CloseImportExcel(ExcelApp, WorkbookE, j); return; }
+                    if (dt == null) { clsCommon.DisposeExcelInstance(ExcelApp, WorkbookE); return; }
                     if (dt.Rows.Count == 0)
                     {
                         MessageBox.Show("No Record found for import!", "eMVAT VAT", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         objConexionExcel.Close();
-                        CloseImportExcel(ExcelApp, WorkbookE, j);
+                        clsCommon.DisposeExcelInstance(ExcelApp, WorkbookE);
                         return;
                     }
                     ws = (Microsoft.Office.Interop.Excel.Worksheet)WorkbookE.Worksheets["Annexure -H"];
@@ -242,7 +242,7 @@ namespace ValraNex
                             else if (vans == "Cancel")
                             {
                                 objConexionExcel.Close();
-                                CloseImportExcel(ExcelApp, WorkbookE, j);
+                                clsCommon.DisposeExcelInstance(ExcelApp, WorkbookE);
                                 return;
                             }
                         }
@@ -285,12 +285,12 @@ namespace ValraNex
                 {
                     String sheetname = "[Annexure I$]";
                     System.Data.DataTable dt = OpenEcelSheet(j, "Annexure I", " SELECT  * FROM  " + sheetname + "");
-                    if (dt == null) { CloseImportExcel(ExcelApp, WorkbookE, j); return; }
+                    if (dt == null) { clsCommon.DisposeExcelInstance(ExcelApp, WorkbookE); return; }
                     if (dt.Rows.Count == 0)
                     {
                         MessageBox.Show("No Record found for import!", "eMVAT VAT", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         objConexionExcel.Close();
-                        CloseImportExcel(ExcelApp, WorkbookE, j);
+                        clsCommon.DisposeExcelInstance(ExcelApp, WorkbookE);
                         return;
                     }
                     ws = (Microsoft.Office.Interop.Excel.Worksheet)WorkbookE.Worksheets["Annexure I"];
@@ -307,7 +307,7 @@ namespace ValraNex
                                 else if (vans == "Cancel")
                                 {
                                     objConexionExcel.Close();
-                                    CloseImportExcel(ExcelApp, WorkbookE, j);
+                                    clsCommon.DisposeExcelInstance(ExcelApp, WorkbookE);
                                     return;
 
                                 }
@@ -351,14 +351,6 @@ namespace ValraNex
             ExcelApp = null;
             clsCommon.DisposeExcelInstance(ExcelApp, WorkbookE);
             objConexionExcel.Close();
-        }
-
-        private void CloseImportExcel(Microsoft.Office.Interop.Excel.Application ExcelApp, Microsoft.Office.Interop.Excel.Workbook WorkbookE, string j)
-        {
-            WorkbookE.Close(false, j, Type.Missing);
-            ExcelApp.Quit();
-            ExcelApp = null;
-            clsCommon.DisposeExcelInstance(ExcelApp, WorkbookE);
         }
 
         public System.Data.DataTable OpenEcelSheet(String strExlPath, String strSheet, String whereString)
