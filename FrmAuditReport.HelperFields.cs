@@ -5,11 +5,11 @@ namespace ValraNex
         /// <summary>
         /// Puts the totals of the details pop-ups back into the schedule grid.
         /// </summary>
-        clsCommon o1 = new clsCommon();
+        clsCommon oSpecify = new clsCommon();
 
         /// <summary>
         /// Builds the schedule grids.
         /// </summary>
-        ClsScheduleMain a = new ClsScheduleMain();
+        ClsScheduleMain oSchedule = new ClsScheduleMain();
     }
 }

@@ -414,7 +414,7 @@ namespace ValraNex
                 FrmDetailsParta.VDetails = "ComputationOfTaxPayableSchedule6";
                 FpD.groupBox1.Text = datagridview1[1, 13].Value.ToString();
                 FpD.ShowDialog();
-                o1.FillSpecify(2, 12, "ComputationOfTaxPayableSchedule6", datagridview1);
+                oSpecify.FillSpecify(2, 12, "ComputationOfTaxPayableSchedule6", datagridview1);
             }
             if (GrdType == "ComputationSch2")
             {
@@ -422,7 +422,7 @@ namespace ValraNex
                 FrmDetailsParta.VDetails = "ComputationSch2";
                 FpD.groupBox1.Text = datagridview1[1, 6].Value.ToString();
                 FpD.ShowDialog();
-                o1.FillSpecify(2, 6, "ComputationSch2", datagridview1);
+                oSpecify.FillSpecify(2, 6, "ComputationSch2", datagridview1);
             }
             if (GrdType == "NetTurnoverofSalesLiableSchedule3")
             {
@@ -430,7 +430,7 @@ namespace ValraNex
                 FrmDetailsParta.VDetails = "NetTurnoverofSalesLiableSchedule3";
                 FpD.groupBox1.Text = datagridview1[1, 25].Value.ToString();
                 FpD.ShowDialog();
-                o1.FillSpecify(2, 25, "NetTurnoverofSalesLiableSchedule3", datagridview1);
+                oSpecify.FillSpecify(2, 25, "NetTurnoverofSalesLiableSchedule3", datagridview1);
             }
             if (GrdType == "TurnoverofPurchaseSchedule3")
             {
@@ -438,7 +438,7 @@ namespace ValraNex
                 FrmDetailsParta.VDetails = "TurnoverofPurchaseSchedule3";
                 FpD.groupBox1.Text = datagridview1[1, 13].Value.ToString();
                 FpD.ShowDialog();
-                o1.FillSpecify(2, 13, "TurnoverofPurchaseSchedule3", datagridview1);
+                oSpecify.FillSpecify(2, 13, "TurnoverofPurchaseSchedule3", datagridview1);
             }
 
             if (GrdType == "NetTurnoverofSalesLiableSchedule1")
@@ -447,7 +447,7 @@ namespace ValraNex
                 FrmDetailsParta.VDetails = "NetTurnoverofSalesLiableSchedule1";
                 FpD.groupBox1.Text = datagridview1[1, 18].Value.ToString();
                 FpD.ShowDialog();
-                o1.FillSpecify(2, 18, "NetTurnoverofSalesLiableSchedule1", datagridview1);
+                oSpecify.FillSpecify(2, 18, "NetTurnoverofSalesLiableSchedule1", datagridview1);
             }
 
             if (GrdType == "ComputationOfTaxPayableSchedule1")

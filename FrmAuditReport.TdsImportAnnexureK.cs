@@ -148,7 +148,7 @@ namespace ValraNex
 
 						System.Windows.Forms.MessageBox.Show("Import Successfully", "Bravetix eMVAT", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
-						a.TDSDetailNewForAnnD(datagridview1);
+						oSchedule.TDSDetailNewForAnnD(datagridview1);
 						FillDataTblTDSData();
 						objConexionExcel.Close();
 					 }
