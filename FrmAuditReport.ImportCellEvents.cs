@@ -201,25 +201,25 @@ namespace ValraNex
             ClsScheduleMain cls = new ClsScheduleMain();
             ClsImport ImptR = new ClsImport();
             clsDBConnection dbl = new clsDBConnection();
-            string j = "";
+            string vExcelPath = "";
             String vans = "";
             OFD.Filter = "Excel Files |*.xls";
             OFD.FileName = "";
             OFD.ShowDialog();
-            j = OFD.FileName;
-            if (j == "") return;
+            vExcelPath = OFD.FileName;
+            if (vExcelPath == "") return;
             System.Data.DataTable dt2 = new System.Data.DataTable();
             Worksheet ws = new Worksheet();
             Microsoft.Office.Interop.Excel.Application ExcelApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
-            Microsoft.Office.Interop.Excel.Workbook WorkbookE = ExcelApp.Workbooks.Add(j);
-            string TxbcAmount = "";
-            if (j != "")
+            Microsoft.Office.Interop.Excel.Workbook WorkbookE = ExcelApp.Workbooks.Add(vExcelPath);
+            string vFormDate = "";
+            if (vExcelPath != "")
             {
                 if (GrdType == "ConsignSupported" || GrdType == "ConsignSupportedAnnXHI")
                 {
                     String sheetname = "[Annexure -H$]";
                     System.Data.DataTable dt =
-                            OpenEcelSheet(j, "Annexure -H", " SELECT  * FROM  " + sheetname + "");
+                            OpenEcelSheet(vExcelPath, "Annexure -H", " SELECT  * FROM  " + sheetname + "");
                     if (dt == null) { clsCommon.DisposeExcelInstance(ExcelApp, WorkbookE); return; }
                     if (dt.Rows.Count == 0)
                     {
@@ -250,24 +250,24 @@ namespace ValraNex
                         {
                             if (Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 1]).Value2) != "")
                             {
-                                string ss;
-                                TxbcAmount = "";
-                                TxbcAmount = Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 4]).Text);
-                                if (TxbcAmount.Length == 10)
+                                string vTaxRate;
+                                vFormDate = "";
+                                vFormDate = Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 4]).Text);
+                                if (vFormDate.Length == 10)
                                 {
-                                    if (TxbcAmount != "")
+                                    if (vFormDate != "")
                                     {
-                                        TxbcAmount = Convert.ToDateTime(cls.GetDate(Convert.ToString(TxbcAmount))).ToString("dd/MM/yyyy");
+                                        vFormDate = Convert.ToDateTime(cls.GetDate(Convert.ToString(vFormDate))).ToString("dd/MM/yyyy");
                                     }
                                 }
                                 else
                                 {
-                                    TxbcAmount = "";
+                                    vFormDate = "";
                                 }
-                                ss=Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 6]).Text).Replace("%","");
+                                vTaxRate=Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 6]).Text).Replace("%","");
                                 od.exeSQLQuery("insert into tblTableForm(nCodeNo,nFinYear,cTableID,cNo,cDate,cAmt,cDesc1,cDesc2,cAct,cName,cTIn,cIno,nTaxAmt1,nTaxRt)values('" +
                                         clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','"+GrdType+"','" +
-                                        "','" + TxbcAmount + "'," + val(Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 5]).Value2)) + ",'','','','" + Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 1]).Value2).Replace("'", "''").Replace("\\", "\\\\") + "','" + Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 2]).Value2).Replace("'", "''") + "','" + Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 3]).Value2).Replace("'", "''") + "','0" + Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 7]).Value2).Replace("'", "''") + "','" + ss.Replace("'", "''") + "')");
+                                        "','" + vFormDate + "'," + val(Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 5]).Value2)) + ",'','','','" + Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 1]).Value2).Replace("'", "''").Replace("\\", "\\\\") + "','" + Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 2]).Value2).Replace("'", "''") + "','" + Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 3]).Value2).Replace("'", "''") + "','0" + Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 7]).Value2).Replace("'", "''") + "','" + vTaxRate.Replace("'", "''") + "')");
                             }
                             else
                             {
@@ -284,7 +284,7 @@ namespace ValraNex
                 else if (GrdType == "SalesSupported" || GrdType == "SalesSupportedAnnXHI")
                 {
                     String sheetname = "[Annexure I$]";
-                    System.Data.DataTable dt = OpenEcelSheet(j, "Annexure I", " SELECT  * FROM  " + sheetname + "");
+                    System.Data.DataTable dt = OpenEcelSheet(vExcelPath, "Annexure I", " SELECT  * FROM  " + sheetname + "");
                     if (dt == null) { clsCommon.DisposeExcelInstance(ExcelApp, WorkbookE); return; }
                     if (dt.Rows.Count == 0)
                     {
@@ -317,23 +317,23 @@ namespace ValraNex
                         {
                             if (Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 7]).Value2) != "")
                             {
-                                string ss;
-                                TxbcAmount = "";
-                                TxbcAmount = Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 4]).Text);
-                                if (TxbcAmount.Length < 8)
+                                string vTaxRate;
+                                vFormDate = "";
+                                vFormDate = Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 4]).Text);
+                                if (vFormDate.Length < 8)
                                 {
-                                    TxbcAmount = "";
+                                    vFormDate = "";
                                 }
                                 else
                                 {
-                                    if (TxbcAmount != "")
+                                    if (vFormDate != "")
                                     {
-                                        TxbcAmount = Convert.ToDateTime(cls.GetDate(Convert.ToString(TxbcAmount))).ToString("dd/MM/yyyy");
+                                        vFormDate = Convert.ToDateTime(cls.GetDate(Convert.ToString(vFormDate))).ToString("dd/MM/yyyy");
                                     }
                                 }
-                                ss = Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 6]).Text).Replace("%", "");
+                                vTaxRate = Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 6]).Text).Replace("%", "");
                                 od.exeSQLQuery("insert into tblTableForm(nCodeNo,nFinYear,cTableID,cNo,cDate,cAmt,cDesc1,cDesc2,cAct,cName,cTIn,cIno,nTaxAmt1,nTaxRt,cDeclaration)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','"+GrdType+"','" +
-                                        "','" + TxbcAmount + "'," + val(Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 5]).Value2)) + ",'','','','" + Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 1]).Value2).Replace("'", "''").Replace("\\", "\\\\") + "','" + Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 2]).Value2).Replace("'", "''") + "','" + Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 3]).Value2).Replace("'", "''") + "',0" + val(Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 7]).Value2)) + "," + Program.val(ss ?? "") + ",'" + Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 8]).Value2).Replace("'", "''") + "')");
+                                        "','" + vFormDate + "'," + val(Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 5]).Value2)) + ",'','','','" + Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 1]).Value2).Replace("'", "''").Replace("\\", "\\\\") + "','" + Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 2]).Value2).Replace("'", "''") + "','" + Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 3]).Value2).Replace("'", "''") + "',0" + val(Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 7]).Value2)) + "," + Program.val(vTaxRate ?? "") + ",'" + Convert.ToString(((Microsoft.Office.Interop.Excel.Range)ws.Cells[i1, 8]).Value2).Replace("'", "''") + "')");
                             }
                             else
                             {
@@ -346,7 +346,7 @@ namespace ValraNex
 
                 } //end if
             } //end if
-            WorkbookE.Close(false, j, Type.Missing);
+            WorkbookE.Close(false, vExcelPath, Type.Missing);
             ExcelApp.Quit();
             ExcelApp = null;
             clsCommon.DisposeExcelInstance(ExcelApp, WorkbookE);
