@@ -13,7 +13,7 @@ namespace ValraNex
 		{
 			if (GrdType == "Annex1Sch1" || GrdType == "Annex1Sch2" || GrdType == "Annex1Sch3" || GrdType == "Annex1Sch4" || GrdType == "Annex1Sch5")
 			{
-				DataTable TblTDSData = new DataTable();
+				DataTable dtPurchaseByRate = new DataTable();
 				// Only an explicit No stops before the delete.
 				if (MessageBox.Show("Are You Sure...????  You want to Import Data !\nAfter Importing Data All Current Data Will be OverWrite", "Bravetix e MVAT", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk).ToString() == "No")
 				{
@@ -24,10 +24,10 @@ namespace ValraNex
 				od.Execute("delete from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + "  and cTableID = '" + GrdType + "'");
 				// This gives one row per nAmountRate with net and tax summed. For example,
 				// purchases of 100 and 200 net at the same rate give one row of 300.
-				TblTDSData = od.Execute("SELECT SUM(nNetAmount) as `nNetAmount`,nAmountRate ,SUM(nTaxamount) as `nTaxamount` from tblLocalRegister  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and cType = 'Purchase' group by nAmountRate", "tblTDSDetail");
-				for (int p = 0; p < TblTDSData.Rows.Count; p++)
+				dtPurchaseByRate = od.Execute("SELECT SUM(nNetAmount) as `nNetAmount`,nAmountRate ,SUM(nTaxamount) as `nTaxamount` from tblLocalRegister  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and cType = 'Purchase' group by nAmountRate", "tblTDSDetail");
+				for (int p = 0; p < dtPurchaseByRate.Rows.Count; p++)
 				{
-					od.Execute("insert into tblTableRateData(nCodeNo,nFinYear,cTableID,cRate,cAmt1,cAmt2,cAmt3,cAmt4,cRemarks,cRule,nReduction,cSection)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + GrdType + "','" + TblTDSData.Rows[p]["nAmountRate"].ToString() + "','" + TblTDSData.Rows[p]["nNetAmount"].ToString() + "','" + TblTDSData.Rows[p]["nTaxamount"].ToString() + "','0','0','','','0','')");
+					od.Execute("insert into tblTableRateData(nCodeNo,nFinYear,cTableID,cRate,cAmt1,cAmt2,cAmt3,cAmt4,cRemarks,cRule,nReduction,cSection)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + GrdType + "','" + dtPurchaseByRate.Rows[p]["nAmountRate"].ToString() + "','" + dtPurchaseByRate.Rows[p]["nNetAmount"].ToString() + "','" + dtPurchaseByRate.Rows[p]["nTaxamount"].ToString() + "','0','0','','','0','')");
 				}
 				FilldataFromTblRateDataAmtSetoff();
 			}
@@ -38,13 +38,13 @@ namespace ValraNex
 				ClsImport Ob = new ClsImport();
 				clsDBConnection Con = new clsDBConnection();
 				ClsScheduleMain objSchedule = new ClsScheduleMain();
-				string profilename = "";
-				string dt;
+				string vExcelPath = "";
+				string vPayDate;
 				string Result;
 				string ContId = "";
 
-				profilename = "";
-				dt = "";
+				vExcelPath = "";
+				vPayDate = "";
 				Result = "";
 				ContId = "";
 
@@ -53,14 +53,14 @@ namespace ValraNex
 				// imported.
 				OFD.FileName = "";
 				OFD.ShowDialog();
-				profilename = OFD.FileName;
+				vExcelPath = OFD.FileName;
 
-				if (profilename != "")
+				if (vExcelPath != "")
 				{
 					// Any other grid type does nothing once a file is chosen.
 					if (GrdType == "TBTDSSch1" || GrdType == "TBTDSSch1AnnXCD" || GrdType == "TBTDSSch2" || GrdType == "TBTDSSch3" || GrdType == "TBTDSSch4" || GrdType == "TBTDSSch5")
 					{
-						dtTDSData = CheckFiles(profilename, "TDS detail");
+						dtTDSData = CheckFiles(vExcelPath, "TDS detail");
 						if (dtTDSData == null)
 							return;
 						if (dtTDSData.Rows.Count == 0)
@@ -100,8 +100,8 @@ namespace ValraNex
 
 						for (int i = 0; i < dtTDSData.Rows.Count; i++)
 						{
-							// Resetting dt stops one row's payment date carrying over to the next.
-							dt = "";
+							// Resetting vPayDate stops one row's payment date carrying over to the next.
+							vPayDate = "";
 							// A row is imported only if it has both code and name and at least one
 							// of the three amounts. Other rows are skipped without notice.
 							if (Convert.ToString(dtTDSData.Rows[i]["Contractor Code*"]) != "" && Convert.ToString(dtTDSData.Rows[i]["Name Of Contractor*"]) != "")
@@ -127,20 +127,20 @@ namespace ValraNex
 									}
 									// A payment date is used only when its text is longer than 10
 									// characters. The first 10 are reformatted as dd/MM/yyyy, and
-									// otherwise dt stays empty.
+									// otherwise vPayDate stays empty.
 									if (dtTDSData.Rows[i]["Date of Payment"].ToString() != "")
 									{
 										if (dtTDSData.Rows[i]["Date of Payment"].ToString().Length > 10)
 										{
-											dt = dtTDSData.Rows[i]["Date of Payment"].ToString().Substring(0, 10);
-											dt = Convert.ToDateTime(objSchedule.GetDate(dt.ToString())).ToString("dd/MM/yyyy");
+											vPayDate = dtTDSData.Rows[i]["Date of Payment"].ToString().Substring(0, 10);
+											vPayDate = Convert.ToDateTime(objSchedule.GetDate(vPayDate.ToString())).ToString("dd/MM/yyyy");
 										}
 									}
 									od.Execute("insert into tblTableTaxData(nCodeNo,nFinYear,cTableID,cPeriodFrom,cPeriodTo,cAmt1,cAmt2,cAmt3,cAmt4,cPayDate,cQuantum,nContid)values(" + clsCommon.vCodeNo + "," + clsCommon.nFyear + ",'" + GrdType + "','','',"
 									+ Program.val(string.Concat(dtTDSData.Rows[i]["Turnover on which TDS made *"])) + ","
 									+ Program.val(string.Concat(dtTDSData.Rows[i]["Amount of tax deducted *"])) + ","
 									+ Program.val(string.Concat(dtTDSData.Rows[i]["Amount paid *"])) + ","
-									+ Program.val(string.Concat(dtTDSData.Rows[i]["Amount of Tax to be deducted"])) + ",'" + dt + "','" + Program.val(string.Concat(dtTDSData.Rows[i]["Interest Amount"])) + "'," + ContId + ")");
+									+ Program.val(string.Concat(dtTDSData.Rows[i]["Amount of Tax to be deducted"])) + ",'" + vPayDate + "','" + Program.val(string.Concat(dtTDSData.Rows[i]["Interest Amount"])) + "'," + ContId + ")");
 								}
 							}
 
