@@ -633,9 +633,9 @@ namespace ValraNex {
                     // Import sits 4 pixels past the save button's width, and Close follows 60
                     // pixels beyond that. This layout assumes the save button sits at the left
                     // edge.
-                    CmdImport.Left = (int)(cmdsave.Width) + 4;
+                    CmdImport.Left = cmdsave.Width + 4;
                     CmdImport.Width = 120;
-                    cmdclose.Left = (int)(cmdsave.Width) + CmdImport.Left + 60;
+                    cmdclose.Left = cmdsave.Width + CmdImport.Left + 60;
                     CmdImport.Visible = true;
                     label1.Visible = true;
                     oSch.salessupported(datagridview1);
@@ -643,9 +643,9 @@ namespace ValraNex {
                     break;
                 case "ConsignSupported":
                     CmdImport.Visible = true;
-                    CmdImport.Left = (int)(cmdsave.Width) + 4;
+                    CmdImport.Left = cmdsave.Width + 4;
                     CmdImport.Width = 120;
-                    cmdclose.Left = (int)(cmdsave.Width) + CmdImport.Left + 60;
+                    cmdclose.Left = cmdsave.Width + CmdImport.Left + 60;
                     oSch.Consignsupported(datagridview1);
                     FillDatatblTableForm();
                     break;
@@ -654,7 +654,7 @@ namespace ValraNex {
                     CmdAnenxureK.Visible = true;
                     // The Annexure K button starts at the right edge of the save button, and Close
                     // starts at its right edge. Both import buttons are hidden for this section.
-                    CmdAnenxureK.Left = (int)(cmdsave.Width) + (int)cmdsave.Left;
+                    CmdAnenxureK.Left = cmdsave.Width + cmdsave.Left;
                     cmdclose.Left = CmdAnenxureK.Width + CmdAnenxureK.Left;
                     cmdimportasaudit.Visible = false;
                     cmdimportasperreturn.Visible = false;
