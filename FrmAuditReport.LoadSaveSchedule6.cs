@@ -664,9 +664,7 @@ namespace ValraNex {
                     // Annexure J is not edited in this grid. It opens a separate form, and the
                     // static vTypeGrd is set before the form is constructed.
                     Frm801.vTypeGrd = "AnnexJSch6";
-                    Frm801 oFrm801;
-                    oFrm801 = new Frm801();
-                    clsCommon.funOpenForm(oFrm801, false,true);
+                    clsCommon.funOpenForm(new Frm801(), false,true);
                     break;
             }
             // Runs for every node, including those with no grid case, using whatever columns the

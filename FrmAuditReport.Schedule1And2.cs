@@ -280,8 +280,7 @@ namespace ValraNex
                     // AnnexJ opens a separate form; the static vTypeGrd must be set before the
                     // form is created so it knows which grid to show.
                     Frm801.vTypeGrd = "AnnexJSch1";
-                    Frm801 i = new Frm801();
-                    clsCommon.funOpenForm(i, false, true);
+                    clsCommon.funOpenForm(new Frm801(), false, true);
                     break;
             }
             // Runs for every node, including ones that matched no case, so column sorting is
@@ -502,8 +501,7 @@ namespace ValraNex
                 case "AnnexJSch2":
                    
                     Frm801.vTypeGrd = "AnnexJSch2";
-                    Frm801 i = new Frm801();
-                    clsCommon.funOpenForm(i, false, true);
+                    clsCommon.funOpenForm(new Frm801(), false, true);
                     break;
             }
             c.SetNonSort(datagridview1);

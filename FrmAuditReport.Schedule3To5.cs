@@ -315,8 +315,7 @@ namespace ValraNex
                     // when it opens. This node leaves datagridview1 unchanged apart from the sort
                     // mode and caption below.
                     Frm801.vTypeGrd = "AnnexJSch3";
-                    Frm801 PopOP801Frm = new Frm801();
-                    clsCommon.funOpenForm(PopOP801Frm, false, true);
+                    clsCommon.funOpenForm(new Frm801(), false, true);
                     break;
             }
             // Runs after every branch so that no layout can be reordered by a column-header click,
