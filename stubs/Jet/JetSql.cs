@@ -350,7 +350,7 @@ namespace System.Data.OleDb
 		// Returns whether each item of the statement's first select list is text.
 		static bool[] ExprNames(List<Token> t, Func<string, bool> isText)
 		{
-			bool[] types = null;
+			bool[] textItems = null;
 			bool descend = true;
 			for (int i = 0; i < t.Count; i++)
 			{
@@ -371,19 +371,19 @@ namespace System.Data.OleDb
 					if (x.Kind != TokenKind.Space) cur.Add(k);
 				}
 				items.Add(cur);
-				if (types == null && descend)
+				if (textItems == null && descend)
 				{
 					// SELECT * FROM (SELECT ...): the columns are those of the inner select
 					if (items.Count == 1 && items[0].Count == 1 && t[items[0][0]].Text == "*")
 						descend = k < t.Count && Is(t[k], "from") && NextSig(t, k + 1) < t.Count && t[NextSig(t, k + 1)].Kind == TokenKind.Open;
 					else
 					{
-						types = new bool[items.Count];
+						textItems = new bool[items.Count];
 						for (int n = 0; n < items.Count; n++)
 						{
 							List<int> it = items[n];
 							int end = it.Count == 0 ? -1 : Aliased(t, it) ? it[it.Count - (Is(t[it[it.Count - 2]], "as") ? 3 : 2)] : it[it.Count - 1];
-							types[n] = end >= 0 && Concat(t, it[0], end + 1, isText)[0];
+							textItems[n] = end >= 0 && Concat(t, it[0], end + 1, isText)[0];
 						}
 					}
 				}
@@ -394,7 +394,7 @@ namespace System.Data.OleDb
 					t.Insert(it[it.Count - 1] + 1, new Token(TokenKind.Space, " AS Expr" + (1000 + n) + " "));
 				}
 			}
-			return types;
+			return textItems;
 		}
 
 		static bool IsPlainItem(List<Token> t, List<int> it)
