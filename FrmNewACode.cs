@@ -21,10 +21,10 @@ namespace ValraNex
         private Button CmdCancel;
         private Label label1;
 
-        public FrmNewACode(DataGridView DT)
+        public FrmNewACode(DataGridView vGrid)
         {
             InitializeComponent();
-            this.DGrid = DT;
+            this.DGrid = vGrid;
         }
 
         private void InitializeComponent()
