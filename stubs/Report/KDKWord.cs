@@ -74,8 +74,7 @@ namespace KDKWord
 
         public void CreateTable(int id, int rows, int cols, int option = 0)
         {
-            Table t = ctl.Tables.GetItem(id);
-            t.Data(rows, cols);
+            ctl.Tables.GetItem(id).Data(rows, cols);
         }
 
         public void AddTableRow(int table, int row, int count, TableAddPosition pos) => ctl.Tables.GetItem(table).AddRows(row, count, pos);
