@@ -12,11 +12,11 @@ namespace ValraNex.Forms
         private void Sch3Reduction(Workbook xBook, bool vOverwrite, clsDBConnection obcon)
         {
             // Schedule 3 - Reduction in Input Tax  -------------------
-            double vTmp7;
-            double vTmp6;
-            double vTmp5;
-            double sstmp;
-            double vsstmp;
+            double vAmt2;
+            double vAmt1;
+            double vRowId;
+            double vAmt3;
+            double vAmt4;
             Worksheet worksheet = (Worksheet)xBook.Worksheets[2];
             System.Data.DataTable DtblTemp = new System.Data.DataTable();
 
@@ -27,15 +27,15 @@ namespace ValraNex.Forms
                 obcon.Execute("delete from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid In ('2','3','4')");
             }
             // Sheet rows 121, 122 and 123 map to saved cRowid values 2, 3 and 4. Other rows keep
-            // vTmp5 at -1 and are skipped further down.
+            // vRowId at -1 and are skipped further down.
             for (int vrowno = 121; vrowno <= 123; vrowno++)
             {
-                vTmp5 = -1;
-                vTmp6 = 0; vTmp7 = 0; sstmp = 0; vsstmp = 0;
+                vRowId = -1;
+                vAmt1 = 0; vAmt2 = 0; vAmt3 = 0; vAmt4 = 0;
 
-                if (vrowno == 121) vTmp5 = 2;
-                if (vrowno == 122) vTmp5 = 3;
-                if (vrowno == 123) vTmp5 = 4;
+                if (vrowno == 121) vRowId = 2;
+                if (vrowno == 122) vRowId = 3;
+                if (vrowno == 123) vRowId = 4;
 
                 // Merge mode adds each workbook amount to the sum already saved for that row. A
                 // row with nothing saved gives a null sum, which is read here as zero. Example:
@@ -47,28 +47,28 @@ namespace ValraNex.Forms
                     // value.
                     if (ChkAsPerAudit.Checked == true && ChkAsPerReturn.Checked == true)
                     {
-                        vTmp6 = Program.val(worksheet.Cells[vrowno, 19].Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + vTmp5 + "'") + "");
-                        vTmp7 = Program.val(worksheet.Cells[vrowno, 25].Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + vTmp5 + "'") + "");
-                        sstmp = Program.val(worksheet.Cells[vrowno, 19].Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt3) from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + vTmp5 + "'") + "");
-                        vsstmp = Program.val(worksheet.Cells[vrowno, 25].Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt4) from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + vTmp5 + "'") + "");
+                        vAmt1 = Program.val(worksheet.Cells[vrowno, 19].Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + vRowId + "'") + "");
+                        vAmt2 = Program.val(worksheet.Cells[vrowno, 25].Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + vRowId + "'") + "");
+                        vAmt3 = Program.val(worksheet.Cells[vrowno, 19].Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt3) from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + vRowId + "'") + "");
+                        vAmt4 = Program.val(worksheet.Cells[vrowno, 25].Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt4) from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + vRowId + "'") + "");
                     }
                     else if (ChkAsPerReturn.Checked == true)
                     {
-                        vTmp6 = Program.val(worksheet.Cells[vrowno, 19].Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + vTmp5 + "'") + "");
-                        vTmp7 = Program.val(worksheet.Cells[vrowno, 25].Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + vTmp5 + "'") + "");
+                        vAmt1 = Program.val(worksheet.Cells[vrowno, 19].Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + vRowId + "'") + "");
+                        vAmt2 = Program.val(worksheet.Cells[vrowno, 25].Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + vRowId + "'") + "");
                     }
                     else if (ChkAsPerAudit.Checked == true)
                     {
-                        sstmp = Program.val(worksheet.Cells[vrowno, 19].Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt3) from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + vTmp5 + "'") + "");
-                        vsstmp = Program.val(worksheet.Cells[vrowno, 25].Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt4) from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + vTmp5 + "'") + "");
+                        vAmt3 = Program.val(worksheet.Cells[vrowno, 19].Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt3) from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + vRowId + "'") + "");
+                        vAmt4 = Program.val(worksheet.Cells[vrowno, 25].Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt4) from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + vRowId + "'") + "");
                     }
                 }
                 else
                 {
-                    vTmp6 = Program.val(worksheet.Cells[vrowno, 19].Value2 + "");
-                    vTmp7 = Program.val(worksheet.Cells[vrowno, 25].Value2 + "");
-                    sstmp = Program.val(worksheet.Cells[vrowno, 19].Value2 + "");
-                    vsstmp = Program.val(worksheet.Cells[vrowno, 25].Value2 + "");
+                    vAmt1 = Program.val(worksheet.Cells[vrowno, 19].Value2 + "");
+                    vAmt2 = Program.val(worksheet.Cells[vrowno, 25].Value2 + "");
+                    vAmt3 = Program.val(worksheet.Cells[vrowno, 19].Value2 + "");
+                    vAmt4 = Program.val(worksheet.Cells[vrowno, 25].Value2 + "");
                 }
 
 
@@ -76,9 +76,9 @@ namespace ValraNex.Forms
                 // A row is written only if at least one amount is positive. Rows that are all zero
                 // or negative are left as they stand. In overwrite mode that means no row at all,
                 // since the rows were deleted earlier.
-                if (Program.val(vTmp6 + "") > 0 || Program.val(vTmp7 + "") > 0 || Program.val(sstmp + "") > 0 || Program.val(vsstmp + "" ) > 0)
+                if (Program.val(vAmt1 + "") > 0 || Program.val(vAmt2 + "") > 0 || Program.val(vAmt3 + "") > 0 || Program.val(vAmt4 + "" ) > 0)
                 {
-                    if (vTmp5 != -1)
+                    if (vRowId != -1)
                     {
                         if (vOverwrite == false)
                         {
@@ -87,40 +87,40 @@ namespace ValraNex.Forms
                             // collapses any duplicate rows into one.
                             if (ChkAsPerAudit.Checked == true && ChkAsPerReturn.Checked == true)
                             {
-                                obcon.Execute("delete from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and  cRowid ='" + Program.val(vTmp5 + "") + "'");
-                                obcon.Execute("insert into tblSchReduction(nCodeNo,nFinYear,cTableID,cRowid,cRate,cAmt1,cAmt2,cAmt3,cAmt4)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReductionSch3','" + vTmp5 + "','0','" + vTmp6 + "','" + vTmp7 + "','" + sstmp + "','" + vsstmp + "')");
+                                obcon.Execute("delete from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and  cRowid ='" + Program.val(vRowId + "") + "'");
+                                obcon.Execute("insert into tblSchReduction(nCodeNo,nFinYear,cTableID,cRowid,cRate,cAmt1,cAmt2,cAmt3,cAmt4)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReductionSch3','" + vRowId + "','0','" + vAmt1 + "','" + vAmt2 + "','" + vAmt3 + "','" + vAmt4 + "')");
                             }
                             else if (ChkAsPerReturn.Checked == true)
                             {
                                 // An existing row gets only cAmt1 and cAmt2 updated, so its saved
                                 // audit amounts stay as they were.
-                                DtblTemp = obcon.Execute("Select *  From tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + Program.val(vTmp5 + "") + "'", "DATA");
+                                DtblTemp = obcon.Execute("Select *  From tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + Program.val(vRowId + "") + "'", "DATA");
                                 if (DtblTemp.Rows.Count > 0)
                                 {
-                                    obcon.Execute("Update tblSchReduction set cAmt1=" + vTmp6 + ",cAmt2=" + vTmp7 + "  where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + Program.val(vTmp5 + "") + "'");
+                                    obcon.Execute("Update tblSchReduction set cAmt1=" + vAmt1 + ",cAmt2=" + vAmt2 + "  where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + Program.val(vRowId + "") + "'");
                                 }
                                 else
                                 {
                                     // A new row inserted for a return-only import stores 0 in
-                                    // cAmt3 and cAmt4, because sstmp and vsstmp were never set in
+                                    // cAmt3 and cAmt4, because vAmt3 and vAmt4 were never set in
                                     // this branch.
-                                    obcon.Execute("insert into tblSchReduction(nCodeNo,nFinYear,cTableID,cRowid,cRate,cAmt1,cAmt2,cAmt3,cAmt4)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReductionSch3','" + vTmp5 + "','0','" + vTmp6 + "','" + vTmp7 + "','" + sstmp + "','" + vsstmp + "')");
+                                    obcon.Execute("insert into tblSchReduction(nCodeNo,nFinYear,cTableID,cRowid,cRate,cAmt1,cAmt2,cAmt3,cAmt4)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReductionSch3','" + vRowId + "','0','" + vAmt1 + "','" + vAmt2 + "','" + vAmt3 + "','" + vAmt4 + "')");
                                 }
                             }
                             else if (ChkAsPerAudit.Checked == true)
                             {
                                 // This mirrors the return branch. An existing row keeps cAmt1 and
                                 // cAmt2, and only the audit pair is updated.
-                                DtblTemp = obcon.Execute("Select *  From tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + Program.val(vTmp5 + "") + "'", "DATA");
+                                DtblTemp = obcon.Execute("Select *  From tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + Program.val(vRowId + "") + "'", "DATA");
                                 if (DtblTemp.Rows.Count > 0)
                                 {
-                                    obcon.Execute("Update tblSchReduction set cAmt3=" + sstmp + " ,cAmt4=" + vsstmp + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + Program.val(vTmp5 + "") + "'");
+                                    obcon.Execute("Update tblSchReduction set cAmt3=" + vAmt3 + " ,cAmt4=" + vAmt4 + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3' and cRowid ='" + Program.val(vRowId + "") + "'");
                                 }
                                 else
                                 {
                                     // A new row inserted for an audit-only import stores 0 in
                                     // cAmt1 and cAmt2.
-                                    obcon.Execute("insert into tblSchReduction(nCodeNo,nFinYear,cTableID,cRowid,cRate,cAmt1,cAmt2,cAmt3,cAmt4)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReductionSch3','" + vTmp5 + "','0','" + vTmp6 + "','" + vTmp7 + "','" + sstmp + "','" + vsstmp + "')");
+                                    obcon.Execute("insert into tblSchReduction(nCodeNo,nFinYear,cTableID,cRowid,cRate,cAmt1,cAmt2,cAmt3,cAmt4)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReductionSch3','" + vRowId + "','0','" + vAmt1 + "','" + vAmt2 + "','" + vAmt3 + "','" + vAmt4 + "')");
                                 }
                             }
                         }
@@ -128,7 +128,7 @@ namespace ValraNex.Forms
                         {
                             // No delete is needed here, because the delete at the top of the
                             // method already removed rows 2 to 4 for this code and year.
-                            obcon.Execute("insert into tblSchReduction(nCodeNo,nFinYear,cTableID,cRowid,cRate,cAmt1,cAmt2,cAmt3,cAmt4)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReductionSch3','" + vTmp5 + "','0','" + vTmp6 + "','" + vTmp7 + "','" + sstmp + "','" + vsstmp + "')");
+                            obcon.Execute("insert into tblSchReduction(nCodeNo,nFinYear,cTableID,cRowid,cRate,cAmt1,cAmt2,cAmt3,cAmt4)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','cReductionSch3','" + vRowId + "','0','" + vAmt1 + "','" + vAmt2 + "','" + vAmt3 + "','" + vAmt4 + "')");
                         }
                     }
                 }

@@ -174,7 +174,7 @@ namespace ValraNex.Forms
         /// </summary>
         private void Sch3Composition(Workbook xBook, bool vOverwrite, clsDBConnection obcon)
         {
-            double vParticulars = 0;
+            double vRowId = 0;
             double vAmt1 = 0.0;
             double vAmt2 = 0.0;
             Microsoft.Office.Interop.Excel.Worksheet xSheet = (Microsoft.Office.Interop.Excel.Worksheet)xBook.Worksheets[2];
@@ -188,25 +188,25 @@ namespace ValraNex.Forms
             {
                 // -1 marks a sheet row with no mapped row id. Such rows are read but never
                 // written.
-                vParticulars = -1;
+                vRowId = -1;
                 vAmt1 = 0;
                 vAmt2 = 0;
                 // These fixed sheet rows map to stored row ids 5 to 11. Moving rows in the
                 // workbook layout means changing this mapping.
                 if (i == 51)
-                    vParticulars = 5;
+                    vRowId = 5;
                 if (i == 52)
-                    vParticulars = 6;
+                    vRowId = 6;
                 if (i == 53)
-                    vParticulars = 7;
+                    vRowId = 7;
                 if (i == 56)
-                    vParticulars = 8;
+                    vRowId = 8;
                 if (i == 58)
-                    vParticulars = 9;
+                    vRowId = 9;
                 if (i == 60)
-                    vParticulars = 10;
+                    vRowId = 10;
                 if (i == 61)
-                    vParticulars = 11;
+                    vRowId = 11;
                 if (vOverwrite == false)
                 {
                     if (ChkAsPerAudit.Checked == true && ChkAsPerReturn.Checked == true)
@@ -214,17 +214,17 @@ namespace ValraNex.Forms
                         // In add mode the sheet value from column 22 is added to the stored sum
                         // for this row id. cAmt1 holds the return figure and cAmt2 holds the audit
                         // figure, and both come from the same cell.
-                        vAmt1 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and cRowid ='" + vParticulars + "'") ?? "");
-                        vAmt2 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and cRowid ='" + vParticulars + "'") ?? "");
+                        vAmt1 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and cRowid ='" + vRowId + "'") ?? "");
+                        vAmt2 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and cRowid ='" + vRowId + "'") ?? "");
 
                     }
                     else if (ChkAsPerReturn.Checked == true)
                     {
-                        vAmt1 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and cRowid ='" + vParticulars + "'") ?? "");
+                        vAmt1 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and cRowid ='" + vRowId + "'") ?? "");
                     }
                     else if (ChkAsPerAudit.Checked == true)
                     {
-                        vAmt2 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and cRowid ='" + vParticulars + "'") ?? "");
+                        vAmt2 = Program.val(Convert.ToString((object)xSheet.Cells[i, 22].Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and cRowid ='" + vRowId + "'") ?? "");
                     }
                 }
                 else
@@ -238,7 +238,7 @@ namespace ValraNex.Forms
                 // stored values in add mode.
                 if (Program.val(Convert.ToString(vAmt1).ToString()) > 0 || Program.val(Convert.ToString(vAmt2).ToString()) > 0)
                 {
-                    if (vParticulars != -1)
+                    if (vRowId != -1)
                     {
                         if (vOverwrite == false)
                         {
@@ -246,41 +246,41 @@ namespace ValraNex.Forms
                             {
                                 // With both boxes ticked, the summed values replace all existing
                                 // rows for this row id with a single row.
-                                obcon.Execute("delete from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and  cRowid ='" + Program.val(Convert.ToString(vParticulars).ToString()) + "'");
-                                obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NTCompositionSch3','" + Program.val(Convert.ToString(vParticulars).ToString()) + "','','" + Program.val(Convert.ToString(vAmt1).ToString()) + "','" + Program.val(Convert.ToString(vAmt2).ToString()) + "','')");
+                                obcon.Execute("delete from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and  cRowid ='" + Program.val(Convert.ToString(vRowId).ToString()) + "'");
+                                obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NTCompositionSch3','" + Program.val(Convert.ToString(vRowId).ToString()) + "','','" + Program.val(Convert.ToString(vAmt1).ToString()) + "','" + Program.val(Convert.ToString(vAmt2).ToString()) + "','')");
                             }
                             else if (ChkAsPerReturn.Checked == true)
                             {
-                                vTable = obcon.Execute("Select *  From tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and  cRowid ='" + Program.val(Convert.ToString(vParticulars).ToString()) + "'", "DATA");
+                                vTable = obcon.Execute("Select *  From tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and  cRowid ='" + Program.val(Convert.ToString(vRowId).ToString()) + "'", "DATA");
                                 if (vTable.Rows.Count > 0)
                                 {
                                     // Only cAmt1 is changed here, so the stored audit figure for
                                     // this row id is kept.
-                                    obcon.Execute("Update tblTableData Set cAmt1 = " + Program.val(vAmt1.ToString()) + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and  cRowid ='" + Program.val(Convert.ToString(vParticulars).ToString()) + "'");
+                                    obcon.Execute("Update tblTableData Set cAmt1 = " + Program.val(vAmt1.ToString()) + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and  cRowid ='" + Program.val(Convert.ToString(vRowId).ToString()) + "'");
                                 }
                                 else
                                 {
-                                    obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NTCompositionSch3','" + Program.val(Convert.ToString(vParticulars).ToString()) + "','','" + Program.val(Convert.ToString(vAmt1).ToString()) + "','" + Program.val(Convert.ToString(vAmt2).ToString()) + "','')");
+                                    obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NTCompositionSch3','" + Program.val(Convert.ToString(vRowId).ToString()) + "','','" + Program.val(Convert.ToString(vAmt1).ToString()) + "','" + Program.val(Convert.ToString(vAmt2).ToString()) + "','')");
                                 }
                             }
                             else if (ChkAsPerAudit.Checked == true)
                             {
-                                vTable = obcon.Execute("Select *  From tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and  cRowid ='" + Program.val(Convert.ToString(vParticulars).ToString()) + "'", "DATA");
+                                vTable = obcon.Execute("Select *  From tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and  cRowid ='" + Program.val(Convert.ToString(vRowId).ToString()) + "'", "DATA");
                                 if (vTable.Rows.Count > 0)
                                 {
                                     // Only cAmt2 is changed here, so the stored return figure for
                                     // this row id is kept.
-                                    obcon.Execute("Update tblTableData Set cAmt2 = " + Program.val(vAmt2.ToString()) + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and  cRowid ='" + Program.val(Convert.ToString(vParticulars).ToString()) + "'");
+                                    obcon.Execute("Update tblTableData Set cAmt2 = " + Program.val(vAmt2.ToString()) + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and  cRowid ='" + Program.val(Convert.ToString(vRowId).ToString()) + "'");
                                 }
                                 else
                                 {
-                                    obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NTCompositionSch3','" + Program.val(Convert.ToString(vParticulars).ToString()) + "','','" + Program.val(Convert.ToString(vAmt1).ToString()) + "','" + Program.val(Convert.ToString(vAmt2).ToString()) + "','')");
+                                    obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NTCompositionSch3','" + Program.val(Convert.ToString(vRowId).ToString()) + "','','" + Program.val(Convert.ToString(vAmt1).ToString()) + "','" + Program.val(Convert.ToString(vAmt2).ToString()) + "','')");
                                 }
                             }
                         }
                         else
                         {
-                            obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NTCompositionSch3','" + Program.val(Convert.ToString(vParticulars).ToString()) + "','','" + Program.val(Convert.ToString(vAmt1).ToString()) + "','" + Program.val(Convert.ToString(vAmt2).ToString()) + "','')");
+                            obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NTCompositionSch3','" + Program.val(Convert.ToString(vRowId).ToString()) + "','','" + Program.val(Convert.ToString(vAmt1).ToString()) + "','" + Program.val(Convert.ToString(vAmt2).ToString()) + "','')");
                         }
                     }
                 }

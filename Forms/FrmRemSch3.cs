@@ -21,8 +21,8 @@ namespace ValraNex.Forms
         /// </summary>
         private void Sch6SalesTax815(Excel.Workbook xBook, clsDBConnection obcon, bool vOverwrite, string vSection, int nFromRow, int nToRow)
         {
-            double dblStatePurchase = 0; double dblStatePurchaseT = 0;
-            double dblOtherStatePurchase = 0; double dblOtherStatePurchaseT = 0; double dblImportOther = 0;
+            double dblAmt1 = 0; double dblAmt3 = 0;
+            double dblAmt2 = 0; double dblAmt4 = 0; double dblRate = 0;
             DataTable rsdue = new DataTable();
             Excel.Worksheet xSheet = (Excel.Worksheet)xBook.Worksheets[2];
             // Single quotes are doubled because vSection is placed inside quoted SQL literals. A
@@ -37,16 +37,16 @@ namespace ValraNex.Forms
             }
             for (int i = nFromRow; i <= nToRow; i++)
             {
-                dblStatePurchase = 0;
-                dblOtherStatePurchase = 0;
+                dblAmt1 = 0;
+                dblAmt2 = 0;
                 if (!vOverwrite)
                 {
                     // The rate in column 7 becomes the key that every later query matches on. Any
                     // "%" sign is stripped and the number is multiplied by 100, so a
                     // percent-formatted cell whose Value2 is 0.05 becomes 5. A row whose rate
                     // comes out as 0 is skipped when writing.
-                    dblImportOther = clsCommon.RatePercent(((Excel.Range)xSheet.Cells[i, 7]).Value2);
-                    rsdue = obcon.Execute("Select  cRate from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblImportOther + " and cSection ='" + vSection + "' ", "Data");
+                    dblRate = clsCommon.RatePercent(((Excel.Range)xSheet.Cells[i, 7]).Value2);
+                    rsdue = obcon.Execute("Select  cRate from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblRate + " and cSection ='" + vSection + "' ", "Data");
                     if (rsdue.Rows.Count > 0)
                     {
                         if (ChkAsPerAudit.Checked == true && ChkAsPerReturn.Checked == true)
@@ -56,20 +56,20 @@ namespace ValraNex.Forms
                             // example, 1000 in the sheet plus a stored 250 gives 1250. The ?? ""
                             // keeps Program.val from being handed null when the sum query returns
                             // nothing.
-                            dblStatePurchase = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 15]).Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblImportOther + " and cSection ='" + vSection + "' ") ?? "");
-                            dblOtherStatePurchase = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 25]).Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblImportOther + " and cSection ='" + vSection + "' ") ?? "");
-                            dblStatePurchaseT = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 15]).Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt3) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblImportOther + " and cSection ='" + vSection + "' ") ?? "");
-                            dblOtherStatePurchaseT = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 25]).Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt4) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblImportOther + " and cSection ='" + vSection + "' ") ?? "");
+                            dblAmt1 = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 15]).Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblRate + " and cSection ='" + vSection + "' ") ?? "");
+                            dblAmt2 = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 25]).Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblRate + " and cSection ='" + vSection + "' ") ?? "");
+                            dblAmt3 = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 15]).Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt3) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblRate + " and cSection ='" + vSection + "' ") ?? "");
+                            dblAmt4 = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 25]).Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt4) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblRate + " and cSection ='" + vSection + "' ") ?? "");
                         }
                         else if (ChkAsPerReturn.Checked == true)
                         {
-                            dblStatePurchase = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 15]).Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblImportOther + " and cSection ='" + vSection + "' ") ?? "");
-                            dblOtherStatePurchase = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 25]).Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblImportOther + " and cSection ='" + vSection + "' ") ?? "");
+                            dblAmt1 = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 15]).Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblRate + " and cSection ='" + vSection + "' ") ?? "");
+                            dblAmt2 = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 25]).Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblRate + " and cSection ='" + vSection + "' ") ?? "");
                         }
                         else if (ChkAsPerAudit.Checked == true)
                         {
-                            dblStatePurchaseT = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 15]).Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt3) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblImportOther + " and cSection ='" + vSection + "' ") ?? "");
-                            dblOtherStatePurchaseT = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 25]).Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt4) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblImportOther + " and cSection ='" + vSection + "' ") ?? "");
+                            dblAmt3 = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 15]).Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt3) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblRate + " and cSection ='" + vSection + "' ") ?? "");
+                            dblAmt4 = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 25]).Value2)) + Program.val(obcon.ExecuteResult("Select sum(cAmt4) from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblRate + " and cSection ='" + vSection + "' ") ?? "");
                         }
 
 
@@ -78,20 +78,20 @@ namespace ValraNex.Forms
                     {
                         if (ChkAsPerAudit.Checked == true && ChkAsPerReturn.Checked == true)
                         {
-                            dblStatePurchase = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 15]).Value2));
-                            dblOtherStatePurchase = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 25]).Value2));
-                            dblStatePurchaseT = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 15]).Value2));
-                            dblOtherStatePurchaseT = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 25]).Value2));
+                            dblAmt1 = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 15]).Value2));
+                            dblAmt2 = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 25]).Value2));
+                            dblAmt3 = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 15]).Value2));
+                            dblAmt4 = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 25]).Value2));
                         }
                         else if (ChkAsPerReturn.Checked == true)
                         {
-                            dblStatePurchase = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 15]).Value2));
-                            dblOtherStatePurchase = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 25]).Value2));
+                            dblAmt1 = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 15]).Value2));
+                            dblAmt2 = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 25]).Value2));
                         }
                         else if (ChkAsPerAudit.Checked == true)
                         {
-                            dblStatePurchaseT = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 15]).Value2));
-                            dblOtherStatePurchaseT = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 25]).Value2));
+                            dblAmt3 = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 15]).Value2));
+                            dblAmt4 = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 25]).Value2));
                         } 
 
 
@@ -103,20 +103,20 @@ namespace ValraNex.Forms
                 {
                     // In overwrite mode the sheet values are taken as they are, and the same cell
                     // fills both the return and the audit columns.
-                    dblImportOther = clsCommon.RatePercent(((Excel.Range)xSheet.Cells[i, 7]).Value2);
-                    dblStatePurchase = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 15]).Value2));
-                    dblOtherStatePurchase = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 25]).Value2));
-                    dblStatePurchaseT = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 15]).Value2));
-                    dblOtherStatePurchaseT = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 25]).Value2));
+                    dblRate = clsCommon.RatePercent(((Excel.Range)xSheet.Cells[i, 7]).Value2);
+                    dblAmt1 = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 15]).Value2));
+                    dblAmt2 = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 25]).Value2));
+                    dblAmt3 = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 15]).Value2));
+                    dblAmt4 = Program.val(Convert.ToString(((Excel.Range)xSheet.Cells[i, 25]).Value2));
                 }
                 // A row is written only if at least one amount is positive. Rows whose amounts are
                 // all zero or negative are ignored.
-                if (Program.val(dblStatePurchase.ToString()) > 0 || Program.val(dblOtherStatePurchase.ToString()) > 0 || Program.val(dblStatePurchaseT.ToString()) > 0 || Program.val(dblOtherStatePurchaseT.ToString()) > 0)
+                if (Program.val(dblAmt1.ToString()) > 0 || Program.val(dblAmt2.ToString()) > 0 || Program.val(dblAmt3.ToString()) > 0 || Program.val(dblAmt4.ToString()) > 0)
                 {
                     
                     // A rate of 0 means the rate cell was empty or not numeric, and such rows are
                     // never stored.
-                    if (dblImportOther != 0)
+                    if (dblRate != 0)
                     {
                         if (!vOverwrite)
                         {
@@ -126,25 +126,25 @@ namespace ValraNex.Forms
                                 // stored sums. So every existing row for this rate is deleted and
                                 // one combined row is inserted, which keeps a single row per rate
                                 // and section.
-                                obcon.Execute("delete from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblImportOther + " and cSection ='" + vSection + "'");
-                                obcon.Execute("insert into tblTableRateData(nCodeNo,nFinYear,cTableID,cRate,cAmt1,cAmt2,cAmt3,cAmt4,cRemarks,cRule,nReduction,cSection)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','SalesTaxable81','" + dblImportOther + "','" + dblStatePurchase + "','" + dblOtherStatePurchase + "','" + dblStatePurchaseT + "','" + dblOtherStatePurchaseT + "',' ',' ','0','" + vSection + "')");
+                                obcon.Execute("delete from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblRate + " and cSection ='" + vSection + "'");
+                                obcon.Execute("insert into tblTableRateData(nCodeNo,nFinYear,cTableID,cRate,cAmt1,cAmt2,cAmt3,cAmt4,cRemarks,cRule,nReduction,cSection)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','SalesTaxable81','" + dblRate + "','" + dblAmt1 + "','" + dblAmt2 + "','" + dblAmt3 + "','" + dblAmt4 + "',' ',' ','0','" + vSection + "')");
                             }
                             else if (ChkAsPerReturn.Checked == true)
                             {
-                                rsdue = obcon.Execute("Select *  From tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblImportOther + " and cSection ='" + vSection + "'", "DATA");
+                                rsdue = obcon.Execute("Select *  From tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblRate + " and cSection ='" + vSection + "'", "DATA");
                                 if (rsdue.Rows.Count > 0)
                                 {
                                     // Only the "as per return" columns cAmt1 and cAmt2 are
                                     // changed, so stored audit figures in cAmt3 and cAmt4 are
                                     // kept.
-                                    obcon.Execute("Update tblTableRateData set cAmt1=" + dblStatePurchase + " , cAmt2=" + dblOtherStatePurchase + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblImportOther + " and cSection ='" + vSection + "'");
+                                    obcon.Execute("Update tblTableRateData set cAmt1=" + dblAmt1 + " , cAmt2=" + dblAmt2 + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblRate + " and cSection ='" + vSection + "'");
                                     
                                 } 
                                 else
                                 {
                                     // No saved row exists for this rate, so a new row is inserted
                                     // carrying all four amount variables.
-                                    obcon.Execute("insert into tblTableRateData(nCodeNo,nFinYear,cTableID,cRate,cAmt1,cAmt2,cAmt3,cAmt4,cRemarks,cRule,nReduction,cSection)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','SalesTaxable81','" + dblImportOther + "','" + dblStatePurchase + "','" + dblOtherStatePurchase + "','" + dblStatePurchaseT + "','" + dblOtherStatePurchaseT + "',' ',' ','0','" + vSection + "')");
+                                    obcon.Execute("insert into tblTableRateData(nCodeNo,nFinYear,cTableID,cRate,cAmt1,cAmt2,cAmt3,cAmt4,cRemarks,cRule,nReduction,cSection)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','SalesTaxable81','" + dblRate + "','" + dblAmt1 + "','" + dblAmt2 + "','" + dblAmt3 + "','" + dblAmt4 + "',' ',' ','0','" + vSection + "')");
 
                                 }
 
@@ -152,19 +152,19 @@ namespace ValraNex.Forms
                             }
                             else if (ChkAsPerAudit.Checked == true)
                             {
-                                rsdue = obcon.Execute("Select *  From tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblImportOther + " and cSection ='" + vSection + "'", "DATA");
+                                rsdue = obcon.Execute("Select *  From tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblRate + " and cSection ='" + vSection + "'", "DATA");
                                 if (rsdue.Rows.Count > 0)
                                 {
                                     // Only the "as per audit" columns cAmt3 and cAmt4 are changed,
                                     // so stored return figures in cAmt1 and cAmt2 are kept.
-                                    obcon.Execute("Update tblTableRateData set cAmt3=" + dblStatePurchaseT + " , cAmt4=" + dblOtherStatePurchaseT + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblImportOther + " and cSection ='" + vSection + "'");
+                                    obcon.Execute("Update tblTableRateData set cAmt3=" + dblAmt3 + " , cAmt4=" + dblAmt4 + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='SalesTaxable81' and cRate =" + dblRate + " and cSection ='" + vSection + "'");
                                         
                                 } 
                                 else
                                 {
                                     // No saved row exists for this rate, so a new row is inserted
                                     // carrying all four amount variables.
-                                    obcon.Execute("insert into tblTableRateData(nCodeNo,nFinYear,cTableID,cRate,cAmt1,cAmt2,cAmt3,cAmt4,cRemarks,cRule,nReduction,cSection)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','SalesTaxable81','" + dblImportOther + "','" + dblStatePurchase + "','" + dblOtherStatePurchase + "','" + dblStatePurchaseT + "','" + dblOtherStatePurchaseT + "',' ',' ','0','" + vSection + "')");
+                                    obcon.Execute("insert into tblTableRateData(nCodeNo,nFinYear,cTableID,cRate,cAmt1,cAmt2,cAmt3,cAmt4,cRemarks,cRule,nReduction,cSection)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','SalesTaxable81','" + dblRate + "','" + dblAmt1 + "','" + dblAmt2 + "','" + dblAmt3 + "','" + dblAmt4 + "',' ',' ','0','" + vSection + "')");
 
                                 }
 
@@ -177,7 +177,7 @@ namespace ValraNex.Forms
                         {
                             // In overwrite mode the whole section was cleared before the loop, so
                             // a plain insert cannot collide with an earlier row for the same rate.
-                            obcon.Execute("insert into tblTableRateData(nCodeNo,nFinYear,cTableID,cRate,cAmt1,cAmt2,cAmt3,cAmt4,cRemarks,cRule,nReduction,cSection)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','SalesTaxable81','" + dblImportOther + "','" + dblStatePurchase + "','" + dblOtherStatePurchase + "','" + dblStatePurchaseT + "','" + dblOtherStatePurchaseT + "',' ',' ','0','" + vSection + "')");
+                            obcon.Execute("insert into tblTableRateData(nCodeNo,nFinYear,cTableID,cRate,cAmt1,cAmt2,cAmt3,cAmt4,cRemarks,cRule,nReduction,cSection)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','SalesTaxable81','" + dblRate + "','" + dblAmt1 + "','" + dblAmt2 + "','" + dblAmt3 + "','" + dblAmt4 + "',' ',' ','0','" + vSection + "')");
                         }
                     }
                 }
