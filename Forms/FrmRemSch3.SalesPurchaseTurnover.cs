@@ -136,7 +136,7 @@ namespace ValraNex.Forms
                             if ((ChkAsPerAudit.Checked == true && ChkAsPerReturn.Checked == true))
                             {
                                 obcon.Execute("delete from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NetTurnoverofSalesLiableSchedule3' and  cRowid ='" + Program.val(rowId.ToString()) + "'");
-                                obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NetTurnoverofSalesLiableSchedule3','" + Program.val(rowId.ToString()) + "','','" + Program.val((returnAmt.ToString() + "").ToString()) + "','" + Program.val((auditAmt.ToString() + "").ToString()) + "','')");
+                                obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NetTurnoverofSalesLiableSchedule3','" + Program.val(rowId.ToString()) + "','','" + Program.val(returnAmt.ToString()) + "','" + Program.val(auditAmt.ToString()) + "','')");
                             }
                             else if (ChkAsPerReturn.Checked == true)
                             {
@@ -147,11 +147,11 @@ namespace ValraNex.Forms
                                 // row is inserted with the other amount still at 0.
                                 if (dt.Rows.Count > 0)
                                 {
-                                    obcon.Execute("Update tblTableData Set cAmt1 = " + Program.val((returnAmt.ToString() + "").ToString()) + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NetTurnoverofSalesLiableSchedule3' and  cRowid ='" + Program.val(rowId.ToString()) + "'");
+                                    obcon.Execute("Update tblTableData Set cAmt1 = " + Program.val(returnAmt.ToString()) + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NetTurnoverofSalesLiableSchedule3' and  cRowid ='" + Program.val(rowId.ToString()) + "'");
                                 }
                                 else
                                 {
-                                    obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NetTurnoverofSalesLiableSchedule3','" + Program.val(rowId.ToString()) + "','','" + Program.val((returnAmt.ToString() + "").ToString()) + "','" + Program.val((auditAmt.ToString() + "").ToString()) + "','')");
+                                    obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NetTurnoverofSalesLiableSchedule3','" + Program.val(rowId.ToString()) + "','','" + Program.val(returnAmt.ToString()) + "','" + Program.val(auditAmt.ToString()) + "','')");
                                 }
                             }
                             else if (ChkAsPerAudit.Checked == true)
@@ -160,17 +160,17 @@ namespace ValraNex.Forms
                                 dt = obcon.Execute("Select *  From tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NetTurnoverofSalesLiableSchedule3' and  cRowid ='" + Program.val(rowId.ToString()) + "'", "DATA");
                                 if (dt.Rows.Count > 0)
                                 {
-                                    obcon.Execute("Update tblTableData Set cAmt2 = " + Program.val((auditAmt.ToString() + "").ToString()) + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NetTurnoverofSalesLiableSchedule3' and  cRowid ='" + Program.val(rowId.ToString()) + "'");
+                                    obcon.Execute("Update tblTableData Set cAmt2 = " + Program.val(auditAmt.ToString()) + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NetTurnoverofSalesLiableSchedule3' and  cRowid ='" + Program.val(rowId.ToString()) + "'");
                                 }
                                 else
                                 {
-                                    obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NetTurnoverofSalesLiableSchedule3','" + Program.val(rowId.ToString()) + "','','" + Program.val((returnAmt.ToString() + "").ToString()) + "','" + Program.val((auditAmt.ToString() + "").ToString()) + "','')");
+                                    obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NetTurnoverofSalesLiableSchedule3','" + Program.val(rowId.ToString()) + "','','" + Program.val(returnAmt.ToString()) + "','" + Program.val(auditAmt.ToString()) + "','')");
                                 }
                             }
                         }
                         else
                         {
-                            obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NetTurnoverofSalesLiableSchedule3','" + Program.val(rowId.ToString()) + "','','" + Program.val((returnAmt.ToString() + "").ToString()) + "','" + Program.val((auditAmt.ToString() + "").ToString()) + "','')");
+                            obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NetTurnoverofSalesLiableSchedule3','" + Program.val(rowId.ToString()) + "','','" + Program.val(returnAmt.ToString()) + "','" + Program.val(auditAmt.ToString()) + "','')");
                         }
 
                         // Row 21 (sheet row 44) is the other reductions line and is also recorded
@@ -191,7 +191,7 @@ namespace ValraNex.Forms
                             // schedule.
                             int id = Convert.ToInt32(obcon.ExecuteResult("select iif(isnull(max(nID)),1,max(nID)+1) from tblAuditSpecify"));
 
-                            obcon.Execute("INSERT INTO tblAuditSpecify(nCodeNo,nFinYear,nID,cDesc,nAmount,nAmount2,cTableId) values ( '" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + id + "','Other Allowable Reductions','" + Program.val((returnAmt.ToString() + "").ToString()) + "','" + Program.val((auditAmt.ToString() + "").ToString()) + "','NetTurnoverofSalesLiableSchedule3')");
+                            obcon.Execute("INSERT INTO tblAuditSpecify(nCodeNo,nFinYear,nID,cDesc,nAmount,nAmount2,cTableId) values ( '" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + id + "','Other Allowable Reductions','" + Program.val(returnAmt.ToString()) + "','" + Program.val(auditAmt.ToString()) + "','NetTurnoverofSalesLiableSchedule3')");
 
                         }
                     }
@@ -301,7 +301,7 @@ namespace ValraNex.Forms
                             if ((ChkAsPerAudit.Checked == true && ChkAsPerReturn.Checked == true))
                             {
                                 obcon.Execute("delete from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TurnoverofPurchaseSchedule3' and  cRowid ='" + Program.val(rowId.ToString()) + "'");
-                                obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','TurnoverofPurchaseSchedule3','" + Program.val(rowId.ToString()) + "','','" + Program.val((returnAmt.ToString() + "").ToString()) + "','" + Program.val((auditAmt.ToString() + "").ToString()) + "','')");
+                                obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','TurnoverofPurchaseSchedule3','" + Program.val(rowId.ToString()) + "','','" + Program.val(returnAmt.ToString()) + "','" + Program.val(auditAmt.ToString()) + "','')");
                             }
                             else if (ChkAsPerReturn.Checked == true)
                             {
@@ -311,11 +311,11 @@ namespace ValraNex.Forms
                                 // existing row; a new row keeps the other amount at 0.
                                 if (dt.Rows.Count > 0)
                                 {
-                                    obcon.Execute("Update tblTableData Set cAmt1 = " + Program.val((returnAmt.ToString() + "").ToString()) + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TurnoverofPurchaseSchedule3' and  cRowid ='" + Program.val(rowId.ToString()) + "'");
+                                    obcon.Execute("Update tblTableData Set cAmt1 = " + Program.val(returnAmt.ToString()) + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TurnoverofPurchaseSchedule3' and  cRowid ='" + Program.val(rowId.ToString()) + "'");
                                 }
                                 else
                                 {
-                                    obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','TurnoverofPurchaseSchedule3','" + Program.val(rowId.ToString()) + "','','" + Program.val((returnAmt.ToString() + "").ToString()) + "','" + Program.val((auditAmt.ToString() + "").ToString()) + "','')");
+                                    obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','TurnoverofPurchaseSchedule3','" + Program.val(rowId.ToString()) + "','','" + Program.val(returnAmt.ToString()) + "','" + Program.val(auditAmt.ToString()) + "','')");
                                 }
                             }
                             else if (ChkAsPerAudit.Checked == true)
@@ -324,17 +324,17 @@ namespace ValraNex.Forms
                                 dt = obcon.Execute("Select *  From tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TurnoverofPurchaseSchedule3' and  cRowid ='" + Program.val(rowId.ToString()) + "'", "DATA");
                                 if (dt.Rows.Count > 0)
                                 {
-                                    obcon.Execute("Update tblTableData Set cAmt2 = " + Program.val((auditAmt.ToString() + "").ToString()) + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TurnoverofPurchaseSchedule3' and  cRowid ='" + Program.val(rowId.ToString()) + "'");
+                                    obcon.Execute("Update tblTableData Set cAmt2 = " + Program.val(auditAmt.ToString()) + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TurnoverofPurchaseSchedule3' and  cRowid ='" + Program.val(rowId.ToString()) + "'");
                                 }
                                 else
                                 {
-                                    obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','TurnoverofPurchaseSchedule3','" + Program.val(rowId.ToString()) + "','','" + Program.val((returnAmt.ToString() + "").ToString()) + "','" + Program.val((auditAmt.ToString() + "").ToString()) + "','')");
+                                    obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','TurnoverofPurchaseSchedule3','" + Program.val(rowId.ToString()) + "','','" + Program.val(returnAmt.ToString()) + "','" + Program.val(auditAmt.ToString()) + "','')");
                                 }
                             }
                         }
                         else
                         {
-                            obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','TurnoverofPurchaseSchedule3','" + Program.val(rowId.ToString()) + "','','" + Program.val((returnAmt.ToString() + "").ToString()) + "','" + Program.val((auditAmt.ToString() + "").ToString()) + "','')");
+                            obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','TurnoverofPurchaseSchedule3','" + Program.val(rowId.ToString()) + "','','" + Program.val(returnAmt.ToString()) + "','" + Program.val(auditAmt.ToString()) + "','')");
                         }
 
                         if (rowId == 13)
@@ -351,7 +351,7 @@ namespace ValraNex.Forms
                             int id = Convert.ToInt32(obcon.ExecuteResult("select iif(isnull(max(nID)),1,max(nID)+1) from tblAuditSpecify"));
                             // The description keeps its trailing space, so any lookup that matches
                             // on this text has to include the space.
-                            obcon.Execute("INSERT INTO tblAuditSpecify(nCodeNo,nFinYear,nID,cDesc,nAmount,nAmount2,cTableId) values ( '" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + id + "','Others ','" + Program.val((returnAmt.ToString() + "").ToString()) + "','" + Program.val((auditAmt.ToString() + "").ToString()) + "','TurnoverofPurchaseSchedule3')");
+                            obcon.Execute("INSERT INTO tblAuditSpecify(nCodeNo,nFinYear,nID,cDesc,nAmount,nAmount2,cTableId) values ( '" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + id + "','Others ','" + Program.val(returnAmt.ToString()) + "','" + Program.val(auditAmt.ToString()) + "','TurnoverofPurchaseSchedule3')");
 
                         }
 

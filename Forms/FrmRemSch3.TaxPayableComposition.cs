@@ -112,7 +112,7 @@ namespace ValraNex.Forms
                 // A row is written only when the rate is non-zero and at least one amount is above
                 // zero. Rows that are blank, zero or entirely negative leave the database
                 // untouched, so in add mode the stored figures for that rate survive unchanged.
-                if ((Program.val(Convert.ToString(vAmt1).ToString()) > 0 || Program.val(Convert.ToString(vAmt2).ToString()) > 0 || Program.val(Convert.ToString(vAmt3).ToString()) > 0 || Program.val(Convert.ToString(vAmt4).ToString()) > 0) && vRate != 0)
+                if ((Program.val(Convert.ToString(vAmt1)) > 0 || Program.val(Convert.ToString(vAmt2)) > 0 || Program.val(Convert.ToString(vAmt3)) > 0 || Program.val(Convert.ToString(vAmt4)) > 0) && vRate != 0)
                 {
                     if (vOverwrite == false)
                     {
@@ -150,7 +150,7 @@ namespace ValraNex.Forms
 
                                 // With only "as per audit" ticked, only cAmt3 and cAmt4 are
                                 // changed, leaving the return figures as they were.
-                                obcon.Execute("Update tblTableRateData set cAmt3=" + Convert.ToDouble(vAmt3) + " ,cAmt4=" + Convert.ToDouble(vAmt4) + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule3' and  cRate =" + vRate + "");
+                                obcon.Execute("Update tblTableRateData set cAmt3=" + vAmt3 + " ,cAmt4=" + vAmt4 + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule3' and  cRate =" + vRate + "");
                             }
                             else
                             {
@@ -236,7 +236,7 @@ namespace ValraNex.Forms
                 }
                 // Rows where neither amount is above zero are skipped, which keeps the existing
                 // stored values in add mode.
-                if (Program.val(Convert.ToString(vAmt1).ToString()) > 0 || Program.val(Convert.ToString(vAmt2).ToString()) > 0)
+                if (Program.val(Convert.ToString(vAmt1)) > 0 || Program.val(Convert.ToString(vAmt2)) > 0)
                 {
                     if (vRowId != -1)
                     {
@@ -246,41 +246,41 @@ namespace ValraNex.Forms
                             {
                                 // With both boxes ticked, the summed values replace all existing
                                 // rows for this row id with a single row.
-                                obcon.Execute("delete from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and  cRowid ='" + Program.val(Convert.ToString(vRowId).ToString()) + "'");
-                                obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NTCompositionSch3','" + Program.val(Convert.ToString(vRowId).ToString()) + "','','" + Program.val(Convert.ToString(vAmt1).ToString()) + "','" + Program.val(Convert.ToString(vAmt2).ToString()) + "','')");
+                                obcon.Execute("delete from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and  cRowid ='" + Program.val(Convert.ToString(vRowId)) + "'");
+                                obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NTCompositionSch3','" + Program.val(Convert.ToString(vRowId)) + "','','" + Program.val(Convert.ToString(vAmt1)) + "','" + Program.val(Convert.ToString(vAmt2)) + "','')");
                             }
                             else if (ChkAsPerReturn.Checked == true)
                             {
-                                vTable = obcon.Execute("Select *  From tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and  cRowid ='" + Program.val(Convert.ToString(vRowId).ToString()) + "'", "DATA");
+                                vTable = obcon.Execute("Select *  From tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and  cRowid ='" + Program.val(Convert.ToString(vRowId)) + "'", "DATA");
                                 if (vTable.Rows.Count > 0)
                                 {
                                     // Only cAmt1 is changed here, so the stored audit figure for
                                     // this row id is kept.
-                                    obcon.Execute("Update tblTableData Set cAmt1 = " + Program.val(vAmt1.ToString()) + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and  cRowid ='" + Program.val(Convert.ToString(vRowId).ToString()) + "'");
+                                    obcon.Execute("Update tblTableData Set cAmt1 = " + Program.val(vAmt1.ToString()) + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and  cRowid ='" + Program.val(Convert.ToString(vRowId)) + "'");
                                 }
                                 else
                                 {
-                                    obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NTCompositionSch3','" + Program.val(Convert.ToString(vRowId).ToString()) + "','','" + Program.val(Convert.ToString(vAmt1).ToString()) + "','" + Program.val(Convert.ToString(vAmt2).ToString()) + "','')");
+                                    obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NTCompositionSch3','" + Program.val(Convert.ToString(vRowId)) + "','','" + Program.val(Convert.ToString(vAmt1)) + "','" + Program.val(Convert.ToString(vAmt2)) + "','')");
                                 }
                             }
                             else if (ChkAsPerAudit.Checked == true)
                             {
-                                vTable = obcon.Execute("Select *  From tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and  cRowid ='" + Program.val(Convert.ToString(vRowId).ToString()) + "'", "DATA");
+                                vTable = obcon.Execute("Select *  From tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and  cRowid ='" + Program.val(Convert.ToString(vRowId)) + "'", "DATA");
                                 if (vTable.Rows.Count > 0)
                                 {
                                     // Only cAmt2 is changed here, so the stored return figure for
                                     // this row id is kept.
-                                    obcon.Execute("Update tblTableData Set cAmt2 = " + Program.val(vAmt2.ToString()) + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and  cRowid ='" + Program.val(Convert.ToString(vRowId).ToString()) + "'");
+                                    obcon.Execute("Update tblTableData Set cAmt2 = " + Program.val(vAmt2.ToString()) + " where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='NTCompositionSch3' and  cRowid ='" + Program.val(Convert.ToString(vRowId)) + "'");
                                 }
                                 else
                                 {
-                                    obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NTCompositionSch3','" + Program.val(Convert.ToString(vRowId).ToString()) + "','','" + Program.val(Convert.ToString(vAmt1).ToString()) + "','" + Program.val(Convert.ToString(vAmt2).ToString()) + "','')");
+                                    obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NTCompositionSch3','" + Program.val(Convert.ToString(vRowId)) + "','','" + Program.val(Convert.ToString(vAmt1)) + "','" + Program.val(Convert.ToString(vAmt2)) + "','')");
                                 }
                             }
                         }
                         else
                         {
-                            obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NTCompositionSch3','" + Program.val(Convert.ToString(vRowId).ToString()) + "','','" + Program.val(Convert.ToString(vAmt1).ToString()) + "','" + Program.val(Convert.ToString(vAmt2).ToString()) + "','')");
+                            obcon.Execute("insert into tblTableData(nCodeNo,nFinYear,cTableID,cRowID,cParticulars,cAmt1,cAmt2,cRemarks)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','NTCompositionSch3','" + Program.val(Convert.ToString(vRowId)) + "','','" + Program.val(Convert.ToString(vAmt1)) + "','" + Program.val(Convert.ToString(vAmt2)) + "','')");
                         }
                     }
                 }
