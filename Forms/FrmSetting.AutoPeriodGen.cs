@@ -14,54 +14,54 @@ public partial class FrmSetting : Form
 private void AutoPeriodGen()
 {
     DataTable rsLegal = null;
-    string sDate = null;
+    string sPeriod = null;
     int i = 0;
-    string vtype=null,vReportingPeriod=null,vGPeriod=null;
-    string sDate1=null, sDate2 = null;
+    string vtype=null,vNewId=null,vGPeriod=null;
+    string sPeriod1=null, sPeriod2 = null;
     string sType = null;
-    int sPeriodType;
+    int nNextPeriod;
 
     if (OptOne.Checked == true)
     {
         rsLegal = new DataTable();
 
-        sDate = obcon.ExecuteResult("SELECT nPeriod  from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4));
+        sPeriod = obcon.ExecuteResult("SELECT nPeriod  from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4));
 
 
-        if (Program.val(sDate ?? "") == 0)
+        if (Program.val(sPeriod ?? "") == 0)
         {
             MessageBox.Show("Please Filed AtLeast One Period !!!!!  ", "Bravetix eMVAT", MessageBoxButtons.OK, MessageBoxIcon.Information);
             return;
         }
         else
         {
-            sDate = obcon.ExecuteResult("SELECT IIF(ISNULL(MAX(nPeriod)),0,MAX(nPeriod)) as MaxnPeriodId " + "   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4));
-            vtype = obcon.ExecuteResult("SELECT nTypeDealer   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4) + " and  nPeriod = " + sDate);
+            sPeriod = obcon.ExecuteResult("SELECT IIF(ISNULL(MAX(nPeriod)),0,MAX(nPeriod)) as MaxnPeriodId " + "   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4));
+            vtype = obcon.ExecuteResult("SELECT nTypeDealer   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4) + " and  nPeriod = " + sPeriod);
              
-            if (Convert.ToInt32(sDate) == 18)
+            if (Convert.ToInt32(sPeriod) == 18)
             {
                 MessageBox.Show("Last Period Already Formed?", "Information", MessageBoxButtons.OK);
                 return;
             }
 
-            if (Convert.ToInt32(sDate) < 17)
+            if (Convert.ToInt32(sPeriod) < 17)
             {
-                vReportingPeriod = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
-                obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vReportingPeriod + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','17','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
+                vNewId = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
+                obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vNewId + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','17','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
 
                 if (MessageBox.Show("Allow Period to from auto?", "Information", MessageBoxButtons.YesNo, MessageBoxIcon.Question).ToString().ToUpper() == "NO")
                 {
                     return;
                 }
 
-                vReportingPeriod = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
-                obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vReportingPeriod + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','18','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
+                vNewId = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
+                obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vNewId + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','18','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
             }
 
-            if (Convert.ToInt32(sDate) == 17)
+            if (Convert.ToInt32(sPeriod) == 17)
             {
-                vReportingPeriod = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
-                obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vReportingPeriod + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','18','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
+                vNewId = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
+                obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vNewId + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','18','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
 
             }
 
@@ -72,34 +72,34 @@ private void AutoPeriodGen()
 
         rsLegal = new DataTable();
 
-        sDate = obcon.ExecuteResult("SELECT nPeriod  from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4));
+        sPeriod = obcon.ExecuteResult("SELECT nPeriod  from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4));
 
-        if (Program.val(sDate ?? "") == 0)
+        if (Program.val(sPeriod ?? "") == 0)
         {
             MessageBox.Show("Please Filed AtLeast One Period !!!!!  ", "Bravetix eMVAT", MessageBoxButtons.OK, MessageBoxIcon.Information);
             return;
         }
         else
         {
-            sDate = obcon.ExecuteResult("SELECT IIF(ISNULL(MAX(nPeriod)),0,MAX(nPeriod)) as MaxnPeriodId " + "   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4) + " and nPeriod < 13");
-            vtype = obcon.ExecuteResult("SELECT nTypeDealer   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4) + " and  nPeriod = " + sDate);
+            sPeriod = obcon.ExecuteResult("SELECT IIF(ISNULL(MAX(nPeriod)),0,MAX(nPeriod)) as MaxnPeriodId " + "   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4) + " and nPeriod < 13");
+            vtype = obcon.ExecuteResult("SELECT nTypeDealer   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4) + " and  nPeriod = " + sPeriod);
 
-            if (Convert.ToInt32(sDate) == 3)
+            if (Convert.ToInt32(sPeriod) == 3)
             {
                 MessageBox.Show("Last Period Already Formed?", "Information", MessageBoxButtons.OK);
                 return;
             }
-            else if (Convert.ToInt32(sDate) == 0)
+            else if (Convert.ToInt32(sPeriod) == 0)
             {
 
                     i = 0;
 
-                sDate2 = obcon.ExecuteResult("SELECT IIF(ISNULL(MAX(nPeriod)),0,MAX(nPeriod)) as MaxnPeriodId " + "   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4) + "  ");
-                vtype = obcon.ExecuteResult("SELECT nTypeDealer   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4) + " and  nPeriod = " + sDate2);
-                i = Convert.ToInt32(sDate) + 4;
+                sPeriod2 = obcon.ExecuteResult("SELECT IIF(ISNULL(MAX(nPeriod)),0,MAX(nPeriod)) as MaxnPeriodId " + "   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4) + "  ");
+                vtype = obcon.ExecuteResult("SELECT nTypeDealer   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4) + " and  nPeriod = " + sPeriod2);
+                i = Convert.ToInt32(sPeriod) + 4;
 
-                vReportingPeriod = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
-                obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vReportingPeriod + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + i + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
+                vNewId = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
+                obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vNewId + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + i + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
 
 
                 if (MessageBox.Show("Allow Period to from auto?", "Information", MessageBoxButtons.YesNo, MessageBoxIcon.Question).ToString().ToUpper() == "NO")
@@ -111,8 +111,8 @@ private void AutoPeriodGen()
 
                 for (; i < 13; i++)
                 {
-                    vReportingPeriod = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
-                    obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vReportingPeriod + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + i + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
+                    vNewId = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
+                    obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vNewId + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + i + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
                 }
 
                 if (i == 13)
@@ -120,25 +120,25 @@ private void AutoPeriodGen()
                     i = 1;
                     for (; i <= 3; i++)
                     {
-                        vReportingPeriod = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
-                        obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vReportingPeriod + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + i + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
+                        vNewId = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
+                        obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vNewId + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + i + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
 
                     }
                 }
             }
-            else if (Convert.ToInt32(sDate) < 13)
+            else if (Convert.ToInt32(sPeriod) < 13)
             {
                 //For Setting Period 4 To 12
-                if (Convert.ToInt32(sDate) >= 4 && Convert.ToInt32(sDate) < 13)
+                if (Convert.ToInt32(sPeriod) >= 4 && Convert.ToInt32(sPeriod) < 13)
                 {
                     i = 0;
-                    vReportingPeriod = "";
-                    vGPeriod = Convert.ToString(Convert.ToInt32(sDate) + 1);
+                    vNewId = "";
+                    vGPeriod = Convert.ToString(Convert.ToInt32(sPeriod) + 1);
                     if (Convert.ToInt16(vGPeriod) <= 12)
                     {
 
-                        vReportingPeriod = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
-                        obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vReportingPeriod + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + vGPeriod + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
+                        vNewId = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
+                        obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vNewId + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + vGPeriod + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
 
 
                         if (MessageBox.Show("Allow Period to from auto?", "Information", MessageBoxButtons.YesNo, MessageBoxIcon.Question).ToString().ToUpper() == "NO")
@@ -150,44 +150,44 @@ private void AutoPeriodGen()
 
                         for (; i < 13; i++)
                         {
-                            vReportingPeriod = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
-                            obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vReportingPeriod + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + i + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
+                            vNewId = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
+                            obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vNewId + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + i + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
                         }
 
                         //For 1,2,3 Setting Periods
                         if (i == 13)
                         {
-                            sDate1 = obcon.ExecuteResult("SELECT IIF(ISNULL(MAX(nPeriod)),0,MAX(nPeriod)) as MaxnPeriodId " + "   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4) + " and nPeriod < 4 ");
-                            sType = obcon.ExecuteResult("SELECT nTypeDealer   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4) + " and  nPeriod = " + sDate1);
-                            if (Convert.ToInt32(sDate1) == 3)
+                            sPeriod1 = obcon.ExecuteResult("SELECT IIF(ISNULL(MAX(nPeriod)),0,MAX(nPeriod)) as MaxnPeriodId " + "   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4) + " and nPeriod < 4 ");
+                            sType = obcon.ExecuteResult("SELECT nTypeDealer   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4) + " and  nPeriod = " + sPeriod1);
+                            if (Convert.ToInt32(sPeriod1) == 3)
                             {
                                 MessageBox.Show("Last Period Already Formed?", "Information", MessageBoxButtons.OK);
                                 return;
                             }
-                            sPeriodType = Convert.ToInt32(sDate1) + 1;
+                            nNextPeriod = Convert.ToInt32(sPeriod1) + 1;
 
 
-                            vReportingPeriod = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
-                            obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vReportingPeriod + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + sPeriodType + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
+                            vNewId = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
+                            obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vNewId + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + nNextPeriod + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
 
 
-                            i = sPeriodType + 1;
+                            i = nNextPeriod + 1;
                             for (; i <= 3; i++)
                             {
-                                vReportingPeriod = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
-                                obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vReportingPeriod + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + i + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
+                                vNewId = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
+                                obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vNewId + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + i + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
 
                             }
 
                         }
                     }
                 }
-                else if (Convert.ToInt32(sDate) <= 3 && Convert.ToInt32(sDate) >= 1)
+                else if (Convert.ToInt32(sPeriod) <= 3 && Convert.ToInt32(sPeriod) >= 1)
                 {
-                    vGPeriod = Convert.ToString(Convert.ToInt32(sDate) + 1);
+                    vGPeriod = Convert.ToString(Convert.ToInt32(sPeriod) + 1);
 
-                    vReportingPeriod = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
-                    obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vReportingPeriod + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + vGPeriod + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
+                    vNewId = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
+                    obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vNewId + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + vGPeriod + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
 
 
                     if (MessageBox.Show("Allow Period to from auto?", "Information", MessageBoxButtons.YesNo, MessageBoxIcon.Question).ToString().ToUpper() == "NO")
@@ -198,8 +198,8 @@ private void AutoPeriodGen()
 
                     for (; i < 4; i++)
                     {
-                        vReportingPeriod = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
-                        obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vReportingPeriod + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + i + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
+                        vNewId = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
+                        obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vNewId + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + i + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
                     }
 
 
@@ -211,30 +211,30 @@ private void AutoPeriodGen()
     {
         rsLegal = new DataTable();
 
-        sDate = obcon.ExecuteResult("SELECT nPeriod  from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4));
+        sPeriod = obcon.ExecuteResult("SELECT nPeriod  from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4));
 
-        if (Program.val(sDate ?? "") == 0)
+        if (Program.val(sPeriod ?? "") == 0)
         {
             MessageBox.Show("Please Filed AtLeast One Period !!!!!  ", "Bravetix eMVAT", MessageBoxButtons.OK, MessageBoxIcon.Information);
             return;
         }
         else
         {
-            sDate = obcon.ExecuteResult("SELECT IIF(ISNULL(MAX(nPeriod)),0,MAX(nPeriod)) as MaxnPeriodId " + "   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4) + " and (nPeriod > 12 and nPeriod < 17) ");
-            vtype = obcon.ExecuteResult("SELECT nTypeDealer   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4) + " and  nPeriod = " + sDate);
-            if (Convert.ToInt32(sDate) == 16)
+            sPeriod = obcon.ExecuteResult("SELECT IIF(ISNULL(MAX(nPeriod)),0,MAX(nPeriod)) as MaxnPeriodId " + "   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4) + " and (nPeriod > 12 and nPeriod < 17) ");
+            vtype = obcon.ExecuteResult("SELECT nTypeDealer   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4) + " and  nPeriod = " + sPeriod);
+            if (Convert.ToInt32(sPeriod) == 16)
             {
                 MessageBox.Show("Last Period Already Formed?", "Information", MessageBoxButtons.OK);
                 return;
             }
-            else if (Convert.ToInt32(sDate) == 0)
+            else if (Convert.ToInt32(sPeriod) == 0)
             {
-                sDate2 = obcon.ExecuteResult("SELECT IIF(ISNULL(MAX(nPeriod)),0,MAX(nPeriod)) as MaxnPeriodId " + "   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4) + "  ");
-                vtype = obcon.ExecuteResult("SELECT nTypeDealer   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4) + " and  nPeriod = " + sDate2);
-                i = Convert.ToInt32(sDate) + 13;
+                sPeriod2 = obcon.ExecuteResult("SELECT IIF(ISNULL(MAX(nPeriod)),0,MAX(nPeriod)) as MaxnPeriodId " + "   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4) + "  ");
+                vtype = obcon.ExecuteResult("SELECT nTypeDealer   from tblReturnTaxPeriod " + " where nCodeNo =" + clsCommon.vCodeNo + "  and nFinYear=" + cmbFYear.Text.ToString().Substring(0, 4) + " and  nPeriod = " + sPeriod2);
+                i = Convert.ToInt32(sPeriod) + 13;
 
-                vReportingPeriod = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
-                obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vReportingPeriod + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + i + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
+                vNewId = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
+                obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vNewId + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + i + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
 
                 if (MessageBox.Show("Allow Period to from auto?", "Information", MessageBoxButtons.YesNo, MessageBoxIcon.Question).ToString().ToUpper() == "NO")
                 {
@@ -244,18 +244,18 @@ private void AutoPeriodGen()
                 i = i + 1;
                 for (; i < 17; i++)
                 {
-                    vReportingPeriod = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
-                    obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vReportingPeriod + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + i + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
+                    vNewId = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
+                    obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vNewId + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + i + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
 
                 }
             }
-            else if ((Convert.ToInt32(sDate) <= 16 && Convert.ToInt32(sDate) >= 13))
+            else if ((Convert.ToInt32(sPeriod) <= 16 && Convert.ToInt32(sPeriod) >= 13))
             {
 
-                i = Convert.ToInt32(sDate) + 1;
+                i = Convert.ToInt32(sPeriod) + 1;
 
-                vReportingPeriod = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
-                obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vReportingPeriod + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + i + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
+                vNewId = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
+                obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vNewId + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + i + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
 
                 if (MessageBox.Show("Allow Period to from auto?", "Information", MessageBoxButtons.YesNo, MessageBoxIcon.Question).ToString().ToUpper() == "NO")
                 {
@@ -265,8 +265,8 @@ private void AutoPeriodGen()
                     i = i + 1;
                 for (; i < 17; i++)
                 {
-                    vReportingPeriod = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
-                    obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vReportingPeriod + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + i + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
+                    vNewId = obcon.ExecuteResult("select IIF(ISNULL(Max(nID)),1,Max(nID)+1) from tblReturnTaxPeriod");
+                    obcon.Execute("insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit)" + "values('" + vNewId + "', '" + clsCommon.vCodeNo + "','" + cmbFYear.Text.ToString().Substring(0, 4) + "','" + i + "','0','0', '" + vtype + "','" + Convert.ToString(ChkComClass.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkWorkCont.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkLeaseAct.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkRetailer.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkResClubCat.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkBaker.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkSchVechile.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeExe.Checked == true ? 1 : 0) + "','" + Convert.ToString(ChkModeDef.Checked == true ? 1 : 0) + "','0','0','" + (CmbOpt.SelectedIndex.ToString() == "-1" ? "-1" : CmbOpt.SelectedIndex.ToString()) + "','-1')");
                 }
             }
         }

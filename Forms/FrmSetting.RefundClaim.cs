@@ -18,18 +18,18 @@ namespace ValraNex.Forms
             DataTable dt = new DataTable();
             double sum = 0;
             double PeriodID = 0;
-            double nPass;
+            double nPrevYear;
             // The previous financial year is the current one minus 1. Every query in this method
             // is filtered by that year.
-            nPass = Convert.ToInt16(clsCommon.nFyear) - 1;
-            dt = obcon.setDataSet("Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + nPass + "", "tblReturnTaxPeriod");
+            nPrevYear = Convert.ToInt16(clsCommon.nFyear) - 1;
+            dt = obcon.setDataSet("Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + nPrevYear + "", "tblReturnTaxPeriod");
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 PeriodID = Convert.ToDouble(dt.Rows[i]["nPeriod"]);
                 ds.Clear();
                 // The IIF/ISNULL wrapper makes a period with no VAT rows add 0 rather than a null.
-                ds.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nAmtAdj)),0,SUM(nAmtAdj))  from tblVATTaxRAODetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nPass + " and nPeriod = " + PeriodID + " and nReturnID = " + FetchMaxReturnID(PeriodID) + " And  cNature='VAT' ", "tblVATTaxRAODetails"));
+                ds.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nAmtAdj)),0,SUM(nAmtAdj))  from tblVATTaxRAODetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nPrevYear + " and nPeriod = " + PeriodID + " and nReturnID = " + FetchMaxReturnID(PeriodID) + " And  cNature='VAT' ", "tblVATTaxRAODetails"));
                 if (ds.Tables["tblVATTaxRAODetails"].Rows.Count > 0)
                 {
                     sum += Convert.ToDouble(ds.Tables["tblVATTaxRAODetails"].Rows[0][0].ToString());
@@ -55,8 +55,8 @@ namespace ValraNex.Forms
         {
             DataSet ds = new DataSet();
             double PeriodID = 0;
-            double nPass = Convert.ToInt16(clsCommon.nFyear) - 1;
-            ds.Merge(obcon.setDataSet("Select  IIF(ISNULL(Max(nReturnId)),0,Max(nReturnId))  as MaxId  from tblReturnTaxPeriod where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear = " + nPass + " and nPeriod=" + nrPeriod + " ", "TblReturnTaxPeriod")); ;
+            double nPrevYear = Convert.ToInt16(clsCommon.nFyear) - 1;
+            ds.Merge(obcon.setDataSet("Select  IIF(ISNULL(Max(nReturnId)),0,Max(nReturnId))  as MaxId  from tblReturnTaxPeriod where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear = " + nPrevYear + " and nPeriod=" + nrPeriod + " ", "TblReturnTaxPeriod")); ;
             if (ds.Tables["TblReturnTaxPeriod"].Rows.Count > 0)
             {
                 PeriodID = Convert.ToDouble(ds.Tables["TblReturnTaxPeriod"].Rows[0]["MaxId"].ToString());
@@ -76,8 +76,8 @@ namespace ValraNex.Forms
             double ret;
             double ITCTotal = 0;
             double nPeriodMax = 0;
-            double nPass;
-            nPass = Convert.ToInt16(clsCommon.nFyear) - 1;
+            double nPrevYear;
+            nPrevYear = Convert.ToInt16(clsCommon.nFyear) - 1;
             //ITC
             double total = Program.val(VATCredit() + "");
             double reduction = Program.val(LessReduction() + "");
@@ -95,7 +95,7 @@ namespace ValraNex.Forms
             ret = vATPayable + tAXChallanSum + RAODetailsSum;
 
             ///  get maximum period here
-            dtBf = obcon.setDataSet("Select MAX(nPeriod) From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + nPass, "tblReturnTaxPeriod");
+            dtBf = obcon.setDataSet("Select MAX(nPeriod) From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + nPrevYear, "tblReturnTaxPeriod");
 
             // MAX is an aggregate, so this query gives a single row, and the body works on that
             // one last period.
@@ -105,7 +105,7 @@ namespace ValraNex.Forms
                 dtBf.Clear();
                 // Credit brought forward, excess credit, entry tax and tax deducted are added to
                 // the available side.
-                dtBf = obcon.Execute("Select SUM(nCreditBF + nExcessCredit + nEntryTax + nTaxDeducted) as `nITC` From tblInputTaxCredit where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nPass + " and nPeriod  = " + nPeriodMax + "  and nReturnID = " + FetchMaxReturnID(nPeriodMax) + " ", "tblInputTaxCredit");
+                dtBf = obcon.Execute("Select SUM(nCreditBF + nExcessCredit + nEntryTax + nTaxDeducted) as `nITC` From tblInputTaxCredit where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nPrevYear + " and nPeriod  = " + nPeriodMax + "  and nReturnID = " + FetchMaxReturnID(nPeriodMax) + " ", "tblInputTaxCredit");
                 if (dtBf.Rows.Count > 0)
                 {
                     ret += Program.val(dtBf.Rows[0]["nITC"] + "");
@@ -115,7 +115,7 @@ namespace ValraNex.Forms
 
                 // Adjustments, entry tax, interest and sales tax payable are added to the VAT
                 // payable of the same latest return.
-                dtBf = obcon.Execute("Select SUM(nAdjMVAT + nETPayable + nInterestPayable + nAmtSalesTax) as `nITC` From tblInputTaxCredit where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nPass + " and nPeriod  = " + nPeriodMax + "  and nReturnID = " + FetchMaxReturnID(nPeriodMax) + " ", "tblInputTaxCredit");
+                dtBf = obcon.Execute("Select SUM(nAdjMVAT + nETPayable + nInterestPayable + nAmtSalesTax) as `nITC` From tblInputTaxCredit where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nPrevYear + " and nPeriod  = " + nPeriodMax + "  and nReturnID = " + FetchMaxReturnID(nPeriodMax) + " ", "tblInputTaxCredit");
                 if (dtBf.Rows.Count > 0)
                 {
                     vatPayablecal2 += Program.val(dtBf.Rows[0]["nITC"] + "");
@@ -139,7 +139,7 @@ namespace ValraNex.Forms
                     Zero = Math.Abs(Convert.ToDouble(ret) - Convert.ToDouble(vatPayablecal2));
                     Payable = 0;
                 }
-                dtBf = obcon.Execute("SELECT * from tblCSTDetails where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nPass + " and nPeriod  = " + nPeriodMax + "  and nReturnID = " + FetchMaxReturnID(nPeriodMax) + " ", "tblCSTDetails");
+                dtBf = obcon.Execute("SELECT * from tblCSTDetails where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nPrevYear + " and nPeriod  = " + nPeriodMax + "  and nReturnID = " + FetchMaxReturnID(nPeriodMax) + " ", "tblCSTDetails");
                 if (dtBf.Rows.Count > 0)
                 {
 
@@ -150,18 +150,18 @@ namespace ValraNex.Forms
 
 
                 // Net CST still due is the CST payable less CST adjustments and CST challans.
-                double hjh = Convert.ToDouble(CSTPayable1 - CSTRAO1 - CSTChallan1);
+                double cstDue = Convert.ToDouble(CSTPayable1 - CSTRAO1 - CSTChallan1);
                 double Balance = 0;
                 double totalPayable = 0;
                 // When the CST due is larger than the VAT excess, the whole excess goes to CST.
-                // For example, Payable 200 and hjh 500 give Balance 200, so the refund is 0.
-                if (Payable - hjh < 0)
+                // For example, Payable 200 and cstDue 500 give Balance 200, so the refund is 0.
+                if (Payable - cstDue < 0)
                 {
                     Balance = Payable;
                 }
                 else
                 {
-                    Balance = clsCommon.CheckNegative(Convert.ToDouble(hjh));
+                    Balance = clsCommon.CheckNegative(Convert.ToDouble(cstDue));
                 }
 
                 // Whatever remains after CST is offset is the refund. For example, Payable 1000
@@ -195,9 +195,9 @@ namespace ValraNex.Forms
 
             if (clsCommon.vDealerType == 0 || clsCommon.vDealerType==2)
             {
-                double nPass;
-                nPass = Convert.ToInt16(clsCommon.nFyear) - 1;
-                dtBf = obcon.setDataSet("Select MAX(nPeriod) From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + nPass, "tblReturnTaxPeriod");
+                double nPrevYear;
+                nPrevYear = Convert.ToInt16(clsCommon.nFyear) - 1;
+                dtBf = obcon.setDataSet("Select MAX(nPeriod) From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + nPrevYear, "tblReturnTaxPeriod");
 
                 for (int i = 0; i < dtBf.Rows.Count; i++)
                 {
@@ -205,7 +205,7 @@ namespace ValraNex.Forms
                     ds.Clear();
                     // Each null column counts as 0. The four "less" amounts and the refund amount
                     // are added, and the added adjustment is subtracted.
-                    ds.Merge(obcon.setDataSet("SELECT  (IIF(ISNULL(nTaxLess531),0,(nTaxLess531)) +IIF(ISNULL(nTaxLess532),0,(nTaxLess532)) +IIF(ISNULL(nTaxLess53),0,(nTaxLess53))+IIF(ISNULL(nTaxLessAdj),0,(nTaxLessAdj))+ IIF(ISNULL(nLessAmtRefund),0,(nLessAmtRefund)) - IIF(ISNULL(nTaxAddAdj),0,(nTaxAddAdj))) from tblReductionCredit  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nPass + " and nPeriod  = " + nPeriodMax + "  and nReturnID = " + FetchMaxReturnID(nPeriodMax) + " ", "tblReductionCredit"));
+                    ds.Merge(obcon.setDataSet("SELECT  (IIF(ISNULL(nTaxLess531),0,(nTaxLess531)) +IIF(ISNULL(nTaxLess532),0,(nTaxLess532)) +IIF(ISNULL(nTaxLess53),0,(nTaxLess53))+IIF(ISNULL(nTaxLessAdj),0,(nTaxLessAdj))+ IIF(ISNULL(nLessAmtRefund),0,(nLessAmtRefund)) - IIF(ISNULL(nTaxAddAdj),0,(nTaxAddAdj))) from tblReductionCredit  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nPrevYear + " and nPeriod  = " + nPeriodMax + "  and nReturnID = " + FetchMaxReturnID(nPeriodMax) + " ", "tblReductionCredit"));
                     if (ds.Tables["tblReductionCredit"].Rows.Count > 0)
                     {
                         ReductionTotalBf += Convert.ToDouble(ds.Tables["tblReductionCredit"].Rows[0][0].ToString());
@@ -228,15 +228,15 @@ namespace ValraNex.Forms
             double PeriodID = 0;
             if (clsCommon.vDealerType == 0 || clsCommon.vDealerType==2)
             {
-                double nPass;
-                nPass = Convert.ToInt16(clsCommon.nFyear) - 1;
-                dt = obcon.setDataSet("Select MAX(nPeriod) From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + nPass + "", "tblReturnTaxPeriod");
+                double nPrevYear;
+                nPrevYear = Convert.ToInt16(clsCommon.nFyear) - 1;
+                dt = obcon.setDataSet("Select MAX(nPeriod) From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + nPrevYear + "", "tblReturnTaxPeriod");
 
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     PeriodID = Program.val(dt.Rows[i][0] + "");
                     ds.Clear();
-                    ds.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nNetTax)),0,SUM(nNetTax))  from tblPurchaseRegister  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nPass + " and nPeriod  = " + PeriodID + "  and nReturnID = " + FetchMaxReturnID(PeriodID) + " ", "tblPurchaseRegister"));
+                    ds.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nNetTax)),0,SUM(nNetTax))  from tblPurchaseRegister  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nPrevYear + " and nPeriod  = " + PeriodID + "  and nReturnID = " + FetchMaxReturnID(PeriodID) + " ", "tblPurchaseRegister"));
                     if (ds.Tables["tblPurchaseRegister"].Rows.Count > 0)
                     {
                         sum += Convert.ToDouble(ds.Tables["tblPurchaseRegister"].Rows[0][0].ToString());
@@ -261,15 +261,15 @@ namespace ValraNex.Forms
             double sum = 0;
             double PeriodID = 0;
 
-            double nPass;
-            nPass = Convert.ToInt16(clsCommon.nFyear) - 1;
-            dt = obcon.setDataSet("Select MAX(nPeriod) From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + nPass + "", "tblReturnTaxPeriod");
+            double nPrevYear;
+            nPrevYear = Convert.ToInt16(clsCommon.nFyear) - 1;
+            dt = obcon.setDataSet("Select MAX(nPeriod) From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + nPrevYear + "", "tblReturnTaxPeriod");
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 PeriodID = Program.val(dt.Rows[i][0] + "");
                 ds.Clear();
-                ds.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited)) + IIF(ISNULL(SUM(nIntAmount)),0,SUM(nIntAmount)) from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nPass + " and nPeriod  = " + PeriodID + "  and nReturnID = " + FetchMaxReturnID(PeriodID) + " And  cNature='VAT'", "tblVATTaxChallanDtl"));
+                ds.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited)) + IIF(ISNULL(SUM(nIntAmount)),0,SUM(nIntAmount)) from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nPrevYear + " and nPeriod  = " + PeriodID + "  and nReturnID = " + FetchMaxReturnID(PeriodID) + " And  cNature='VAT'", "tblVATTaxChallanDtl"));
                 if (ds.Tables["tblVATTaxChallanDtl"].Rows.Count > 0)
                 {
                     sum += Convert.ToDouble(ds.Tables["tblVATTaxChallanDtl"].Rows[0][0].ToString());
@@ -292,15 +292,15 @@ namespace ValraNex.Forms
             DataSet ds = new DataSet();
             DataTable dt = new DataTable();
             double sum = 0; double PeriodID = 0;
-            double nPass;
-            nPass = Convert.ToInt16(clsCommon.nFyear) - 1;
-            dt = obcon.setDataSet("Select MAX(nPeriod) From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + nPass + "", "tblReturnTaxPeriod");
+            double nPrevYear;
+            nPrevYear = Convert.ToInt16(clsCommon.nFyear) - 1;
+            dt = obcon.setDataSet("Select MAX(nPeriod) From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + nPrevYear + "", "tblReturnTaxPeriod");
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 PeriodID = Program.val(dt.Rows[i][0] + "");
                 ds.Clear();
-                ds.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nVatPayable)),0,SUM(nVatPayable))  from tblTaxableInterstateSale  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nPass + " and nPeriod  = " + PeriodID + "  and nReturnID = " + FetchMaxReturnID(PeriodID) + " ", "tblTaxableInterstateSale"));
+                ds.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nVatPayable)),0,SUM(nVatPayable))  from tblTaxableInterstateSale  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nPrevYear + " and nPeriod  = " + PeriodID + "  and nReturnID = " + FetchMaxReturnID(PeriodID) + " ", "tblTaxableInterstateSale"));
                 if (ds.Tables["tblTaxableInterstateSale"].Rows.Count > 0)
                 {
                     sum += Convert.ToDouble(ds.Tables["tblTaxableInterstateSale"].Rows[0][0].ToString());
@@ -321,15 +321,15 @@ namespace ValraNex.Forms
             DataSet ds = new DataSet();
             DataTable dt = new DataTable();
             double sum = 0; double PeriodID = 0;
-            double nPass;
-            nPass = Convert.ToInt16(clsCommon.nFyear) - 1;
-            dt = obcon.setDataSet("Select MAX(nPeriod) From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + nPass + "", "tblReturnTaxPeriod");
+            double nPrevYear;
+            nPrevYear = Convert.ToInt16(clsCommon.nFyear) - 1;
+            dt = obcon.setDataSet("Select MAX(nPeriod) From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + nPrevYear + "", "tblReturnTaxPeriod");
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 PeriodID = Program.val(dt.Rows[i][0] + "");
                 ds.Clear();
-                ds.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nAmtAdj)),0,SUM(nAmtAdj))  from tblVATTaxRAODetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nPass + " and nPeriod  = " + PeriodID + "  and nReturnID = " + FetchMaxReturnID(PeriodID) + " And  cNature='CST' ", "tblVATTaxRAODetails"));
+                ds.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nAmtAdj)),0,SUM(nAmtAdj))  from tblVATTaxRAODetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nPrevYear + " and nPeriod  = " + PeriodID + "  and nReturnID = " + FetchMaxReturnID(PeriodID) + " And  cNature='CST' ", "tblVATTaxRAODetails"));
                 if (ds.Tables["tblVATTaxRAODetails"].Rows.Count > 0)
                 {
 
@@ -360,15 +360,15 @@ namespace ValraNex.Forms
             {
                 cQuery = " and cChallanType='Advance' ";
             }
-            double nPass;
-            nPass = Convert.ToInt16(clsCommon.nFyear) - 1;
-            dt = obcon.setDataSet("Select MAX(nPeriod) From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + nPass + "", "tblReturnTaxPeriod");
+            double nPrevYear;
+            nPrevYear = Convert.ToInt16(clsCommon.nFyear) - 1;
+            dt = obcon.setDataSet("Select MAX(nPeriod) From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + nPrevYear + "", "tblReturnTaxPeriod");
             int i;
             for (i = 0; i < dt.Rows.Count; i++)
             {
                 nPeriod = Program.val(dt.Rows[i][0] + "");
                 ds.Clear();
-                ds.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited)) + IIF(ISNULL(SUM(nIntAmount)),0,SUM(nIntAmount)) from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nPass + " and nPeriod  = " + nPeriod + "  and nReturnID = " + FetchMaxReturnID(nPeriod) + " and cNature ='CST' " + cQuery + " ", "tblVATTaxChallanDtl"));
+                ds.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited)) + IIF(ISNULL(SUM(nIntAmount)),0,SUM(nIntAmount)) from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nPrevYear + " and nPeriod  = " + nPeriod + "  and nReturnID = " + FetchMaxReturnID(nPeriod) + " and cNature ='CST' " + cQuery + " ", "tblVATTaxChallanDtl"));
                 if (ds.Tables["tblVATTaxChallanDtl"].Rows.Count > 0)
                 {
 
@@ -388,14 +388,14 @@ namespace ValraNex.Forms
             DataTable dt = new DataTable();
             double sum = 0;
             double PeriodID = 0;
-            double nPass = Convert.ToInt16(clsCommon.nFyear) - 1;
-            dt = obcon.setDataSet("Select MAX(nPeriod) From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + nPass + "", "tblReturnTaxPeriod");
+            double nPrevYear = Convert.ToInt16(clsCommon.nFyear) - 1;
+            dt = obcon.setDataSet("Select MAX(nPeriod) From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + nPrevYear + "", "tblReturnTaxPeriod");
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 PeriodID = Program.val(dt.Rows[i][0] + "");
                 ds.Clear();
-                ds.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nAmtAdj)),0,SUM(nAmtAdj))  from tblVATTaxRAODetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nPass + " and nPeriod = " + PeriodID + " and nReturnID = " + FetchMaxReturnID(PeriodID) + " And  cNature='VAT' ", "tblVATTaxRAODetails"));
+                ds.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nAmtAdj)),0,SUM(nAmtAdj))  from tblVATTaxRAODetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nPrevYear + " and nPeriod = " + PeriodID + " and nReturnID = " + FetchMaxReturnID(PeriodID) + " And  cNature='VAT' ", "tblVATTaxRAODetails"));
                 if (ds.Tables["tblVATTaxRAODetails"].Rows.Count > 0)
                 {
                     sum += Convert.ToDouble(ds.Tables["tblVATTaxRAODetails"].Rows[0][0].ToString());
@@ -489,18 +489,18 @@ namespace ValraNex.Forms
             //CST Challan
             CSTChallan = Convert.ToDouble(ObCST.CSTTaxChallanAmountAdvance());
 
-            double hjh = Convert.ToDouble(CSTPayable - CSTRAO - CSTChallan);
+            double cstDue = Convert.ToDouble(CSTPayable - CSTRAO - CSTChallan);
             double Balance = 0;
             double total1 = 0;
             // The CST due absorbs the VAT excess first. What is left, never below 0, is returned
             // as the refund.
-            if (Payable - hjh < 0)
+            if (Payable - cstDue < 0)
             {
                 Balance = Payable;
             }
             else
             {
-                Balance = clsCommon.CheckNegative(Convert.ToDouble(hjh));
+                Balance = clsCommon.CheckNegative(Convert.ToDouble(cstDue));
             }
             
             if (Convert.ToDouble(Payable - Convert.ToDouble(Balance)) < 0)
