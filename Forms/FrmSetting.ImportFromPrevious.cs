@@ -49,21 +49,21 @@ namespace ValraNex.Forms
                 vQueries[vIdx++] = "INSERT INTO tblCSTDetails (nCodeNo,nFinYear,nPeriod,nReturnID,nID,nTaxCollected,nLessDeffered,nAddInterest,nExcess,nExcessCredit) " +
                                   "Select nCodeNo,nFinYear,nPeriod,nReturnID + 1 ,nID,nTaxCollected,nLessDeffered,nAddInterest,nExcess,nExcessCredit" +
                                   " FROM tblCSTDetails " +
-                                  " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.ToString().Substring(0, 4) + " ";
+                                  " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.Substring(0, 4) + " ";
                 PB1.Value = PB1.Value + 500;
                 Application.DoEvents();
 
                 vQueries[vIdx++] = "INSERT INTO tblInputTaxCredit (nCodeNo,nFinYear,nPeriod,nReturnID,nID,nCreditBF,nExcessCredit,nEntryTax,nTaxDeducted,nAmtSalesTax,nAdjMVAT,nETPayable,nInterestPayable,nExcessCrFwd,nTaxColtAtSource) " +
                         "Select nCodeNo,nFinYear,nPeriod,nReturnID + 1 ,nID,nCreditBF,nExcessCredit,nEntryTax,nTaxDeducted,nAmtSalesTax,nAdjMVAT,nETPayable,nInterestPayable,nExcessCrFwd,nTaxColtAtSource" +
                         " from tblInputTaxCredit " +
-                        " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.ToString().Substring(0, 4) + " ";
+                        " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.Substring(0, 4) + " ";
                 PB1.Value = PB1.Value + 500;
                 Application.DoEvents();
 
                 vQueries[vIdx++] = "INSERT INTO  tblInterStateTurnover(nCodeNo,nFinYear,nPeriod,nReturnID,nID,nSalesBrTrans,nSalesExTurnover,nSalesDirectImport,nSalesOutState,nSalesTurnoverAgCE,nSalesTurnoverAgI,nSalesTurnoverAgJ,nSalesTurnoverExmpt,nSalesOthExmptTurnover,nPurchaseBrTrans,nPurchaseDirectImport,nPurchaseHighSeas,nPurchaseTaxInterState,nPurchaseOthExmptTurnover,nPurExportTurnoverH) " +
                              "Select nCodeNo,nFinYear,nPeriod,nReturnID + 1 ,nID,nSalesBrTrans,nSalesExTurnover,nSalesDirectImport,nSalesOutState,nSalesTurnoverAgCE,nSalesTurnoverAgI,nSalesTurnoverAgJ,nSalesTurnoverExmpt,nSalesOthExmptTurnover,nPurchaseBrTrans,nPurchaseDirectImport,nPurchaseHighSeas,nPurchaseTaxInterState,nPurchaseOthExmptTurnover,nPurExportTurnoverH" +
                              " From tblInterstateturnover" +
-                             " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.ToString().Substring(0, 4) + " ";
+                             " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.Substring(0, 4) + " ";
                 PB1.Value = PB1.Value + 500;
                 Application.DoEvents();
 
@@ -72,28 +72,28 @@ namespace ValraNex.Forms
                 vQueries[vIdx++] = "INSERT INTO tblOnGoing (nCodeNo,nFinYear,nPeriod,nReturnID,nOnID,cNature,nTurnoverExcTax,nLessTurnoverExe,nLessDed6,nDed6A,nLessSubContract,nLessNonTaxable) " +
                          "select nCodeNo,nFinYear,nPeriod,nReturnID + 1 ,nOnID,cNature,nTurnoverExcTax,nLessTurnoverExe,nLessDed6,nDed6A,nLessSubContract,nLessNonTaxable" +
                          " from tblOnGoing " +
-                         " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.ToString().Substring(0, 4) + " ";
+                         " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.Substring(0, 4) + " ";
                 PB1.Value = PB1.Value + 500;
                 Application.DoEvents();
 
                 vQueries[vIdx++] = "INSERT INTO tblOnGoingDtl(nCodeNo,nFinYear,nPeriod,nReturnID,nID,nOnID,cNature,nRate,nAmount,nTaxAmount) " +
                       "Select nCodeNo,nFinYear,nPeriod,nReturnID + 1 ,nID,nOnID,cNature,nRate,nAmount,nTaxAmount" +
                       " from  tblOnGoingDtl" +
-                      " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.ToString().Substring(0, 4) + " ";
+                      " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.Substring(0, 4) + " ";
                 PB1.Value = PB1.Value + 500;
                 Application.DoEvents();
 
                 vQueries[vIdx++] = "INSERT INTO tblPurchaseRegister(nCodeNo,nFinYear,nPeriod,nReturnID,nID,nRate,nTaxIncluded,nTaxGrossPurchases,nTax,nGoodReturned,nTaxAmount,nNetPurchases,nNetTax,nRedRate ,nRedPurchase ,nReduction,cTypePurchase)  " +
                             "Select nCodeNo,nFinYear,nPeriod,nReturnID + 1 ,nID,nRate,nTaxIncluded,nTaxGrossPurchases,nTax,nGoodReturned,nTaxAmount,nNetPurchases,nNetTax,nRedRate ,nRedPurchase ,nReduction,cTypePurchase " +
                             " from tblPurchaseRegister " +
-                            " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.ToString().Substring(0, 4) + " ";
+                            " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.Substring(0, 4) + " ";
                 PB1.Value = PB1.Value + 500;
                 Application.DoEvents();
 
                 vQueries[vIdx++] = "INSERT INTO tblReductionCredit(nCodeNo,nFinYear,nPeriod,nReturnID,nID,nPurLess531,nPurLess532,nPurLess53,nTaxLess531,nTaxLess532,nTaxLess53,nTaxAddAdj,nTaxLessAdj,nLessAmtRefund,nTaxFreeP,nTaxFreeT,nBuDisP,nBuDisT,nResCoP,nResCoT,nSalesLessP,nSalesLessT,nLiqMRPP,nLiqMRPT,nGTDEP,nGTDET,nProTexP,nProTexT) " +
                          "Select nCodeNo,nFinYear,nPeriod,nReturnID + 1,nID,nPurLess531,nPurLess532,nPurLess53,nTaxLess531,nTaxLess532,nTaxLess53,nTaxAddAdj,nTaxLessAdj,nLessAmtRefund,nTaxFreeP,nTaxFreeT,nBuDisP,nBuDisT,nResCoP,nResCoT,nSalesLessP,nSalesLessT,nLiqMRPP,nLiqMRPT,nGTDEP,nGTDET,nProTexP,nProTexT" +
                          " from  tblReductionCredit" +
-                         "  WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.ToString().Substring(0, 4) + " ";
+                         "  WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.Substring(0, 4) + " ";
                 PB1.Value = PB1.Value + 500;
                 Application.DoEvents();
 
@@ -102,56 +102,56 @@ namespace ValraNex.Forms
                 vQueries[vIdx++] = "INSERT INTO tblSaleoutput(nCodeNo,nFinYear,nPeriod,nReturnID,nSalesID,nTotalTurnoverRet,nTotalTrunoverSHV,nTotalTrunoverRest,nTotalTrunoverBaker,nLessSalesRet,nLessSalesSHV,nLessAllowableRet) " +
                          "Select nCodeNo,nFinYear,nPeriod,nReturnID + 1,nSalesID,nTotalTurnoverRet,nTotalTrunoverSHV,nTotalTrunoverRest,nTotalTrunoverBaker,nLessSalesRet,nLessSalesSHV,nLessAllowableRet" +
                          " from tblSaleoutput" +
-                         " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.ToString().Substring(0, 4) + " ";
+                         " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.Substring(0, 4) + " ";
                 PB1.Value = PB1.Value + 500;
                 Application.DoEvents();
 
                 vQueries[vIdx++] = "INSERT INTO tblSaleoutputDetails(nCodeNo,nFinYear,nPeriod,nReturnID,nId,nSalesID,nRates,nSalesAmt,nTax) " +
                         "Select nCodeNo,nFinYear,nPeriod,nReturnID + 1 ,nId,nSalesID,nRates,nSalesAmt,nTax " +
                         " From tblSaleoutputDetails " +
-                        " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.ToString().Substring(0, 4) + " ";
+                        " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.Substring(0, 4) + " ";
                 PB1.Value = PB1.Value + 500;
                 Application.DoEvents();
 
                 vQueries[vIdx++] = "INSERT INTO tblSalesPurchases (nCodeNo,nFinYear,nPeriod,nReturnID,nId,nPurchaseGoodsUnRegDealer,nPurchaseGoodsRegDealer,nSalesBCTransfer,nPurchaseBCTransfer,nSalesTaxFreeTurnover,nPurchaseTaxFreeTurnover,nSalesJobWorkCharge,nSalesOthAllowChrg,nPurchaseOthAllowChrg,nSalesExemptTurnover,nPurchaseExemptTurnover) " +
                          "Select nCodeNo,nFinYear,nPeriod,nReturnID + 1,nId,nPurchaseGoodsUnRegDealer,nPurchaseGoodsRegDealer,nSalesBCTransfer,nPurchaseBCTransfer,nSalesTaxFreeTurnover,nPurchaseTaxFreeTurnover,nSalesJobWorkCharge,nSalesOthAllowChrg,nPurchaseOthAllowChrg,nSalesExemptTurnover,nPurchaseExemptTurnover" +
                          " From tblSalesPurchases " +
-                         " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.ToString().Substring(0, 4) + " ";
+                         " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.Substring(0, 4) + " ";
                 PB1.Value = PB1.Value + 500;
                 Application.DoEvents();
 
                 vQueries[vIdx++] = "INSERT INTO tblSalesWithinInvoice (nCodeNo,nFinYear,nPeriod,nReturnID,nId,nRate,nGrossTurnover,nTaxIncluded,nTaxGrossSales,nGoodReturned,nTaxSalesReturn,nNetTurnOver,nVatPayable,nVATCollected) " +
                         "Select nCodeNo,nFinYear,nPeriod,nReturnID + 1 ,nId,nRate,nGrossTurnover,nTaxIncluded,nTaxGrossSales,nGoodReturned,nTaxSalesReturn,nNetTurnOver,nVatPayable,nVATCollected" +
                         " from tblSalesWithinInvoice " +
-                        " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.ToString().Substring(0, 4) + " ";
+                        " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.Substring(0, 4) + " ";
                 PB1.Value = PB1.Value + 500;
                 Application.DoEvents();
 
                 vQueries[vIdx++] = "INSERT INTO tblTaxableInterstateSale (nCodeNo,nFinYear,nPeriod,nReturnID,nId,cSection,nRate,nGrossTurnover,nFreight,nTaxIncluded,nTaxGrossSales,nGoodReturned,nTaxSalesReturn,nNetTurnOver,nVatPayable,nCSTCollected) " +
                         "Select  nCodeNo,nFinYear,nPeriod,nReturnID + 1,nId,cSection,nRate,nGrossTurnover,nFreight,nTaxIncluded,nTaxGrossSales,nGoodReturned,nTaxSalesReturn,nNetTurnOver,nVatPayable,nCSTCollected" +
                         " From tblTaxableInterstateSale " +
-                        " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.ToString().Substring(0, 4) + " ";
+                        " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.Substring(0, 4) + " ";
                 PB1.Value = PB1.Value + 500;
                 Application.DoEvents();
 
                 vQueries[vIdx++] = "INSERT INTO tblVATTaxChallanDtl (nCodeNo,nFinYear,nPeriod,nReturnID,nId,cNature,cChallanType,cNameofBank,cNameofBranch,cDateofPayment,cChallanNo,nAmtDeposited,cTaxLiability,nPayPeriod,cDueDate,nIntAmount,nLateFees) " +
                         "Select  nCodeNo,nFinYear,nPeriod,nReturnID + 1 ,nId,cNature,cChallanType,cNameofBank,cNameofBranch,cDateofPayment,cChallanNo,nAmtDeposited,cTaxLiability,nPayPeriod,cDueDate,nIntAmount,nLateFees" +
                         " from tblVATTaxChallanDtl " +
-                        " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.ToString().Substring(0, 4) + " ";
+                        " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.Substring(0, 4) + " ";
                 PB1.Value = PB1.Value + 500;
                 Application.DoEvents();
 
                 vQueries[vIdx++] = "INSERT INTO tblVATTaxRAODetails (nCodeNo,nFinYear,nPeriod,nReturnID,nId,cNature,cRAONo,nAmtAdj,cDateofPaymentRAO) " +
                         "select nCodeNo,nFinYear,nPeriod,nReturnID + 1 ,nId,cNature,cRAONo,nAmtAdj,cDateofPaymentRAO" +
                         " from  tblVATTaxRAODetails " +
-                        " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.ToString().Substring(0, 4) + " ";
+                        " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.Substring(0, 4) + " ";
                 PB1.Value = PB1.Value + 500;
                 Application.DoEvents();
 
                 vQueries[vIdx++] = "INSERT INTO tblLocalRegister (nCodeNo,nFinYear,nPeriod,nReturnID,cType,nID,cName,cDate,cTIN,cInvoiceNo,nNetAmount,nAmountRate,nTaxamount,nTaxInvAmount,blsAuto) " +
                             "select nCodeNo,nFinYear,nPeriod,nReturnID + 1,cType,nID,cName,cDate,cTIN,cInvoiceNo,nNetAmount,nAmountRate,nTaxamount,nTaxInvAmount,blsAuto" +
                             " from  tblLocalRegister " +
-                            " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.ToString().Substring(0, 4) + " ";
+                            " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.Substring(0, 4) + " ";
                 PB1.Value = PB1.Value + 500;
                 Application.DoEvents();
 
@@ -160,27 +160,27 @@ namespace ValraNex.Forms
                 vQueries[vIdx++] = "INSERT INTO tblSalesDetails (nCodeNo,nFinYear,nPeriod,nReturnID,nSaleS82,nSaleS83,nSaleS83A,nSaleS83B,nSaleS83C,nSaleS84,nSaleS414) " +
                         "select nCodeNo,nFinYear,nPeriod,nReturnID + 1,nSaleS82,nSaleS83,nSaleS83A,nSaleS83B,nSaleS83C,nSaleS84,nSaleS414" +
                         " from  tblSalesDetails " +
-                        " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.ToString().Substring(0, 4) + " ";
+                        " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.Substring(0, 4) + " ";
                 PB1.Value = PB1.Value + 500;
                 Application.DoEvents();
 
                 vQueries[vIdx++] = "INSERT INTO tblDetailTaxFree (nCodeNo,nFinYear,nPeriod,nReturnID,nId,nGoodsTurnover,nLessGoodsRet,cFormType) " +
                          "select nCodeNo,nFinYear,nPeriod,nReturnID + 1,nId,nGoodsTurnover,nLessGoodsRet,cFormType" +
                          " from  tblDetailTaxFree " +
-                         " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.ToString().Substring(0, 4) + " ";
+                         " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.Substring(0, 4) + " ";
                 PB1.Value = PB1.Value + 500;
                 Application.DoEvents();
 
                 vQueries[vIdx++] = "INSERT INTO TbltaxInterStateDtl (nCodeNo,nFinYear,nPeriod,nReturnID,nId,nGrossTurnover,nGoodsReturn) " +
                         "select nCodeNo,nFinYear,nPeriod,nReturnID + 1,nId,nGrossTurnover,nGoodsReturn" +
                         " from  TbltaxInterStateDtl " +
-                        " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.ToString().Substring(0, 4) + " ";
+                        " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.Substring(0, 4) + " ";
                 Application.DoEvents();
 
                 vQueries[vIdx++] = "INSERT INTO tblDetailBranchCon (nCodeNo,nFinYear,nPeriod,nReturnID,nId,nGoodsTurnover,nLessGoodsRet,cFormType) " +
                         "select nCodeNo,nFinYear,nPeriod,nReturnID + 1,nId,nGoodsTurnover,nLessGoodsRet,cFormType" +
                         " from  tblDetailBranchCon " +
-                        " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.ToString().Substring(0, 4) + " ";
+                        " WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + nPID + " And nReturnID = " + vPrevRetId + " And nFinYear = " + cmbFYear.Text.Substring(0, 4) + " ";
                 Application.DoEvents();
 
                 // This is the only point where the database is touched. Everything before it only

@@ -348,7 +348,7 @@ namespace ValraNex.Forms
             // The join on tblPeriodMaster supplies the period name. A Fresh return also shows its
             // nReturnID in brackets, because several fresh returns can exist for one period.
             dt = obcon.Execute("SELECT  a.nid as `Maxid`,IIF(nTypeDealer=0,'VAT Dealer',IIF(nTypeDealer=1,'Composition Dealer For Entire Business','Composition For A Part  / Work Contract / Leasing Activity')) as  `Type of Dealer`, IIF(nReturnType=0,'Original',IIF(nReturnType=1,'Revised u/s 20(4)(a)' ,IIF(nReturnType=2,'Fresh' & '(' &  nReturnID & ')' ,IIF(nReturnType=3,'Revised u/s 20(4)(b)','Revised u/s 20(4)(c)')))) as `Type of Return`,b.cPeriod as `Period of Return`"
-                + "   from tblReturnTaxPeriod as a ,tblPeriodMaster as b Where nCodeNo=" + clsCommon.vCodeNo + " And nFinYear=" + Convert.ToInt32(Program.val(cmbFYear.Text.ToString().Substring(0, 4))) + " And  a.nPeriod=b.nID", "DATA1");
+                + "   from tblReturnTaxPeriod as a ,tblPeriodMaster as b Where nCodeNo=" + clsCommon.vCodeNo + " And nFinYear=" + Convert.ToInt32(Program.val(cmbFYear.Text.Substring(0, 4))) + " And  a.nPeriod=b.nID", "DATA1");
             this.VSPeriodList.DataSource = dt;
             // Column 0 holds the record id that getDataFromGrid and CMDDel_Click read back. It is
             // hidden but must stay first.
@@ -458,7 +458,7 @@ namespace ValraNex.Forms
                     this.CmbReturnType.Enabled = true;
 
                     dsFind.Clear();
-                    dsFind.Merge(obcon.setDataSet("Select * from tblReturnTaxPeriod where nCodeNo=" + clsCommon.vCodeNo + " And nFinYear=" + Convert.ToDouble(cmbFYear.Text.ToString().Substring(0, 4)) + "  ", "tblReturnTaxPeriod"));
+                    dsFind.Merge(obcon.setDataSet("Select * from tblReturnTaxPeriod where nCodeNo=" + clsCommon.vCodeNo + " And nFinYear=" + Convert.ToDouble(cmbFYear.Text.Substring(0, 4)) + "  ", "tblReturnTaxPeriod"));
                     if (dsFind.Tables["tblReturnTaxPeriod"].Rows.Count > 0)
                     {
                         // The period and revision currently open elsewhere, as held in
@@ -478,7 +478,7 @@ namespace ValraNex.Forms
                     dsFind.Clear();
                     // IIF/ISNULL turns MAX over no rows into 0, so MaxRetId is 0 instead of DBNull
                     // when the period has no records.
-                    dsFind.Merge(obcon.setDataSet("Select IIF(ISNULL(MAX(nReturnID)),0,MAX(nReturnID)) as MaxRetId from tblReturnTaxPeriod where nCodeNo=" + clsCommon.vCodeNo + " And nFinYear=" + Convert.ToDouble(cmbFYear.Text.ToString().Substring(0, 4)) + "  And nPeriod = " + Convert.ToInt32(((ListItem)CmbReturnPeriod.SelectedItem).ID), "tblReturnTaxPeriod"));
+                    dsFind.Merge(obcon.setDataSet("Select IIF(ISNULL(MAX(nReturnID)),0,MAX(nReturnID)) as MaxRetId from tblReturnTaxPeriod where nCodeNo=" + clsCommon.vCodeNo + " And nFinYear=" + Convert.ToDouble(cmbFYear.Text.Substring(0, 4)) + "  And nPeriod = " + Convert.ToInt32(((ListItem)CmbReturnPeriod.SelectedItem).ID), "tblReturnTaxPeriod"));
                     if (dsFind.Tables["tblReturnTaxPeriod"].Rows.Count > 0)
                     {
                         MaxRetId = Convert.ToDouble(dsFind.Tables["tblReturnTaxPeriod"].Rows[0]["MaxRetId"]);
@@ -487,19 +487,19 @@ namespace ValraNex.Forms
                     // The current grid row's nid must belong to the period chosen in
                     // CmbReturnPeriod. If the user moved the grid selection after loading, no row
                     // matches and nothing is deleted.
-                    dsFind.Merge(obcon.setDataSet("Select nReturnID from tblReturnTaxPeriod where nCodeNo=" + clsCommon.vCodeNo + " And nFinYear=" + Convert.ToDouble(cmbFYear.Text.ToString().Substring(0, 4)) + "  And nPeriod = " + Convert.ToInt32(((ListItem)CmbReturnPeriod.SelectedItem).ID) + " And nid = " + Convert.ToInt32(VSPeriodList[0,VSPeriodList.CurrentCell.RowIndex].Value), "tblReturnTaxPeriod"));
+                    dsFind.Merge(obcon.setDataSet("Select nReturnID from tblReturnTaxPeriod where nCodeNo=" + clsCommon.vCodeNo + " And nFinYear=" + Convert.ToDouble(cmbFYear.Text.Substring(0, 4)) + "  And nPeriod = " + Convert.ToInt32(((ListItem)CmbReturnPeriod.SelectedItem).ID) + " And nid = " + Convert.ToInt32(VSPeriodList[0,VSPeriodList.CurrentCell.RowIndex].Value), "tblReturnTaxPeriod"));
                     if (dsFind.Tables["tblReturnTaxPeriod"].Rows.Count > 0)
                     {
                         // Example: if revisions 0, 1 and 2 exist, only the record with nReturnID 2
                         // passes this check. Revision 1 gets the descending-order message.
-                        if (Convert.ToDouble(MaxRetId) == Convert.ToDouble(dsFind.Tables["tblReturnTaxPeriod"].Rows[0]["nReturnID"]))
+                        if (MaxRetId == Convert.ToDouble(dsFind.Tables["tblReturnTaxPeriod"].Rows[0]["nReturnID"]))
                         {                          
                             // Dependent return data is removed through ob.deleteRecordPeriod
                             // before the period row itself is deleted, using the same period,
                             // revision and year.
-                            ob.deleteRecordPeriod(clsCommon.vCodeNo, Convert.ToInt32(((ListItem)CmbReturnPeriod.SelectedItem).ID), Convert.ToDouble(MaxRetId), Convert.ToDouble(cmbFYear.Text.ToString().Substring(0, 4)));
+                            ob.deleteRecordPeriod(clsCommon.vCodeNo, Convert.ToInt32(((ListItem)CmbReturnPeriod.SelectedItem).ID), MaxRetId, Convert.ToDouble(cmbFYear.Text.Substring(0, 4)));
 
-                            SQLStr = "DELETE FROM  tblReturnTaxPeriod WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + Convert.ToInt32(((ListItem)CmbReturnPeriod.SelectedItem).ID) + " And nReturnID = " + Convert.ToDouble(MaxRetId) + " And nFinYear = " + Convert.ToDouble(cmbFYear.Text.ToString().Substring(0, 4)) + " ";
+                            SQLStr = "DELETE FROM  tblReturnTaxPeriod WHERE nCodeNo=" + clsCommon.vCodeNo + "  and nPeriod =" + Convert.ToInt32(((ListItem)CmbReturnPeriod.SelectedItem).ID) + " And nReturnID = " + MaxRetId + " And nFinYear = " + Convert.ToDouble(cmbFYear.Text.Substring(0, 4)) + " ";
                             obcon.exeSQLQuery(SQLStr);
 
                             clsCommon.clearControls(groupBox1);
@@ -581,7 +581,7 @@ namespace ValraNex.Forms
                 if (CmbOpt.SelectedIndex == 1)
                 {
                     // This query filters on the year in cmbFYear that the grid shows.
-                    dsFind.Merge(obcon.setDataSet("Select * from TblAbetement where nCode=" + clsCommon.vCodeNo + " And nFinYear=" + Convert.ToDouble(cmbFYear.Text.ToString().Substring(0, 4)) + "  And nPeriod = " + Convert.ToInt32(((ListItem)CmbReturnPeriod.SelectedItem).ID) + " And nReturnID = " + Convert.ToInt32(SelRetId), "TblAbetement"));
+                    dsFind.Merge(obcon.setDataSet("Select * from TblAbetement where nCode=" + clsCommon.vCodeNo + " And nFinYear=" + Convert.ToDouble(cmbFYear.Text.Substring(0, 4)) + "  And nPeriod = " + Convert.ToInt32(((ListItem)CmbReturnPeriod.SelectedItem).ID) + " And nReturnID = " + SelRetId, "TblAbetement"));
                     if (dsFind.Tables["TblAbetement"].Rows.Count > 0)
                     {
 
@@ -590,7 +590,7 @@ namespace ValraNex.Forms
                         if (dlResult == DialogResult.Yes)
                         {
 
-                            SQLStr = "DELETE FROM  TblAbetement WHERE nCode=" + clsCommon.vCodeNo + "  and nPeriod =" + Convert.ToInt32(((ListItem)CmbReturnPeriod.SelectedItem).ID) + " And nReturnID = " + Convert.ToDouble(SelRetId) + " And nFinYear = " + Convert.ToDouble(cmbFYear.Text.ToString().Substring(0, 4)) + " ";
+                            SQLStr = "DELETE FROM  TblAbetement WHERE nCode=" + clsCommon.vCodeNo + "  and nPeriod =" + Convert.ToInt32(((ListItem)CmbReturnPeriod.SelectedItem).ID) + " And nReturnID = " + Convert.ToDouble(SelRetId) + " And nFinYear = " + Convert.ToDouble(cmbFYear.Text.Substring(0, 4)) + " ";
                             obcon.exeSQLQuery(SQLStr);
                         }
                         else
@@ -712,7 +712,7 @@ namespace ValraNex.Forms
                     VATTaxOG = Convert.ToDouble(dsFind.Tables["tblOnGoingDtl"].Rows[0][0].ToString());
                 }
                 dsFind.Clear();
-                VATTax = Convert.ToDouble(VATTaxInter + VATTaxCentral + VATTaxOG);
+                VATTax = VATTaxInter + VATTaxCentral + VATTaxOG;
             }
             dsFind.Clear();
             return VATTax;

@@ -85,9 +85,9 @@ namespace ValraNex.Forms
             double RAODetailsSum = VATDetailRAOFORRF();
             double tAXChallanSum = VATTaxChallanAmount();
 
-            double CSTPayable1 = Convert.ToDouble(CSTDetailCalc());
-            double CSTRAO1 = Convert.ToDouble(CSTDetailRAO());
-            double CSTChallan1 = Convert.ToDouble(CSTTaxChallanAmountAdvance());
+            double CSTPayable1 = CSTDetailCalc();
+            double CSTRAO1 = CSTDetailRAO();
+            double CSTChallan1 = CSTTaxChallanAmountAdvance();
 
 
             // Net credit after reductions, plus challan payments, plus VAT adjustments: this is
@@ -129,14 +129,14 @@ namespace ValraNex.Forms
                 // Only a positive excess of credit over payable can be refunded. Otherwise Payable
                 // stays 0 and the shortfall goes into Zero.
                 Excess = ret - vatPayablecal2;
-                if (Convert.ToDouble(Excess) > 0)
+                if (Excess > 0)
                 {
                     Payable = ret - vatPayablecal2;
                     Zero = 0;
                 }
                 else
                 {
-                    Zero = Math.Abs(Convert.ToDouble(ret) - Convert.ToDouble(vatPayablecal2));
+                    Zero = Math.Abs(ret - vatPayablecal2);
                     Payable = 0;
                 }
                 dtBf = obcon.Execute("SELECT * from tblCSTDetails where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nPrevYear + " and nPeriod  = " + nPeriodMax + "  and nReturnID = " + FetchMaxReturnID(nPeriodMax) + " ", "tblCSTDetails");
@@ -145,12 +145,12 @@ namespace ValraNex.Forms
 
                     // Tax collected and added interest raise the CST due. Deferred tax and excess
                     // lower it.
-                    CSTPayable1 = Convert.ToDouble(CSTPayable1) + Program.val(dtBf.Rows[0]["nTaxCollected"] + "") + Program.val(dtBf.Rows[0]["nAddInterest"] + "") - Program.val(dtBf.Rows[0]["nLessDeffered"] + "") - Program.val(dtBf.Rows[0]["nExcess"] + "");
+                    CSTPayable1 = CSTPayable1 + Program.val(dtBf.Rows[0]["nTaxCollected"] + "") + Program.val(dtBf.Rows[0]["nAddInterest"] + "") - Program.val(dtBf.Rows[0]["nLessDeffered"] + "") - Program.val(dtBf.Rows[0]["nExcess"] + "");
                 }
 
 
                 // Net CST still due is the CST payable less CST adjustments and CST challans.
-                double cstDue = Convert.ToDouble(CSTPayable1 - CSTRAO1 - CSTChallan1);
+                double cstDue = CSTPayable1 - CSTRAO1 - CSTChallan1;
                 double Balance = 0;
                 double totalPayable = 0;
                 // When the CST due is larger than the VAT excess, the whole excess goes to CST.
@@ -161,18 +161,18 @@ namespace ValraNex.Forms
                 }
                 else
                 {
-                    Balance = clsCommon.CheckNegative(Convert.ToDouble(cstDue));
+                    Balance = clsCommon.CheckNegative(cstDue);
                 }
 
                 // Whatever remains after CST is offset is the refund. For example, Payable 1000
                 // with a Balance of 300 gives 700. The result is never below 0.
-                if (Convert.ToDouble(Payable - Convert.ToDouble(Balance)) < 0)
+                if (Payable - Balance < 0)
                 {
                     totalPayable = 0;
                 }
                 else
                 {
-                    totalPayable = Convert.ToDouble(Payable) - Convert.ToDouble(Balance);
+                    totalPayable = Payable - Balance;
                 }
 
                 ITCTotal = totalPayable;
@@ -454,14 +454,14 @@ namespace ValraNex.Forms
             double Zero = 0;
             // As in RefundClaim, only a positive excess becomes Payable.
             Excess = ret - vatPayablecal2;
-            if (Convert.ToDouble(Excess) > 0)
+            if (Excess > 0)
             {
                 Payable = ret - vatPayablecal2;
                 Zero = 0;
             }
             else
             {
-                Zero = Math.Abs(Convert.ToDouble(ret) - Convert.ToDouble(vatPayablecal2));
+                Zero = Math.Abs(ret - vatPayablecal2);
                 Payable = 0;
             }
 
@@ -471,7 +471,7 @@ namespace ValraNex.Forms
             double CSTRAO = 0;
             double CSTChallan = 0;
             //CST Payable
-            CSTPayable = Convert.ToDouble(ObCST.CSTDetailCalc());
+            CSTPayable = ObCST.CSTDetailCalc();
 
             dt = obcon.Execute("SELECT * from tblCSTDetails where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " ", "tblCSTDetails");
             if (dt.Rows.Count > 0)
@@ -479,17 +479,17 @@ namespace ValraNex.Forms
 
                 // CST due is raised by tax collected and added interest, and lowered by deferred
                 // tax and excess.
-                CSTPayable = Convert.ToDouble(CSTPayable) + Program.val(dt.Rows[0]["nTaxCollected"] + "") + Program.val(dt.Rows[0]["nAddInterest"] + "") - Program.val(dt.Rows[0]["nLessDeffered"] + "") - Program.val(dt.Rows[0]["nExcess"] + "");
+                CSTPayable = CSTPayable + Program.val(dt.Rows[0]["nTaxCollected"] + "") + Program.val(dt.Rows[0]["nAddInterest"] + "") - Program.val(dt.Rows[0]["nLessDeffered"] + "") - Program.val(dt.Rows[0]["nExcess"] + "");
 
             }
 
 
             //CST RAO
-            CSTRAO = Convert.ToDouble(ObCST.CSTDetailRAO());
+            CSTRAO = ObCST.CSTDetailRAO();
             //CST Challan
-            CSTChallan = Convert.ToDouble(ObCST.CSTTaxChallanAmountAdvance());
+            CSTChallan = ObCST.CSTTaxChallanAmountAdvance();
 
-            double cstDue = Convert.ToDouble(CSTPayable - CSTRAO - CSTChallan);
+            double cstDue = CSTPayable - CSTRAO - CSTChallan;
             double Balance = 0;
             double total1 = 0;
             // The CST due absorbs the VAT excess first. What is left, never below 0, is returned
@@ -500,16 +500,16 @@ namespace ValraNex.Forms
             }
             else
             {
-                Balance = clsCommon.CheckNegative(Convert.ToDouble(cstDue));
+                Balance = clsCommon.CheckNegative(cstDue);
             }
             
-            if (Convert.ToDouble(Payable - Convert.ToDouble(Balance)) < 0)
+            if (Payable - Balance < 0)
             {
                 total1 = 0;
             }
             else
             {
-                total1 = Convert.ToDouble(Payable) - Convert.ToDouble(Balance);
+                total1 = Payable - Balance;
             }
             payableTotal = total1;
 

@@ -34,7 +34,7 @@ namespace ValraNex.Forms
                 int vFinYear;
                 // Financial year is taken from the first four characters of the year combo text; a
                 // non-numeric start leaves the combo untouched.
-                if (!int.TryParse(cmbFYear.Text.ToString().Substring(0, 4), out vFinYear))
+                if (!int.TryParse(cmbFYear.Text.Substring(0, 4), out vFinYear))
                 {
                     return;
                 }

@@ -61,7 +61,7 @@ namespace ValraNex.Forms {
                 // Looks up rows already saved for this dealer code, year and period. The year is
                 // the first four characters of the combo text, so "2012-2013" gives 2012. The
                 // period is the ListItem ID, not the list position.
-                dst.Merge(this.obcon.setDataSet("SELECT * from tblReturnTaxPeriod Where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear= " + Convert.ToDouble(this.cmbFYear.Text.ToString().Substring(0, 4)) + "  and nPeriod =" + Convert.ToInt32(((ListItem)this.CmbReturnPeriod.SelectedItem).ID) + " ", "tblReturnTaxPeriod"));
+                dst.Merge(this.obcon.setDataSet("SELECT * from tblReturnTaxPeriod Where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear= " + Convert.ToDouble(this.cmbFYear.Text.Substring(0, 4)) + "  and nPeriod =" + Convert.ToInt32(((ListItem)this.CmbReturnPeriod.SelectedItem).ID) + " ", "tblReturnTaxPeriod"));
                 // The duplicate-filing check runs only for a new record. When an existing row is
                 // being edited (vRecID above 0), it is skipped.
                 if (this.vRecID == 0) {
@@ -103,7 +103,7 @@ namespace ValraNex.Forms {
                 dtb.Tables.Clear();
                 // Next nReturnID for this code, year and period is Max plus one, or 0 when no row
                 // exists. For example, stored IDs 0 and 1 give 2.
-                dtb.Merge(this.obcon.setDataSet("SELECT iif(isnull(Max(nReturnID)),0,Max(nReturnID)+ 1) as a  from tblReturnTaxPeriod  where nCodeNo=" + clsCommon.vCodeNo + "  And nFinYear=" + Convert.ToDouble(this.cmbFYear.Text.ToString().Substring(0, 4)) + " And nPeriod = " + Convert.ToInt32(((ListItem)this.CmbReturnPeriod.SelectedItem).ID) + "  ", "tblReturnTaxPeriod"));
+                dtb.Merge(this.obcon.setDataSet("SELECT iif(isnull(Max(nReturnID)),0,Max(nReturnID)+ 1) as a  from tblReturnTaxPeriod  where nCodeNo=" + clsCommon.vCodeNo + "  And nFinYear=" + Convert.ToDouble(this.cmbFYear.Text.Substring(0, 4)) + " And nPeriod = " + Convert.ToInt32(((ListItem)this.CmbReturnPeriod.SelectedItem).ID) + "  ", "tblReturnTaxPeriod"));
                 clsCommon.nMaxReturnId = clsCommon.nReturnId;
                 // An Original always takes return ID 0. An edited row keeps its stored ID. A new
                 // revised or fresh return takes the next free ID from the query above.
@@ -137,7 +137,7 @@ namespace ValraNex.Forms {
                     // something other than "No" is selected. cWhetherWC stores the option's list
                     // position, or -1 when none is chosen. nEligiableAudit stores the position, or
                     // 2 when nothing is chosen.
-                    str = "insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit,nMandap)values('" + this.vRecID + "','" + clsCommon.vCodeNo + "','" + Convert.ToDouble(this.cmbFYear.Text.ToString().Substring(0, 4)) + "','" + ((this.CmbReturnPeriod.SelectedIndex == -1) ? 0 : Convert.ToInt32(((ListItem)this.CmbReturnPeriod.SelectedItem).ID)) + "','" + num2 + "','" + ((this.CmbReturnType.SelectedIndex == 0) ? 0 : this.CmbReturnType.SelectedIndex) + "','" + num4 + "','" + Convert.ToString(this.ChkComClass.Checked ? 1 : 0) + "','" + Convert.ToString(this.ChkWorkCont.Checked ? 1 : 0) + "','" + Convert.ToString(this.ChkLeaseAct.Checked ? 1 : 0) + "','" + Convert.ToString(this.ChkRetailer.Checked ? 1 : 0) + "','" + Convert.ToString(this.ChkResClubCat.Checked ? 1 : 0) + "','" + Convert.ToString(this.ChkBaker.Checked ? 1 : 0) + "','" + Convert.ToString(this.ChkSchVechile.Checked ? 1 : 0) + "','" + Convert.ToString(this.ChkModeExe.Checked ? 1 : 0) + "','" + Convert.ToString(this.ChkModeDef.Checked ? 1 : 0) + "','" + (((this.CmbLastReturn.SelectedIndex.ToString() != "-1") && (this.CmbLastReturn.SelectedItem.ToString() != "No")) ? 1 : 0) + "','" + (((this.CmbFirstReturn.SelectedIndex.ToString() != "-1") && (this.CmbFirstReturn.SelectedItem.ToString() != "No")) ? 1 : 0) + "','" + ((this.CmbOpt.SelectedIndex.ToString() == "-1") ? "-1" : this.CmbOpt.SelectedIndex.ToString()) + "','" + ((this.CmbEFor704.SelectedIndex.ToString() != "-1") ? Convert.ToInt16(this.CmbEFor704.SelectedIndex) : 2) + "','" + Convert.ToString(this.chkMandap.Checked ? 1 : 0) + "')";
+                    str = "insert into tblReturnTaxPeriod(nID,nCodeNo,nFinYear,nPeriod,nReturnID,nReturnType,nTypeDealer,nCompDealer,nWorkContract,nLeasingActivity,nRetailer,nRestaurent,nBaker,nSecondHand,nExemption,nDeferrement,nLastRetrun,nFirstReturn,cWhetherWC,nEligiableAudit,nMandap)values('" + this.vRecID + "','" + clsCommon.vCodeNo + "','" + Convert.ToDouble(this.cmbFYear.Text.Substring(0, 4)) + "','" + ((this.CmbReturnPeriod.SelectedIndex == -1) ? 0 : Convert.ToInt32(((ListItem)this.CmbReturnPeriod.SelectedItem).ID)) + "','" + num2 + "','" + ((this.CmbReturnType.SelectedIndex == 0) ? 0 : this.CmbReturnType.SelectedIndex) + "','" + num4 + "','" + Convert.ToString(this.ChkComClass.Checked ? 1 : 0) + "','" + Convert.ToString(this.ChkWorkCont.Checked ? 1 : 0) + "','" + Convert.ToString(this.ChkLeaseAct.Checked ? 1 : 0) + "','" + Convert.ToString(this.ChkRetailer.Checked ? 1 : 0) + "','" + Convert.ToString(this.ChkResClubCat.Checked ? 1 : 0) + "','" + Convert.ToString(this.ChkBaker.Checked ? 1 : 0) + "','" + Convert.ToString(this.ChkSchVechile.Checked ? 1 : 0) + "','" + Convert.ToString(this.ChkModeExe.Checked ? 1 : 0) + "','" + Convert.ToString(this.ChkModeDef.Checked ? 1 : 0) + "','" + (((this.CmbLastReturn.SelectedIndex.ToString() != "-1") && (this.CmbLastReturn.SelectedItem.ToString() != "No")) ? 1 : 0) + "','" + (((this.CmbFirstReturn.SelectedIndex.ToString() != "-1") && (this.CmbFirstReturn.SelectedItem.ToString() != "No")) ? 1 : 0) + "','" + ((this.CmbOpt.SelectedIndex.ToString() == "-1") ? "-1" : this.CmbOpt.SelectedIndex.ToString()) + "','" + ((this.CmbEFor704.SelectedIndex.ToString() != "-1") ? Convert.ToInt16(this.CmbEFor704.SelectedIndex) : 2) + "','" + Convert.ToString(this.chkMandap.Checked ? 1 : 0) + "')";
                     table.Rows.Add(new object[] { str });
                     this.obcon.exeSQLQueryFromTable(table);
                     // Runs only after the insert has been queued and executed, with the return ID
@@ -463,9 +463,9 @@ namespace ValraNex.Forms {
             // over 10000000, gives OptTwo. Anything else gives OptThree. SumlastYearTax can be
             // called up to three times.
             this.TxtAutoOne.Text = Convert.ToString(this.SumlastYearTax());
-            if ((Convert.ToDouble(this.SumlastYearTax()) < 100000.0) || (Convert.ToDouble(this.RefundClaim()) <= 1000000.0)) {
+            if ((this.SumlastYearTax() < 100000.0) || (this.RefundClaim() <= 1000000.0)) {
                 this.OptOne.Checked = true;
-            } else if ((Convert.ToDouble(this.SumlastYearTax()) > 1000000.0) || (Convert.ToDouble(this.RefundClaim()) > 10000000.0)) {
+            } else if ((this.SumlastYearTax() > 1000000.0) || (this.RefundClaim() > 10000000.0)) {
                 this.OptTwo.Checked = true;
             } else {
                 this.OptThree.Checked = true;
