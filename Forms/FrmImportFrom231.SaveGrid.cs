@@ -26,8 +26,8 @@ namespace ValraNex.Forms
             DataTable dt = new DataTable();
 
             double tnGrossTurnover;
-            double tnTaxIncluded;
-            const double t1 = 0;
+            double tnTaxGrossSales;
+            const double dblTaxIncluded = 0;
             clsDBConnection objclsDBConnection = new clsDBConnection();
 
             // Excel is started before any branch runs, so every path opens the spreadsheet,
@@ -112,12 +112,12 @@ namespace ValraNex.Forms
                                         tnGrossTurnover = ngoodsreturned + nnetturnover; //ntotal turnover
                                         // The tax total is VAT payable plus the tax on sales
                                         // returns. For example, 90 + 10 = 100. It is written to
-                                        // nTaxGrossSales, while nTaxIncluded is always set to t1,
+                                        // nTaxGrossSales, while nTaxIncluded is always set to dblTaxIncluded,
                                         // which is 0.
-                                        tnTaxIncluded = nVatPayable + ntaxsalesreturn; //ntotal tax
+                                        tnTaxGrossSales = nVatPayable + ntaxsalesreturn; //ntotal tax
                                         objclsDBConnection.exeSQLQuery(
-                                            "Update tblSalesWithinInvoice Set nTaxIncluded= " + t1 + ",nGrossTurnover= " +
-                                            tnGrossTurnover + ",nTaxGrossSales= " + tnTaxIncluded + ",nGoodReturned= " +
+                                            "Update tblSalesWithinInvoice Set nTaxIncluded= " + dblTaxIncluded + ",nGrossTurnover= " +
+                                            tnGrossTurnover + ",nTaxGrossSales= " + tnTaxGrossSales + ",nGoodReturned= " +
                                             ngoodsreturned + ",nTaxSalesReturn= " + ntaxsalesreturn + ",nNetTurnOver = " +
                                             nnetturnover + ",nVatPayable= " + nVatPayable + ",nVATCollected= " + ntaxamt +
                                             "  Where  nCodeNo = " + clsCommon.vCodeNo + " and nFinYear  = " +
@@ -144,17 +144,17 @@ namespace ValraNex.Forms
                                     // (column 2) plus net turnover (column 5).
                                     tnGrossTurnover = Program.val(Convert.ToString(DGCommon[2, i].Value)) +
                                                       Program.val(Convert.ToString(DGCommon[5, i].Value));
-                                    tnTaxIncluded = Program.val(Convert.ToString(DGCommon[6, i].Value)) +
+                                    tnTaxGrossSales = Program.val(Convert.ToString(DGCommon[6, i].Value)) +
                                                     Program.val(Convert.ToString(DGCommon[4, i].Value));
 
-                                    // The tax total and t1 are written as quoted text, so the
+                                    // The tax total and dblTaxIncluded are written as quoted text, so the
                                     // database must accept a quoted number in these columns.
                                     objclsDBConnection.exeSQLQuery(
                                         "Insert Into tblSalesWithinInvoice (nCodeNo,nFinYear,nPeriod,nReturnID, nID,nRate,nGrossTurnover,nTaxIncluded,nTaxGrossSales,nGoodReturned,nTaxSalesReturn,nNetTurnOver,nVatPayable,nVATCollected) Values (" +
                                         clsCommon.vCodeNo + "," + clsCommon.nFyear + "," + clsCommon.nPeriodID + "," +
                                         clsCommon.nReturnId + ", " + recordcount + ", " +
                                         Program.val(Convert.ToString(DGCommon[1, i].Value)) + ", " + tnGrossTurnover + ", '" +
-                                        t1 + "','" + tnTaxIncluded + "', " +
+                                        dblTaxIncluded + "','" + tnTaxGrossSales + "', " +
                                         Program.val(Convert.ToString(DGCommon[2, i].Value)) + ", " +
                                         Program.val(Convert.ToString(DGCommon[4, i].Value)) + " , " +
                                         Program.val(Convert.ToString(DGCommon[5, i].Value)) + ", " +
@@ -187,15 +187,15 @@ namespace ValraNex.Forms
 
                                 tnGrossTurnover = Program.val(Convert.ToString(DGCommon[2, i].Value)) +
                                                   Program.val(Convert.ToString(DGCommon[5, i].Value));
-                                tnTaxIncluded = Program.val(Convert.ToString(DGCommon[6, i].Value)) +
+                                tnTaxGrossSales = Program.val(Convert.ToString(DGCommon[6, i].Value)) +
                                                 Program.val(Convert.ToString(DGCommon[4, i].Value));
 
                                 objclsDBConnection.exeSQLQuery(
                                     "Insert Into tblSalesWithinInvoice (nCodeNo,nFinYear,nPeriod,nReturnID, nID,nRate,nGrossTurnover,nTaxIncluded,nTaxGrossSales,nGoodReturned,nTaxSalesReturn,nNetTurnOver,nVatPayable,nVATCollected) Values (" +
                                     clsCommon.vCodeNo + "," + clsCommon.nFyear + "," + clsCommon.nPeriodID + "," +
                                     clsCommon.nReturnId + ", " + recordcount + ", " +
-                                    Program.val(Convert.ToString(DGCommon[1, i].Value)) + ", " + tnGrossTurnover + ", '" + t1 +
-                                    "','" + tnTaxIncluded + "', " + Program.val(Convert.ToString(DGCommon[2, i].Value)) + ", " +
+                                    Program.val(Convert.ToString(DGCommon[1, i].Value)) + ", " + tnGrossTurnover + ", '" + dblTaxIncluded +
+                                    "','" + tnTaxGrossSales + "', " + Program.val(Convert.ToString(DGCommon[2, i].Value)) + ", " +
                                     Program.val(Convert.ToString(DGCommon[4, i].Value)) + " , " +
                                     Program.val(Convert.ToString(DGCommon[5, i].Value)) + ", " +
                                     Program.val(Convert.ToString(DGCommon[6, i].Value)) + ", " +

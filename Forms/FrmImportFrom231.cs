@@ -20,7 +20,7 @@ namespace ValraNex.Forms
            System.Data.DataTable dtbl3 = new System.Data.DataTable();
            // Cells are addressed as [row, column]. Every figure comes from column 22 of the sheet,
            // and the row decides the field.
-           var _with15 = (Microsoft.Office.Interop.Excel.Worksheet)xBook.Worksheets[2];
+           var xSheet = (Microsoft.Office.Interop.Excel.Worksheet)xBook.Worksheets[2];
 
 
             double vPurchaseGoodsUnRegDealer = 0;
@@ -44,17 +44,17 @@ namespace ValraNex.Forms
                     // sheet twice in add mode doubles it: a stored 500 plus a cell of 500 becomes
                     // 1000. Program.val receives the cell as text, with an empty string for an
                     // empty cell.
-                    vPurchaseGoodsUnRegDealer = Program.val((dtbl3.Rows[0]["nPurchaseGoodsUnRegDealer"]) + "") + Program.val((_with15.Cells[58, 22].Value2) + "");
-                    vPurchaseGoodsRegDealer = Program.val((dtbl3.Rows[0]["nPurchaseGoodsRegDealer"]) + "") + Program.val((_with15.Cells[59, 22].Value2) + "");
-                    vSalesBCTransfer = Program.val((dtbl3.Rows[0]["nSalesBCTransfer"]) + "") + Program.val((_with15.Cells[26, 22].Value2) + "");
-                    vPurchaseBCTransfer = Program.val((dtbl3.Rows[0]["nPurchaseBCTransfer"]) + "") + Program.val((_with15.Cells[56, 22].Value2) + "");
-                    vSalesTaxFreeTurnover = Program.val((dtbl3.Rows[0]["nSalesTaxFreeTurnover"]) + "") + Program.val((_with15.Cells[30, 22].Value2) + "");
-                    vPurchaseTaxFreeTurnover = Program.val((dtbl3.Rows[0]["nPurchaseTaxFreeTurnover"]) + "") + Program.val((_with15.Cells[61, 22].Value2) + "");
-                    vSalesJobWorkCharge = Program.val((dtbl3.Rows[0]["nSalesJobWorkCharge"]) + "") + Program.val((_with15.Cells[32, 22].Value2) + "");
-                    vSalesOthAllowChrg = Program.val((dtbl3.Rows[0]["nSalesOthAllowChrg"]) + "") + Program.val((_with15.Cells[33, 22].Value2) + "");
-                    vPurchaseOthAllowChrg = Program.val((dtbl3.Rows[0]["nPurchaseOthAllowChrg"]) + "") + Program.val((_with15.Cells[62, 22].Value2) + "");
-                    vSalesExemptTurnover = Program.val((dtbl3.Rows[0]["nSalesExemptTurnover"]) + "") + Program.val((_with15.Cells[31, 22].Value2) + "");
-                    vPurchaseExemptTurnover = Program.val((dtbl3.Rows[0]["nPurchaseExemptTurnover"]) + "") + Program.val((_with15.Cells[60, 22].Value2) + "");
+                    vPurchaseGoodsUnRegDealer = Program.val((dtbl3.Rows[0]["nPurchaseGoodsUnRegDealer"]) + "") + Program.val((xSheet.Cells[58, 22].Value2) + "");
+                    vPurchaseGoodsRegDealer = Program.val((dtbl3.Rows[0]["nPurchaseGoodsRegDealer"]) + "") + Program.val((xSheet.Cells[59, 22].Value2) + "");
+                    vSalesBCTransfer = Program.val((dtbl3.Rows[0]["nSalesBCTransfer"]) + "") + Program.val((xSheet.Cells[26, 22].Value2) + "");
+                    vPurchaseBCTransfer = Program.val((dtbl3.Rows[0]["nPurchaseBCTransfer"]) + "") + Program.val((xSheet.Cells[56, 22].Value2) + "");
+                    vSalesTaxFreeTurnover = Program.val((dtbl3.Rows[0]["nSalesTaxFreeTurnover"]) + "") + Program.val((xSheet.Cells[30, 22].Value2) + "");
+                    vPurchaseTaxFreeTurnover = Program.val((dtbl3.Rows[0]["nPurchaseTaxFreeTurnover"]) + "") + Program.val((xSheet.Cells[61, 22].Value2) + "");
+                    vSalesJobWorkCharge = Program.val((dtbl3.Rows[0]["nSalesJobWorkCharge"]) + "") + Program.val((xSheet.Cells[32, 22].Value2) + "");
+                    vSalesOthAllowChrg = Program.val((dtbl3.Rows[0]["nSalesOthAllowChrg"]) + "") + Program.val((xSheet.Cells[33, 22].Value2) + "");
+                    vPurchaseOthAllowChrg = Program.val((dtbl3.Rows[0]["nPurchaseOthAllowChrg"]) + "") + Program.val((xSheet.Cells[62, 22].Value2) + "");
+                    vSalesExemptTurnover = Program.val((dtbl3.Rows[0]["nSalesExemptTurnover"]) + "") + Program.val((xSheet.Cells[31, 22].Value2) + "");
+                    vPurchaseExemptTurnover = Program.val((dtbl3.Rows[0]["nPurchaseExemptTurnover"]) + "") + Program.val((xSheet.Cells[60, 22].Value2) + "");
 
                    
                     // Only the first matching row is updated, restricted by its nID. Any further
@@ -89,7 +89,7 @@ namespace ValraNex.Forms
                     // 1 and 3 it yields 4.
                     vid = Convert.ToDouble(obcon.ExecuteResult(" Select  iif(isnull(Max(nId)),1,Max(nID)+ 1) as `Maxid` from tblSalesPurchases Where  nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + ""));
 
-                    obcon.exeSQLQuery("Insert Into tblSalesPurchases (nCodeNo,nFinYear,nPeriod,nReturnID,nID,nPurchaseGoodsUnRegDealer,nPurchaseGoodsRegDealer,nSalesBCTransfer,nPurchaseBCTransfer,nSalesTaxFreeTurnover,nPurchaseTaxFreeTurnover,nSalesJobWorkCharge,nSalesOthAllowChrg,nPurchaseOthAllowChrg,nSalesExemptTurnover,nPurchaseExemptTurnover ) Values (" + clsCommon.vCodeNo + "," + clsCommon.nFyear + "," + clsCommon.nPeriodID + "," + clsCommon.nReturnId + ", " + vid + ", " + Program.val((_with15.Cells[58, 22].Value2) + "") + ", " + Program.val((_with15.Cells[59, 22].Value2) + "") + ", " + Program.val((_with15.Cells[26, 22].Value2) + "") + ", " + Program.val((_with15.Cells[57, 22].Value2) + "") + ", " + Program.val((_with15.Cells[30, 22].Value2) + "") + " , " + Program.val((_with15.Cells[61, 22].Value2) + "") + ", " + Program.val((_with15.Cells[32, 22].Value2) + "") + ", " + Program.val((_with15.Cells[33, 22].Value2) + "") + ", " + Program.val((_with15.Cells[62, 22].Value2) + "") + ", " + Program.val((_with15.Cells[31, 22].Value2) + "") + ", " + Program.val((_with15.Cells[60, 22].Value2) + "") + "  )");
+                    obcon.exeSQLQuery("Insert Into tblSalesPurchases (nCodeNo,nFinYear,nPeriod,nReturnID,nID,nPurchaseGoodsUnRegDealer,nPurchaseGoodsRegDealer,nSalesBCTransfer,nPurchaseBCTransfer,nSalesTaxFreeTurnover,nPurchaseTaxFreeTurnover,nSalesJobWorkCharge,nSalesOthAllowChrg,nPurchaseOthAllowChrg,nSalesExemptTurnover,nPurchaseExemptTurnover ) Values (" + clsCommon.vCodeNo + "," + clsCommon.nFyear + "," + clsCommon.nPeriodID + "," + clsCommon.nReturnId + ", " + vid + ", " + Program.val((xSheet.Cells[58, 22].Value2) + "") + ", " + Program.val((xSheet.Cells[59, 22].Value2) + "") + ", " + Program.val((xSheet.Cells[26, 22].Value2) + "") + ", " + Program.val((xSheet.Cells[57, 22].Value2) + "") + ", " + Program.val((xSheet.Cells[30, 22].Value2) + "") + " , " + Program.val((xSheet.Cells[61, 22].Value2) + "") + ", " + Program.val((xSheet.Cells[32, 22].Value2) + "") + ", " + Program.val((xSheet.Cells[33, 22].Value2) + "") + ", " + Program.val((xSheet.Cells[62, 22].Value2) + "") + ", " + Program.val((xSheet.Cells[31, 22].Value2) + "") + ", " + Program.val((xSheet.Cells[60, 22].Value2) + "") + "  )");
 
                     
 
@@ -97,7 +97,7 @@ namespace ValraNex.Forms
                     // nTaxIncluded is 1. Every rate, tax and return column is 0, so nNetPur equals
                     // nGrossPur.
                     obcon.exeSQLQuery("INSERT INTO TblPurUnRegDealer(nCodeNo, nFinYear, nPeriod, nReturnID, nPurApplicable, nGrossPur, nRate, nTaxIncluded, nTaxOnGPur, nPurReturn, nTaxOnPurReturn, nNetPur, nPurTaxPayable)" + "" +
-                    "Values (" + clsCommon.vCodeNo + "," + clsCommon.nFyear + "," + clsCommon.nPeriodID + "," + clsCommon.nReturnId + ", 2, " + Program.val((_with15.Cells[58, 22].Value2) + "") + ",0,1,0,0,0," + Program.val((_with15.Cells[58, 22].Value2) + "") + ",0  )");
+                    "Values (" + clsCommon.vCodeNo + "," + clsCommon.nFyear + "," + clsCommon.nPeriodID + "," + clsCommon.nReturnId + ", 2, " + Program.val((xSheet.Cells[58, 22].Value2) + "") + ",0,1,0,0,0," + Program.val((xSheet.Cells[58, 22].Value2) + "") + ",0  )");
                 }
             }
             else if (vOverwrite == true)
@@ -108,7 +108,7 @@ namespace ValraNex.Forms
 
                 vid = Convert.ToDouble(obcon.ExecuteResult(" Select  iif(isnull(Max(nId)),1,Max(nID)+ 1) as `Maxid` from tblSalesPurchases Where  nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + ""));
 
-                obcon.exeSQLQuery("Insert Into tblSalesPurchases (nCodeNo,nFinYear,nPeriod,nReturnID,nID,nPurchaseGoodsUnRegDealer,nPurchaseGoodsRegDealer,nSalesBCTransfer,nPurchaseBCTransfer,nSalesTaxFreeTurnover,nPurchaseTaxFreeTurnover,nSalesJobWorkCharge,nSalesOthAllowChrg,nPurchaseOthAllowChrg,nSalesExemptTurnover,nPurchaseExemptTurnover ) Values (" + clsCommon.vCodeNo + "," + clsCommon.nFyear + "," + clsCommon.nPeriodID + "," + clsCommon.nReturnId + ", " + vid + ", " + Program.val((_with15.Cells[58, 22].Value2) + "") + ", " + Program.val((_with15.Cells[59, 22].Value2) + "") + ", " + Program.val((_with15.Cells[26, 22].Value2) + "") + ", " + Program.val((_with15.Cells[57, 22].Value2) + "") + ", " + Program.val((_with15.Cells[30, 22].Value2) + "") + " , " + Program.val((_with15.Cells[61, 22].Value2) + "") + ", " + Program.val((_with15.Cells[32, 22].Value2) + "") + ", " + Program.val((_with15.Cells[33, 22].Value2) + "") + ", " + Program.val((_with15.Cells[62, 22].Value2) + "") + ", " + Program.val((_with15.Cells[31, 22].Value2) + "") + ", " + Program.val((_with15.Cells[60, 22].Value2) + "") + "  )");
+                obcon.exeSQLQuery("Insert Into tblSalesPurchases (nCodeNo,nFinYear,nPeriod,nReturnID,nID,nPurchaseGoodsUnRegDealer,nPurchaseGoodsRegDealer,nSalesBCTransfer,nPurchaseBCTransfer,nSalesTaxFreeTurnover,nPurchaseTaxFreeTurnover,nSalesJobWorkCharge,nSalesOthAllowChrg,nPurchaseOthAllowChrg,nSalesExemptTurnover,nPurchaseExemptTurnover ) Values (" + clsCommon.vCodeNo + "," + clsCommon.nFyear + "," + clsCommon.nPeriodID + "," + clsCommon.nReturnId + ", " + vid + ", " + Program.val((xSheet.Cells[58, 22].Value2) + "") + ", " + Program.val((xSheet.Cells[59, 22].Value2) + "") + ", " + Program.val((xSheet.Cells[26, 22].Value2) + "") + ", " + Program.val((xSheet.Cells[57, 22].Value2) + "") + ", " + Program.val((xSheet.Cells[30, 22].Value2) + "") + " , " + Program.val((xSheet.Cells[61, 22].Value2) + "") + ", " + Program.val((xSheet.Cells[32, 22].Value2) + "") + ", " + Program.val((xSheet.Cells[33, 22].Value2) + "") + ", " + Program.val((xSheet.Cells[62, 22].Value2) + "") + ", " + Program.val((xSheet.Cells[31, 22].Value2) + "") + ", " + Program.val((xSheet.Cells[60, 22].Value2) + "") + "  )");
 
                 
 
@@ -116,7 +116,7 @@ namespace ValraNex.Forms
                 // only the current sheet's row-58 figure.
                 obcon.exeSQLQuery("Delete * From  TblPurUnRegDealer Where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + "");
                 obcon.exeSQLQuery("INSERT INTO TblPurUnRegDealer(nCodeNo, nFinYear, nPeriod, nReturnID, nPurApplicable, nGrossPur, nRate, nTaxIncluded, nTaxOnGPur, nPurReturn, nTaxOnPurReturn, nNetPur, nPurTaxPayable)" + "" +
-                    "Values (" + clsCommon.vCodeNo + "," + clsCommon.nFyear + "," + clsCommon.nPeriodID + "," + clsCommon.nReturnId + ", 2, " + Program.val((_with15.Cells[58, 22].Value2) + "") + ",0,1,0,0,0," + Program.val((_with15.Cells[58, 22].Value2) + "") + ",0)");
+                    "Values (" + clsCommon.vCodeNo + "," + clsCommon.nFyear + "," + clsCommon.nPeriodID + "," + clsCommon.nReturnId + ", 2, " + Program.val((xSheet.Cells[58, 22].Value2) + "") + ",0,1,0,0,0," + Program.val((xSheet.Cells[58, 22].Value2) + "") + ",0)");
 
             }
 
@@ -130,7 +130,7 @@ namespace ValraNex.Forms
                     // This reuses vSalesTaxFreeTurnover, overwriting the total computed for
                     // tblSalesPurchases. That is harmless here because that update has already
                     // run.
-                    vSalesTaxFreeTurnover = Program.val((dtbl3.Rows[0]["nGoodsTurnover"]) + "") + Program.val((_with15.Cells[30, 22].Value2) + "");
+                    vSalesTaxFreeTurnover = Program.val((dtbl3.Rows[0]["nGoodsTurnover"]) + "") + Program.val((xSheet.Cells[30, 22].Value2) + "");
                     // nLessGoodsRet is always reset to 0 on update, so any goods-return amount
                     // stored earlier is cleared.
                     obcon.exeSQLQuery("Update tblDetailTaxFree Set  nGoodsTurnover= " + Program.val(vSalesTaxFreeTurnover + "") + " ,nLessGoodsRet = '0' Where  nCodeNo = " + clsCommon.vCodeNo + " and nFinYear  = " + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and nID =  " + dtbl3.Rows[0]["nID"] + " and cFormType = 'Sale'");
@@ -144,7 +144,7 @@ namespace ValraNex.Forms
                     vid = Program.val(obcon.ExecuteResult("select iif(isnull(max(nID)),1,max(nID)+1) from tblDetailTaxFree") + "");
                     // Key fields are sent quoted here, so the database must accept text values in
                     // those numeric columns.
-                    obcon.exeSQLQuery("Insert into tblDetailTaxFree(nCodeNo,nFinYear,nPeriod,nReturnID,nID,nGoodsTurnover,nLessGoodsRet,cFormType)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + clsCommon.nPeriodID + "','" + clsCommon.nReturnId + "','" + vid + "'," + Program.val((_with15.Cells[30, 22].Value2) + "") + ",'0','Sale')");
+                    obcon.exeSQLQuery("Insert into tblDetailTaxFree(nCodeNo,nFinYear,nPeriod,nReturnID,nID,nGoodsTurnover,nLessGoodsRet,cFormType)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + clsCommon.nPeriodID + "','" + clsCommon.nReturnId + "','" + vid + "'," + Program.val((xSheet.Cells[30, 22].Value2) + "") + ",'0','Sale')");
 
                 }
             }
@@ -155,7 +155,7 @@ namespace ValraNex.Forms
                 // The delete above removes only this return's 'Sale' rows. The table-wide maximum
                 // can therefore still come from other returns, so the new ID is not reset to 1.
                 vid = Convert.ToDouble(obcon.ExecuteResult(" Select  iif(isnull(Max(nId)),1,Max(nID)+ 1) as `Maxid` from tblDetailTaxFree "));
-                obcon.exeSQLQuery("Insert into tblDetailTaxFree(nCodeNo,nFinYear,nPeriod,nReturnID,nID,nGoodsTurnover,nLessGoodsRet,cFormType)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + clsCommon.nPeriodID + "','" + clsCommon.nReturnId + "','" + vid + "'," + Program.val((_with15.Cells[30, 22].Value2) + "") + ",'0','Sale')");
+                obcon.exeSQLQuery("Insert into tblDetailTaxFree(nCodeNo,nFinYear,nPeriod,nReturnID,nID,nGoodsTurnover,nLessGoodsRet,cFormType)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + clsCommon.nPeriodID + "','" + clsCommon.nReturnId + "','" + vid + "'," + Program.val((xSheet.Cells[30, 22].Value2) + "") + ",'0','Sale')");
             }
 
             // The purchase tax-free detail follows the same add-or-replace rule, limited to rows
@@ -168,21 +168,21 @@ namespace ValraNex.Forms
                     // The cell read here for the accumulated value differs from the cell read by
                     // the inserts below, so the add and replace modes can store different figures
                     // from the same sheet.
-                    vPurchaseTaxFreeTurnover = Program.val((dtbl3.Rows[0]["nGoodsTurnover"]) + "") + Program.val((_with15.Cells[60, 22].Value2) + "");
+                    vPurchaseTaxFreeTurnover = Program.val((dtbl3.Rows[0]["nGoodsTurnover"]) + "") + Program.val((xSheet.Cells[60, 22].Value2) + "");
                     obcon.exeSQLQuery("Update tblDetailTaxFree Set  nGoodsTurnover= " + Program.val(vPurchaseTaxFreeTurnover + "") + " ,nLessGoodsRet = '0' Where  nCodeNo = " + clsCommon.vCodeNo + " and nFinYear  = " + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and nID =  " + dtbl3.Rows[0]["nID"] + " and cFormType = 'Purchase'");
 
                 }
                 else
                 {
                     vid = Program.val(obcon.ExecuteResult("select iif(isnull(max(nID)),1,max(nID)+1) from tblDetailTaxFree") + "");
-                    obcon.exeSQLQuery("Insert into tblDetailTaxFree(nCodeNo,nFinYear,nPeriod,nReturnID,nID,nGoodsTurnover,nLessGoodsRet,cFormType)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + clsCommon.nPeriodID + "','" + clsCommon.nReturnId + "','" + vid + "'," + Program.val((_with15.Cells[61, 22].Value2) + "") + ",'0','Purchase')");
+                    obcon.exeSQLQuery("Insert into tblDetailTaxFree(nCodeNo,nFinYear,nPeriod,nReturnID,nID,nGoodsTurnover,nLessGoodsRet,cFormType)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + clsCommon.nPeriodID + "','" + clsCommon.nReturnId + "','" + vid + "'," + Program.val((xSheet.Cells[61, 22].Value2) + "") + ",'0','Purchase')");
                 }
             }
             else if (vOverwrite == true)
             {
                 obcon.exeSQLQuery("Delete * From  tblDetailTaxFree Where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and cFormType = 'Purchase'");
                 vid = Convert.ToDouble(obcon.ExecuteResult(" Select  iif(isnull(Max(nId)),1,Max(nID)+ 1) as `Maxid` from tblDetailTaxFree "));
-                obcon.exeSQLQuery("Insert into tblDetailTaxFree(nCodeNo,nFinYear,nPeriod,nReturnID,nID,nGoodsTurnover,nLessGoodsRet,cFormType)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + clsCommon.nPeriodID + "','" + clsCommon.nReturnId + "','" + vid + "'," + Program.val((_with15.Cells[61, 22].Value2) + "") + ",'0','Purchase')");
+                obcon.exeSQLQuery("Insert into tblDetailTaxFree(nCodeNo,nFinYear,nPeriod,nReturnID,nID,nGoodsTurnover,nLessGoodsRet,cFormType)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + clsCommon.nPeriodID + "','" + clsCommon.nReturnId + "','" + vid + "'," + Program.val((xSheet.Cells[61, 22].Value2) + "") + ",'0','Purchase')");
             }
 
 
