@@ -19,9 +19,8 @@ namespace ValraNex
 
             xSheet = (Microsoft.Office.Interop.Excel.Worksheet)xBook.Worksheets[12];
 
-            clsDBConnection objCon = obcon;
 
-            tblTableData = objCon.setDataSet("select * from tblTableChallanData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableID='TBAmtPaidSch6' or cTableID='TBAmtPaidSch6') Order by  cAmt Desc ", "DATA");
+            tblTableData = obcon.setDataSet("select * from tblTableChallanData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableID='TBAmtPaidSch6' or cTableID='TBAmtPaidSch6') Order by  cAmt Desc ", "DATA");
 
             // At most 55 challan rows are written. Rows come sorted by cAmt descending, so any
             // rows beyond the cap are the ones last in that order.
@@ -40,8 +39,7 @@ namespace ValraNex
 
             }
 
-            clsDBConnection objCon1 = obcon;
-            tblTableData = objCon.setDataSet("select * from tblTableRAOData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableID='TBRAOSch6' or cTableID='TBRAOSch6') Order by  cAmtAdj Desc", "DATA");
+            tblTableData = obcon.setDataSet("select * from tblTableRAOData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableID='TBRAOSch6' or cTableID='TBRAOSch6') Order by  cAmtAdj Desc", "DATA");
             // Writes up to 14 RAO rows, largest adjusted amount first.
             for (int i = 0; i < tblTableData.Rows.Count && i < 14; i++)
             {
@@ -62,8 +60,7 @@ namespace ValraNex
             Microsoft.Office.Interop.Excel.Worksheet xSheet;
 
             xSheet = (Microsoft.Office.Interop.Excel.Worksheet)xBook.Worksheets[13];
-            clsDBConnection objCon = obcon;
-            tblTableData = objCon.setDataSet("select * from tblAnnexureCSch1 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableID='AnnexC' or cTableID='AnnexCSch2' or cTableID='AnnexCSch3' or cTableID='AnnexCSch4') order by nID", "DATA");
+            tblTableData = obcon.setDataSet("select * from tblAnnexureCSch1 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableID='AnnexC' or cTableID='AnnexCSch2' or cTableID='AnnexCSch3' or cTableID='AnnexCSch4') order by nID", "DATA");
 
             // At most 100 rows are written, so the sheet gets rows 6 to 105.
             for (int i = 0; (i < tblTableData.Rows.Count & i < 100); i++)
@@ -85,10 +82,9 @@ namespace ValraNex
             System.Data.DataTable tblTableData = new System.Data.DataTable();
             Microsoft.Office.Interop.Excel.Worksheet xSheet;
 
-            clsDBConnection objCon = obcon;
 
             xSheet = (Microsoft.Office.Interop.Excel.Worksheet)xBook.Worksheets[14];
-            tblTableData = objCon.setDataSet("select TaxData.nContid as `nContid`,TaxData.cAmt1 as `cAmt1`,TaxData.cAmt2 as `cAmt2`,TaxData.cAmt3 as `cAmt3`,TaxData.cPayDate as `cPayDate`,TaxData.cQuantum as `cQuantum` from tblTableTaxData  as `TaxData` left join tblContractorMaster as `tblCont` On  TaxData.nContid=tblCont.Nid where TaxData.nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableID='TBTDSSch1' or cTableID='TBTDSSch5' or cTableID='TBTDSSch4' or cTableID='TBTDSSch3' or cTableID='TBTDSSch2')", "DATA");
+            tblTableData = obcon.setDataSet("select TaxData.nContid as `nContid`,TaxData.cAmt1 as `cAmt1`,TaxData.cAmt2 as `cAmt2`,TaxData.cAmt3 as `cAmt3`,TaxData.cPayDate as `cPayDate`,TaxData.cQuantum as `cQuantum` from tblTableTaxData  as `TaxData` left join tblContractorMaster as `tblCont` On  TaxData.nContid=tblCont.Nid where TaxData.nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableID='TBTDSSch1' or cTableID='TBTDSSch5' or cTableID='TBTDSSch4' or cTableID='TBTDSSch3' or cTableID='TBTDSSch2')", "DATA");
 
             // At most 499 rows are written, so the sheet gets rows 6 to 504.
             for (int i = 0; (i < tblTableData.Rows.Count & i < 499); i++)
@@ -119,8 +115,7 @@ namespace ValraNex
 
             xSheet = (Microsoft.Office.Interop.Excel.Worksheet)xBook.Worksheets[15];
 
-            clsDBConnection objCon = obcon;
-            tblTableData = objCon.setDataSet("select cRate,sum(cAmt1)as cAmt1,sum(cAmt2)as cAmt2,cRemarks,cRateList from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and  (cTableID='Annex1Sch1' or cTableID='Annex1Sch2'  or cTableID='Annex1Sch3'  or cTableID='Annex1Sch4' or cTableID='Annex1Sch5') group by cRate,cRemarks,cRateList", "DATA");
+            tblTableData = obcon.setDataSet("select cRate,sum(cAmt1)as cAmt1,sum(cAmt2)as cAmt2,cRemarks,cRateList from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and  (cTableID='Annex1Sch1' or cTableID='Annex1Sch2'  or cTableID='Annex1Sch3'  or cTableID='Annex1Sch4' or cTableID='Annex1Sch5') group by cRate,cRemarks,cRateList", "DATA");
 
             int i = 0;
             int j = 0;
@@ -149,9 +144,8 @@ namespace ValraNex
 
             }
 
-            clsDBConnection objCon1 = obcon;
 
-            tblTableData = objCon.setDataSet("select cRemarks,cRules,sum(cAmt1)as cAmt1,sum(cAmt2)as cAmt2 from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableID='Annex3Sch1' or cTableID='Annex3Sch2'  or cTableID='Annex3Sch3'  or cTableID='Annex3Sch4' or cTableID='Annex3Sch5') group by cRules,cRemarks", "DATA");
+            tblTableData = obcon.setDataSet("select cRemarks,cRules,sum(cAmt1)as cAmt1,sum(cAmt2)as cAmt2 from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableID='Annex3Sch1' or cTableID='Annex3Sch2'  or cTableID='Annex3Sch3'  or cTableID='Annex3Sch4' or cTableID='Annex3Sch5') group by cRules,cRemarks", "DATA");
 
             // Each case must match the stored cRules text exactly. An empty rule lands on row 34,
             // and any rule not listed is skipped.
@@ -208,10 +202,9 @@ namespace ValraNex
                 }
             }
 
-            clsDBConnection objCon2 = obcon;
 
             // Writes one row per rate from row 41, summed across all five schedules.
-            tblTableData = objCon.setDataSet("select cRate,sum(cAmt1)as cAmt1,sum(cAmt2)as cAmt2 from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and  (cTableID='Annex2Sch1' or cTableID='Annex2Sch2'  or cTableID='Annex2Sch3'  or cTableID='Annex2Sch4' or cTableID='Annex2Sch5') group by cRate", "DATA");
+            tblTableData = obcon.setDataSet("select cRate,sum(cAmt1)as cAmt1,sum(cAmt2)as cAmt2 from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and  (cTableID='Annex2Sch1' or cTableID='Annex2Sch2'  or cTableID='Annex2Sch3'  or cTableID='Annex2Sch4' or cTableID='Annex2Sch5') group by cRate", "DATA");
 
             for (i = 0; (i < tblTableData.Rows.Count & i < 50); i++)
             {
@@ -220,9 +213,8 @@ namespace ValraNex
                 xSheet.Cells[41 + i, 6] = tblTableData.Rows[i]["cAmt2"];
             }
 
-            clsDBConnection objCon3 = obcon;
 
-            tblTableData = objCon.setDataSet("select sum(cAmt1)as cAmt1,sum(cAmt2)as cAmt2,cRule,sum(nReduction)as nReduction from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableID='Annex5Sch1' or cTableID='Annex5Sch2'  or cTableID='Annex5Sch3'  or cTableID='Annex5Sch4' or cTableID='Annex5Sch5') group by cRule", "DATA");
+            tblTableData = obcon.setDataSet("select sum(cAmt1)as cAmt1,sum(cAmt2)as cAmt2,cRule,sum(nReduction)as nReduction from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableID='Annex5Sch1' or cTableID='Annex5Sch2'  or cTableID='Annex5Sch3'  or cTableID='Annex5Sch4' or cTableID='Annex5Sch5') group by cRule", "DATA");
 
 
             // Every grouped row is examined. The 13 listed rules have rows on the sheet.
@@ -284,9 +276,8 @@ namespace ValraNex
                 }
             }
 
-            clsDBConnection objCon4 = obcon;
 
-            tblTableData = objCon.setDataSet("select sum(cAmt1)as cAmt1,sum(cAmt2)as cAmt2,cRateList from tblTableRateData where cTableID IN ('AnnexFullSetSch1','AnnexFullSetSch2','AnnexFullSetSch3','AnnexFullSetSch4','AnnexFullSetSch5') and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cRateList in('Set-off U/r 52A','Set-off U/r 55B') group by cRateList ", "tblTableData");
+            tblTableData = obcon.setDataSet("select sum(cAmt1)as cAmt1,sum(cAmt2)as cAmt2,cRateList from tblTableRateData where cTableID IN ('AnnexFullSetSch1','AnnexFullSetSch2','AnnexFullSetSch3','AnnexFullSetSch4','AnnexFullSetSch5') and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cRateList in('Set-off U/r 52A','Set-off U/r 55B') group by cRateList ", "tblTableData");
 
             // Only the two listed set-off kinds reach rows 84 and 85. Each kind is summed across
             // all its rates.
@@ -304,11 +295,10 @@ namespace ValraNex
                 }
             }
 
-            clsDBConnection objCon5 = obcon;
 
             // Rate 0 is excluded here. The rows left are grouped by rate and kind and written from
             // row 75.
-            tblTableData = objCon.setDataSet("select cRate, sum(cAmt1)as cAmt1,sum(cAmt2)as cAmt2,cRateList from tblTableRateData where cTableID IN ('AnnexFullSetSch1','AnnexFullSetSch2','AnnexFullSetSch3','AnnexFullSetSch4','AnnexFullSetSch5') and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and  cRate <> 0   group by cRate,cRateList ", "tblTableData");
+            tblTableData = obcon.setDataSet("select cRate, sum(cAmt1)as cAmt1,sum(cAmt2)as cAmt2,cRateList from tblTableRateData where cTableID IN ('AnnexFullSetSch1','AnnexFullSetSch2','AnnexFullSetSch3','AnnexFullSetSch4','AnnexFullSetSch5') and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and  cRate <> 0   group by cRate,cRateList ", "tblTableData");
 
             for (i = 0; i < tblTableData.Rows.Count & i < 9; i++)
             {
@@ -317,22 +307,20 @@ namespace ValraNex
                 xSheet.Cells[75 + i, 6] = tblTableData.Rows[i]["cAmt2"];
             }
 
-            clsDBConnection objCon6 = obcon;
             // ExecuteResult returns one value per schedule. These are joined below into a single
             // remarks cell.
-            string strRem1 = objCon.ExecuteResult("select  top 1 cRemarks  from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='AmtSetoff'");
-            string strRem2 = objCon.ExecuteResult("select  top 1 cRemarks  from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and  cTableID='AmtSetoffSch2'  ");
-            string strRem3 = objCon.ExecuteResult("select  top 1 cRemarks  from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and  cTableID='AmtSetoffSch3'");
+            string strRem1 = obcon.ExecuteResult("select  top 1 cRemarks  from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='AmtSetoff'");
+            string strRem2 = obcon.ExecuteResult("select  top 1 cRemarks  from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and  cTableID='AmtSetoffSch2'  ");
+            string strRem3 = obcon.ExecuteResult("select  top 1 cRemarks  from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and  cTableID='AmtSetoffSch3'");
 
             // TrimEnd drops only trailing commas. Blank remarks at the end vanish, but a blank one
             // earlier keeps its separator: "A","","" gives "A", while "","B","" gives ",B".
             xSheet.Cells[101, 1] = (strRem1 + "," + strRem2 + "," + strRem3).TrimEnd(',');
 
-            clsDBConnection objCon7 = obcon;
 
             // Sums are grouped by cRules across all five set-off schedules, so each summary line
             // gets one total.
-            tblTableData = objCon.setDataSet("select cRules,sum(cAmt1)as cAmt1,sum(cAmt2)as cAmt2 from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableID='AmtSetoff' or cTableID='AmtSetoffSch2'  or cTableID='AmtSetoffSch3'  or cTableID='AmtSetoffSch4' or cTableID='AmtSetoffSch5') Group by cRules", "DATA");
+            tblTableData = obcon.setDataSet("select cRules,sum(cAmt1)as cAmt1,sum(cAmt2)as cAmt2 from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableID='AmtSetoff' or cTableID='AmtSetoffSch2'  or cTableID='AmtSetoffSch3'  or cTableID='AmtSetoffSch4' or cTableID='AmtSetoffSch5') Group by cRules", "DATA");
 
             for (i = 0; i < tblTableData.Rows.Count; i++)
             {

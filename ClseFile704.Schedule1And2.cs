@@ -28,8 +28,7 @@ namespace ValraNex
 
             Excel2.Worksheet xSheet = (Excel2.Worksheet)xBook.Worksheets[5];
 
-            clsDBConnection clsCon = obcon;
-            RS = clsCon.setDataSet("select * from tblTableData where (cTableID='ComputationOfTaxPayableSchedule1' or cTableID='NetTurnoverofSalesLiableSchedule1' or cTableID='TurnoverofPurchaseSchedule1') and nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon .nFyear + " order by cTableID,cRowID " , "DATA");
+            RS = obcon.setDataSet("select * from tblTableData where (cTableID='ComputationOfTaxPayableSchedule1' or cTableID='NetTurnoverofSalesLiableSchedule1' or cTableID='TurnoverofPurchaseSchedule1') and nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon .nFyear + " order by cTableID,cRowID " , "DATA");
             for (int i = 0; i < RS.Rows.Count ; i++)
             {
                 // Resetting to -1 makes a cRowID with no mapping skip the row. If a row ID
@@ -180,8 +179,7 @@ namespace ValraNex
             }
 
 
-            clsCon = obcon;
-            RS = clsCon.setDataSet("select * From tblAuditEnclSch  where  nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear, "tblAuditEnclSch");
+            RS = obcon.setDataSet("select * From tblAuditEnclSch  where  nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear, "tblAuditEnclSch");
             if (RS.Rows.Count > 0)
             {
                 // Only the first enclosure row counts. nSch1 equal to "1" gives YES, any other
@@ -204,10 +202,9 @@ namespace ValraNex
                 }
             }
 
-            clsCon = obcon;
             // The amounts here are added onto what the first loop already wrote in rows 18, 52 and
             // 86, so this block must come after it.
-            RS = clsCon.setDataSet("select * From tblAuditSpecify  where (cTableID='NetTurnoverofSalesLiableSchedule1' or cTableID='ComputationOfTaxPayableSchedule1' or cTableID='TurnoverofPurchaseSchedule1') and nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear, "tblTableData");
+            RS = obcon.setDataSet("select * From tblAuditSpecify  where (cTableID='NetTurnoverofSalesLiableSchedule1' or cTableID='ComputationOfTaxPayableSchedule1' or cTableID='TurnoverofPurchaseSchedule1') and nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear, "tblTableData");
             for (int i = 0; i <  RS.Rows.Count ; i++)
             {
                 // val changes only when one of the two amounts is non-zero. Otherwise it keeps the
@@ -248,8 +245,7 @@ namespace ValraNex
                 }
             }
 
-            clsCon = obcon;
-            RS = clsCon.setDataSet("select * from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule1'", "tblTableData");
+            RS = obcon.setDataSet("select * from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule1'", "tblTableData");
             rw = 24;
             // At most 10 rate rows are written, filling rows 24 to 33. Any further rows are
             // dropped.
@@ -262,8 +258,7 @@ namespace ValraNex
             }
 
             rw = 0;
-            clsCon = obcon;
-            RS = clsCon.setDataSet("select * from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Annex4Sch1'", "tblTableData");
+            RS = obcon.setDataSet("select * from tblTableRateData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Annex4Sch1'", "tblTableData");
             rw = 58;
             // At most 10 rows are written, filling rows 58 to 67.
             for (int i = 0; i < RS.Rows.Count && i < 10 ; i++)
@@ -284,8 +279,7 @@ namespace ValraNex
             XX = Program.val(Convert.ToString(((Excel2.Range)xSheet.Cells[12, 6]).Value2)) - Program.val(Convert.ToString(((Excel2.Range)xSheet.Cells[34, 6]).Value2));
             xSheet.Cells[36, 6] = XX > 0 ? XX : 0;
 
-            clsCon = obcon;
-            RS = clsCon.setDataSet("select * from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReduction'", "tblTableData");
+            RS = obcon.setDataSet("select * from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReduction'", "tblTableData");
             // Only reduction row IDs 2 to 4 are placed, into rows 73 to 75. The values go through
             // ToString before they reach the cell.
             for (int i = 0; i < RS.Rows.Count ; i++)
@@ -329,8 +323,7 @@ namespace ValraNex
 
             Excel2.Worksheet xSheet = (Excel2.Worksheet)xBook.Worksheets[6];
 
-            clsDBConnection clsCon = obcon;
-            RS = clsCon.setDataSet("select * from tblTableData where (cTableID='NetTurnoverofSalesLiableSchedule2' or cTableID='TurnoverofPurchaseSchedule2' or cTableID='ComputationSch2') and nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " order by cTableID,cRowID ", "DATA");
+            RS = obcon.setDataSet("select * from tblTableData where (cTableID='NetTurnoverofSalesLiableSchedule2' or cTableID='TurnoverofPurchaseSchedule2' or cTableID='ComputationSch2') and nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " order by cTableID,cRowID ", "DATA");
             for (int i = 0; i < RS.Rows.Count ; i++)
             {
                 rw = -1;
@@ -475,8 +468,7 @@ namespace ValraNex
                         
             }
 
-            clsCon = obcon;
-            RS = clsCon.setDataSet("select * From tblAuditEnclSch  where  nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear, "tblAuditEnclSch");
+            RS = obcon.setDataSet("select * From tblAuditEnclSch  where  nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear, "tblAuditEnclSch");
             if (RS.Rows.Count > 0)
             {
                 // Schedule 2's enclosure flag sits in column 8, not column 7 as in Schedule 1.
@@ -497,8 +489,7 @@ namespace ValraNex
                 }
             }
 
-            clsCon = obcon;
-            RS = clsCon.setDataSet("select * From tblAuditSpecify  where (cTableID='ComputationSch2') and nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear, "tblTableData");
+            RS = obcon.setDataSet("select * From tblAuditSpecify  where (cTableID='ComputationSch2') and nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear, "tblTableData");
             for (int i = 0; i < RS.Rows.Count ; i++)
             {
                 // Rows whose two amounts are both zero leave row 85 untouched.
@@ -518,8 +509,7 @@ namespace ValraNex
                 }
             }
             
-            clsCon = obcon;
-            RS = clsCon.setDataSet("select * from tblTableRateData where cTableID='TaxPayableSchedule2'  and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear, "tblTableData");
+            RS = obcon.setDataSet("select * from tblTableRateData where cTableID='TaxPayableSchedule2'  and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear, "tblTableData");
             rw = 29;
             // At most 9 rate rows are written, filling rows 29 to 37.
             for (int i = 0; i < RS.Rows.Count && i < 9 ; i++)
@@ -532,8 +522,7 @@ namespace ValraNex
             
 
             rw = 60;
-            clsCon = obcon;
-            RS = clsCon.setDataSet("select * from tblTableRateData where cTableID='TaxRatewiseBreakupSch2' and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear, "tblTableData");
+            RS = obcon.setDataSet("select * from tblTableRateData where cTableID='TaxRatewiseBreakupSch2' and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear, "tblTableData");
             // At most 9 rows are written, filling rows 60 to 68.
             for (int i = 0; i < RS.Rows.Count && i < 9 ; i++)
             {
@@ -545,8 +534,7 @@ namespace ValraNex
                 rw = rw + 1;
             }
 
-            clsCon = obcon;
-            RS = clsCon.setDataSet("select * from tblTableRateData where cTableID='SetoffClaimedSch2'  and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear, "tblTableData");
+            RS = obcon.setDataSet("select * from tblTableRateData where cTableID='SetoffClaimedSch2'  and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear, "tblTableData");
             for (int i = 0; i < RS.Rows.Count ; i++)
             {
                 rw = -1;

@@ -13,8 +13,7 @@ namespace ValraNex
     {
         /// <summary>
         /// Fills the seventh worksheet of the workbook (Excel's Worksheets collection is 1-based)
-        /// for the client and year in clsCommon.vCodeNo and clsCommon.nFyear. Every connection
-        /// variable below refers to the same obcon instance.
+        /// for the client and year in clsCommon.vCodeNo and clsCommon.nFyear.
         /// </summary>
         public void EFile704Sch3(Excel.Workbook xBook, clsDBConnection obcon)
         {
@@ -25,18 +24,16 @@ namespace ValraNex
             DataTable tabl = new DataTable();
             Excel.Worksheet xSheet;
             xSheet = (Excel.Worksheet)xBook.Worksheets[7];
-            clsDBConnection conn = obcon;
             
-            tabl = conn.setDataSet("select * From tblAuditEnclSch  where  nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear , "tblAuditEnclSch");
+            tabl = obcon.setDataSet("select * From tblAuditEnclSch  where  nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear , "tblAuditEnclSch");
             if (tabl.Rows.Count > 0)
             {
                 // The YES/NO flag at row 2, column 7 is set only when an enclosure row exists, and
                 // only nSch3 equal to "1" gives YES.
                 xSheet.Cells[2, 7] = tabl.Rows[0]["nSch3"].ToString() == "1" ? "YES" : "NO";
             }
-            clsDBConnection conn1 = obcon;
            
-            tabl = conn1.setDataSet("select * from tblTableData where (cTableID='NetTurnoverofSalesLiableSchedule3' or cTableID='NTCompositionSch3' or cTableID='ComputationofNetTurnover96G' or cTableID='ComputationofNetTurnover96F' or cTableID='TurnoverofPurchaseSchedule3' or cTableID='ComputationOfTaxPayableSchedule3') and nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear+ " order by cTableID,cRowID ", "DATA");
+            tabl = obcon.setDataSet("select * from tblTableData where (cTableID='NetTurnoverofSalesLiableSchedule3' or cTableID='NTCompositionSch3' or cTableID='ComputationofNetTurnover96G' or cTableID='ComputationofNetTurnover96F' or cTableID='TurnoverofPurchaseSchedule3' or cTableID='ComputationOfTaxPayableSchedule3') and nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear+ " order by cTableID,cRowID ", "DATA");
             for (j = 0; j < tabl.Rows.Count; j++)
             {
                 // Reset on each row so that table or row IDs with no mapping leave n at -1 and
@@ -274,9 +271,8 @@ namespace ValraNex
 
             }
 
-            clsDBConnection conn2 = obcon;
 
-            tabl = conn2.setDataSet("select * From tblAuditSpecify  where (cTableID='NetTurnoverofSalesLiableSchedule3' or cTableID='TurnoverofPurchaseSchedule3') and nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear, "tblTableData");
+            tabl = obcon.setDataSet("select * From tblAuditSpecify  where (cTableID='NetTurnoverofSalesLiableSchedule3' or cTableID='TurnoverofPurchaseSchedule3') and nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear, "tblTableData");
             
             for (j = 0; j < tabl.Rows.Count; j++)
             {
@@ -318,9 +314,8 @@ namespace ValraNex
                 }
             }
 
-            clsDBConnection conn3 = obcon;
 
-            tabl = conn3.setDataSet("select * from tblTableRateData where cTableID='TaxPayableSchedule3'  and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear, "tblTableData");
+            tabl = obcon.setDataSet("select * from tblTableRateData where cTableID='TaxPayableSchedule3'  and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear, "tblTableData");
             // Rate-wise tax fills rows 63 to 72. The j < 10 limit drops any rows beyond the tenth,
             // so writes never spill past row 72.
             n = 63;
@@ -332,9 +327,8 @@ namespace ValraNex
                 n++;
             }
 
-            clsDBConnection conn4 = obcon;
 
-            tabl = conn4.setDataSet("select * from tblTableRateData where  cTableID='Annex4Sch3' and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear, "tblTableData");
+            tabl = obcon.setDataSet("select * from tblTableRateData where  cTableID='Annex4Sch3' and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear, "tblTableData");
 
             // Annex rows fill 97 to 106 with the same ten-row limit.
             n = 97;
@@ -348,9 +342,8 @@ namespace ValraNex
                 n++;
             }
 
-            clsDBConnection conn5 = obcon;
 
-            tabl = conn5.setDataSet("select * from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3'", "tblTableData");
+            tabl = obcon.setDataSet("select * from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch3'", "tblTableData");
             for (j = 0; j < tabl.Rows.Count; j++)
             {
                 n = -1;

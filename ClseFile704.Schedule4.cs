@@ -23,9 +23,7 @@ namespace ValraNex
             // Interop collections are 1-based, so this is the eighth sheet by position. Inserting
             // a sheet before it moves every write below onto a different sheet.
             Microsoft.Office.Interop.Excel.Worksheet wSheet = (Microsoft.Office.Interop.Excel.Worksheet)xBook.Worksheets[8];
-            // obInscon refers to the same connection object as obcon.
-            clsDBConnection obInscon = obcon;
-            dtbl = obInscon.setDataSet("select * From tblAuditEnclSch " +
+            dtbl = obcon.setDataSet("select * From tblAuditEnclSch " +
                                         "where  nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear
                                         , "tblAuditEnclSch");
             // Only the first returned row is read. Any further rows for the same code and year are

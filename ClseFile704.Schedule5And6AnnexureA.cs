@@ -19,15 +19,13 @@ namespace ValraNex
             System.Data.DataTable DtTable = new System.Data.DataTable();
             Microsoft.Office.Interop.Excel.Worksheet objSt = (Microsoft.Office.Interop.Excel.Worksheet)xBook.Worksheets[9];
 
-            clsDBConnection OBxcon = obcon;
-            DtTable = OBxcon.setDataSet("select * From tblAuditEnclSch  where  nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear, "tblAuditEnclSch");
+            DtTable = obcon.setDataSet("select * From tblAuditEnclSch  where  nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear, "tblAuditEnclSch");
             if (DtTable.Rows.Count > 0)
             {
                 objSt.Cells[2, 8] = (DtTable.Rows[0]["nSch5"].ToString() == "1") ? "YES" : "NO";
             }
 
-            clsDBConnection OBxcon1 = obcon;
-            DtTable = OBxcon1.setDataSet("select * from tblTableData where (cTableID='NetTurnoverofSalesLiableSchedule5' or cTableID='PurchaseEligible' or cTableID='ComputationOfTaxPayableSchedule5') and nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " order by cTableID,cRowID ", "DATA");
+            DtTable = obcon.setDataSet("select * from tblTableData where (cTableID='NetTurnoverofSalesLiableSchedule5' or cTableID='PurchaseEligible' or cTableID='ComputationOfTaxPayableSchedule5') and nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " order by cTableID,cRowID ", "DATA");
 
             Int32 Rec;
             for (Rec = 0; Rec < DtTable.Rows.Count; Rec++)
@@ -227,8 +225,7 @@ namespace ValraNex
                     }
                 }
             }
-            clsDBConnection OBxcon2 = obcon;
-            DtTable = OBxcon2.setDataSet("select * from tblTableTaxPayData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule6'", "tblTableData");
+            DtTable = obcon.setDataSet("select * from tblTableTaxPayData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='TaxPayableSchedule6'", "tblTableData");
 
             for (Rec = 0; Rec < DtTable.Rows.Count; Rec++)
             {
@@ -348,8 +345,7 @@ namespace ValraNex
             }
 
 
-            clsDBConnection OBxcon3 = obcon;
-            DtTable = OBxcon3.setDataSet("select * from tblTableRateData where (cTableID='Annex4Sch5') and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear, "tblTableData");
+            DtTable = obcon.setDataSet("select * from tblTableRateData where (cTableID='Annex4Sch5') and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear, "tblTableData");
             // Annexure 4 rates fill rows 75 to 79. Rows after the fifth are dropped. The query has
             // no ORDER BY, so which five are kept is not fixed by the query.
             Row = 75;
@@ -363,8 +359,7 @@ namespace ValraNex
             }
 
             
-            clsDBConnection OBxcon5 = obcon;
-            DtTable = OBxcon5.setDataSet("select * from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch5'", "tblTableData");
+            DtTable = obcon.setDataSet("select * from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReductionSch5'", "tblTableData");
 
             for (Rec = 0; Rec < DtTable.Rows.Count; Rec++)
             {
@@ -408,8 +403,7 @@ namespace ValraNex
             Int16 Row = 0;
             System.Data.DataTable DtTable = new System.Data.DataTable();
             Microsoft.Office.Interop.Excel.Worksheet objSt = (Microsoft.Office.Interop.Excel.Worksheet)xBook.Worksheets[10];
-            clsDBConnection OBxcon = obcon;
-            DtTable = OBxcon.setDataSet("select * From tblAuditEnclSch  where  nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear, "tblAuditEnclSch");
+            DtTable = obcon.setDataSet("select * From tblAuditEnclSch  where  nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear, "tblAuditEnclSch");
             if (DtTable.Rows.Count > 0)
             {
                 // H2 is set only when an enclosure row exists; otherwise the template value stays.
@@ -417,8 +411,7 @@ namespace ValraNex
                 objSt.Cells[2, 8] = (DtTable.Rows[0]["nSch6"].ToString() == "1") ? "YES" : "NO";
             }
 
-            clsDBConnection OBxcon1 = obcon;
-            DtTable = OBxcon1.setDataSet("select * from tblTableData where (cTableID='NetTurnoverofSalesLiableSchedule6' or cTableID='ComputationOfTaxPayableSchedule6') and nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " order by cTableID,cRowID ", "DATA");
+            DtTable = obcon.setDataSet("select * from tblTableData where (cTableID='NetTurnoverofSalesLiableSchedule6' or cTableID='ComputationOfTaxPayableSchedule6') and nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " order by cTableID,cRowID ", "DATA");
 
             Int32 Rec;
             for (Rec = 0; Rec < DtTable.Rows.Count; Rec++)
@@ -519,8 +512,7 @@ namespace ValraNex
             }
 
 
-            clsDBConnection OBxcon2 = obcon;
-            DtTable = OBxcon2.setDataSet("select * from tblTableRateData where cTableID='SalesTaxable81' and cSection = '8(1)' and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear, "tblTableData");
+            DtTable = obcon.setDataSet("select * from tblTableRateData where cTableID='SalesTaxable81' and cSection = '8(1)' and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear, "tblTableData");
             // Section 8(1) rates fill rows 28 to 33. At most six are written and the rest are
             // dropped.
             Row = 28;
@@ -534,8 +526,7 @@ namespace ValraNex
             }
 
 
-            clsDBConnection OBxcon5 = obcon;
-            DtTable = OBxcon5.setDataSet("select * from tblTableRateData where cTableID='SalesTaxable81' and cSection = '8(5)' and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear, "tblTableData");
+            DtTable = obcon.setDataSet("select * from tblTableRateData where cTableID='SalesTaxable81' and cSection = '8(5)' and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear, "tblTableData");
             // Section 8(5) rates fill rows 52 to 58, up to seven.
             Row = 52;
 
@@ -548,8 +539,7 @@ namespace ValraNex
             }
 
 
-            clsDBConnection OBxcon4 = obcon;
-            DtTable = OBxcon4.setDataSet("select * from tblTableRateData where cTableID='SalesTaxable82' and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear, "tblTableData");
+            DtTable = obcon.setDataSet("select * from tblTableRateData where cTableID='SalesTaxable82' and nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear, "tblTableData");
             // SalesTaxable82 rates fill rows 39 to 46, up to eight.
             Row = 39;
 
@@ -561,8 +551,7 @@ namespace ValraNex
                 Row++;
             }
 
-            clsDBConnection OBxcon6 = obcon;
-            DtTable = OBxcon6.setDataSet("select * From tblAuditSpecify  where (cTableID='ComputationOfTaxPayableSchedule6') and nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear, "tblTableData");
+            DtTable = obcon.setDataSet("select * From tblAuditSpecify  where (cTableID='ComputationOfTaxPayableSchedule6') and nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear, "tblTableData");
 
             // This loop must run after the tblTableData loop. That loop assigns F75 and G75, and
             // here the amounts are added on top. Running this first would have those sums
@@ -608,10 +597,9 @@ namespace ValraNex
             System.Data.DataTable DtTable = new System.Data.DataTable();
             Microsoft.Office.Interop.Excel.Worksheet objSt = (Microsoft.Office.Interop.Excel.Worksheet)xBook.Worksheets[11];
 
-            clsDBConnection OBxcon = obcon;
             // Challans for all five schedules are pooled and sorted by amount, largest first. If
             // there are more than 99, only the largest 99 are written.
-            DtTable = OBxcon.setDataSet("select * from tblTableChallanData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableID='TBAmtPaidSch5' or cTableID='TBAmtPaidSch1' or cTableID='TBAmtPaidSch2' or cTableID='TBAmtPaidSch3' or cTableID='TBAmtPaidSch4') Order by  cAmt Desc", "DATA");
+            DtTable = obcon.setDataSet("select * from tblTableChallanData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableID='TBAmtPaidSch5' or cTableID='TBAmtPaidSch1' or cTableID='TBAmtPaidSch2' or cTableID='TBAmtPaidSch3' or cTableID='TBAmtPaidSch4') Order by  cAmt Desc", "DATA");
 
             Int16 Rec;
             // The challans fill rows 7 to 105. Rec is Int16, which is wide enough for the 99-row
@@ -629,10 +617,9 @@ namespace ValraNex
                 objSt.Cells[7 + Rec, 10] = (DtTable.Rows[Rec]["cQuantum"] + "");
             }
 
-            clsDBConnection OBxcon2 = obcon;
             // Adjustment orders for all five schedules are pooled and sorted by adjusted amount,
             // largest first.
-            DtTable = OBxcon2.setDataSet("select * from tblTableRAOData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableID='TBRAOSch5' or cTableID='TBRAOSch1' or cTableID='TBRAOSch2' or cTableID='TBRAOSch3' or cTableID='TBRAOSch4') Order by  cAmtAdj Desc", "DATA");
+            DtTable = obcon.setDataSet("select * from tblTableRAOData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and (cTableID='TBRAOSch5' or cTableID='TBRAOSch1' or cTableID='TBRAOSch2' or cTableID='TBRAOSch3' or cTableID='TBRAOSch4') Order by  cAmtAdj Desc", "DATA");
             // The orders fill rows 110 to 123. Any past the fourteenth are dropped.
             for (Rec = 0; Rec < DtTable.Rows.Count && Rec < 14; Rec++)
             {

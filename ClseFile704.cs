@@ -165,7 +165,6 @@ namespace ValraNex
         {
             System.Data.DataTable dt = new System.Data.DataTable();
             System.Data.DataTable dtOther = new System.Data.DataTable();
-            System.Data.DataTable dtSection61 = new System.Data.DataTable();
             int rwindex = 0;
             // Interop worksheet indexes start at 1, so this is the second sheet of the template.
             Worksheet xsheet = (Worksheet)xBook.Worksheets[2];
