@@ -168,25 +168,25 @@ namespace ValraNex
             if (dt1.Rows.Count > 0)
             {
                 excelSheet.Cells[54, 3] = dt1.Rows[0]["cBAcitvity"] + "";
-                string[] retField1;
-                string[] nexptradeField;
+                string[] cCommodities;
+                string[] cScheduleEntries;
                 // Commodities and schedule entries are stored as '^'-separated lists. Their first
                 // five parts go to rows 56–60, commodities in column 2 and schedule entries in
                 // column 10, each list independently. For example, "Steel^Cement" puts Steel in
                 // row 56 and Cement in row 57. Split always returns at least one element, so row
                 // 56 is written even when the field is empty.
-                retField1 = (dt1.Rows[0]["cCommodity"] + "").Split('^');
-                nexptradeField = (dt1.Rows[0]["nScheduleEnt"] + "").Split('^');
-                if (retField1.Length > 0) excelSheet.Cells[56, 2] = retField1[0];
-                if (nexptradeField.Length > 0) excelSheet.Cells[56, 10] = nexptradeField[0];
-                if (retField1.Length > 1) excelSheet.Cells[57, 2] = retField1[1];
-                if (nexptradeField.Length > 1) excelSheet.Cells[57, 10] = nexptradeField[1];
-                if (retField1.Length > 2) excelSheet.Cells[58, 2] = retField1[2];
-                if (nexptradeField.Length > 2) excelSheet.Cells[58, 10] = nexptradeField[2];
-                if (retField1.Length > 3) excelSheet.Cells[59, 2] = retField1[3];
-                if (nexptradeField.Length > 3) excelSheet.Cells[59, 10] = nexptradeField[3];
-                if (retField1.Length > 4) excelSheet.Cells[60, 2] = retField1[4];
-                if (nexptradeField.Length > 4) excelSheet.Cells[60, 10] = nexptradeField[4];
+                cCommodities = (dt1.Rows[0]["cCommodity"] + "").Split('^');
+                cScheduleEntries = (dt1.Rows[0]["nScheduleEnt"] + "").Split('^');
+                if (cCommodities.Length > 0) excelSheet.Cells[56, 2] = cCommodities[0];
+                if (cScheduleEntries.Length > 0) excelSheet.Cells[56, 10] = cScheduleEntries[0];
+                if (cCommodities.Length > 1) excelSheet.Cells[57, 2] = cCommodities[1];
+                if (cScheduleEntries.Length > 1) excelSheet.Cells[57, 10] = cScheduleEntries[1];
+                if (cCommodities.Length > 2) excelSheet.Cells[58, 2] = cCommodities[2];
+                if (cScheduleEntries.Length > 2) excelSheet.Cells[58, 10] = cScheduleEntries[2];
+                if (cCommodities.Length > 3) excelSheet.Cells[59, 2] = cCommodities[3];
+                if (cScheduleEntries.Length > 3) excelSheet.Cells[59, 10] = cScheduleEntries[3];
+                if (cCommodities.Length > 4) excelSheet.Cells[60, 2] = cCommodities[4];
+                if (cScheduleEntries.Length > 4) excelSheet.Cells[60, 10] = cScheduleEntries[4];
                 excelSheet.Cells[81, 9] = dt1.Rows[0]["nWCapital"] + "";
                 excelSheet.Cells[61, 7] = dt1.Rows[0]["cBAddress"] + "";
                 excelSheet.Cells[28, 8] = dt1.Rows[0]["cECNo"] + "";

@@ -274,10 +274,10 @@ namespace ValraNex
             // Row 36 is row 12 less row 34, floored at zero, per column. For example, 500000 -
             // 320000 gives 180000, while 300000 - 320000 gives 0. Column 5 subtracts row 34 column
             // 4, and column 6 subtracts row 34 column 6. This runs after rows 24 to 33 are filled.
-            double XX = Program.val(Convert.ToString(((Excel2.Range)xSheet.Cells[12,5]).Value2)) - Program.val(Convert.ToString(((Excel2.Range)xSheet.Cells[34, 4]).Value2));
-            xSheet.Cells[36, 5] = XX > 0 ? XX : 0;
-            XX = Program.val(Convert.ToString(((Excel2.Range)xSheet.Cells[12, 6]).Value2)) - Program.val(Convert.ToString(((Excel2.Range)xSheet.Cells[34, 6]).Value2));
-            xSheet.Cells[36, 6] = XX > 0 ? XX : 0;
+            double dblRow36 = Program.val(Convert.ToString(((Excel2.Range)xSheet.Cells[12,5]).Value2)) - Program.val(Convert.ToString(((Excel2.Range)xSheet.Cells[34, 4]).Value2));
+            xSheet.Cells[36, 5] = dblRow36 > 0 ? dblRow36 : 0;
+            dblRow36 = Program.val(Convert.ToString(((Excel2.Range)xSheet.Cells[12, 6]).Value2)) - Program.val(Convert.ToString(((Excel2.Range)xSheet.Cells[34, 6]).Value2));
+            xSheet.Cells[36, 6] = dblRow36 > 0 ? dblRow36 : 0;
 
             RS = obcon.setDataSet("select * from tblSchReduction where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='cReduction'", "tblTableData");
             // Only reduction row IDs 2 to 4 are placed, into rows 73 to 75. The values go through
