@@ -24,15 +24,15 @@ namespace ValraNex
                 if (kdkTextToDate.Text != "")
                 {
 
-                    DateTime datFromDate = Convert.ToDateTime(kdkTextToDate.Text.ToString());
+                    DateTime datToDate = Convert.ToDateTime(kdkTextToDate.Text.ToString());
                     DateTime dateFrom = Convert.ToDateTime(clsCommon.funFromTodate("From"));
                     DateTime dateTo = Convert.ToDateTime(clsCommon.funFromTodate("To"));
                     // Reformatting comes before the range check, so an in-period entry is kept in
                     // dd/MM/yy form.
-                    kdkTextToDate.Text = datFromDate.Date.ToString("dd/MM/yy");
+                    kdkTextToDate.Text = datToDate.Date.ToString("dd/MM/yy");
 
                     // Both bounds are inclusive: a date equal to the period start or end passes.
-                    if (Convert.ToDateTime(datFromDate) < Convert.ToDateTime(dateFrom) || Convert.ToDateTime(datFromDate) > Convert.ToDateTime(dateTo))
+                    if (Convert.ToDateTime(datToDate) < Convert.ToDateTime(dateFrom) || Convert.ToDateTime(datToDate) > Convert.ToDateTime(dateTo))
                     {
                         MessageBox.Show("To Date cannot match with selected period."); ;
                         kdkTextToDate.Text = clsCommon.funFromTodate("To");

@@ -20,7 +20,7 @@ namespace ValraNex
                 string strFile = "";
                 string strResult = "";
                 ClsScheduleMain objSchedule = new ClsScheduleMain();
-                double ExportAmt = 0;
+                double dblOtherTurnover = 0;
                 openFileDialog1.FileName = "";
                 openFileDialog1.Filter = "Excel Files |*.xls";
                 // If the dialog is cancelled, FileName stays "" because it was reset just above,
@@ -91,7 +91,7 @@ namespace ValraNex
                         // Counters are reset for each part because each branch declares its own.
                         int No = 0;
                         string TIN = "";
-                        ExportAmt = (strResult == "No") ? Program.val(dt2.Rows[0]["nTurnoverAmt"] + "") : 0;
+                        dblOtherTurnover = (strResult == "No") ? Program.val(dt2.Rows[0]["nTurnoverAmt"] + "") : 0;
                         for (int i = 0; i < dtExcel1.Rows.Count; i++)
                         {
                             // Rows with a blank financial year are skipped without being counted.
@@ -130,7 +130,7 @@ namespace ValraNex
                                         // This accumulates only for rows actually inserted, so
                                         // rows from other years or rows that failed add nothing to
                                         // the total.
-                                        ExportAmt = ExportAmt + Program.val((dtExcel1.Rows[i]["OtherLocal Taxable Sales"] + "").ToString());
+                                        dblOtherTurnover = dblOtherTurnover + Program.val((dtExcel1.Rows[i]["OtherLocal Taxable Sales"] + "").ToString());
                                         No = No + 1;
                                     }
                                     catch (Exception ex)
@@ -149,7 +149,7 @@ namespace ValraNex
                         // The total is written even when no rows were imported, in which case it
                         // keeps the earlier total, or 0 after an overwrite. This keeps exactly one
                         // turnover row after the delete above.
-                        od.Execute("insert into tblOtherTurnover801(nCodeNo,nFinYear,nPeriod,nReturnID,cTableId,nTurnoverAmt)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','0','0','" + this.GrdType + "',  + '" + Program.val(ExportAmt + "").ToString() + "')");
+                        od.Execute("insert into tblOtherTurnover801(nCodeNo,nFinYear,nPeriod,nReturnID,cTableId,nTurnoverAmt)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','0','0','" + this.GrdType + "',  + '" + Program.val(dblOtherTurnover + "").ToString() + "')");
                        
                         // No counts inserted rows, not sheet rows. If every row belongs to another
                         // year, the user sees "No Record found" even though the sheet had data.
@@ -200,7 +200,7 @@ namespace ValraNex
                         }
                         // As in sales, the turnover row is cleared on every path that reaches
                         // here, including append.
-                        ExportAmt = (strResult == "No") ? StoredOtherTurnover(false) : 0;
+                        dblOtherTurnover = (strResult == "No") ? StoredOtherTurnover(false) : 0;
                         od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + "  and cTableId = '" + this.GrdType + "'", "Data");
                        
                         int No = 0;
@@ -236,7 +236,7 @@ namespace ValraNex
                                         // non-numeric cells are stored as whatever val returns for
                                         // them.
                                         od.Execute("INSERT INTO  tblForm801  (nCodeNo , nFinYear ,nPeriod,nReturnID ,cTableId,cTaxIvoiceNo,cTaxInvoiceDate,cTINCustSupp, nTaxAmount , nOutputAmount , nGrandAmount) values ('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','0','0','" + this.GrdType + "','','','" + TIN.Replace("'", "''") + "','" + Program.val(dtExcel1.Rows[i]["Net taxable amount"].ToString()) + "','" + Program.val(dtExcel1.Rows[i]["Output VAT amount"].ToString()) + "','" + Program.val(dtExcel1.Rows[i]["Grand Total"].ToString()) + "')");
-                                        ExportAmt = ExportAmt + Program.val((dtExcel1.Rows[i]["OtherLocal Taxable Sales"] + "").ToString());
+                                        dblOtherTurnover = dblOtherTurnover + Program.val((dtExcel1.Rows[i]["OtherLocal Taxable Sales"] + "").ToString());
                                         No = No + 1;
                                     }
                                     catch (Exception ex)
@@ -247,7 +247,7 @@ namespace ValraNex
                                 }
                             }
                         }
-                        od.Execute("insert into tblOtherTurnover801(nCodeNo,nFinYear,nPeriod,nReturnID,cTableId,nTurnoverAmt)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','0','0','" + this.GrdType + "',  + '" + Program.val(ExportAmt + "").ToString() + "')");
+                        od.Execute("insert into tblOtherTurnover801(nCodeNo,nFinYear,nPeriod,nReturnID,cTableId,nTurnoverAmt)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','0','0','" + this.GrdType + "',  + '" + Program.val(dblOtherTurnover + "").ToString() + "')");
 
                         if (No > 0)
                         {
@@ -291,7 +291,7 @@ namespace ValraNex
                                     return;
                                 }
                         }
-                        ExportAmt = (strResult == "No") ? StoredOtherTurnover(false) : 0;
+                        dblOtherTurnover = (strResult == "No") ? StoredOtherTurnover(false) : 0;
                         od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + "  and cTableId = '" + this.GrdType + "'", "Data");
              
                         int No = 0;
@@ -327,7 +327,7 @@ namespace ValraNex
                                         od.Execute("INSERT INTO  tblForm801  (nCodeNo , nFinYear ,nPeriod,nReturnID ,cTableId,cTaxIvoiceNo,cTaxInvoiceDate,cTINCustSupp, nTaxAmount , nOutputAmount , nGrandAmount) values ('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "' ,'0','0','" + this.GrdType + "','" + dtExcel1.Rows[i]["Dr note/Cr note "].ToString().Replace("'", "''") + "','" + Convert.ToDateTime(objSchedule.GetDate(dtExcel1.Rows[i]["Dr note/Cr note Date"] + "")).ToString("dd/MM/yyyy") + "','" + TIN.Replace("'", "''") + "','" + Program.val(dtExcel1.Rows[i]["Net taxable amount"] + "").ToString() + "','" + Program.val(dtExcel1.Rows[i]["Output VAT amount"] + "").ToString() + "','" + Program.val(dtExcel1.Rows[i]["Grand Total"] + "").ToString() + "')");
                                         // For customer notes, the stored turnover is the sum of
                                         // `Sales Dr/Cr Note/Goods Return` over the imported rows.
-                                        ExportAmt = ExportAmt + Program.val((dtExcel1.Rows[i]["Sales Dr/Cr Note/Goods Return"] + "").ToString());
+                                        dblOtherTurnover = dblOtherTurnover + Program.val((dtExcel1.Rows[i]["Sales Dr/Cr Note/Goods Return"] + "").ToString());
                                         No = No + 1;
                                     }
                                     catch (Exception ex)
@@ -338,7 +338,7 @@ namespace ValraNex
                                 }
                             }
                         }
-                        od.Execute("insert into tblOtherTurnover801(nCodeNo,nFinYear,nPeriod,nReturnID,cTableId,nTurnoverAmt)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','0','0','" + this.GrdType + "',  + '" + Program.val(ExportAmt + "").ToString() + "')");
+                        od.Execute("insert into tblOtherTurnover801(nCodeNo,nFinYear,nPeriod,nReturnID,cTableId,nTurnoverAmt)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','0','0','" + this.GrdType + "',  + '" + Program.val(dblOtherTurnover + "").ToString() + "')");
                         if (No > 0)
                         {
                             MessageBox.Show(No + " Record Import Successfully", "eMVAT VAT", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -381,7 +381,7 @@ namespace ValraNex
                         }
 
 
-                        ExportAmt = (strResult == "No") ? StoredOtherTurnover(false) : 0;
+                        dblOtherTurnover = (strResult == "No") ? StoredOtherTurnover(false) : 0;
                         od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableId = '" + this.GrdType + "'", "Data");
                        
                         int No = 0;
@@ -415,7 +415,7 @@ namespace ValraNex
                                         od.Execute("INSERT INTO  tblForm801  (nCodeNo , nFinYear,nPeriod,nReturnID  ,cTableId,cTaxIvoiceNo,cTaxInvoiceDate,cTINCustSupp, nTaxAmount , nOutputAmount , nGrandAmount) values ('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','0','0' ,'" + this.GrdType + "','" + dtExcel1.Rows[i]["Dr note/Cr note "].ToString().Replace("'", "''") + "','" + Convert.ToDateTime(objSchedule.GetDate(dtExcel1.Rows[i]["Dr note/Cr note Date"] + "")).ToString("dd/MM/yyyy") + "','" + TIN.Replace("'", "''") + "','" + Program.val(dtExcel1.Rows[i]["Net taxable amount"] + "").ToString() + "','" + Program.val(dtExcel1.Rows[i]["Output VAT amount"] + "").ToString() + "','" + Program.val(dtExcel1.Rows[i]["Grand Total"] + "").ToString() + "')");
                                         // For supplier notes, the stored turnover is the sum of
                                         // `Purchase Cr/Dr Note/Goods` over the imported rows.
-                                        ExportAmt = ExportAmt + Program.val((dtExcel1.Rows[i]["Purchase Cr/Dr Note/Goods"] + "").ToString());
+                                        dblOtherTurnover = dblOtherTurnover + Program.val((dtExcel1.Rows[i]["Purchase Cr/Dr Note/Goods"] + "").ToString());
                                         No = No + 1;
                                     }
                                     catch (Exception ex)
@@ -426,7 +426,7 @@ namespace ValraNex
                                 }
                             }
                         }
-                        od.Execute("insert into tblOtherTurnover801(nCodeNo,nFinYear,nPeriod,nReturnID,cTableId,nTurnoverAmt)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','0','0','" + this.GrdType + "',  + '" + Program.val(ExportAmt + "").ToString() + "')");
+                        od.Execute("insert into tblOtherTurnover801(nCodeNo,nFinYear,nPeriod,nReturnID,cTableId,nTurnoverAmt)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','0','0','" + this.GrdType + "',  + '" + Program.val(dblOtherTurnover + "").ToString() + "')");
 
                         if (No > 0)
                         {
@@ -471,7 +471,7 @@ namespace ValraNex
                         }
                         
                         int No = 0;
-                        ExportAmt = 0;
+                        dblOtherTurnover = 0;
                         string TIN = "";
                         for (int i = 0; i < dtExcel1.Rows.Count; i++)
                         {
@@ -549,7 +549,7 @@ namespace ValraNex
                         }        
                         // As in the other parts, the turnover row is cleared even when the user
                         // chose append.
-                        ExportAmt = (strResult == "No") ? StoredOtherTurnover(false) : 0;
+                        dblOtherTurnover = (strResult == "No") ? StoredOtherTurnover(false) : 0;
                         od.Execute("delete from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableId = '" + this.GrdType + "'", "Data");
                 
 
@@ -585,7 +585,7 @@ namespace ValraNex
                                 od.Execute("INSERT INTO  tblForm801(nCodeNo , nFinYear,nPeriod,nReturnID ,cTableId,cNameCS,cTINCustSupp,cTransType,nTaxAmount,nGrandAmount,cMajComm,cTaxIvoiceNo,cTaxInvoiceDate,nOutputAmount) values ('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + clsCommon.nPeriodID + "','" + clsCommon.nReturnId + "','" + this.GrdType + "','" + clsCommon.Txt(dtExcel1.Rows[i]["Name of Supplier"].ToString()) + "','" + TIN.Replace("'", "''") + "','" + clsCommon.Txt(dtExcel1.Rows[i]["Transaction Type"].ToString()) + "','" + Program.val(dtExcel1.Rows[i]["Any other cost of purchase"].ToString() ?? "") + "','" + Program.val(dtExcel1.Rows[i]["Gross Total(Rupee symbol)"] + "").ToString() + "','','','','0')");
                                 // The turnover total for CST purchases is the sum of `Purchase
                                 // from Unregistered Dealer` over the imported rows.
-                                ExportAmt = ExportAmt + Program.val((dtExcel1.Rows[i]["Purchase from Unregistered Dealer"] + "").ToString());
+                                dblOtherTurnover = dblOtherTurnover + Program.val((dtExcel1.Rows[i]["Purchase from Unregistered Dealer"] + "").ToString());
                                 No = No + 1;
                             }
                             catch (Exception ex)
@@ -597,7 +597,7 @@ namespace ValraNex
                         }
                         // This total row also uses the current period and return id, matching the
                         // CST detail rows.
-                        od.Execute("insert into tblOtherTurnover801(nCodeNo,nFinYear,nPeriod,nReturnID,cTableId,nTurnoverAmt)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + clsCommon.nPeriodID + "','" + clsCommon.nReturnId + "','" + this.GrdType + "',  + '" + Program.val(ExportAmt + "").ToString() + "')");
+                        od.Execute("insert into tblOtherTurnover801(nCodeNo,nFinYear,nPeriod,nReturnID,cTableId,nTurnoverAmt)values('" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + clsCommon.nPeriodID + "','" + clsCommon.nReturnId + "','" + this.GrdType + "',  + '" + Program.val(dblOtherTurnover + "").ToString() + "')");
                        
                         if (No > 0)
                         {
