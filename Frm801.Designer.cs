@@ -24,7 +24,7 @@ namespace ValraNex
                 if (kdkTextToDate.Text != "")
                 {
 
-                    DateTime datToDate = Convert.ToDateTime(kdkTextToDate.Text.ToString());
+                    DateTime datToDate = Convert.ToDateTime(kdkTextToDate.Text);
                     DateTime dateFrom = Convert.ToDateTime(clsCommon.funFromTodate("From"));
                     DateTime dateTo = Convert.ToDateTime(clsCommon.funFromTodate("To"));
                     // Reformatting comes before the range check, so an in-period entry is kept in
@@ -32,7 +32,7 @@ namespace ValraNex
                     kdkTextToDate.Text = datToDate.Date.ToString("dd/MM/yy");
 
                     // Both bounds are inclusive: a date equal to the period start or end passes.
-                    if (Convert.ToDateTime(datToDate) < Convert.ToDateTime(dateFrom) || Convert.ToDateTime(datToDate) > Convert.ToDateTime(dateTo))
+                    if (datToDate < dateFrom || datToDate > dateTo)
                     {
                         MessageBox.Show("To Date cannot match with selected period."); ;
                         kdkTextToDate.Text = clsCommon.funFromTodate("To");
@@ -71,12 +71,12 @@ namespace ValraNex
                 {
 
 
-                    DateTime datFromDate = Convert.ToDateTime(kdkTextFromDate.Text.ToString());
+                    DateTime datFromDate = Convert.ToDateTime(kdkTextFromDate.Text);
                     DateTime dateFrom = Convert.ToDateTime(clsCommon.funFromTodate("From"));
                     DateTime dateTo = Convert.ToDateTime(clsCommon.funFromTodate("To"));
                     kdkTextFromDate.Text = datFromDate.Date.ToString("dd/MM/yy");
 
-                    if (Convert.ToDateTime(datFromDate) < Convert.ToDateTime(dateFrom) || Convert.ToDateTime(datFromDate) > Convert.ToDateTime(dateTo))
+                    if (datFromDate < dateFrom || datFromDate > dateTo)
                     {
                         MessageBox.Show("From Date cannot match with selected period.");
                         kdkTextFromDate.Text = clsCommon.funFromTodate("From");

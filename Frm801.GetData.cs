@@ -11,7 +11,6 @@ namespace ValraNex
             try
             {
                 DataTable ds = new DataTable();
-                string vTxt = "";
                 int k = 0;
                 int i;
 
@@ -387,17 +386,17 @@ namespace ValraNex
                 if (vTypeGrd == "AnnXJ1RR")
                 {
                     #region #Annexure J(1) RR Approach
-                    if (kdkTextFromDate.Text.ToString() == "")
+                    if (kdkTextFromDate.Text == "")
                     {
                         MessageBox.Show("From Date cannot be blank.");
                         kdkTextFromDate.Focus();
                     }
-                    else if (kdkTextToDate.Text.ToString() == "")
+                    else if (kdkTextToDate.Text == "")
                     {
                         MessageBox.Show("To Date cannot be blank.");
                         kdkTextToDate.Focus();
                     }
-                    else if (Convert.ToDateTime(kdkTextFromDate.Text.ToString()) > Convert.ToDateTime(kdkTextToDate.Text.ToString()))
+                    else if (Convert.ToDateTime(kdkTextFromDate.Text) > Convert.ToDateTime(kdkTextToDate.Text))
                     {
                         MessageBox.Show("From Date cannot be greater than To Date.");
                         kdkTextFromDate.Focus();

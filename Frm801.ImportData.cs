@@ -175,9 +175,8 @@ namespace ValraNex
                 }
 
                 /////%%%%%% Other Turnover   
-                string vNodeValue = "0";
                 string vOtherTurnVal;
-                vOtherTurnVal = Convert.ToString(vNodeValue + od.ExecuteResult("Select  IIF(ISNULL(Sum(nTurnoverAmt)),0,Sum(nTurnoverAmt)) as `nTurnoverAmt` from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableId = '" + vSchType + " '"));
+                vOtherTurnVal = "0" + od.ExecuteResult("Select  IIF(ISNULL(Sum(nTurnoverAmt)),0,Sum(nTurnoverAmt)) as `nTurnoverAmt` from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableId = '" + vSchType + " '");
 
                 if (vOtherTurnVal != "0" || vOtherTurnVal != "00")
                 {
@@ -318,7 +317,7 @@ namespace ValraNex
                             // The edited row is skipped so it is not matched against itself.
                             if (GrdForm801.Rows[i].Index != e.RowIndex)
                             {
-                                if (Convert.ToString(vTinNo) == Convert.ToString(GrdForm801.Rows[i].Cells[3].Value))
+                                if (vTinNo == Convert.ToString(GrdForm801.Rows[i].Cells[3].Value))
                                 {
                                     MessageBox.Show("Duplicate TIN No. Not Allowed", "Bravetix e MVAT", MessageBoxButtons.OK);
                                     // Clearing the cell ends the check at the first duplicate
@@ -343,7 +342,7 @@ namespace ValraNex
                             vTinNo = GrdForm801.Rows[e.RowIndex].Cells[2].Value.ToString() ?? "";
                             if (GrdForm801.Rows[i].Index != e.RowIndex)
                             {
-                                if (Convert.ToString(vTinNo) == Convert.ToString(GrdForm801.Rows[i].Cells[2].Value))
+                                if (vTinNo == Convert.ToString(GrdForm801.Rows[i].Cells[2].Value))
                                 {
                                     MessageBox.Show("Duplicate TIN No. Not Allowed", "Bravetix e MVAT", MessageBoxButtons.OK);
                                     GrdForm801.Rows[e.RowIndex].Cells[2].Value = "";
@@ -371,8 +370,7 @@ namespace ValraNex
         private void CmdReport_Click(object sender, EventArgs e)
         {
             // Report output is left entirely to ClsRpt801; this form passes it nothing.
-            var VE1001 = new ClsRpt801();
-            VE1001.Report801();
+            new ClsRpt801().Report801();
         }
 
 
