@@ -13,8 +13,6 @@ namespace ValraNex
             double num = 0.0;
             int num2 = 0;
             dataSet.Clear();
-            DataSet dataSet2 = dataSet;
-            clsDBConnection obj = obcon;
             object[] array = new object[9];
             // Each IIF turns a null column into 0 so one empty field does not make the whole sum
             // null. Only the first row is read, so with several matching rows the others are
@@ -28,7 +26,7 @@ namespace ValraNex
             array[6] = " and nPeriod= ";
             array[7] = nPrd;
             array[8] = " ";
-            dataSet2.Merge(obj.setDataSet(string.Concat(array), "tblInterStateTurnover"));
+            dataSet.Merge(obcon.setDataSet(string.Concat(array), "tblInterStateTurnover"));
             if (dataSet.Tables["tblInterStateTurnover"].Rows.Count > 0)
             {
                 num += Convert.ToDouble(dataSet.Tables["tblInterStateTurnover"].Rows[num2][0].ToString());
@@ -45,8 +43,6 @@ namespace ValraNex
             double num2 = 0.0;
             double result = 0.0;
             double num3 = 0.0;
-            DataSet dataSet2 = dataSet;
-            clsDBConnection obj = obcon;
             object[] array = new object[9];
             // Only column 0 of this query is read. The second SUM is fetched but not used.
             array[0] = "SELECT IIF(ISNULL(SUM(nGoodReturned)),0,SUM(nGoodReturned)),IIF(ISNULL(SUM(nTaxSalesReturn)),0,SUM(nTaxSalesReturn))  from tblSalesWithinInvoice  where nCodeNo = ";
@@ -58,7 +54,7 @@ namespace ValraNex
             array[6] = " and nPeriod =";
             array[7] = Period1;
             array[8] = " ";
-            dataSet2.Merge(obj.setDataSet(string.Concat(array), "tblSalesWithinInvoice"));
+            dataSet.Merge(obcon.setDataSet(string.Concat(array), "tblSalesWithinInvoice"));
             if (dataSet.Tables["tblSalesWithinInvoice"].Rows.Count > 0)
             {
                 num = Convert.ToDouble(dataSet.Tables["tblSalesWithinInvoice"].Rows[0][0].ToString());
@@ -66,8 +62,6 @@ namespace ValraNex
             // The tables are cleared before the second query. Otherwise Merge would append its row
             // and Rows[0] would still return the first query's value.
             dataSet.Clear();
-            DataSet dataSet3 = dataSet;
-            clsDBConnection obj2 = obcon;
             array = new object[8];
             // nTaxIncluded=0 limits this sum to returns whose tax is charged on top of the value,
             // so tax already inside nGoodReturned is not counted twice.
@@ -79,7 +73,7 @@ namespace ValraNex
             array[5] = vRetID;
             array[6] = " and nPeriod =";
             array[7] = Period1;
-            dataSet3.Merge(obj2.setDataSet(string.Concat(array), "tblSalesWithinInvoice"));
+            dataSet.Merge(obcon.setDataSet(string.Concat(array), "tblSalesWithinInvoice"));
             if (dataSet.Tables["tblSalesWithinInvoice"].Rows.Count > 0)
             {
                 num3 = Convert.ToDouble(dataSet.Tables["tblSalesWithinInvoice"].Rows[0][0].ToString());
@@ -152,14 +146,12 @@ namespace ValraNex
             // nSchImp is read once per call. A null result becomes an empty string before
             // Program.val, so a missing option does not stop the import.
             double num5 = Program.val(obcon.ExecuteResult("Select nSchImp From tblOption") ?? "");
-            DataSet dataSet4 = dataSet;
-            clsDBConnection obj = obcon;
             object[] array = new object[4];
             array[0] = "Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =";
             array[1] = clsCommon.vCodeNo;
             array[2] = " and nFinYear =";
             array[3] = clsCommon.nFyear;
-            dataSet4.Merge(obj.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
+            dataSet.Merge(obcon.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
             int num6 = 0;
             // Runs once per distinct period and returns when the index passes the last row. With
             // no periods, it returns at once and adds nothing to the grid.
@@ -169,8 +161,6 @@ namespace ValraNex
                 {
                     num = Convert.ToDouble(dataSet.Tables["tblReturnTaxPeriod"].Rows[num6]["nPeriod"]);
                     dataSet2.Clear();
-                    DataSet dataSet5 = dataSet2;
-                    clsDBConnection obj2 = obcon;
                     array = new object[8];
                     array[0] = "Select  nTypeDealer From tblReturnTaxPeriod Where nCodeNo =";
                     array[1] = clsCommon.vCodeNo;
@@ -180,7 +170,7 @@ namespace ValraNex
                     array[5] = obCommon.FetchMaxReturnID(num);
                     array[6] = " and nPeriod = ";
                     array[7] = num;
-                    dataSet5.Merge(obj2.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
+                    dataSet2.Merge(obcon.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
                     // Rows[0] assumes the latest return for this period has a tblReturnTaxPeriod
                     // row. If it has none, this throws, and the caller gets no partial result.
                     num2 = Convert.ToDouble(dataSet2.Tables["tblReturnTaxPeriod"].Rows[0]["nTypeDealer"]);
@@ -191,8 +181,6 @@ namespace ValraNex
                     if (num2 == 0.0)
                     {
                         flag = false;
-                        DataSet dataSet6 = dataSet3;
-                        clsDBConnection obj3 = obcon;
                         array = new object[9];
                         array[0] = "SELECT IIF(ISNULL(Sum(nNetTurnOver)),0,Sum(nNetTurnOver)) as `nNetTurnOver`,nRate from tblSalesWithinInvoice where nCodeNo = ";
                         array[1] = clsCommon.vCodeNo;
@@ -203,7 +191,7 @@ namespace ValraNex
                         array[6] = " and nPeriod=";
                         array[7] = num;
                         array[8] = " group by nRate ";
-                        dataSet6.Merge(obj3.setDataSet(string.Concat(array), "tblSalesWithinInvoice"));
+                        dataSet3.Merge(obcon.setDataSet(string.Concat(array), "tblSalesWithinInvoice"));
                         if (dataSet3.Tables["tblSalesWithinInvoice"].Rows.Count > 0)
                         {
                             int num7 = 0;
@@ -225,8 +213,6 @@ namespace ValraNex
                     else if (num2 == 2.0 && num5 == 1.0)
                     {
                         flag = false;
-                        DataSet dataSet7 = dataSet3;
-                        clsDBConnection obj4 = obcon;
                         array = new object[9];
                         array[0] = "SELECT IIF(ISNULL(Sum(nNetTurnOver)),0,Sum(nNetTurnOver)) as `nNetTurnOver`,nRate from tblSalesWithinInvoice where nCodeNo = ";
                         array[1] = clsCommon.vCodeNo;
@@ -237,7 +223,7 @@ namespace ValraNex
                         array[6] = " and nPeriod=";
                         array[7] = num;
                         array[8] = " group by nRate ";
-                        dataSet7.Merge(obj4.setDataSet(string.Concat(array), "tblSalesWithinInvoice"));
+                        dataSet3.Merge(obcon.setDataSet(string.Concat(array), "tblSalesWithinInvoice"));
                         if (dataSet3.Tables["tblSalesWithinInvoice"].Rows.Count > 0)
                         {
                             int num8 = 0;
@@ -277,14 +263,12 @@ namespace ValraNex
             double num3 = 0.0;
             // The option is read before the loop, so one value covers every period.
             double num4 = Program.val(obcon.ExecuteResult("Select nSchImp From tblOption") ?? "");
-            DataSet dataSet4 = dataSet2;
-            clsDBConnection obj = obcon;
             object[] array = new object[4];
             array[0] = "Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =";
             array[1] = clsCommon.vCodeNo;
             array[2] = " and nFinYear =";
             array[3] = clsCommon.nFyear;
-            dataSet4.Merge(obj.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
+            dataSet2.Merge(obcon.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
             checked
             {
                 int num5 = 0;
@@ -295,8 +279,6 @@ namespace ValraNex
                 {
                     num = Convert.ToDouble(dataSet2.Tables["tblReturnTaxPeriod"].Rows[num5]["nPeriod"]);
                     dataSet3.Clear();
-                    DataSet dataSet5 = dataSet3;
-                    clsDBConnection obj2 = obcon;
                     array = new object[8];
                     array[0] = "Select  nTypeDealer From tblReturnTaxPeriod Where nCodeNo =";
                     array[1] = clsCommon.vCodeNo;
@@ -306,15 +288,13 @@ namespace ValraNex
                     array[5] = obCommon.FetchMaxReturnID(num);
                     array[6] = " and nPeriod = ";
                     array[7] = num;
-                    dataSet5.Merge(obj2.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
+                    dataSet3.Merge(obcon.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
                     // Throws if the latest return for the period has no row. Nothing is summed
                     // after that point.
                     num3 = Convert.ToDouble(dataSet3.Tables["tblReturnTaxPeriod"].Rows[0]["nTypeDealer"]);
                     if (num3 == 0.0)
                     {
                         dataSet.Clear();
-                        DataSet dataSet6 = dataSet;
-                        clsDBConnection obj3 = obcon;
                         array = new object[9];
                         array[0] = "SELECT IIF(ISNULL(SUM(nLessGoodsRet)),0,SUM(nLessGoodsRet))  from tblDetailTaxFree  where nCodeNo = ";
                         array[1] = clsCommon.vCodeNo;
@@ -327,7 +307,7 @@ namespace ValraNex
                         // Only rows marked Purchase are counted. Sales rows in the same table are
                         // left out.
                         array[8] = " and cFormType ='Purchase'";
-                        dataSet6.Merge(obj3.setDataSet(string.Concat(array), "tblDetailTaxFree"));
+                        dataSet.Merge(obcon.setDataSet(string.Concat(array), "tblDetailTaxFree"));
                         if (dataSet.Tables["tblDetailTaxFree"].Rows.Count > 0)
                         {
                             // The running total goes through Val, so each per-period sum of 0 from
@@ -338,8 +318,6 @@ namespace ValraNex
                     else if (num3 == 2.0 && num4 == 1.0)
                     {
                         dataSet.Clear();
-                        DataSet dataSet7 = dataSet;
-                        clsDBConnection obj4 = obcon;
                         array = new object[9];
                         array[0] = "SELECT IIF(ISNULL(SUM(nLessGoodsRet)),0,SUM(nLessGoodsRet))  from tblDetailTaxFree  where nCodeNo = ";
                         array[1] = clsCommon.vCodeNo;
@@ -350,7 +328,7 @@ namespace ValraNex
                         array[6] = " and nPeriod=";
                         array[7] = num;
                         array[8] = " and cFormType ='Purchase'";
-                        dataSet7.Merge(obj4.setDataSet(string.Concat(array), "tblDetailTaxFree"));
+                        dataSet.Merge(obcon.setDataSet(string.Concat(array), "tblDetailTaxFree"));
                         if (dataSet.Tables["tblDetailTaxFree"].Rows.Count > 0)
                         {
                             num2 = Conversion.Val(num2) + Conversion.Val(dataSet.Tables["tblDetailTaxFree"].Rows[0][0].ToString());
@@ -372,14 +350,12 @@ namespace ValraNex
             double num3 = 0.0;
             double num4 = 0.0;
             double num5 = Program.val(obcon.ExecuteResult("Select nSchImp From tblOption") ?? "");
-            DataSet dataSet4 = dataSet2;
-            clsDBConnection obj = obcon;
             object[] array = new object[4];
             array[0] = "Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =";
             array[1] = clsCommon.vCodeNo;
             array[2] = " and nFinYear =";
             array[3] = clsCommon.nFyear;
-            dataSet4.Merge(obj.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
+            dataSet2.Merge(obcon.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
             checked
             {
                 int num6 = 0;
@@ -390,8 +366,6 @@ namespace ValraNex
                     // this period's result, not an earlier merged row.
                     dataSet.Clear();
                     dataSet3.Clear();
-                    DataSet dataSet5 = dataSet3;
-                    clsDBConnection obj2 = obcon;
                     array = new object[8];
                     array[0] = "Select  nTypeDealer From tblReturnTaxPeriod Where nCodeNo =";
                     array[1] = clsCommon.vCodeNo;
@@ -401,12 +375,10 @@ namespace ValraNex
                     array[5] = obCommon.FetchMaxReturnID(num);
                     array[6] = " and nPeriod = ";
                     array[7] = num;
-                    dataSet5.Merge(obj2.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
+                    dataSet3.Merge(obcon.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
                     num4 = Convert.ToDouble(dataSet3.Tables["tblReturnTaxPeriod"].Rows[0]["nTypeDealer"]);
                     if (num4 == 0.0)
                     {
-                        DataSet dataSet6 = dataSet;
-                        clsDBConnection obj3 = obcon;
                         array = new object[9];
                         array[0] = "SELECT IIF(ISNULL(SUM(nGoodReturned)),0,SUM(nGoodReturned))  from tblPurchaseRegister  where nCodeNo = ";
                         array[1] = clsCommon.vCodeNo;
@@ -417,7 +389,7 @@ namespace ValraNex
                         array[6] = " and nPeriod=";
                         array[7] = num;
                         array[8] = "  ";
-                        dataSet6.Merge(obj3.setDataSet(string.Concat(array), "tblPurchaseRegister"));
+                        dataSet.Merge(obcon.setDataSet(string.Concat(array), "tblPurchaseRegister"));
                         if (dataSet.Tables["tblPurchaseRegister"].Rows.Count > 0)
                         {
                             num2 = Conversion.Val(num2) + Conversion.Val(dataSet.Tables["tblPurchaseRegister"].Rows[0][0].ToString());
@@ -425,8 +397,6 @@ namespace ValraNex
                         // Cleared between the goods and tax queries because both merge into the
                         // same table name.
                         dataSet.Clear();
-                        DataSet dataSet7 = dataSet;
-                        clsDBConnection obj4 = obcon;
                         array = new object[8];
                         // This tax sum has no filter beyond code, year, return and period, so it
                         // covers every purchase register row of that return.
@@ -438,7 +408,7 @@ namespace ValraNex
                         array[5] = obCommon.FetchMaxReturnID(num);
                         array[6] = " and nPeriod=";
                         array[7] = num;
-                        dataSet7.Merge(obj4.setDataSet(string.Concat(array), "tblPurchaseRegister"));
+                        dataSet.Merge(obcon.setDataSet(string.Concat(array), "tblPurchaseRegister"));
                         if (dataSet.Tables["tblPurchaseRegister"].Rows.Count > 0)
                         {
                             num3 = Conversion.Val(num3) + Conversion.Val(dataSet.Tables["tblPurchaseRegister"].Rows[0][0].ToString());
@@ -446,8 +416,6 @@ namespace ValraNex
                     }
                     else if (num4 == 2.0 && num5 == 1.0)
                     {
-                        DataSet dataSet8 = dataSet;
-                        clsDBConnection obj5 = obcon;
                         array = new object[9];
                         array[0] = "SELECT IIF(ISNULL(SUM(nGoodReturned)),0,SUM(nGoodReturned))  from tblPurchaseRegister  where nCodeNo = ";
                         array[1] = clsCommon.vCodeNo;
@@ -458,14 +426,12 @@ namespace ValraNex
                         array[6] = " and nPeriod=";
                         array[7] = num;
                         array[8] = "  ";
-                        dataSet8.Merge(obj5.setDataSet(string.Concat(array), "tblPurchaseRegister"));
+                        dataSet.Merge(obcon.setDataSet(string.Concat(array), "tblPurchaseRegister"));
                         if (dataSet.Tables["tblPurchaseRegister"].Rows.Count > 0)
                         {
                             num2 = Conversion.Val(num2) + Conversion.Val(dataSet.Tables["tblPurchaseRegister"].Rows[0][0].ToString());
                         }
                         dataSet.Clear();
-                        DataSet dataSet9 = dataSet;
-                        clsDBConnection obj6 = obcon;
                         array = new object[8];
                         array[0] = "SELECT   IIF(ISNULL(SUM(nTaxAmount)),0,SUM(nTaxAmount))  from tblPurchaseRegister  where nCodeNo = ";
                         array[1] = clsCommon.vCodeNo;
@@ -475,7 +441,7 @@ namespace ValraNex
                         array[5] = obCommon.FetchMaxReturnID(num);
                         array[6] = " and nPeriod=";
                         array[7] = num;
-                        dataSet9.Merge(obj6.setDataSet(string.Concat(array), "tblPurchaseRegister"));
+                        dataSet.Merge(obcon.setDataSet(string.Concat(array), "tblPurchaseRegister"));
                         if (dataSet.Tables["tblPurchaseRegister"].Rows.Count > 0)
                         {
                             num3 = Conversion.Val(num3) + Conversion.Val(dataSet.Tables["tblPurchaseRegister"].Rows[0][0].ToString());
@@ -499,14 +465,12 @@ namespace ValraNex
             double num3 = 0.0;
             double num4 = 0.0;
             double num5 = Program.val(obcon.ExecuteResult("Select nSchImp From tblOption") ?? "");
-            DataSet dataSet4 = dataSet2;
-            clsDBConnection obj = obcon;
             object[] array = new object[4];
             array[0] = "Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =";
             array[1] = clsCommon.vCodeNo;
             array[2] = " and nFinYear =";
             array[3] = clsCommon.nFyear;
-            dataSet4.Merge(obj.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
+            dataSet2.Merge(obcon.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
             checked
             {
                 int num6 = 0;
@@ -516,8 +480,6 @@ namespace ValraNex
                 {
                     num = Convert.ToDouble(dataSet2.Tables["tblReturnTaxPeriod"].Rows[num6]["nPeriod"]);
                     dataSet3.Clear();
-                    DataSet dataSet5 = dataSet3;
-                    clsDBConnection obj2 = obcon;
                     array = new object[8];
                     array[0] = "Select  nTypeDealer From tblReturnTaxPeriod Where nCodeNo =";
                     array[1] = clsCommon.vCodeNo;
@@ -527,13 +489,11 @@ namespace ValraNex
                     array[5] = obCommon.FetchMaxReturnID(num);
                     array[6] = " and nPeriod = ";
                     array[7] = num;
-                    dataSet5.Merge(obj2.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
+                    dataSet3.Merge(obcon.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
                     num4 = Convert.ToDouble(dataSet3.Tables["tblReturnTaxPeriod"].Rows[0]["nTypeDealer"]);
                     if (num4 == 0.0)
                     {
                         dataSet.Clear();
-                        DataSet dataSet6 = dataSet;
-                        clsDBConnection obj3 = obcon;
                         array = new object[9];
                         array[0] = "SELECT IIF(ISNULL(SUM(nGoodsReturn)),0,SUM(nGoodsReturn))  from TbltaxInterStateDtl  where nCodeNo = ";
                         array[1] = clsCommon.vCodeNo;
@@ -544,7 +504,7 @@ namespace ValraNex
                         array[6] = " and nPeriod=";
                         array[7] = num;
                         array[8] = "  ";
-                        dataSet6.Merge(obj3.setDataSet(string.Concat(array), "TbltaxInterStateDtl"));
+                        dataSet.Merge(obcon.setDataSet(string.Concat(array), "TbltaxInterStateDtl"));
                         if (dataSet.Tables["TbltaxInterStateDtl"].Rows.Count > 0)
                         {
                             num2 = Conversion.Val(num2) + Conversion.Val(dataSet.Tables["TbltaxInterStateDtl"].Rows[0][0].ToString());
@@ -553,8 +513,6 @@ namespace ValraNex
                     else if (num4 == 2.0 && num5 == 1.0)
                     {
                         dataSet.Clear();
-                        DataSet dataSet7 = dataSet;
-                        clsDBConnection obj4 = obcon;
                         array = new object[9];
                         array[0] = "SELECT IIF(ISNULL(SUM(nGoodsReturn)),0,SUM(nGoodsReturn))  from TbltaxInterStateDtl  where nCodeNo = ";
                         array[1] = clsCommon.vCodeNo;
@@ -565,7 +523,7 @@ namespace ValraNex
                         array[6] = " and nPeriod=";
                         array[7] = num;
                         array[8] = "  ";
-                        dataSet7.Merge(obj4.setDataSet(string.Concat(array), "TbltaxInterStateDtl"));
+                        dataSet.Merge(obcon.setDataSet(string.Concat(array), "TbltaxInterStateDtl"));
                         if (dataSet.Tables["TbltaxInterStateDtl"].Rows.Count > 0)
                         {
                             num2 = Conversion.Val(num2) + Conversion.Val(dataSet.Tables["TbltaxInterStateDtl"].Rows[0][0].ToString());
@@ -587,14 +545,12 @@ namespace ValraNex
             double num2 = 0.0;
             double num3 = 0.0;
             double num4 = Program.val(obcon.ExecuteResult("Select nSchImp From tblOption") ?? "");
-            DataSet dataSet4 = dataSet2;
-            clsDBConnection obj = obcon;
             object[] array = new object[4];
             array[0] = "Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =";
             array[1] = clsCommon.vCodeNo;
             array[2] = " and nFinYear =";
             array[3] = clsCommon.nFyear;
-            dataSet4.Merge(obj.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
+            dataSet2.Merge(obcon.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
             checked
             {
                 int num5 = 0;
@@ -602,8 +558,6 @@ namespace ValraNex
                 {
                     num = Convert.ToDouble(dataSet2.Tables["tblReturnTaxPeriod"].Rows[num5]["nPeriod"]);
                     dataSet3.Clear();
-                    DataSet dataSet5 = dataSet3;
-                    clsDBConnection obj2 = obcon;
                     array = new object[8];
                     array[0] = "Select  nTypeDealer From tblReturnTaxPeriod Where nCodeNo =";
                     array[1] = clsCommon.vCodeNo;
@@ -613,15 +567,13 @@ namespace ValraNex
                     array[5] = obCommon.FetchMaxReturnID(num);
                     array[6] = " and nPeriod = ";
                     array[7] = num;
-                    dataSet5.Merge(obj2.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
+                    dataSet3.Merge(obcon.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
                     num3 = Convert.ToDouble(dataSet3.Tables["tblReturnTaxPeriod"].Rows[0]["nTypeDealer"]);
                     // Cleared once before the branch, so either branch merges into an empty set
                     // and Rows[0] reflects only this period.
                     dataSet.Clear();
                     if (num3 == 0.0)
                     {
-                        DataSet dataSet6 = dataSet;
-                        clsDBConnection obj3 = obcon;
                         array = new object[9];
                         array[0] = "SELECT IIF(ISNULL(SUM(nLessGoodsRet)),0,SUM(nLessGoodsRet))  from tblDetailBranchCon  where nCodeNo = ";
                         array[1] = clsCommon.vCodeNo;
@@ -634,7 +586,7 @@ namespace ValraNex
                         // Branch transfer rows are limited to the Purchase form type, matching the
                         // tax-free purchase total above.
                         array[8] = " and cFormType ='Purchase'";
-                        dataSet6.Merge(obj3.setDataSet(string.Concat(array), "tblDetailBranchCon"));
+                        dataSet.Merge(obcon.setDataSet(string.Concat(array), "tblDetailBranchCon"));
                         if (dataSet.Tables["tblDetailBranchCon"].Rows.Count > 0)
                         {
                             num2 = Conversion.Val(num2) + Conversion.Val(dataSet.Tables["tblDetailBranchCon"].Rows[0][0].ToString());
@@ -642,8 +594,6 @@ namespace ValraNex
                     }
                     else if (num3 == 2.0 && num4 == 1.0)
                     {
-                        DataSet dataSet7 = dataSet;
-                        clsDBConnection obj4 = obcon;
                         array = new object[9];
                         array[0] = "SELECT IIF(ISNULL(SUM(nLessGoodsRet)),0,SUM(nLessGoodsRet))  from tblDetailBranchCon  where nCodeNo = ";
                         array[1] = clsCommon.vCodeNo;
@@ -654,7 +604,7 @@ namespace ValraNex
                         array[6] = " and nPeriod=";
                         array[7] = num;
                         array[8] = " and cFormType ='Purchase'";
-                        dataSet7.Merge(obj4.setDataSet(string.Concat(array), "tblDetailBranchCon"));
+                        dataSet.Merge(obcon.setDataSet(string.Concat(array), "tblDetailBranchCon"));
                         if (dataSet.Tables["tblDetailBranchCon"].Rows.Count > 0)
                         {
                             num2 = Conversion.Val(num2) + Conversion.Val(dataSet.Tables["tblDetailBranchCon"].Rows[0][0].ToString());
