@@ -10,7 +10,7 @@ namespace ValraNex
         private double InterStateSaleTotalAnnualSch1(double vRetID, double nPrd)
         {
             DataSet dataSet = new DataSet();
-            double num = 0.0;
+            double nTotal = 0.0;
             int num2 = 0;
             dataSet.Clear();
             object[] array = new object[9];
@@ -29,9 +29,9 @@ namespace ValraNex
             dataSet.Merge(obcon.setDataSet(string.Concat(array), "tblInterStateTurnover"));
             if (dataSet.Tables["tblInterStateTurnover"].Rows.Count > 0)
             {
-                num += Convert.ToDouble(dataSet.Tables["tblInterStateTurnover"].Rows[num2][0].ToString());
+                nTotal += Convert.ToDouble(dataSet.Tables["tblInterStateTurnover"].Rows[num2][0].ToString());
             }
-            return num;
+            return nTotal;
         }
 
         private double SalesGoodsReturnAnnualCSTSch1(double vRetID, double Period1)
@@ -39,10 +39,10 @@ namespace ValraNex
             DataSet dataSet = new DataSet();
             ClsVAT clsVAT = new ClsVAT();
             ClsCST clsCST = new ClsCST();
-            double num = 0.0;
+            double nGoodsReturned = 0.0;
             double num2 = 0.0;
             double result = 0.0;
-            double num3 = 0.0;
+            double nTaxOnReturns = 0.0;
             object[] array = new object[9];
             // Only column 0 of this query is read. The second SUM is fetched but not used.
             array[0] = "SELECT IIF(ISNULL(SUM(nGoodReturned)),0,SUM(nGoodReturned)),IIF(ISNULL(SUM(nTaxSalesReturn)),0,SUM(nTaxSalesReturn))  from tblSalesWithinInvoice  where nCodeNo = ";
@@ -57,7 +57,7 @@ namespace ValraNex
             dataSet.Merge(obcon.setDataSet(string.Concat(array), "tblSalesWithinInvoice"));
             if (dataSet.Tables["tblSalesWithinInvoice"].Rows.Count > 0)
             {
-                num = Convert.ToDouble(dataSet.Tables["tblSalesWithinInvoice"].Rows[0][0].ToString());
+                nGoodsReturned = Convert.ToDouble(dataSet.Tables["tblSalesWithinInvoice"].Rows[0][0].ToString());
             }
             // The tables are cleared before the second query. Otherwise Merge would append its row
             // and Rows[0] would still return the first query's value.
@@ -76,11 +76,11 @@ namespace ValraNex
             dataSet.Merge(obcon.setDataSet(string.Concat(array), "tblSalesWithinInvoice"));
             if (dataSet.Tables["tblSalesWithinInvoice"].Rows.Count > 0)
             {
-                num3 = Convert.ToDouble(dataSet.Tables["tblSalesWithinInvoice"].Rows[0][0].ToString());
+                nTaxOnReturns = Convert.ToDouble(dataSet.Tables["tblSalesWithinInvoice"].Rows[0][0].ToString());
             }
             // num2 is never assigned, so the result is goods returned plus tax on returns where
             // tax is not included. For example, 1000 returned plus 50 tax gives 1050.
-            result = Conversion.Val(num) + Conversion.Val(num3) + Conversion.Val(num2);
+            result = Conversion.Val(nGoodsReturned) + Conversion.Val(nTaxOnReturns) + Conversion.Val(num2);
             return result;
         }
 
@@ -133,10 +133,10 @@ namespace ValraNex
             DataSet dataSet = new DataSet();
             DataSet dataSet2 = new DataSet();
             DataSet dataSet3 = new DataSet();
-            double num = 0.0;
-            double num2 = 0.0;
+            double nPeriod = 0.0;
+            double nTypeDealer = 0.0;
             dataSet3.Clear();
-            int num3 = 0;
+            int nGridRow = 0;
             bool flag = false;
             int num4 = 0;
             ClsScheduleMain clsScheduleMain = new ClsScheduleMain();
@@ -145,21 +145,21 @@ namespace ValraNex
             clsScheduleMain.TaxPayableSchedule1(dataGridView1);
             // nSchImp is read once per call. A null result becomes an empty string before
             // Program.val, so a missing option does not stop the import.
-            double num5 = Program.val(obcon.ExecuteResult("Select nSchImp From tblOption") ?? "");
+            double nSchImp = Program.val(obcon.ExecuteResult("Select nSchImp From tblOption") ?? "");
             object[] array = new object[4];
             array[0] = "Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =";
             array[1] = clsCommon.vCodeNo;
             array[2] = " and nFinYear =";
             array[3] = clsCommon.nFyear;
             dataSet.Merge(obcon.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
-            int num6 = 0;
+            int i = 0;
             // Runs once per distinct period and returns when the index passes the last row. With
             // no periods, it returns at once and adds nothing to the grid.
             do
             {
-                if (num6 <= dataSet.Tables["tblReturnTaxPeriod"].Rows.Count - 1)
+                if (i <= dataSet.Tables["tblReturnTaxPeriod"].Rows.Count - 1)
                 {
-                    num = Convert.ToDouble(dataSet.Tables["tblReturnTaxPeriod"].Rows[num6]["nPeriod"]);
+                    nPeriod = Convert.ToDouble(dataSet.Tables["tblReturnTaxPeriod"].Rows[i]["nPeriod"]);
                     dataSet2.Clear();
                     array = new object[8];
                     array[0] = "Select  nTypeDealer From tblReturnTaxPeriod Where nCodeNo =";
@@ -167,18 +167,18 @@ namespace ValraNex
                     array[2] = " and nFinYear =";
                     array[3] = clsCommon.nFyear;
                     array[4] = " and nReturnID=";
-                    array[5] = obCommon.FetchMaxReturnID(num);
+                    array[5] = obCommon.FetchMaxReturnID(nPeriod);
                     array[6] = " and nPeriod = ";
-                    array[7] = num;
+                    array[7] = nPeriod;
                     dataSet2.Merge(obcon.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
                     // Rows[0] assumes the latest return for this period has a tblReturnTaxPeriod
                     // row. If it has none, this throws, and the caller gets no partial result.
-                    num2 = Convert.ToDouble(dataSet2.Tables["tblReturnTaxPeriod"].Rows[0]["nTypeDealer"]);
+                    nTypeDealer = Convert.ToDouble(dataSet2.Tables["tblReturnTaxPeriod"].Rows[0]["nTypeDealer"]);
                     dataSet3.Clear();
                     // Dealer type 0 is always imported. Type 2 is imported only when
                     // tblOption.nSchImp is 1, and any other type is skipped. The same rule is used
                     // in every annual purchase total below.
-                    if (num2 == 0.0)
+                    if (nTypeDealer == 0.0)
                     {
                         flag = false;
                         array = new object[9];
@@ -187,30 +187,30 @@ namespace ValraNex
                         array[2] = " and nFinYear = ";
                         array[3] = clsCommon.nFyear;
                         array[4] = "  and nReturnID=";
-                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[5] = obCommon.FetchMaxReturnID(nPeriod);
                         array[6] = " and nPeriod=";
-                        array[7] = num;
+                        array[7] = nPeriod;
                         array[8] = " group by nRate ";
                         dataSet3.Merge(obcon.setDataSet(string.Concat(array), "tblSalesWithinInvoice"));
                         if (dataSet3.Tables["tblSalesWithinInvoice"].Rows.Count > 0)
                         {
-                            int num7 = 0;
-                            // Grid rows are indexed by num3, which carries on across periods, so
+                            int j = 0;
+                            // Grid rows are indexed by nGridRow, which carries on across periods, so
                             // each period fills the rows after those the previous period filled.
-                            while (num7 <= Convert.ToInt32(dataSet3.Tables["tblSalesWithinInvoice"].Rows.Count) - 1)
+                            while (j <= Convert.ToInt32(dataSet3.Tables["tblSalesWithinInvoice"].Rows.Count) - 1)
                             {
                                 dataGridView1.Rows.Add(1);
-                                dataGridView1.Rows[num3].Cells[1].Value = Convert.ToDouble(dataSet3.Tables["tblSalesWithinInvoice"].Rows[num7]["nRate"]).ToString("0.00");
-                                dataGridView1.Rows[num3].Cells[4].Value = Convert.ToDouble(dataSet3.Tables["tblSalesWithinInvoice"].Rows[num7]["nNetTurnOver"].ToString());
+                                dataGridView1.Rows[nGridRow].Cells[1].Value = Convert.ToDouble(dataSet3.Tables["tblSalesWithinInvoice"].Rows[j]["nRate"]).ToString("0.00");
+                                dataGridView1.Rows[nGridRow].Cells[4].Value = Convert.ToDouble(dataSet3.Tables["tblSalesWithinInvoice"].Rows[j]["nNetTurnOver"].ToString());
                                 checked
                                 {
-                                    num7++;
-                                    num3++;
+                                    j++;
+                                    nGridRow++;
                                 }
                             }
                         }
                     }
-                    else if (num2 == 2.0 && num5 == 1.0)
+                    else if (nTypeDealer == 2.0 && nSchImp == 1.0)
                     {
                         flag = false;
                         array = new object[9];
@@ -219,32 +219,32 @@ namespace ValraNex
                         array[2] = " and nFinYear = ";
                         array[3] = clsCommon.nFyear;
                         array[4] = "  and nReturnID=";
-                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[5] = obCommon.FetchMaxReturnID(nPeriod);
                         array[6] = " and nPeriod=";
-                        array[7] = num;
+                        array[7] = nPeriod;
                         array[8] = " group by nRate ";
                         dataSet3.Merge(obcon.setDataSet(string.Concat(array), "tblSalesWithinInvoice"));
                         if (dataSet3.Tables["tblSalesWithinInvoice"].Rows.Count > 0)
                         {
-                            int num8 = 0;
+                            int j = 0;
                             // Same as the type-0 branch. Each period continues after the grid
                             // rows already filled.
-                            while (num8 <= Convert.ToInt32(dataSet3.Tables["tblSalesWithinInvoice"].Rows.Count) - 1)
+                            while (j <= Convert.ToInt32(dataSet3.Tables["tblSalesWithinInvoice"].Rows.Count) - 1)
                             {
                                 dataGridView1.Rows.Add(1);
-                                dataGridView1.Rows[num3].Cells[1].Value = Convert.ToDouble(dataSet3.Tables["tblSalesWithinInvoice"].Rows[num8]["nRate"]).ToString("0.00");
-                                dataGridView1.Rows[num3].Cells[4].Value = Convert.ToDouble(dataSet3.Tables["tblSalesWithinInvoice"].Rows[num8]["nNetTurnOver"].ToString());
+                                dataGridView1.Rows[nGridRow].Cells[1].Value = Convert.ToDouble(dataSet3.Tables["tblSalesWithinInvoice"].Rows[j]["nRate"]).ToString("0.00");
+                                dataGridView1.Rows[nGridRow].Cells[4].Value = Convert.ToDouble(dataSet3.Tables["tblSalesWithinInvoice"].Rows[j]["nNetTurnOver"].ToString());
                                 checked
                                 {
-                                    num8++;
-                                    num3++;
+                                    j++;
+                                    nGridRow++;
                                 }
                             }
                         }
                     }
                     checked
                     {
-                        num6++;
+                        i++;
                         continue;
                     }
                 }
@@ -258,11 +258,11 @@ namespace ValraNex
             DataSet dataSet = new DataSet();
             DataSet dataSet2 = new DataSet();
             DataSet dataSet3 = new DataSet();
-            double num = 0.0;
-            double num2 = 0.0;
-            double num3 = 0.0;
+            double nPeriod = 0.0;
+            double nTotal = 0.0;
+            double nTypeDealer = 0.0;
             // The option is read before the loop, so one value covers every period.
-            double num4 = Program.val(obcon.ExecuteResult("Select nSchImp From tblOption") ?? "");
+            double nSchImp = Program.val(obcon.ExecuteResult("Select nSchImp From tblOption") ?? "");
             object[] array = new object[4];
             array[0] = "Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =";
             array[1] = clsCommon.vCodeNo;
@@ -271,13 +271,13 @@ namespace ValraNex
             dataSet2.Merge(obcon.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
             checked
             {
-                int num5 = 0;
+                int i = 0;
                 // Purchase tax-free goods-return totals are summed across all distinct periods.
                 // The latest return id of each period, from FetchMaxReturnID, chooses which
                 // return's figures count.
-                while (num5 <= dataSet2.Tables["tblReturnTaxPeriod"].Rows.Count - 1)
+                while (i <= dataSet2.Tables["tblReturnTaxPeriod"].Rows.Count - 1)
                 {
-                    num = Convert.ToDouble(dataSet2.Tables["tblReturnTaxPeriod"].Rows[num5]["nPeriod"]);
+                    nPeriod = Convert.ToDouble(dataSet2.Tables["tblReturnTaxPeriod"].Rows[i]["nPeriod"]);
                     dataSet3.Clear();
                     array = new object[8];
                     array[0] = "Select  nTypeDealer From tblReturnTaxPeriod Where nCodeNo =";
@@ -285,14 +285,14 @@ namespace ValraNex
                     array[2] = " and nFinYear =";
                     array[3] = clsCommon.nFyear;
                     array[4] = " and nReturnID=";
-                    array[5] = obCommon.FetchMaxReturnID(num);
+                    array[5] = obCommon.FetchMaxReturnID(nPeriod);
                     array[6] = " and nPeriod = ";
-                    array[7] = num;
+                    array[7] = nPeriod;
                     dataSet3.Merge(obcon.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
                     // Throws if the latest return for the period has no row. Nothing is summed
                     // after that point.
-                    num3 = Convert.ToDouble(dataSet3.Tables["tblReturnTaxPeriod"].Rows[0]["nTypeDealer"]);
-                    if (num3 == 0.0)
+                    nTypeDealer = Convert.ToDouble(dataSet3.Tables["tblReturnTaxPeriod"].Rows[0]["nTypeDealer"]);
+                    if (nTypeDealer == 0.0)
                     {
                         dataSet.Clear();
                         array = new object[9];
@@ -301,9 +301,9 @@ namespace ValraNex
                         array[2] = " and nFinYear = ";
                         array[3] = clsCommon.nFyear;
                         array[4] = " and nReturnID=";
-                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[5] = obCommon.FetchMaxReturnID(nPeriod);
                         array[6] = " and nPeriod=";
-                        array[7] = num;
+                        array[7] = nPeriod;
                         // Only rows marked Purchase are counted. Sales rows in the same table are
                         // left out.
                         array[8] = " and cFormType ='Purchase'";
@@ -312,10 +312,10 @@ namespace ValraNex
                         {
                             // The running total goes through Val, so each per-period sum of 0 from
                             // an empty result leaves it unchanged.
-                            num2 = Conversion.Val(num2) + Conversion.Val(dataSet.Tables["tblDetailTaxFree"].Rows[0][0].ToString());
+                            nTotal = Conversion.Val(nTotal) + Conversion.Val(dataSet.Tables["tblDetailTaxFree"].Rows[0][0].ToString());
                         }
                     }
-                    else if (num3 == 2.0 && num4 == 1.0)
+                    else if (nTypeDealer == 2.0 && nSchImp == 1.0)
                     {
                         dataSet.Clear();
                         array = new object[9];
@@ -324,19 +324,19 @@ namespace ValraNex
                         array[2] = " and nFinYear = ";
                         array[3] = clsCommon.nFyear;
                         array[4] = " and nReturnID=";
-                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[5] = obCommon.FetchMaxReturnID(nPeriod);
                         array[6] = " and nPeriod=";
-                        array[7] = num;
+                        array[7] = nPeriod;
                         array[8] = " and cFormType ='Purchase'";
                         dataSet.Merge(obcon.setDataSet(string.Concat(array), "tblDetailTaxFree"));
                         if (dataSet.Tables["tblDetailTaxFree"].Rows.Count > 0)
                         {
-                            num2 = Conversion.Val(num2) + Conversion.Val(dataSet.Tables["tblDetailTaxFree"].Rows[0][0].ToString());
+                            nTotal = Conversion.Val(nTotal) + Conversion.Val(dataSet.Tables["tblDetailTaxFree"].Rows[0][0].ToString());
                         }
                     }
-                    num5++;
+                    i++;
                 }
-                return num2;
+                return nTotal;
             }
         }
 
@@ -345,11 +345,11 @@ namespace ValraNex
             DataSet dataSet = new DataSet();
             DataSet dataSet2 = new DataSet();
             DataSet dataSet3 = new DataSet();
-            double num = 0.0;
-            double num2 = 0.0;
-            double num3 = 0.0;
-            double num4 = 0.0;
-            double num5 = Program.val(obcon.ExecuteResult("Select nSchImp From tblOption") ?? "");
+            double nPeriod = 0.0;
+            double nGoodsReturned = 0.0;
+            double nTax = 0.0;
+            double nTypeDealer = 0.0;
+            double nSchImp = Program.val(obcon.ExecuteResult("Select nSchImp From tblOption") ?? "");
             object[] array = new object[4];
             array[0] = "Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =";
             array[1] = clsCommon.vCodeNo;
@@ -358,10 +358,10 @@ namespace ValraNex
             dataSet2.Merge(obcon.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
             checked
             {
-                int num6 = 0;
-                while (num6 <= dataSet2.Tables["tblReturnTaxPeriod"].Rows.Count - 1)
+                int i = 0;
+                while (i <= dataSet2.Tables["tblReturnTaxPeriod"].Rows.Count - 1)
                 {
-                    num = Convert.ToDouble(dataSet2.Tables["tblReturnTaxPeriod"].Rows[num6]["nPeriod"]);
+                    nPeriod = Convert.ToDouble(dataSet2.Tables["tblReturnTaxPeriod"].Rows[i]["nPeriod"]);
                     // Both scratch sets are cleared at the start of each period so Rows[0] reads
                     // this period's result, not an earlier merged row.
                     dataSet.Clear();
@@ -372,12 +372,12 @@ namespace ValraNex
                     array[2] = " and nFinYear =";
                     array[3] = clsCommon.nFyear;
                     array[4] = " and nReturnID=";
-                    array[5] = obCommon.FetchMaxReturnID(num);
+                    array[5] = obCommon.FetchMaxReturnID(nPeriod);
                     array[6] = " and nPeriod = ";
-                    array[7] = num;
+                    array[7] = nPeriod;
                     dataSet3.Merge(obcon.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
-                    num4 = Convert.ToDouble(dataSet3.Tables["tblReturnTaxPeriod"].Rows[0]["nTypeDealer"]);
-                    if (num4 == 0.0)
+                    nTypeDealer = Convert.ToDouble(dataSet3.Tables["tblReturnTaxPeriod"].Rows[0]["nTypeDealer"]);
+                    if (nTypeDealer == 0.0)
                     {
                         array = new object[9];
                         array[0] = "SELECT IIF(ISNULL(SUM(nGoodReturned)),0,SUM(nGoodReturned))  from tblPurchaseRegister  where nCodeNo = ";
@@ -385,14 +385,14 @@ namespace ValraNex
                         array[2] = " and nFinYear = ";
                         array[3] = clsCommon.nFyear;
                         array[4] = " and nReturnID=";
-                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[5] = obCommon.FetchMaxReturnID(nPeriod);
                         array[6] = " and nPeriod=";
-                        array[7] = num;
+                        array[7] = nPeriod;
                         array[8] = "  ";
                         dataSet.Merge(obcon.setDataSet(string.Concat(array), "tblPurchaseRegister"));
                         if (dataSet.Tables["tblPurchaseRegister"].Rows.Count > 0)
                         {
-                            num2 = Conversion.Val(num2) + Conversion.Val(dataSet.Tables["tblPurchaseRegister"].Rows[0][0].ToString());
+                            nGoodsReturned = Conversion.Val(nGoodsReturned) + Conversion.Val(dataSet.Tables["tblPurchaseRegister"].Rows[0][0].ToString());
                         }
                         // Cleared between the goods and tax queries because both merge into the
                         // same table name.
@@ -405,16 +405,16 @@ namespace ValraNex
                         array[2] = " and nFinYear = ";
                         array[3] = clsCommon.nFyear;
                         array[4] = "  and nReturnID=";
-                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[5] = obCommon.FetchMaxReturnID(nPeriod);
                         array[6] = " and nPeriod=";
-                        array[7] = num;
+                        array[7] = nPeriod;
                         dataSet.Merge(obcon.setDataSet(string.Concat(array), "tblPurchaseRegister"));
                         if (dataSet.Tables["tblPurchaseRegister"].Rows.Count > 0)
                         {
-                            num3 = Conversion.Val(num3) + Conversion.Val(dataSet.Tables["tblPurchaseRegister"].Rows[0][0].ToString());
+                            nTax = Conversion.Val(nTax) + Conversion.Val(dataSet.Tables["tblPurchaseRegister"].Rows[0][0].ToString());
                         }
                     }
-                    else if (num4 == 2.0 && num5 == 1.0)
+                    else if (nTypeDealer == 2.0 && nSchImp == 1.0)
                     {
                         array = new object[9];
                         array[0] = "SELECT IIF(ISNULL(SUM(nGoodReturned)),0,SUM(nGoodReturned))  from tblPurchaseRegister  where nCodeNo = ";
@@ -422,14 +422,14 @@ namespace ValraNex
                         array[2] = " and nFinYear = ";
                         array[3] = clsCommon.nFyear;
                         array[4] = " and nReturnID=";
-                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[5] = obCommon.FetchMaxReturnID(nPeriod);
                         array[6] = " and nPeriod=";
-                        array[7] = num;
+                        array[7] = nPeriod;
                         array[8] = "  ";
                         dataSet.Merge(obcon.setDataSet(string.Concat(array), "tblPurchaseRegister"));
                         if (dataSet.Tables["tblPurchaseRegister"].Rows.Count > 0)
                         {
-                            num2 = Conversion.Val(num2) + Conversion.Val(dataSet.Tables["tblPurchaseRegister"].Rows[0][0].ToString());
+                            nGoodsReturned = Conversion.Val(nGoodsReturned) + Conversion.Val(dataSet.Tables["tblPurchaseRegister"].Rows[0][0].ToString());
                         }
                         dataSet.Clear();
                         array = new object[8];
@@ -438,20 +438,20 @@ namespace ValraNex
                         array[2] = " and nFinYear = ";
                         array[3] = clsCommon.nFyear;
                         array[4] = "  and nReturnID=";
-                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[5] = obCommon.FetchMaxReturnID(nPeriod);
                         array[6] = " and nPeriod=";
-                        array[7] = num;
+                        array[7] = nPeriod;
                         dataSet.Merge(obcon.setDataSet(string.Concat(array), "tblPurchaseRegister"));
                         if (dataSet.Tables["tblPurchaseRegister"].Rows.Count > 0)
                         {
-                            num3 = Conversion.Val(num3) + Conversion.Val(dataSet.Tables["tblPurchaseRegister"].Rows[0][0].ToString());
+                            nTax = Conversion.Val(nTax) + Conversion.Val(dataSet.Tables["tblPurchaseRegister"].Rows[0][0].ToString());
                         }
                     }
-                    num6++;
+                    i++;
                 }
                 // Returns goods returned plus tax, summed over qualifying periods. For example,
                 // 800 plus 40 in one period and 200 plus 10 in another gives 1050.
-                return Conversion.Val(num2) + Conversion.Val(num3);
+                return Conversion.Val(nGoodsReturned) + Conversion.Val(nTax);
             }
         }
 
@@ -460,11 +460,11 @@ namespace ValraNex
             DataSet dataSet = new DataSet();
             DataSet dataSet2 = new DataSet();
             DataSet dataSet3 = new DataSet();
-            double num = 0.0;
-            double num2 = 0.0;
+            double nPeriod = 0.0;
+            double nGoodsReturned = 0.0;
             double num3 = 0.0;
-            double num4 = 0.0;
-            double num5 = Program.val(obcon.ExecuteResult("Select nSchImp From tblOption") ?? "");
+            double nTypeDealer = 0.0;
+            double nSchImp = Program.val(obcon.ExecuteResult("Select nSchImp From tblOption") ?? "");
             object[] array = new object[4];
             array[0] = "Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =";
             array[1] = clsCommon.vCodeNo;
@@ -473,12 +473,12 @@ namespace ValraNex
             dataSet2.Merge(obcon.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
             checked
             {
-                int num6 = 0;
+                int i = 0;
                 // Same period loop and dealer-type rule, applied to the inter-state goods-return
                 // column.
-                while (num6 <= dataSet2.Tables["tblReturnTaxPeriod"].Rows.Count - 1)
+                while (i <= dataSet2.Tables["tblReturnTaxPeriod"].Rows.Count - 1)
                 {
-                    num = Convert.ToDouble(dataSet2.Tables["tblReturnTaxPeriod"].Rows[num6]["nPeriod"]);
+                    nPeriod = Convert.ToDouble(dataSet2.Tables["tblReturnTaxPeriod"].Rows[i]["nPeriod"]);
                     dataSet3.Clear();
                     array = new object[8];
                     array[0] = "Select  nTypeDealer From tblReturnTaxPeriod Where nCodeNo =";
@@ -486,12 +486,12 @@ namespace ValraNex
                     array[2] = " and nFinYear =";
                     array[3] = clsCommon.nFyear;
                     array[4] = " and nReturnID=";
-                    array[5] = obCommon.FetchMaxReturnID(num);
+                    array[5] = obCommon.FetchMaxReturnID(nPeriod);
                     array[6] = " and nPeriod = ";
-                    array[7] = num;
+                    array[7] = nPeriod;
                     dataSet3.Merge(obcon.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
-                    num4 = Convert.ToDouble(dataSet3.Tables["tblReturnTaxPeriod"].Rows[0]["nTypeDealer"]);
-                    if (num4 == 0.0)
+                    nTypeDealer = Convert.ToDouble(dataSet3.Tables["tblReturnTaxPeriod"].Rows[0]["nTypeDealer"]);
+                    if (nTypeDealer == 0.0)
                     {
                         dataSet.Clear();
                         array = new object[9];
@@ -500,17 +500,17 @@ namespace ValraNex
                         array[2] = " and nFinYear = ";
                         array[3] = clsCommon.nFyear;
                         array[4] = " and nReturnID=";
-                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[5] = obCommon.FetchMaxReturnID(nPeriod);
                         array[6] = " and nPeriod=";
-                        array[7] = num;
+                        array[7] = nPeriod;
                         array[8] = "  ";
                         dataSet.Merge(obcon.setDataSet(string.Concat(array), "TbltaxInterStateDtl"));
                         if (dataSet.Tables["TbltaxInterStateDtl"].Rows.Count > 0)
                         {
-                            num2 = Conversion.Val(num2) + Conversion.Val(dataSet.Tables["TbltaxInterStateDtl"].Rows[0][0].ToString());
+                            nGoodsReturned = Conversion.Val(nGoodsReturned) + Conversion.Val(dataSet.Tables["TbltaxInterStateDtl"].Rows[0][0].ToString());
                         }
                     }
-                    else if (num4 == 2.0 && num5 == 1.0)
+                    else if (nTypeDealer == 2.0 && nSchImp == 1.0)
                     {
                         dataSet.Clear();
                         array = new object[9];
@@ -519,20 +519,20 @@ namespace ValraNex
                         array[2] = " and nFinYear = ";
                         array[3] = clsCommon.nFyear;
                         array[4] = " and nReturnID=";
-                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[5] = obCommon.FetchMaxReturnID(nPeriod);
                         array[6] = " and nPeriod=";
-                        array[7] = num;
+                        array[7] = nPeriod;
                         array[8] = "  ";
                         dataSet.Merge(obcon.setDataSet(string.Concat(array), "TbltaxInterStateDtl"));
                         if (dataSet.Tables["TbltaxInterStateDtl"].Rows.Count > 0)
                         {
-                            num2 = Conversion.Val(num2) + Conversion.Val(dataSet.Tables["TbltaxInterStateDtl"].Rows[0][0].ToString());
+                            nGoodsReturned = Conversion.Val(nGoodsReturned) + Conversion.Val(dataSet.Tables["TbltaxInterStateDtl"].Rows[0][0].ToString());
                         }
                     }
-                    num6++;
+                    i++;
                 }
                 // Only the goods-return sum is returned. num3 is never assigned in this method.
-                return Conversion.Val(num2);
+                return Conversion.Val(nGoodsReturned);
             }
         }
 
@@ -541,10 +541,10 @@ namespace ValraNex
             DataSet dataSet = new DataSet();
             DataSet dataSet2 = new DataSet();
             DataSet dataSet3 = new DataSet();
-            double num = 0.0;
-            double num2 = 0.0;
-            double num3 = 0.0;
-            double num4 = Program.val(obcon.ExecuteResult("Select nSchImp From tblOption") ?? "");
+            double nPeriod = 0.0;
+            double nTotal = 0.0;
+            double nTypeDealer = 0.0;
+            double nSchImp = Program.val(obcon.ExecuteResult("Select nSchImp From tblOption") ?? "");
             object[] array = new object[4];
             array[0] = "Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =";
             array[1] = clsCommon.vCodeNo;
@@ -553,10 +553,10 @@ namespace ValraNex
             dataSet2.Merge(obcon.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
             checked
             {
-                int num5 = 0;
-                while (num5 <= dataSet2.Tables["tblReturnTaxPeriod"].Rows.Count - 1)
+                int i = 0;
+                while (i <= dataSet2.Tables["tblReturnTaxPeriod"].Rows.Count - 1)
                 {
-                    num = Convert.ToDouble(dataSet2.Tables["tblReturnTaxPeriod"].Rows[num5]["nPeriod"]);
+                    nPeriod = Convert.ToDouble(dataSet2.Tables["tblReturnTaxPeriod"].Rows[i]["nPeriod"]);
                     dataSet3.Clear();
                     array = new object[8];
                     array[0] = "Select  nTypeDealer From tblReturnTaxPeriod Where nCodeNo =";
@@ -564,15 +564,15 @@ namespace ValraNex
                     array[2] = " and nFinYear =";
                     array[3] = clsCommon.nFyear;
                     array[4] = " and nReturnID=";
-                    array[5] = obCommon.FetchMaxReturnID(num);
+                    array[5] = obCommon.FetchMaxReturnID(nPeriod);
                     array[6] = " and nPeriod = ";
-                    array[7] = num;
+                    array[7] = nPeriod;
                     dataSet3.Merge(obcon.setDataSet(string.Concat(array), "tblReturnTaxPeriod"));
-                    num3 = Convert.ToDouble(dataSet3.Tables["tblReturnTaxPeriod"].Rows[0]["nTypeDealer"]);
+                    nTypeDealer = Convert.ToDouble(dataSet3.Tables["tblReturnTaxPeriod"].Rows[0]["nTypeDealer"]);
                     // Cleared once before the branch, so either branch merges into an empty set
                     // and Rows[0] reflects only this period.
                     dataSet.Clear();
-                    if (num3 == 0.0)
+                    if (nTypeDealer == 0.0)
                     {
                         array = new object[9];
                         array[0] = "SELECT IIF(ISNULL(SUM(nLessGoodsRet)),0,SUM(nLessGoodsRet))  from tblDetailBranchCon  where nCodeNo = ";
@@ -580,19 +580,19 @@ namespace ValraNex
                         array[2] = " and nFinYear = ";
                         array[3] = clsCommon.nFyear;
                         array[4] = " and nReturnID=";
-                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[5] = obCommon.FetchMaxReturnID(nPeriod);
                         array[6] = " and nPeriod=";
-                        array[7] = num;
+                        array[7] = nPeriod;
                         // Branch transfer rows are limited to the Purchase form type, matching the
                         // tax-free purchase total above.
                         array[8] = " and cFormType ='Purchase'";
                         dataSet.Merge(obcon.setDataSet(string.Concat(array), "tblDetailBranchCon"));
                         if (dataSet.Tables["tblDetailBranchCon"].Rows.Count > 0)
                         {
-                            num2 = Conversion.Val(num2) + Conversion.Val(dataSet.Tables["tblDetailBranchCon"].Rows[0][0].ToString());
+                            nTotal = Conversion.Val(nTotal) + Conversion.Val(dataSet.Tables["tblDetailBranchCon"].Rows[0][0].ToString());
                         }
                     }
-                    else if (num3 == 2.0 && num4 == 1.0)
+                    else if (nTypeDealer == 2.0 && nSchImp == 1.0)
                     {
                         array = new object[9];
                         array[0] = "SELECT IIF(ISNULL(SUM(nLessGoodsRet)),0,SUM(nLessGoodsRet))  from tblDetailBranchCon  where nCodeNo = ";
@@ -600,21 +600,21 @@ namespace ValraNex
                         array[2] = " and nFinYear = ";
                         array[3] = clsCommon.nFyear;
                         array[4] = " and nReturnID=";
-                        array[5] = obCommon.FetchMaxReturnID(num);
+                        array[5] = obCommon.FetchMaxReturnID(nPeriod);
                         array[6] = " and nPeriod=";
-                        array[7] = num;
+                        array[7] = nPeriod;
                         array[8] = " and cFormType ='Purchase'";
                         dataSet.Merge(obcon.setDataSet(string.Concat(array), "tblDetailBranchCon"));
                         if (dataSet.Tables["tblDetailBranchCon"].Rows.Count > 0)
                         {
-                            num2 = Conversion.Val(num2) + Conversion.Val(dataSet.Tables["tblDetailBranchCon"].Rows[0][0].ToString());
+                            nTotal = Conversion.Val(nTotal) + Conversion.Val(dataSet.Tables["tblDetailBranchCon"].Rows[0][0].ToString());
                         }
                     }
-                    num5++;
+                    i++;
                 }
                 // A total of 0 means either no qualifying periods or no purchase rows; the two
                 // cases are not told apart.
-                return num2;
+                return nTotal;
             }
         }
     }
