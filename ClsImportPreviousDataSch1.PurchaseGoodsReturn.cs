@@ -88,8 +88,7 @@ namespace ValraNex
         {
             // The grid and column arguments are not used. The total depends only on the return id
             // and period.
-            double num = Conversion.Val(TotalValue(vRetid, Prd));
-            return num;
+            return Conversion.Val(TotalValue(vRetid, Prd));
         }
 
         private void FilldataFromTblRateData(DataGridView dataGridView1)
