@@ -192,7 +192,7 @@ namespace ValraNex
             }
             // CheckNegative is applied only to the sale-output figure. The other components are
             // added as they stand.
-            double VatSale = clsCommon.CheckNegative(Convert.ToDouble(Convert.ToDouble(nShvSales)));
+            double VatSale = clsCommon.CheckNegative(nShvSales);
             nWorkSales = 0;
             objDataset.Merge(obcon.setDataSet("SELECT  IIF(ISNULL(SUM(nTurnOverExcTax)),0,SUM(nTurnOverExcTax))   from tblOnGoing  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + "  and cNature ='Work' and nReturnID=" + vRetID + " and nPeriod =" + nPrd + " ", "tblOnGoing"));
             if (objDataset.Tables["tblOnGoing"].Rows.Count > 0)

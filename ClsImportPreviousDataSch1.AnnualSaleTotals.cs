@@ -173,7 +173,7 @@ namespace ValraNex
                     // CheckNegative of the running nNetturnover total, so after the loop it holds
                     // the value for all periods read so far. For example, output turnover of 100
                     // in the first period and 50 in the second gives 150 at the end, not 250.
-                    nSAgOpstock = clsCommon.CheckNegative(Convert.ToDouble(Convert.ToDouble(nNetturnover)));
+                    nSAgOpstock = clsCommon.CheckNegative(nNetturnover);
                     dsReturnperiod.Clear();
                 // Work turnover is summed over all Work rows. The Lease and NewWork queries below
                 // have no SUM and take only their first matching row.
@@ -225,7 +225,7 @@ namespace ValraNex
                         }
                         // This is the same overwrite-with-running-total rule as in the dealer type
                         // 0 branch. The last period handled by either branch decides the value.
-                        nSAgOpstock = clsCommon.CheckNegative(Convert.ToDouble(Convert.ToDouble(nNetturnover)));
+                        nSAgOpstock = clsCommon.CheckNegative(nNetturnover);
                         dsReturnperiod.Clear();
                         dsReturnperiod.Merge(obcon.setDataSet("SELECT  IIF(ISNULL(SUM(nTurnOverExcTax)),0,SUM(nTurnOverExcTax))   from tblOnGoing  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear +"  and cNature ='Work' and nReturnID=" + obCommon.FetchMaxReturnID(nRpPeriod) +" and nPeriod =" + nRpPeriod +" ", "tblOnGoing"));
                         if (dsReturnperiod.Tables["tblOnGoing"].Rows.Count > 0)

@@ -92,13 +92,13 @@ namespace ValraNex
                     {
                         // Atot is not declared in this method, so its value carries in from
                         // outside and is not reset here. Asaletot starts at 0 on every call.
-                        Atot = Conversions.ToDouble(Conversions.ToDouble(Atot) + Conversions.ToDouble(dsInterState.Tables["tblPurchaseRegister"].Rows[0]["nNetTax"].ToString()));
+                        Atot = Atot + Conversions.ToDouble(dsInterState.Tables["tblPurchaseRegister"].Rows[0]["nNetTax"].ToString());
                     }
                     dsInterState.Clear();
                     dsInterState.Merge(obcon.setDataSet("SELECT IIF(ISNULL(Sum(nNetPurchases)),0,Sum(nNetPurchases)) as `nNetPurchases` from tblPurchaseRegister where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + "  and nReturnID=" + obCommon.FetchMaxReturnID(nPeriod) + " and nPeriod=" + nPeriod + " ", "tblPurchaseRegister"));
                     if (dsInterState.Tables["tblPurchaseRegister"].Rows.Count > 0)
                     {
-                        Asaletot = Conversions.ToDouble(Conversions.ToDouble(Asaletot) + Conversions.ToDouble(dsInterState.Tables["tblPurchaseRegister"].Rows[0]["nNetPurchases"].ToString()));
+                        Asaletot = Asaletot + Conversions.ToDouble(dsInterState.Tables["tblPurchaseRegister"].Rows[0]["nNetPurchases"].ToString());
                     }
                     // Row 1 is the running grand total of rows 4 to 14 plus the net tax and net
                     // purchases from the purchase register. It is recomputed after each period, so
@@ -141,13 +141,13 @@ namespace ValraNex
                         dsInterState.Merge(obcon.setDataSet("SELECT IIF(ISNULL(Sum(nNetTax)),0,Sum(nNetTax)) as `nNetTax` from tblPurchaseRegister where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + "  and nReturnID=" + obCommon.FetchMaxReturnID(nPeriod) + " and nPeriod=" + nPeriod + " ", "tblPurchaseRegister"));
                         if (dsInterState.Tables["tblPurchaseRegister"].Rows.Count > 0)
                         {
-                            Atot = Conversions.ToDouble(Conversions.ToDouble(Atot) + Conversions.ToDouble(dsInterState.Tables["tblPurchaseRegister"].Rows[0]["nNetTax"].ToString()));
+                            Atot = Atot + Conversions.ToDouble(dsInterState.Tables["tblPurchaseRegister"].Rows[0]["nNetTax"].ToString());
                         }
                         dsInterState.Clear();
                         dsInterState.Merge(obcon.setDataSet("SELECT IIF(ISNULL(Sum(nNetPurchases)),0,Sum(nNetPurchases)) as `nNetPurchases` from tblPurchaseRegister where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + "  and nReturnID=" + obCommon.FetchMaxReturnID(nPeriod) + " and nPeriod=" + nPeriod + " ", "tblPurchaseRegister"));
                         if (dsInterState.Tables["tblPurchaseRegister"].Rows.Count > 0)
                         {
-                            Asaletot = Conversions.ToDouble(Conversions.ToDouble(Asaletot) + Conversions.ToDouble(dsInterState.Tables["tblPurchaseRegister"].Rows[0]["nNetPurchases"].ToString()));
+                            Asaletot = Asaletot + Conversions.ToDouble(dsInterState.Tables["tblPurchaseRegister"].Rows[0]["nNetPurchases"].ToString());
                         }
                         // The row 1 grand total is rebuilt the same way as for type 0. The example
                         // above applies here too.

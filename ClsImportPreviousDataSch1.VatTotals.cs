@@ -187,7 +187,7 @@ namespace ValraNex
 			{
 				turnAmt = turnAmt + Convert.ToDouble(ds.Tables["tblSaleoutput"].Rows[0][0].ToString());
 			}
-			ServicTax = clsCommon.CheckNegative(Convert.ToDouble(Convert.ToDouble(turnAmt)));
+			ServicTax = clsCommon.CheckNegative(turnAmt);
 			LocalTax = Convert.ToDouble(ServicTax) + Convert.ToDouble(TestTax);
 			return LocalTax;
 		}
@@ -215,7 +215,7 @@ namespace ValraNex
 			{
 				NetTurnover = NetTurnover + Convert.ToDouble(ds.Tables["tblSaleoutput"].Rows[0][0].ToString());
 			}
-			TotalSale = clsCommon.CheckNegative(Convert.ToDouble(Convert.ToDouble(TotalTurnover)));
+			TotalSale = clsCommon.CheckNegative(TotalTurnover);
 			compSale = 0;
 			// Earlier results stay in ds until the Clear below, and each query is merged under its
 			// own table name so the lookups below do not read each other's rows.
