@@ -38,7 +38,7 @@ namespace ValraNex.Forms
 			double vAmt1;
 			double vAmt2;
 			System.Data.DataTable otable = new System.Data.DataTable();
-			Excel.Worksheet ox = (Excel.Worksheet)xBook.Worksheets.get_Item(2);
+			Excel.Worksheet xSheet = (Excel.Worksheet)xBook.Worksheets.get_Item(2);
 
 			if (vOverwrite) {
 				// Overwrite mode clears every stored row of this schedule first, so the later
@@ -78,29 +78,29 @@ namespace ValraNex.Forms
 							// that row holds a figure, both amounts stay zero, and the row is
 							// skipped by the positive-amount check below.
 							if (vAmt2_ret == 0 || vAmt1_ret == 0) {
-								vAmt1 = Program.val(((Excel.Range)ox.Cells[Row1, 22]).Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='ComputationOfTaxPayableSchedule1' and cRowID = '" + vRowid + "'") + "");
-								vAmt2 = Program.val(((Excel.Range)ox.Cells[Row1, 22]).Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='ComputationOfTaxPayableSchedule1' and cRowID = '" + vRowid + "' ") + "");
+								vAmt1 = Program.val(((Excel.Range)xSheet.Cells[Row1, 22]).Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='ComputationOfTaxPayableSchedule1' and cRowID = '" + vRowid + "'") + "");
+								vAmt2 = Program.val(((Excel.Range)xSheet.Cells[Row1, 22]).Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='ComputationOfTaxPayableSchedule1' and cRowID = '" + vRowid + "' ") + "");
 							} else {
 								vAmt1 = 0;
 								vAmt2 = 0;
 							}
 						} else {
-							vAmt1 = Program.val(((Excel.Range)ox.Cells[Row1, 22]).Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='ComputationOfTaxPayableSchedule1' and cRowID = '" + vRowid + "'") + "");
-							vAmt2 = Program.val(((Excel.Range)ox.Cells[Row1, 22]).Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='ComputationOfTaxPayableSchedule1' and cRowID = '" + vRowid + "' ") + "");
+							vAmt1 = Program.val(((Excel.Range)xSheet.Cells[Row1, 22]).Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='ComputationOfTaxPayableSchedule1' and cRowID = '" + vRowid + "'") + "");
+							vAmt2 = Program.val(((Excel.Range)xSheet.Cells[Row1, 22]).Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='ComputationOfTaxPayableSchedule1' and cRowID = '" + vRowid + "' ") + "");
 						}
 					} else if (ChkAsPerReturn.Checked) {
 						// Only the return amount is computed here, so vAmt2 stays zero. An insert
 						// for a new row therefore stores a zero audit figure.
-						vAmt1 = Program.val(((Excel.Range)ox.Cells[Row1, 22]).Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='ComputationOfTaxPayableSchedule1' and cRowID = '" + vRowid + "'") + "");
+						vAmt1 = Program.val(((Excel.Range)xSheet.Cells[Row1, 22]).Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt1) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='ComputationOfTaxPayableSchedule1' and cRowID = '" + vRowid + "'") + "");
 					} else if (ChkAsPerAudit.Checked) {
-						vAmt2 = Program.val(((Excel.Range)ox.Cells[Row1, 22]).Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='ComputationOfTaxPayableSchedule1' and cRowID = '" + vRowid + "' ") + "");
+						vAmt2 = Program.val(((Excel.Range)xSheet.Cells[Row1, 22]).Value2 + "") + Program.val(obcon.ExecuteResult("Select sum(cAmt2) from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='ComputationOfTaxPayableSchedule1' and cRowID = '" + vRowid + "' ") + "");
 					}
                     
 				} else {
 					// In overwrite mode the return and audit figures both take the spreadsheet
 					// value unchanged.
-					vAmt1 = Program.val(((Excel.Range)ox.Cells[Row1, 22]).Value2 + "");
-					vAmt2 = Program.val(((Excel.Range)ox.Cells[Row1, 22]).Value2 + "");
+					vAmt1 = Program.val(((Excel.Range)xSheet.Cells[Row1, 22]).Value2 + "");
+					vAmt2 = Program.val(((Excel.Range)xSheet.Cells[Row1, 22]).Value2 + "");
 				}
 				// Rows whose amounts are both zero or negative are never written, so a negative
 				// spreadsheet value cannot reach the table.
