@@ -23,14 +23,14 @@ namespace ValraNex.Forms
 			ToolStripStatusLabel sTat = Program.MdiObj.tsClientName;
 			// The current status bar text is kept so every exit path can put it back after the
 			// progress messages.
-			string sholdTest = sTat.Text;
+			string savedStatusText = sTat.Text;
 			sTat.Text = "File Opening...";
 			Program.MdiObj.Refresh();
 			//============ ============= ==================== =============== ===============
 			if(TxtPath.Text == "")
 			{
 				MessageBox.Show("Please Select A File ! For Import Data ","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
-				sTat.Text = sholdTest;
+				sTat.Text = savedStatusText;
 				return;
 			}
 			Microsoft.Office.Interop.Excel.Application xlApp = new Microsoft.Office.Interop.Excel.Application();	
@@ -51,7 +51,7 @@ namespace ValraNex.Forms
 			{
 				// A workbook without that sheet is refused, as Browse refuses it.
 				MessageBox.Show(exc.Message + " It may be Other Sheet ","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Error);
-				sTat.Text = sholdTest;
+				sTat.Text = savedStatusText;
 				return;
 			}
 			string sFormType = Convert.ToString(((Range)xSheet.Cells[2,2]).Value2);
@@ -74,7 +74,7 @@ namespace ValraNex.Forms
 				if(Convert.ToInt32(nDays)<0)
 				{
 					MessageBox.Show("This Rem File Not Relate to This Financial Year !","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
-					sTat.Text = sholdTest;
+					sTat.Text = savedStatusText;
 					return;
 				}
 				// The sheet's TIN must equal the TIN stored for the current client code, or
@@ -82,13 +82,13 @@ namespace ValraNex.Forms
 				if(Convert.ToString(((Range)xSheet.Cells[4,9]).Value2) != objDBC.ExecuteResult("Select cTINNO from tblClientMaster Where nCodeNo = " + clsCommon.vCodeNo) )
 				{
 					MessageBox.Show("This TIN No. Not Match With This Client's TIN No.!","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
-					sTat.Text = sholdTest;
+					sTat.Text = savedStatusText;
 					return;
 				}
 				if(Convert.ToString(((Range)xSheet.Cells[4,9]).Value2) == "")
 				{
 					MessageBox.Show("Tin No. is Blank ! So Data Not Picked !","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
-					sTat.Text = sholdTest;
+					sTat.Text = savedStatusText;
 					return;
 				}
 				// The user confirms against the TIN, periodicity, period and return type as read
@@ -107,19 +107,19 @@ namespace ValraNex.Forms
 				if(Convert.ToInt32(nDays)<0)
 				{
 					MessageBox.Show("This Rem File Not Relate to This Financial Year !","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
-					sTat.Text = sholdTest;
+					sTat.Text = savedStatusText;
 					return;
 				}
 				if(Convert.ToString(((Range)xSheet.Cells[4,8]).Value2) != objDBC.ExecuteResult("Select cTINNO from tblClientMaster Where nCodeNo = " + clsCommon.vCodeNo) )
 				{
 					MessageBox.Show("This TIN No. Not Match With This Client's TIN No.!","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
-					sTat.Text = sholdTest;
+					sTat.Text = savedStatusText;
 					return;
 				}
 				if(Convert.ToString(((Range)xSheet.Cells[4,8]).Value2) == "")
 				{
 					MessageBox.Show("Tin No. is Blank ! So Data Not Picked !","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
-					sTat.Text = sholdTest;
+					sTat.Text = savedStatusText;
 					return;
 				}
 				msgResult = MessageBox.Show("TIN No. Of Client :->" + ((Range)xSheet.Cells[4,8]).Value2 + " - Periodicity :->" +  ((Range)xSheet.Cells[16,16]).Value2 + " \n Period From :->" + ((Range)xSheet.Cells[19,14]).Value2 + "/" + ((Range)xSheet.Cells[19,16]).Value2 + "/" + ((Range)xSheet.Cells[19,18]).Value2 + " - " + ((Range)xSheet.Cells[19,24]).Value2 + "/" + ((Range)xSheet.Cells[19,26]).Value2 + "/" + ((Range)xSheet.Cells[19,28]).Value2 + "\nType of Return -> " + ((Range)xSheet.Cells[14,16]).Value2 + "\n\nWould You Like To Continue ? ","Bravetix eMVAT",MessageBoxButtons.YesNo,MessageBoxIcon.Question);			
@@ -139,7 +139,7 @@ namespace ValraNex.Forms
 					if(ChkAsPerAudit.Checked == false && ChkAsPerReturn.Checked == false)
 					{
 						MessageBox.Show(" Select Atleast On CheckBox As Per Audit or As Per Return","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
-						sTat.Text = sholdTest;
+						sTat.Text = savedStatusText;
 						return;
 					}
 				}
@@ -151,7 +151,7 @@ namespace ValraNex.Forms
 						&& ChkSales81.Checked == false && ChkCompCST.Checked == false && ChkRAO.Checked == false && ChkAmtpaid.Checked == false)
 					{
 						MessageBox.Show(" Select Atleast On CheckBox For Import !","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
-						sTat.Text = sholdTest;
+						sTat.Text = savedStatusText;
 						return;
 					}
 					// Each ticked section is imported on its own, in this fixed order. The boolean
@@ -262,7 +262,7 @@ namespace ValraNex.Forms
 						&& ChkNetTaxPay.Checked == false && ChkChallanDep.Checked == false && ChkDetailsRAO.Checked == false)
 					{
 						MessageBox.Show(" Select Atleast On CheckBox For Import !","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
-						sTat.Text = sholdTest;
+						sTat.Text = savedStatusText;
 						return;
 					}
 					// In the FORM_231 branch, the turnover, purchase and tax sections are imported
@@ -393,7 +393,7 @@ namespace ValraNex.Forms
 				MessageBox.Show(" Import Successfully ","Bravetix eMVAT",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 			}
 			// Restore the status bar text saved on entry.
-			sTat.Text = sholdTest;
+			sTat.Text = savedStatusText;
 			}
 			finally
 			{
