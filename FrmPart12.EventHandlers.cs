@@ -474,25 +474,25 @@ namespace ValraNex
         }
 
         /// <summary>
-        /// Key code 13 is Enter. It is turned into Tab so Enter moves to the next field.
+        /// Enter is turned into Tab so it moves to the next field.
         /// </summary>
         private void CmbWhetherAuditComplete_KeyDown(object sender, KeyEventArgs e)
         {
-            if (Convert.ToInt16((e.KeyCode)) == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 SendKeys.Send("{Tab}");
             }
         }
         private void CmbWhetherAudit_KeyDown(object sender, KeyEventArgs e)
         {
-            if (Convert.ToInt16((e.KeyCode)) == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 SendKeys.Send("{Tab}");
             }
         }
         private void CmbNameAct_KeyDown(object sender, KeyEventArgs e)
         {
-            if (Convert.ToInt16((e.KeyCode)) == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 SendKeys.Send("{Tab}");
             }
@@ -500,7 +500,7 @@ namespace ValraNex
 
         private void CmbWAAnotherAuditor_KeyDown(object sender, KeyEventArgs e)
         {
-            if (Convert.ToInt16((e.KeyCode)) == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 SendKeys.Send("{Tab}");
             }
@@ -508,7 +508,7 @@ namespace ValraNex
 
         private void CmbNameFirm_KeyDown(object sender, KeyEventArgs e)
         {
-            if (Convert.ToInt16((e.KeyCode)) == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 SendKeys.Send("{Tab}");
             }
@@ -516,7 +516,7 @@ namespace ValraNex
 
         private void CmbNameAuditer_KeyDown(object sender, KeyEventArgs e)
         {
-            if (Convert.ToInt16((e.KeyCode)) == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 SendKeys.Send("{Tab}");
             }
@@ -529,7 +529,7 @@ namespace ValraNex
 
         private void CmbTaxReturns_KeyDown(object sender, KeyEventArgs e)
         {
-            if (Convert.ToInt16((e.KeyCode)) == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 SendKeys.Send("{Tab}");
             }
@@ -541,7 +541,7 @@ namespace ValraNex
         }
         private void CmbDuePTax_KeyDown(object sender, KeyEventArgs e)
         {
-            if (Convert.ToInt16((e.KeyCode)) == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 SendKeys.Send("{Tab}");
             }
@@ -549,7 +549,7 @@ namespace ValraNex
 
         private void CmbRUMaharastra_KeyDown(object sender, KeyEventArgs e)
         {
-            if (Convert.ToInt16((e.KeyCode)) == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 SendKeys.Send("{Tab}");
             }
@@ -557,7 +557,7 @@ namespace ValraNex
 
         private void CmbRUCentralSales_KeyDown(object sender, KeyEventArgs e)
         {
-            if (Convert.ToInt16((e.KeyCode)) == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 SendKeys.Send("{Tab}");
             }
@@ -565,7 +565,7 @@ namespace ValraNex
 
         private void CmbWhetherStockReg_KeyDown(object sender, KeyEventArgs e)
         {
-            if (Convert.ToInt16((e.KeyCode)) == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 SendKeys.Send("{Tab}");
             }
@@ -573,7 +573,7 @@ namespace ValraNex
 
         private void CmbWhetherStock_KeyDown(object sender, KeyEventArgs e)
         {
-            if (Convert.ToInt16((e.KeyCode)) == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 SendKeys.Send("{Tab}");
             }
