@@ -196,7 +196,7 @@ namespace ValraNex
                 }
                 // An index of -1 clears the selection. A stored value larger than the item count
                 // throws here.
-                CmbWhetherAuditComplete.SelectedIndex = Convert.ToInt32(nACompleted);
+                CmbWhetherAuditComplete.SelectedIndex = nACompleted;
                 CmbWhetherAudit.SelectedIndex = nADone;
                 CmbNameAct.Text = whetac;
                
