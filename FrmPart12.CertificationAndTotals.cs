@@ -221,7 +221,7 @@ namespace ValraNex
                 TxtDateofAudit.Text = dsAuditCertification.Tables["tblAuditCertification"].Rows[0]["cAuditDateOther"].ToString();
                 
                 // The firm must be selected first, because FillMember loads the auditor list for
-                // that firm. Only after that can the auditor value at 194 match an item.
+                // that firm. Only after that can the auditor value set below match an item.
                 CmbNameFirm.SelectedValue = (double)nFirmID;
                 FillMember(Convert.ToInt32(CmbNameFirm.SelectedValue));
 
