@@ -14,16 +14,16 @@ namespace ValraNex
         /// </summary>
         double AddTable5(int nColIndex)
         {
-            double functionReturnValue = 0;
-            functionReturnValue = 0;
+            double total = 0;
+            total = 0;
             for (int i = 1; (i <= 8); i++)
             {
                 if (val(Convert.ToString(datagridview1[nColIndex, i].Value)) != 0)
                 {
-                    functionReturnValue = val(functionReturnValue.ToString()) + val(Convert.ToString(datagridview1[nColIndex, i].Value));
+                    total = val(total.ToString()) + val(Convert.ToString(datagridview1[nColIndex, i].Value));
                 }
             }
-            return functionReturnValue;
+            return total;
         }
 
 
