@@ -10,115 +10,115 @@ public partial class FrmSummaryReport : Form
     {
         DataTable dataTable = new DataTable();
         DataTable dataTable2 = new DataTable();
-        int num = 0;
-        int num2 = 0;
-        string[] array = new string[1];
-        string[] array2 = new string[1];
-        string text = "";
-        int num3 = 0;
-        double result = 0.0;
-        double num4 = 0.0;
-        double num5 = 0.0;
+        int nRetPeriod = 0;
+        int nPrdIndex = 0;
+        string[] strPeriods = new string[1];
+        string[] strYears = new string[1];
+        string strYearwise = "";
+        int nYear = 0;
+        double nInvoiceVAT = 0.0;
+        double nBalance = 0.0;
+        double nOutputVAT = 0.0;
         // Every checked year is joined with '^', in this order.
-        text = string.Join("^", SummaryYears());
+        strYearwise = string.Join("^", SummaryYears());
         // An empty text (nothing checked) splits into no elements, so no year is visited.
-        array2 = text.Split(new char[] { '^' }, StringSplitOptions.RemoveEmptyEntries);
-        for (int i = 0; i < array2.Length; i++)
+        strYears = strYearwise.Split(new char[] { '^' }, StringSplitOptions.RemoveEmptyEntries);
+        for (int i = 0; i < strYears.Length; i++)
         {
-            num3 = Convert.ToInt32(array2[i]);
-            // Periods are visited in this fixed order, not numerically, so num4 after any period
+            nYear = Convert.ToInt32(strYears[i]);
+            // Periods are visited in this fixed order, not numerically, so nBalance after any period
             // reflects the walk up to that point in this sequence; changing the order changes
             // which period the early return matches.
-            string text2 = "4^5^6^13^7^8^9^14^17^10^11^12^15^1^2^3^16^18";
-            array = text2.Split('^');
-            num2 = 0;
-            while (num2 < array.Length)
+            string cPeriodOrder = "4^5^6^13^7^8^9^14^17^10^11^12^15^1^2^3^16^18";
+            strPeriods = cPeriodOrder.Split('^');
+            nPrdIndex = 0;
+            while (nPrdIndex < strPeriods.Length)
             {
                 // Each query uses the highest return ID for the period, so revised returns replace
                 // earlier filings rather than adding to them.
-                dataTable = obcon.Execute("Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + num3 + " and nPeriod =" + array[num2] + " ", "tblReturnTaxPeriod");
+                dataTable = obcon.Execute("Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + nYear + " and nPeriod =" + strPeriods[nPrdIndex] + " ", "tblReturnTaxPeriod");
                 if (dataTable.Rows.Count > 0)
                 {
-                    int num6 = 0;
-                    while (num6 < dataTable.Rows.Count)
+                    int nRow = 0;
+                    while (nRow < dataTable.Rows.Count)
                     {
-                        num = Convert.ToInt32(dataTable.Rows[num6]["nPeriod"]);
+                        nRetPeriod = Convert.ToInt32(dataTable.Rows[nRow]["nPeriod"]);
                         // This turnover value is always overwritten below by the purchase-credit
                         // figure before any use.
-                        double result2 = Program.val(obcon.ExecuteResult("SELECT IIF(ISNULL(nGrossTurnover),0,nGrossTurnover) - IIF(ISNULL(nGoodsReturn),0,nGoodsReturn)  as  `vDetail` from TbltaxInterStateDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + num3 + " and nPeriod = " + num + " and nReturnID = " + obCommon.FetchMaxReturnID(num) + "") ?? "");
+                        double nPurchaseCredit = Program.val(obcon.ExecuteResult("SELECT IIF(ISNULL(nGrossTurnover),0,nGrossTurnover) - IIF(ISNULL(nGoodsReturn),0,nGoodsReturn)  as  `vDetail` from TbltaxInterStateDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nRetPeriod + " and nReturnID = " + obCommon.FetchMaxReturnID(nRetPeriod) + "") ?? "");
                         // Reset per period so a dealer type other than "0", "1" or "2" adds no
                         // output tax rather than the previous period's.
-                        num5 = 0.0;
-                        string text3 = obcon.ExecuteResult("SELECT nTypeDealer from tblReturnTaxPeriod  where nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + num3 + " and nPeriod= " + num + " and nReturnID = " + obCommon.FetchMaxReturnID(num) + "");
-                        if (text3 == "0")
+                        nOutputVAT = 0.0;
+                        string cDealerType = obcon.ExecuteResult("SELECT nTypeDealer from tblReturnTaxPeriod  where nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + nYear + " and nPeriod= " + nRetPeriod + " and nReturnID = " + obCommon.FetchMaxReturnID(nRetPeriod) + "");
+                        if (cDealerType == "0")
                         {
-                            num5 = Program.val(obcon.ExecuteResult("SELECT IIF(ISNULL(SUM(nVATPayable)),0,SUM(nVATPayable))  from tblSaleswithIninvoice  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + num3 + " and nPeriod = " + num + " and nReturnID = " + obCommon.FetchMaxReturnID(num) + "") ?? "");
+                            nOutputVAT = Program.val(obcon.ExecuteResult("SELECT IIF(ISNULL(SUM(nVATPayable)),0,SUM(nVATPayable))  from tblSaleswithIninvoice  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nRetPeriod + " and nReturnID = " + obCommon.FetchMaxReturnID(nRetPeriod) + "") ?? "");
                         }
-                        else if (text3 == "1")
+                        else if (cDealerType == "1")
                         {
-                            num5 = Program.val(obcon.ExecuteResult("SELECT IIF(ISNULL(SUM(nTax)),0,SUM(nTax))  from tblSaleoutputDetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + num3 + " and nPeriod = " + num + " and nReturnID = " + obCommon.FetchMaxReturnID(num) + "") ?? "");
+                            nOutputVAT = Program.val(obcon.ExecuteResult("SELECT IIF(ISNULL(SUM(nTax)),0,SUM(nTax))  from tblSaleoutputDetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nRetPeriod + " and nReturnID = " + obCommon.FetchMaxReturnID(nRetPeriod) + "") ?? "");
                         }
-                        else if (text3 == "2")
+                        else if (cDealerType == "2")
                         {
                             // Composite type "2" adds the invoice VAT to the vatPay figure for the
                             // same latest return.
-                            result = Program.val(obcon.ExecuteResult("SELECT IIF(ISNULL(SUM(nVATPayable)),0,SUM(nVATPayable))  from tblSaleswithIninvoice  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + num3 + " and nPeriod = " + num + " and nReturnID = " + obCommon.FetchMaxReturnID(num) + "") ?? "");
-                            num5 = Program.val(result.ToString()) + Program.val(vatPay(obCommon.FetchMaxReturnID(num), num, num3).ToString());
+                            nInvoiceVAT = Program.val(obcon.ExecuteResult("SELECT IIF(ISNULL(SUM(nVATPayable)),0,SUM(nVATPayable))  from tblSaleswithIninvoice  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nRetPeriod + " and nReturnID = " + obCommon.FetchMaxReturnID(nRetPeriod) + "") ?? "");
+                            nOutputVAT = Program.val(nInvoiceVAT.ToString()) + Program.val(vatPay(obCommon.FetchMaxReturnID(nRetPeriod), nRetPeriod, nYear).ToString());
                         }
-                        double num7 = Program.val(obcon.ExecuteResult("SELECT IIF(ISNULL(nAdjMVAT),0,nAdjMVAT)  from tblInputTaxCredit  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + num3 + " and nPeriod = " + num + " and nReturnID = " + obCommon.FetchMaxReturnID(num) + "") ?? "");
-                        double num8 = Program.val(obcon.ExecuteResult("SELECT IIF(ISNULL(nETPayable),0,nETPayable)  from tblInputTaxCredit  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + num3 + " and nPeriod = " + num + " and nReturnID = " + obCommon.FetchMaxReturnID(num) + "") ?? "");
-                        double num9 = Program.val(obcon.ExecuteResult("SELECT  IIF(ISNULL(SUM(nIntAmount)),0,SUM(nIntAmount)) from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + num3 + " and nPeriod = " + num + " and nReturnID = " + obCommon.FetchMaxReturnID(num) + " And  cNature='VAT' ") ?? "");
-                        double num10 = Program.val(obcon.ExecuteResult("SELECT IIF(ISNULL(nAmtSalesTax),0,nAmtSalesTax)  from tblInputTaxCredit  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + num3 + " and nPeriod = " + num + " and nReturnID = " + obCommon.FetchMaxReturnID(num) + "") ?? "");
+                        double nMVAT = Program.val(obcon.ExecuteResult("SELECT IIF(ISNULL(nAdjMVAT),0,nAdjMVAT)  from tblInputTaxCredit  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nRetPeriod + " and nReturnID = " + obCommon.FetchMaxReturnID(nRetPeriod) + "") ?? "");
+                        double nET = Program.val(obcon.ExecuteResult("SELECT IIF(ISNULL(nETPayable),0,nETPayable)  from tblInputTaxCredit  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nRetPeriod + " and nReturnID = " + obCommon.FetchMaxReturnID(nRetPeriod) + "") ?? "");
+                        double nIntVAT = Program.val(obcon.ExecuteResult("SELECT  IIF(ISNULL(SUM(nIntAmount)),0,SUM(nIntAmount)) from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nRetPeriod + " and nReturnID = " + obCommon.FetchMaxReturnID(nRetPeriod) + " And  cNature='VAT' ") ?? "");
+                        double nSalesTax = Program.val(obcon.ExecuteResult("SELECT IIF(ISNULL(nAmtSalesTax),0,nAmtSalesTax)  from tblInputTaxCredit  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nRetPeriod + " and nReturnID = " + obCommon.FetchMaxReturnID(nRetPeriod) + "") ?? "");
                         // Total payable for the period: output tax plus the adjustment, ET,
                         // challan interest and sales-tax amounts.
-                        double num11 = num5 + num7 + num8 + num9 + num10;
-                        double num12 = Program.val(obcon.ExecuteResult("SELECT IIF(ISNULL(SUM(nNetTax)),0,SUM(nNetTax))  from tblPurchaseRegister  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + num3 + " and nPeriod = " + num + " and nReturnID = " + obCommon.FetchMaxReturnID(num) + "") ?? "");
-                        double num13 = Program.val(obcon.ExecuteResult("SELECT (IIF(ISNULL(nTaxLess531),0,(nTaxLess531)) +IIF(ISNULL(nTaxLess532),0,(nTaxLess532)) +IIF(ISNULL(nTaxLess53),0,(nTaxLess53))+IIF(ISNULL(nTaxLessAdj),0,(nTaxLessAdj))+ IIF(ISNULL(nLessAmtRefund),0,(nLessAmtRefund)) - IIF(ISNULL(nTaxAddAdj),0,(nTaxAddAdj))) from tblReductionCredit  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + num3 + " and nPeriod = " + num + " and nReturnID = " + obCommon.FetchMaxReturnID(num) + " ") ?? "");
+                        double nOutward = nOutputVAT + nMVAT + nET + nIntVAT + nSalesTax;
+                        double nPurchaseTax = Program.val(obcon.ExecuteResult("SELECT IIF(ISNULL(SUM(nNetTax)),0,SUM(nNetTax))  from tblPurchaseRegister  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nRetPeriod + " and nReturnID = " + obCommon.FetchMaxReturnID(nRetPeriod) + "") ?? "");
+                        double nReductions = Program.val(obcon.ExecuteResult("SELECT (IIF(ISNULL(nTaxLess531),0,(nTaxLess531)) +IIF(ISNULL(nTaxLess532),0,(nTaxLess532)) +IIF(ISNULL(nTaxLess53),0,(nTaxLess53))+IIF(ISNULL(nTaxLessAdj),0,(nTaxLessAdj))+ IIF(ISNULL(nLessAmtRefund),0,(nLessAmtRefund)) - IIF(ISNULL(nTaxAddAdj),0,(nTaxAddAdj))) from tblReductionCredit  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nRetPeriod + " and nReturnID = " + obCommon.FetchMaxReturnID(nRetPeriod) + " ") ?? "");
                         // Purchase tax net of reductions is floored at zero; for example 500
                         // purchase tax less 700 reductions gives 0, not -200.
-                        if (num12 - num13 < 0.0)
+                        if (nPurchaseTax - nReductions < 0.0)
                         {
-                            result2 = 0.0;
+                            nPurchaseCredit = 0.0;
                         }
                         else
                         {
-                            result2 = num12 - num13;
+                            nPurchaseCredit = nPurchaseTax - nReductions;
                         }
-                        double result3 = Program.val(string.Concat(obcon.ExecuteResult("SELECT IIF(ISNULL(nCreditBF),0,nCreditBF) as `nCreditBF`  from tblInputTaxCredit where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + num3 + " and nReturnID=" + obCommon.FetchMaxReturnID(num) + " and nPeriod=" + num + " ")));
-                        double num14 = Program.val(obcon.ExecuteResult("SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited)) + IIF(ISNULL(SUM(nIntAmount)),0,SUM(nIntAmount)) from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + num3 + " and nReturnID=" + obCommon.FetchMaxReturnID(num) + " and nPeriod=" + num + " And  cNature='VAT' ") ?? "");
-                        double result4 = Program.val(num14.ToString());
-                        double num15 = Program.val(obcon.ExecuteResult("SELECT  IIF(ISNULL(SUM(nAmtAdj)),0,SUM(nAmtAdj))  from tblVATTaxRAODetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + num3 + " and nReturnID=" + obCommon.FetchMaxReturnID(num) + " and nPeriod=" + num + " And  cNature='VAT'") ?? "");
-                        double result5 = Program.val(num15.ToString());
-                        double num16 = Program.val(obcon.ExecuteResult("SELECT IIF(ISNULL(nTaxDeducted),0,nTaxDeducted) as `nTDS`  from tblInputTaxCredit where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + num3 + " and nReturnID=" + obCommon.FetchMaxReturnID(num) + " and nPeriod=" + num + " ") ?? "");
-                        double num17 = Program.val(obcon.ExecuteResult("SELECT IIF(ISNULL(nExcessCredit),0,nExcessCredit) + IIF(ISNULL(nEntryTax),0,nEntryTax)   from tblInputTaxCredit where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + num3 + " and nReturnID=" + obCommon.FetchMaxReturnID(num) + " and nPeriod=" + num + " ") ?? "");
-                        double num18 = clsCommon.CheckNegative(Program.val(array.ToString()) - (Program.val(result2.ToString()) + Program.val(result3.ToString()) + Program.val(result4.ToString()) + Program.val(result5.ToString()) + Program.val(num16.ToString()) + Program.val(num17.ToString())));
+                        double nBroughtFwd = Program.val(string.Concat(obcon.ExecuteResult("SELECT IIF(ISNULL(nCreditBF),0,nCreditBF) as `nCreditBF`  from tblInputTaxCredit where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nReturnID=" + obCommon.FetchMaxReturnID(nRetPeriod) + " and nPeriod=" + nRetPeriod + " ")));
+                        double nDeposited = Program.val(obcon.ExecuteResult("SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited)) + IIF(ISNULL(SUM(nIntAmount)),0,SUM(nIntAmount)) from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nReturnID=" + obCommon.FetchMaxReturnID(nRetPeriod) + " and nPeriod=" + nRetPeriod + " And  cNature='VAT' ") ?? "");
+                        double nDepositedAmt = Program.val(nDeposited.ToString());
+                        double nRAOAdj = Program.val(obcon.ExecuteResult("SELECT  IIF(ISNULL(SUM(nAmtAdj)),0,SUM(nAmtAdj))  from tblVATTaxRAODetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nReturnID=" + obCommon.FetchMaxReturnID(nRetPeriod) + " and nPeriod=" + nRetPeriod + " And  cNature='VAT'") ?? "");
+                        double nRAOAdjAmt = Program.val(nRAOAdj.ToString());
+                        double nTDSAmt = Program.val(obcon.ExecuteResult("SELECT IIF(ISNULL(nTaxDeducted),0,nTaxDeducted) as `nTDS`  from tblInputTaxCredit where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nReturnID=" + obCommon.FetchMaxReturnID(nRetPeriod) + " and nPeriod=" + nRetPeriod + " ") ?? "");
+                        double nExcessEntryTax = Program.val(obcon.ExecuteResult("SELECT IIF(ISNULL(nExcessCredit),0,nExcessCredit) + IIF(ISNULL(nEntryTax),0,nEntryTax)   from tblInputTaxCredit where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nReturnID=" + obCommon.FetchMaxReturnID(nRetPeriod) + " and nPeriod=" + nRetPeriod + " ") ?? "");
+                        double nNetDue = clsCommon.CheckNegative(Program.val(strPeriods.ToString()) - (Program.val(nPurchaseCredit.ToString()) + Program.val(nBroughtFwd.ToString()) + Program.val(nDepositedAmt.ToString()) + Program.val(nRAOAdjAmt.ToString()) + Program.val(nTDSAmt.ToString()) + Program.val(nExcessEntryTax.ToString())));
                         // Credits side: floored purchase credit, credit brought forward, deposits
                         // with interest, RAO adjustments, and excess credit plus entry tax. TDS
-                        // (num16) is not included here.
-                        double num19 = Program.val(result2.ToString()) + Program.val(result3.ToString()) + Program.val(num14.ToString()) + Program.val(num15.ToString()) + Program.val(num17.ToString());
-                        // Repeats num11's terms; the balance is credits minus payable, e.g. 1200
+                        // (nTDSAmt) is not included here.
+                        double nTotalCreditable = Program.val(nPurchaseCredit.ToString()) + Program.val(nBroughtFwd.ToString()) + Program.val(nDeposited.ToString()) + Program.val(nRAOAdj.ToString()) + Program.val(nExcessEntryTax.ToString());
+                        // Repeats nOutward's terms; the balance is credits minus payable, e.g. 1200
                         // credits less 900 payable gives 300, and a negative result means tax is
                         // still due.
-                        double num20 = Program.val(num10.ToString()) + Program.val(num5.ToString()) + Program.val(num7.ToString()) + Program.val(num8.ToString()) + Program.val(num9.ToString());
-                        // num4 holds only the current period's balance; periods are not carried
+                        double nTotalPayable = Program.val(nSalesTax.ToString()) + Program.val(nOutputVAT.ToString()) + Program.val(nMVAT.ToString()) + Program.val(nET.ToString()) + Program.val(nIntVAT.ToString());
+                        // nBalance holds only the current period's balance; periods are not carried
                         // forward here except through the stored nCreditBF.
-                        num4 = num19 - num20;
+                        nBalance = nTotalCreditable - nTotalPayable;
                         // The early return fires on the first matching period in the walk order,
                         // so with several years checked only the earliest year in the list that
                         // holds nPeriod is reported.
-                        if (Convert.ToString(nPeriod) == Convert.ToString(array[num2]))
+                        if (Convert.ToString(nPeriod) == Convert.ToString(strPeriods[nPrdIndex]))
                         {
-                            return Convert.ToString(num4);
+                            return Convert.ToString(nBalance);
                         }
-                        num6++;
+                        nRow++;
                     }
                 }
-                num2++;
+                nPrdIndex++;
             }
         }
         // Falls through when nPeriod is never matched, returning the balance of the last period
         // visited, or "0" when no period row exists or no year is checked.
-        return Convert.ToString(num4);
+        return Convert.ToString(nBalance);
     }
 
     /// <summary>
