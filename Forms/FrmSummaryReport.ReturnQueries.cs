@@ -29,50 +29,50 @@ namespace ValraNex
 
             double TaxableInterState(double vRetID, double nPrd, double nYear)
             {
-                DataTable objdwdo = new DataTable();
+                DataTable dt = new DataTable();
                 double InterStateSales = 0;
-                double PurchaseTax = 0;
-                double OtherReceiptInterState = 0;
+                double SalesReturnTax = 0;
+                double CSTCollected = 0;
                 double dTotal = 0;
 
-                objdwdo = obcon.Execute(("SELECT IIF(ISNULL(SUM(nGrossTurnover)),0,SUM(nGrossTurnover))  from tblTaxableInterstateSale  where nCodeNo = " + clsCommon.vCodeNo + " and nReturnID=" + vRetID + " and nPeriod= " + nPrd + " and nFinYear =" + nYear + " "), "tblTaxableInterstateSale");
-                if (objdwdo.Rows.Count > 0)
+                dt = obcon.Execute(("SELECT IIF(ISNULL(SUM(nGrossTurnover)),0,SUM(nGrossTurnover))  from tblTaxableInterstateSale  where nCodeNo = " + clsCommon.vCodeNo + " and nReturnID=" + vRetID + " and nPeriod= " + nPrd + " and nFinYear =" + nYear + " "), "tblTaxableInterstateSale");
+                if (dt.Rows.Count > 0)
                 {
-                    InterStateSales = Convert.ToDouble(objdwdo.Rows[0][0].ToString());
+                    InterStateSales = Convert.ToDouble(dt.Rows[0][0].ToString());
                 }
 
                 // Sales returns and CST collected are counted only where nTaxIncluded=0, while
                 // gross turnover counts every row.
-                objdwdo = obcon.Execute(("SELECT   IIF(ISNULL(SUM(nTaxSalesReturn)),0,SUM(nTaxSalesReturn))  from tblTaxableInterstateSale  where nCodeNo = " + clsCommon.vCodeNo + "   And nTaxIncluded=0  and nReturnID=" + vRetID + " and nPeriod= " + nPrd + " and nFinYear =" + nYear + " "), "tblTaxableInterstateSale");
-                if (objdwdo.Rows.Count > 0)
+                dt = obcon.Execute(("SELECT   IIF(ISNULL(SUM(nTaxSalesReturn)),0,SUM(nTaxSalesReturn))  from tblTaxableInterstateSale  where nCodeNo = " + clsCommon.vCodeNo + "   And nTaxIncluded=0  and nReturnID=" + vRetID + " and nPeriod= " + nPrd + " and nFinYear =" + nYear + " "), "tblTaxableInterstateSale");
+                if (dt.Rows.Count > 0)
                 {
-                    PurchaseTax = Convert.ToDouble(objdwdo.Rows[0][0].ToString());
+                    SalesReturnTax = Convert.ToDouble(dt.Rows[0][0].ToString());
                 }
 
-                objdwdo = obcon.Execute(("Select IIF(ISNULL(SUM(nCSTCollected)),0,SUM(nCSTCollected))  as `nCSTCollected` from tblTaxableInterstateSale where ncodeNo= " + clsCommon.vCodeNo + "  and nReturnID=" + vRetID + " and nPeriod = " + nPrd + " and nTaxIncluded=0  and nFinYear =" + nYear + ""), "tblTaxableInterstateSale");
-                if (objdwdo.Rows.Count > 0)
+                dt = obcon.Execute(("Select IIF(ISNULL(SUM(nCSTCollected)),0,SUM(nCSTCollected))  as `nCSTCollected` from tblTaxableInterstateSale where ncodeNo= " + clsCommon.vCodeNo + "  and nReturnID=" + vRetID + " and nPeriod = " + nPrd + " and nTaxIncluded=0  and nFinYear =" + nYear + ""), "tblTaxableInterstateSale");
+                if (dt.Rows.Count > 0)
                 {
-                    OtherReceiptInterState = Convert.ToDouble(objdwdo.Rows[0]["nCSTCollected"].ToString());
+                    CSTCollected = Convert.ToDouble(dt.Rows[0]["nCSTCollected"].ToString());
                 }
 
 
                 // The total is gross turnover plus tax on sales returns plus CST collected, e.g.
                 // 1000 + 50 + 20 = 1070.
-                dTotal = Convert.ToDouble(InterStateSales) + Convert.ToDouble(PurchaseTax) + Convert.ToDouble(OtherReceiptInterState);
+                dTotal = Convert.ToDouble(InterStateSales) + Convert.ToDouble(SalesReturnTax) + Convert.ToDouble(CSTCollected);
                 return dTotal;
             }
 
 
             public double InterStateSaleTotalAnnual(double vRetID, double nPrd, double nYear)
             {
-                DataTable objdwdo = new DataTable();
+                DataTable dt = new DataTable();
                 double total = 0;
                 // The nine turnover columns are summed within one row, not across rows; if several
                 // rows match, only the first row's total is used.
-                objdwdo = obcon.Execute(("SELECT IIF(ISNULL(nSalesBrTrans),0,(nSalesBrTrans))+IIF(ISNULL(nSalesExTurnover),0,(nSalesExTurnover))+IIF(ISNULL(nSalesDirectImport),0,(nSalesDirectImport))+IIF(ISNULL(nSalesOutState),0,(nSalesOutState))+IIF(ISNULL(nSalesTurnoverAgCE),0,(nSalesTurnoverAgCE))+IIF(ISNULL(nSalesTurnoverAgI),0,(nSalesTurnoverAgI))+IIF(ISNULL(nSalesTurnoverAgJ),0,(nSalesTurnoverAgJ))+IIF(ISNULL(nSalesTurnoverExmpt),0,(nSalesTurnoverExmpt))+IIF(ISNULL(nSalesOthExmptTurnover),0,(nSalesOthExmptTurnover)) as `nTot`  from tblInterStateTurnover  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear =" + nYear + " and nReturnID=" + vRetID + " and nPeriod =" + nPrd + "  "), "tblInterStateTurnover");
-                if (objdwdo.Rows.Count > 0)
+                dt = obcon.Execute(("SELECT IIF(ISNULL(nSalesBrTrans),0,(nSalesBrTrans))+IIF(ISNULL(nSalesExTurnover),0,(nSalesExTurnover))+IIF(ISNULL(nSalesDirectImport),0,(nSalesDirectImport))+IIF(ISNULL(nSalesOutState),0,(nSalesOutState))+IIF(ISNULL(nSalesTurnoverAgCE),0,(nSalesTurnoverAgCE))+IIF(ISNULL(nSalesTurnoverAgI),0,(nSalesTurnoverAgI))+IIF(ISNULL(nSalesTurnoverAgJ),0,(nSalesTurnoverAgJ))+IIF(ISNULL(nSalesTurnoverExmpt),0,(nSalesTurnoverExmpt))+IIF(ISNULL(nSalesOthExmptTurnover),0,(nSalesOthExmptTurnover)) as `nTot`  from tblInterStateTurnover  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear =" + nYear + " and nReturnID=" + vRetID + " and nPeriod =" + nPrd + "  "), "tblInterStateTurnover");
+                if (dt.Rows.Count > 0)
                 {
-                    total = Convert.ToDouble(objdwdo.Rows[0]["nTot"].ToString());
+                    total = Convert.ToDouble(dt.Rows[0]["nTot"].ToString());
                 }
                 return total;
             }
@@ -80,22 +80,22 @@ namespace ValraNex
             double SalesGoodsReturn(double vRetID, double nPrd, double nYear)
             {
 
-                DataTable objdwdo = new DataTable();
+                DataTable dt = new DataTable();
                 double ngoodsreturn = 0;
                 double nTaxreturn = 0;
 
                 double totGoods = 0;
 
-                objdwdo = obcon.Execute(("SELECT IIF(ISNULL(SUM(nGoodReturned)),0,SUM(nGoodReturned))  from tblSalesWithinInvoice  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nPrd + " and nReturnID = " + vRetID + " "), "tblSalesWithinInvoice");
-                if (objdwdo.Rows.Count > 0)
+                dt = obcon.Execute(("SELECT IIF(ISNULL(SUM(nGoodReturned)),0,SUM(nGoodReturned))  from tblSalesWithinInvoice  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nPrd + " and nReturnID = " + vRetID + " "), "tblSalesWithinInvoice");
+                if (dt.Rows.Count > 0)
                 {
-                    ngoodsreturn = Program.val(objdwdo.Rows[0][0].ToString());
+                    ngoodsreturn = Program.val(dt.Rows[0][0].ToString());
                 }
 
-                objdwdo = obcon.Execute(("SELECT   IIF(ISNULL(SUM(nTaxSalesReturn)),0,SUM(nTaxSalesReturn))  from tblSalesWithinInvoice  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nPrd + " and nReturnID = " + vRetID + " And nTaxIncluded=0"), "tblSalesWithinInvoice");
-                if (objdwdo.Rows.Count > 0)
+                dt = obcon.Execute(("SELECT   IIF(ISNULL(SUM(nTaxSalesReturn)),0,SUM(nTaxSalesReturn))  from tblSalesWithinInvoice  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nPrd + " and nReturnID = " + vRetID + " And nTaxIncluded=0"), "tblSalesWithinInvoice");
+                if (dt.Rows.Count > 0)
                 {
-                    nTaxreturn = Program.val(objdwdo.Rows[0][0].ToString());
+                    nTaxreturn = Program.val(dt.Rows[0][0].ToString());
                 }
 
                 // The result is returned goods plus the tax on sales returns that did not already
@@ -107,21 +107,21 @@ namespace ValraNex
 
             double PurchaseGoodsReturn(double vRetID, double nPrd, double nYear)
             {
-                DataTable objdwdo = new DataTable();
+                DataTable dt = new DataTable();
                 double ngoodsreturn = 0;
                 double ntaxamount = 0;
                 double totPurchaseRet = 0;
-                objdwdo = obcon.Execute(("SELECT IIF(ISNULL(SUM(nGoodReturned)),0,SUM(nGoodReturned))  from tblPurchaseRegister  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nPrd + " and nReturnID = " + vRetID + ""), "DATA");
-                if (objdwdo.Rows.Count > 0)
+                dt = obcon.Execute(("SELECT IIF(ISNULL(SUM(nGoodReturned)),0,SUM(nGoodReturned))  from tblPurchaseRegister  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nPrd + " and nReturnID = " + vRetID + ""), "DATA");
+                if (dt.Rows.Count > 0)
                 {
-                    ngoodsreturn = Convert.ToDouble(objdwdo.Rows[0][0].ToString());
+                    ngoodsreturn = Convert.ToDouble(dt.Rows[0][0].ToString());
                 }
 
 
-                objdwdo = obcon.Execute(("SELECT   IIF(ISNULL(SUM(nTaxAmount)),0,SUM(nTaxAmount))  from tblPurchaseRegister  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nPrd + " and nReturnID = " + vRetID + " "), "tblPurchaseRegister");
-                if (objdwdo.Rows.Count > 0)
+                dt = obcon.Execute(("SELECT   IIF(ISNULL(SUM(nTaxAmount)),0,SUM(nTaxAmount))  from tblPurchaseRegister  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nPrd + " and nReturnID = " + vRetID + " "), "tblPurchaseRegister");
+                if (dt.Rows.Count > 0)
                 {
-                    ntaxamount = Convert.ToDouble(objdwdo.Rows[0][0].ToString());
+                    ntaxamount = Convert.ToDouble(dt.Rows[0][0].ToString());
                 }
 
                 // The purchase figure adds returned goods to the tax amount of every purchase row
@@ -135,35 +135,35 @@ namespace ValraNex
 
             double vTaxFreeGoodsDetail(string vFormType, double vRetID, double nPrd, double nYear)
             {
-                DataTable objdwdo = new DataTable();
+                DataTable dt = new DataTable();
                 double ntaxfree = 0;
                 // Single quotes in the form type are doubled so the value stays inside its SQL
                 // string literal; a null form type matches an empty cFormType.
-                objdwdo = obcon.Execute(("SELECT IIF(ISNULL(nLessGoodsRet),0,nLessGoodsRet) as `GoodsDet` from tblDetailTaxFree  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " And  nReturnID = " + vRetID + " and nPeriod = " + nPrd + " and cFormType ='" + (vFormType ?? "").Replace("'", "''") + "'"), "tblDetailTaxFree");
-                if (objdwdo.Rows.Count > 0)
+                dt = obcon.Execute(("SELECT IIF(ISNULL(nLessGoodsRet),0,nLessGoodsRet) as `GoodsDet` from tblDetailTaxFree  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " And  nReturnID = " + vRetID + " and nPeriod = " + nPrd + " and cFormType ='" + (vFormType ?? "").Replace("'", "''") + "'"), "tblDetailTaxFree");
+                if (dt.Rows.Count > 0)
                 {
                     // Only the first matching row is read; with no matching row the result stays
                     // 0.
-                    ntaxfree = Convert.ToDouble(objdwdo.Rows[0]["GoodsDet"].ToString());
+                    ntaxfree = Convert.ToDouble(dt.Rows[0]["GoodsDet"].ToString());
                 }
                 return ntaxfree;
             }
 
             double vatPay(double vRetID, double nPrd, double nYear)
             {
-                DataTable objdwdo = new DataTable();
+                DataTable dt = new DataTable();
                 double tax = 0;
                 double taxamount = 0;
                 double sum = 0;
-                objdwdo = obcon.Execute(("SELECT IIF(ISNULL(SUM(nTax)),0,SUM(nTax))  from tblSaleoutputDetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nPrd + " and nReturnID = " + vRetID + "  "), "tblSaleoutputDetails");
-                if (objdwdo.Rows.Count > 0)
+                dt = obcon.Execute(("SELECT IIF(ISNULL(SUM(nTax)),0,SUM(nTax))  from tblSaleoutputDetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nPrd + " and nReturnID = " + vRetID + "  "), "tblSaleoutputDetails");
+                if (dt.Rows.Count > 0)
                 {
-                    taxamount = Convert.ToDouble(objdwdo.Rows[0][0].ToString());
+                    taxamount = Convert.ToDouble(dt.Rows[0][0].ToString());
                 }
-                objdwdo = obcon.Execute(("SELECT IIF(ISNULL(SUM(nTaxAmount)),0,SUM(nTaxAmount))  from tblOnGoingDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nPrd + " and nReturnID = " + vRetID + " "), "tblOnGoingDtl");
-                if (objdwdo.Rows.Count > 0)
+                dt = obcon.Execute(("SELECT IIF(ISNULL(SUM(nTaxAmount)),0,SUM(nTaxAmount))  from tblOnGoingDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nPrd + " and nReturnID = " + vRetID + " "), "tblOnGoingDtl");
+                if (dt.Rows.Count > 0)
                 {
-                    tax = Convert.ToDouble(objdwdo.Rows[0][0].ToString());
+                    tax = Convert.ToDouble(dt.Rows[0][0].ToString());
                 }
 
                 // Payable VAT is output tax from sale details plus tax from ongoing details for
@@ -180,70 +180,70 @@ namespace ValraNex
             /// </summary>
             double NetturnSalesAgTaxInc(double vRetID, double nPrd, double nYear)
             {
-                DataTable objdwdo = new DataTable();
-                double tax = 0;
-                double taxamount = 0;
+                DataTable dt = new DataTable();
+                double nNetTurnover = 0;
+                double nTotalTurnover = 0;
                 double ntotalreturn = 0;
-                double ntrunoverrest = 0;
-                double nallowable = 0;
-                double sprdlbr = 0;
+                double nWorksTurnover = 0;
+                double nLeaseTurnover = 0;
+                double nInvoiceTurnover = 0;
                 if (clsCommon.vDealerType == 0)
                 {
-                    objdwdo = obcon.Execute(("SELECT IIF(ISNULL(SUM(nNetTurnOver)),0,SUM(nNetTurnOver))  " +
+                    dt = obcon.Execute(("SELECT IIF(ISNULL(SUM(nNetTurnOver)),0,SUM(nNetTurnOver))  " +
                                                  "from tblSalesWithinInvoice  where nCodeNo = " + clsCommon.vCodeNo + " " +
                                                  "and nFinYear = " + nYear + " and nPeriod = " + nPrd + " " +
                                                  "and nReturnID = " + vRetID + " "), "tblSalesWithinInvoice");
-                    if (objdwdo.Rows.Count > 0)
+                    if (dt.Rows.Count > 0)
                     {
-                        tax = Convert.ToDouble(objdwdo.Rows[0][0].ToString());
+                        nNetTurnover = Convert.ToDouble(dt.Rows[0][0].ToString());
                     }
                 }
                 else if (clsCommon.vDealerType == 1)
                 {
-                    objdwdo = obcon.Execute(("SELECT IIF(ISNULL(nTotalTurnoverRet),0,(nTotalTurnoverRet))+IIF(ISNULL(nTotalTrunoverSHV),0,(nTotalTrunoverSHV))+IIF(ISNULL(nTotalTrunoverRest),0,(nTotalTrunoverRest)) +IIF(ISNULL(nTotalTrunoverBaker),0,(nTotalTrunoverBaker)) from tblSaleoutput  where nCodeNo = " + clsCommon.vCodeNo + " " +
+                    dt = obcon.Execute(("SELECT IIF(ISNULL(nTotalTurnoverRet),0,(nTotalTurnoverRet))+IIF(ISNULL(nTotalTrunoverSHV),0,(nTotalTrunoverSHV))+IIF(ISNULL(nTotalTrunoverRest),0,(nTotalTrunoverRest)) +IIF(ISNULL(nTotalTrunoverBaker),0,(nTotalTrunoverBaker)) from tblSaleoutput  where nCodeNo = " + clsCommon.vCodeNo + " " +
                                                  "and nFinYear = " + nYear + " and nPeriod = " + nPrd + " " +
                                                  "and nReturnID = " + vRetID + " "), "tblSaleoutput");
-                    if (objdwdo.Rows.Count > 0)
+                    if (dt.Rows.Count > 0)
                     {
-                        taxamount = Convert.ToDouble(objdwdo.Rows[0][0].ToString());
+                        nTotalTurnover = Convert.ToDouble(dt.Rows[0][0].ToString());
                     }
 
 
 
-                    objdwdo = obcon.Execute(("SELECT  (IIF(ISNULL(nLessSalesRet),0,(nLessSalesRet)) +IIF(ISNULL(nLessSalesSHV),0,(nLessSalesSHV)) +IIF(ISNULL(nLessAllowableRet),0,(nLessAllowableRet))) from tblSaleoutput  where nCodeNo = " + clsCommon.vCodeNo + " " +
+                    dt = obcon.Execute(("SELECT  (IIF(ISNULL(nLessSalesRet),0,(nLessSalesRet)) +IIF(ISNULL(nLessSalesSHV),0,(nLessSalesSHV)) +IIF(ISNULL(nLessAllowableRet),0,(nLessAllowableRet))) from tblSaleoutput  where nCodeNo = " + clsCommon.vCodeNo + " " +
                                                   "and nFinYear = " + nYear + " and nPeriod = " + nPrd + " " +
                                                   "and nReturnID = " + vRetID + " "), "tblSaleoutput");
-                    if (objdwdo.Rows.Count > 0)
+                    if (dt.Rows.Count > 0)
                     {
-                        ntotalreturn = Convert.ToDouble(objdwdo.Rows[0][0].ToString());
+                        ntotalreturn = Convert.ToDouble(dt.Rows[0][0].ToString());
                     }
                     // CheckNegative is applied to the difference, e.g. totals of 500 with returns
                     // of 700 give a difference of -200.
-                    tax = clsCommon.CheckNegative(Convert.ToDouble(Convert.ToDouble(taxamount) - Convert.ToDouble(ntotalreturn)));
+                    nNetTurnover = clsCommon.CheckNegative(Convert.ToDouble(Convert.ToDouble(nTotalTurnover) - Convert.ToDouble(ntotalreturn)));
                 }
                 else if (clsCommon.vDealerType == 2)
                 {
                     // For dealer type 2 an empty or null result falls back to "" before
                     // Program.val parses it.
-                    taxamount = Program.val(obcon.ExecuteResult(("SELECT IIF(ISNULL(nTotalTurnOverRet),0,(nTotalTurnOverRet))+IIF(ISNULL(nTotalTrunOverSHV),0,(nTotalTrunOverSHV))+IIF(ISNULL(nTotalTrunOverRest),0,(nTotalTrunOverRest))+IIF(ISNULL(nTotalTrunOverBaker),0,(nTotalTrunOverBaker))  " +
+                    nTotalTurnover = Program.val(obcon.ExecuteResult(("SELECT IIF(ISNULL(nTotalTurnOverRet),0,(nTotalTurnOverRet))+IIF(ISNULL(nTotalTrunOverSHV),0,(nTotalTrunOverSHV))+IIF(ISNULL(nTotalTrunOverRest),0,(nTotalTrunOverRest))+IIF(ISNULL(nTotalTrunOverBaker),0,(nTotalTrunOverBaker))  " +
                                                   "from tblSaleoutput  where nCodeNo = " + clsCommon.vCodeNo + " " +
                                                   "and nFinYear = " + nYear + " and nPeriod = " + nPrd + " " +
                                                   "and nReturnID = " + vRetID + " ")) ?? "");
 
                     // Works contract and lease turnover come from the same column of tblOnGoing,
                     // told apart only by cNature.
-                    ntrunoverrest = Program.val(obcon.ExecuteResult(("SELECT IIF(ISNULL(nTurnOverExcTax),0,(nTurnOverExcTax))  from tblOnGoing  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nPrd + " and nReturnID = " + vRetID + " and cNature ='Work'")) ?? "");
+                    nWorksTurnover = Program.val(obcon.ExecuteResult(("SELECT IIF(ISNULL(nTurnOverExcTax),0,(nTurnOverExcTax))  from tblOnGoing  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nPrd + " and nReturnID = " + vRetID + " and cNature ='Work'")) ?? "");
 
-                    nallowable = Program.val(obcon.ExecuteResult(("SELECT IIF(ISNULL(nTurnOverExcTax),0,(nTurnOverExcTax))  from tblOnGoing  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nPrd + " and nReturnID = " + vRetID + " and cNature ='Lease'")) ?? "");
+                    nLeaseTurnover = Program.val(obcon.ExecuteResult(("SELECT IIF(ISNULL(nTurnOverExcTax),0,(nTurnOverExcTax))  from tblOnGoing  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nPrd + " and nReturnID = " + vRetID + " and cNature ='Lease'")) ?? "");
 
-                    sprdlbr = Program.val(obcon.ExecuteResult(("SELECT IIF(ISNULL(SUM(nNetTurnover)),0,SUM(nNetTurnover))  from tblSaleswithIninvoice  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nPrd + " and nReturnID = " + vRetID + "")) ?? "");
+                    nInvoiceTurnover = Program.val(obcon.ExecuteResult(("SELECT IIF(ISNULL(SUM(nNetTurnover)),0,SUM(nNetTurnover))  from tblSaleswithIninvoice  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + nYear + " and nPeriod = " + nPrd + " and nReturnID = " + vRetID + "")) ?? "");
 
                     // For example 1000 sale output + 200 works + 100 lease + 300 invoice turnover
                     // gives 1600.
-                    tax = taxamount + ntrunoverrest + nallowable + sprdlbr;
+                    nNetTurnover = nTotalTurnover + nWorksTurnover + nLeaseTurnover + nInvoiceTurnover;
                 }
 
-                return tax;
+                return nNetTurnover;
             }
 
 
