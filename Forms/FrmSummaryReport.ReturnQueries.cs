@@ -18,13 +18,11 @@ namespace ValraNex
 
             string ReturnType(int nPrd, int nFyear)
             {
-                string a = "";
-
                 // The label reads Original for return type 0, Revised(id) for 1 and Fresh(id) for
                 // any other value, built in the query with Access-style & concatenation. Only the
                 // row with the highest return ID for the period is read, as given by
                 // FetchMaxReturnID.
-                return a = obcon.ExecuteResult(("SELECT  IIF(nReturnType=0,'Original',IIF(nReturnType=1,'Revised' & '(' &  nReturnID & ')' ,'Fresh' & '(' &  nReturnID & ')' )) as `Type of Return` from  tblReturnTaxPeriod Where nCodeNo=" + clsCommon.vCodeNo + " And nFinYear=" + nFyear + " and nPeriod =" + nPrd + " and nReturnid = " + obCommon.FetchMaxReturnID(nPrd) + " "));
+                return obcon.ExecuteResult(("SELECT  IIF(nReturnType=0,'Original',IIF(nReturnType=1,'Revised' & '(' &  nReturnID & ')' ,'Fresh' & '(' &  nReturnID & ')' )) as `Type of Return` from  tblReturnTaxPeriod Where nCodeNo=" + clsCommon.vCodeNo + " And nFinYear=" + nFyear + " and nPeriod =" + nPrd + " and nReturnid = " + obCommon.FetchMaxReturnID(nPrd) + " "));
             }
 
             double TaxableInterState(double vRetID, double nPrd, double nYear)
@@ -58,7 +56,7 @@ namespace ValraNex
 
                 // The total is gross turnover plus tax on sales returns plus CST collected, e.g.
                 // 1000 + 50 + 20 = 1070.
-                dTotal = Convert.ToDouble(InterStateSales) + Convert.ToDouble(SalesReturnTax) + Convert.ToDouble(CSTCollected);
+                dTotal = InterStateSales + SalesReturnTax + CSTCollected;
                 return dTotal;
             }
 
@@ -100,7 +98,7 @@ namespace ValraNex
 
                 // The result is returned goods plus the tax on sales returns that did not already
                 // include tax.
-                totGoods = Convert.ToDouble(ngoodsreturn) + Convert.ToDouble(nTaxreturn);
+                totGoods = ngoodsreturn + nTaxreturn;
                 return totGoods;
             }
 
@@ -126,7 +124,7 @@ namespace ValraNex
 
                 // The purchase figure adds returned goods to the tax amount of every purchase row
                 // for the period.
-                totPurchaseRet = Convert.ToDouble(ngoodsreturn) + Convert.ToDouble(ntaxamount);
+                totPurchaseRet = ngoodsreturn + ntaxamount;
 
 
                 return totPurchaseRet;
@@ -168,7 +166,7 @@ namespace ValraNex
 
                 // Payable VAT is output tax from sale details plus tax from ongoing details for
                 // the same return.
-                sum = Convert.ToDouble(taxamount) + Convert.ToDouble(tax);
+                sum = taxamount + tax;
                 return sum;
             }
 
@@ -219,7 +217,7 @@ namespace ValraNex
                     }
                     // CheckNegative is applied to the difference, e.g. totals of 500 with returns
                     // of 700 give a difference of -200.
-                    nNetTurnover = clsCommon.CheckNegative(Convert.ToDouble(Convert.ToDouble(nTotalTurnover) - Convert.ToDouble(ntotalreturn)));
+                    nNetTurnover = clsCommon.CheckNegative(nTotalTurnover - ntotalreturn);
                 }
                 else if (clsCommon.vDealerType == 2)
                 {
