@@ -53,21 +53,21 @@ namespace ValraNex.Forms
 
                 // This adds one GrdPurchase column for the current year. From here on,
                 // Columns.Count - 1 addresses that column, and row 0 receives a short year label.
-                GrdPurchase.Columns.Add("", "Detail of Purchase" + Environment.NewLine + "[" + Finyear + "] - [" + Convert.ToInt32(Finyear + 1) + "]");
+                GrdPurchase.Columns.Add("", "Detail of Purchase" + Environment.NewLine + "[" + Finyear + "] - [" + (Finyear + 1) + "]");
                 clsSchMain.GrdAlignmentCol(GrdPurchase, GrdPurchase.Columns.Count - 1, DataGridViewContentAlignment.TopRight);
-                GrdPurchase[GrdPurchase.Columns.Count - 1, 0].Value = "[" + Finyear + "] - [" + Convert.ToInt32(Finyear + 1) + "]";
+                GrdPurchase[GrdPurchase.Columns.Count - 1, 0].Value = "[" + Finyear + "] - [" + (Finyear + 1) + "]";
                 GrdPurchase.Columns[GrdPurchase.Columns.Count - 1].Width = 150;
 
                 // Two GrdDetailPurch columns are added per year. Count - 2 is taxable turnover and
                 // Count - 1 is tax amount for the current year, so these two Add calls must stay
                 // in this order.
-                GrdDetailPurch.Columns.Add("", "Taxable Turnover" + Environment.NewLine + " [" + Finyear + "]- [" + Convert.ToInt32(Finyear + 1) + "]");
+                GrdDetailPurch.Columns.Add("", "Taxable Turnover" + Environment.NewLine + " [" + Finyear + "]- [" + (Finyear + 1) + "]");
                 GrdDetailPurch.Columns[GrdDetailPurch.Columns.Count - 1].Width = 200; 
-                GrdDetailPurch.Columns.Add("", "Tax Amount" + Environment.NewLine + " [" + Finyear + "]- [" + Convert.ToInt32(Finyear + 1) + "]");
+                GrdDetailPurch.Columns.Add("", "Tax Amount" + Environment.NewLine + " [" + Finyear + "]- [" + (Finyear + 1) + "]");
                 GrdDetailPurch.Columns[GrdDetailPurch.Columns.Count - 1].Width = 200;
 
-                GrdDetailPurch[GrdDetailPurch.Columns.Count - 2, 0].Value = "Taxable Turnover  [" + Finyear + "] - [" + Convert.ToInt32(Finyear + 1) + "]";
-                GrdDetailPurch[GrdDetailPurch.Columns.Count - 1, 0].Value = "Tax Amount  [" + Finyear + "]- [" + Convert.ToInt32(Finyear + 1) + "]";
+                GrdDetailPurch[GrdDetailPurch.Columns.Count - 2, 0].Value = "Taxable Turnover  [" + Finyear + "] - [" + (Finyear + 1) + "]";
+                GrdDetailPurch[GrdDetailPurch.Columns.Count - 1, 0].Value = "Tax Amount  [" + Finyear + "]- [" + (Finyear + 1) + "]";
 
                 // Periods are processed in this fixed order. The values are not a numeric range,
                 // so the list must be kept as written. Each entry is queried on its own, and a

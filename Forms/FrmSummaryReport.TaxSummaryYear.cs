@@ -56,25 +56,25 @@ namespace ValraNex.Forms
 
                 // The header shows the year span. For example, a start year of 2010 gives "[2010]
                 // - [2011]".
-                GrdTax.Columns.Add("", "Detail of Tax" + Environment.NewLine + "[" + vFinancialYear + "] - [" + Convert.ToInt32(vFinancialYear + 1) + "]");
+                GrdTax.Columns.Add("", "Detail of Tax" + Environment.NewLine + "[" + vFinancialYear + "] - [" + (vFinancialYear + 1) + "]");
                 clsSchMain.GrdAlignmentCol(GrdTax, GrdTax.Columns.Count - 1, DataGridViewContentAlignment.TopRight);
-                GrdTax[GrdTax.Columns.Count - 1, 0].Value = "[" + vFinancialYear + "] - [" + Convert.ToInt32(vFinancialYear + 1) + "]";
+                GrdTax[GrdTax.Columns.Count - 1, 0].Value = "[" + vFinancialYear + "] - [" + (vFinancialYear + 1) + "]";
                 GrdTax.Columns[GrdTax.Columns.Count - 1].Width = 150;
 
-                GrdDetailTax.Columns.Add("", "Challan No" + Environment.NewLine + " [" + vFinancialYear + "] - [" + Convert.ToInt32(vFinancialYear + 1) + "]");
+                GrdDetailTax.Columns.Add("", "Challan No" + Environment.NewLine + " [" + vFinancialYear + "] - [" + (vFinancialYear + 1) + "]");
                 GrdDetailTax.Columns[GrdDetailTax.Columns.Count - 1].Width = 200;
 
-                GrdDetailTax.Columns.Add("", "Date of Payment" + Environment.NewLine + " [" + vFinancialYear + "] - [" + Convert.ToInt32(vFinancialYear + 1) + "]");
+                GrdDetailTax.Columns.Add("", "Date of Payment" + Environment.NewLine + " [" + vFinancialYear + "] - [" + (vFinancialYear + 1) + "]");
                 GrdDetailTax.Columns[GrdDetailTax.Columns.Count - 1].Width = 200;
 
-                GrdDetailTax.Columns.Add("", "Challan Amount" + Environment.NewLine + " [" + vFinancialYear + "] - [" + Convert.ToInt32(vFinancialYear + 1) + "]");
+                GrdDetailTax.Columns.Add("", "Challan Amount" + Environment.NewLine + " [" + vFinancialYear + "] - [" + (vFinancialYear + 1) + "]");
                 GrdDetailTax.Columns[GrdDetailTax.Columns.Count - 1].Width = 200;
 
                 // These three header cells are written at Columns.Count - 3, - 2 and - 1, so they
                 // must come after all three Columns.Add calls for this year.
-                GrdDetailTax[GrdDetailTax.Columns.Count - 3, 0].Value = "Challan No  [" + vFinancialYear + "][" + Convert.ToInt32(vFinancialYear + 1) + "]";
-                GrdDetailTax[GrdDetailTax.Columns.Count - 2, 0].Value = "Date of Payment  [" + vFinancialYear + "][" + Convert.ToInt32(vFinancialYear + 1) + "]";
-                GrdDetailTax[GrdDetailTax.Columns.Count - 1, 0].Value = "Challan Amount  [" + vFinancialYear + "][" + Convert.ToInt32(vFinancialYear + 1) + "]";
+                GrdDetailTax[GrdDetailTax.Columns.Count - 3, 0].Value = "Challan No  [" + vFinancialYear + "][" + (vFinancialYear + 1) + "]";
+                GrdDetailTax[GrdDetailTax.Columns.Count - 2, 0].Value = "Date of Payment  [" + vFinancialYear + "][" + (vFinancialYear + 1) + "]";
+                GrdDetailTax[GrdDetailTax.Columns.Count - 1, 0].Value = "Challan Amount  [" + vFinancialYear + "][" + (vFinancialYear + 1) + "]";
 
                 string vPeriodValue;
                 // This list fixes the order in which periods are queried, and so the order in
