@@ -216,13 +216,13 @@ namespace ValraNex
             }
             else
             {
-                string cnt = "";
-                char[] cntc = vstr.ToCharArray();
+                string cNumber = "";
+                char[] cChars = vstr.ToCharArray();
                 for (int i = 0; i <= vstr.Length - 1; i++)
                 {
-                    if ((cntc[i] < '0' || cntc[i] > '9') && cntc[i] != '-' && cntc[i] != '.')
+                    if ((cChars[i] < '0' || cChars[i] > '9') && cChars[i] != '-' && cChars[i] != '.')
                     {
-                        if (cnt == "")
+                        if (cNumber == "")
                         {
                             return (0);
                         }
@@ -230,12 +230,12 @@ namespace ValraNex
                     }
                     else
                     {
-                        cnt += vstr.Substring(i, 1);
+                        cNumber += vstr.Substring(i, 1);
                     }
                 }
                 try
                 {
-                    return (Convert.ToDouble(cnt));
+                    return (Convert.ToDouble(cNumber));
                 }
                 catch
                 {
