@@ -139,7 +139,7 @@ namespace ValraNex
             {
                 // Row 7 shows the sales returns on tax-exclusive rows plus goods returned across
                 // all rows.
-                kd.TableText(101, 7, 2, Convert.ToString(Convert.ToDouble(vAmt) + Convert.ToDouble(dSet.Tables["tblTaxableInterstateSale"].Rows[0]["nGoodReturned"].ToString())));
+                kd.TableText(101, 7, 2, Convert.ToString(vAmt + Convert.ToDouble(dSet.Tables["tblTaxableInterstateSale"].Rows[0]["nGoodReturned"].ToString())));
                 kd.TableText(101, 13, 2, dSet.Tables["tblTaxableInterstateSale"].Rows[0]["nFreight"].ToString());
             }
             //----- 8(1) Detail
@@ -318,12 +318,12 @@ namespace ValraNex
 
             double tvalue = 0;
             kd.TableText(101, 4, 2, Convert.ToString(Less()));
-            kd.TableText(101, 16, 2, Convert.ToString(Convert.ToDouble(CSTCollectedInterState())));
+            kd.TableText(101, 16, 2, Convert.ToString(CSTCollectedInterState()));
             // tvalue is the interstate figure from Less() minus the sum read back from table 101,
             // column 2, rows 6 to 16. It depends on those cells already being filled above, so
             // this line must stay after all writes to rows 6 to 16. A negative result is passed
             // through CheckNegative.
-            tvalue = clsCommon.CheckNegative(Convert.ToDouble(Less()) - Convert.ToDouble(kd.GetSum(101, 2, 6, 16)));
+            tvalue = clsCommon.CheckNegative(Less() - Convert.ToDouble(kd.GetSum(101, 2, 6, 16)));
 
             dSet.Merge(obcon.setDataSet(@"Select IIF(ISNULL(Sum(nNetTurnOver)),0,Sum(nNetTurnOver)) as `nNetTurnOver` from tblTaxableInterstateSale where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod=" + clsCommon.nPeriodID + "  and nReturnID =" + clsCommon.nReturnId + "  ", "tblTaxableInterstateSale"));
             if (dSet.Tables["tblTaxableInterstateSale"].Rows.Count > 0)
@@ -397,7 +397,7 @@ namespace ValraNex
             }
 
 
-            dsalscstPay = Convert.ToDouble(consignmentSales) + Convert.ToDouble(obCalc.SalesGoodsReturn()) + Convert.ToDouble(obCalc.CompSalesVATCollected()) + Convert.ToDouble(obCalc.InterStateSaleTotal()) + Convert.ToDouble(obCalc.TaxableInterStateTot()) + Convert.ToDouble(obCalc.CSTCollectedInterState()) + Convert.ToDouble(obVat.vatPay()) - Convert.ToDouble(vTax) + Convert.ToDouble(obCalc.NetturnSalesAgTaxInc()) + Convert.ToDouble(obVatDtl.vTaxFreeDetail("Sale")) + Convert.ToDouble(obVatDtl.vTaxFreeGoodsDetail("Sale")) + Convert.ToDouble(obVatDtl.vBranchConGoodsRetDetail("Sale"));
+            dsalscstPay = consignmentSales + obCalc.SalesGoodsReturn() + obCalc.CompSalesVATCollected() + obCalc.InterStateSaleTotal() + obCalc.TaxableInterStateTot() + obCalc.CSTCollectedInterState() + obVat.vatPay() - vTax + obCalc.NetturnSalesAgTaxInc() + obVatDtl.vTaxFreeDetail("Sale") + obVatDtl.vTaxFreeGoodsDetail("Sale") + obVatDtl.vBranchConGoodsRetDetail("Sale");
             return dsalscstPay;
 
         }
@@ -433,7 +433,7 @@ namespace ValraNex
             {
                 vTax = Convert.ToDouble(dSet.Tables["tblSaleoutputDetails"].Rows[0][0].ToString());
             }
-            dlocalPay = Convert.ToDouble(consignmentSales) + Convert.ToDouble(obCalc.SalesGoodsReturn()) + Convert.ToDouble(obCalc.CompSalesVATCollected()) + Convert.ToDouble(obVat.vatPay()) - Convert.ToDouble(vTax) + Convert.ToDouble(obCalc.NetturnSalesAgTaxInc()) + Convert.ToDouble(obVatDtl.vTaxFreeGoodsDetail("Sale")) + Convert.ToDouble(obVatDtl.vTaxFreeDetail("Sale")) + Convert.ToDouble(obVatDtl.vBranchConGoodsRetDetail("Sale"));
+            dlocalPay = consignmentSales + obCalc.SalesGoodsReturn() + obCalc.CompSalesVATCollected() + obVat.vatPay() - vTax + obCalc.NetturnSalesAgTaxInc() + obVatDtl.vTaxFreeGoodsDetail("Sale") + obVatDtl.vTaxFreeDetail("Sale") + obVatDtl.vBranchConGoodsRetDetail("Sale");
             return dlocalPay;
 
         }
@@ -444,7 +444,7 @@ namespace ValraNex
             // The interstate share is total sales minus local sales. TotalSale adds
             // nSalesExemptTurnover and four interstate terms that LocalSale leaves out. Both
             // methods query the database again, so this runs every sales query twice on each call.
-            double sa = Convert.ToDouble(TotalSale()) - Convert.ToDouble(LocalSale());
+            double sa = TotalSale() - LocalSale();
             return sa;
         }
 
@@ -456,7 +456,7 @@ namespace ValraNex
                 // earlier merges. Rows[0] is whichever row the set holds first, and there is no
                 // row-count check, so an empty tblCSTDetails throws here.
                 dSet.Merge(obcon.setDataSet(@"Select * from tblCSTDetails where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod=" + clsCommon.nPeriodID + "  and nReturnID =" + clsCommon.nReturnId + " ", "tblCSTDetails"));
-                double aa = Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nTaxCollected"].ToString()) + Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nLessDeffered"].ToString()) + Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nAddInterest"].ToString()) + Convert.ToDouble(ObCst.CSTDetailCalc()) + Program.val(Convert.ToString(obVat.VATTaxLateFeeAmountCST()));
+                double aa = Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nTaxCollected"].ToString()) + Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nLessDeffered"].ToString()) + Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nAddInterest"].ToString()) + ObCst.CSTDetailCalc() + Program.val(Convert.ToString(obVat.VATTaxLateFeeAmountCST()));
 
                 return aa;
             }
@@ -469,7 +469,7 @@ namespace ValraNex
             // Net payable is TOAMountPay minus nExcess, the RAO total and the advance challan
             // total. RAO and advance are passed through CheckNegative first. Example: 1000 due,
             // 100 excess, 200 RAO and 300 advance gives 400.
-            double aa = Convert.ToDouble(TOAMountPay()) - (Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nExcess"].ToString()) + Convert.ToDouble(clsCommon.CheckNegative(ObCst.CSTDetailRAO())) + Convert.ToDouble(clsCommon.CheckNegative(ObCst.CSTTaxChallanAmountAdvance())));
+            double aa = TOAMountPay() - (Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nExcess"].ToString()) + clsCommon.CheckNegative(ObCst.CSTDetailRAO()) + clsCommon.CheckNegative(ObCst.CSTTaxChallanAmountAdvance()));
             return aa;
         }
 
@@ -477,7 +477,7 @@ namespace ValraNex
         {
             // The balance payable is the net CST payable less the adjustment towards CST from
             // clsCommon. Row 11 of table 109 shows that adjustment on its own.
-            double aa = Convert.ToDouble(NetCstPay()) - Convert.ToDouble(obCommon.CalOfAdsutmentTowardsCST());
+            double aa = NetCstPay() - obCommon.CalOfAdsutmentTowardsCST();
             return aa;
         }
 
@@ -487,7 +487,7 @@ namespace ValraNex
             // This is the mirror image of NetCstPay: credits minus the total due. With the same
             // numbers, 600 - 1000 gives -400. The caller passes it through CheckNegative, so
             // normally only one of payable or refundable shows a value.
-            double aa = Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nExcess"].ToString()) + Convert.ToDouble(clsCommon.CheckNegative(ObCst.CSTTaxChallanAmountAdvance())) + Convert.ToDouble(clsCommon.CheckNegative(ObCst.CSTDetailRAO())) - Convert.ToDouble(TOAMountPay());
+            double aa = Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nExcess"].ToString()) + clsCommon.CheckNegative(ObCst.CSTTaxChallanAmountAdvance()) + clsCommon.CheckNegative(ObCst.CSTDetailRAO()) - TOAMountPay();
             return aa;
         }
 
@@ -497,7 +497,7 @@ namespace ValraNex
             // The refund claimed is the refundable amount minus nExcessCredit. This calls AmtRef,
             // which in turn calls TOAMountPay, so each call merges tblCSTDetails into the shared
             // dSet several more times.
-            double aa = Convert.ToDouble(AmtRef()) - Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nExcessCredit"].ToString());
+            double aa = AmtRef() - Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nExcessCredit"].ToString());
             return aa;
         }
 
