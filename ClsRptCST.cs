@@ -444,8 +444,7 @@ namespace ValraNex
             // The interstate share is total sales minus local sales. TotalSale adds
             // nSalesExemptTurnover and four interstate terms that LocalSale leaves out. Both
             // methods query the database again, so this runs every sales query twice on each call.
-            double sa = TotalSale() - LocalSale();
-            return sa;
+            return TotalSale() - LocalSale();
         }
 
         private double TOAMountPay()
@@ -456,9 +455,7 @@ namespace ValraNex
                 // earlier merges. Rows[0] is whichever row the set holds first, and there is no
                 // row-count check, so an empty tblCSTDetails throws here.
                 dSet.Merge(obcon.setDataSet(@"Select * from tblCSTDetails where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod=" + clsCommon.nPeriodID + "  and nReturnID =" + clsCommon.nReturnId + " ", "tblCSTDetails"));
-                double aa = Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nTaxCollected"].ToString()) + Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nLessDeffered"].ToString()) + Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nAddInterest"].ToString()) + ObCst.CSTDetailCalc() + Program.val(Convert.ToString(obVat.VATTaxLateFeeAmountCST()));
-
-                return aa;
+                return Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nTaxCollected"].ToString()) + Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nLessDeffered"].ToString()) + Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nAddInterest"].ToString()) + ObCst.CSTDetailCalc() + Program.val(Convert.ToString(obVat.VATTaxLateFeeAmountCST()));
             }
 
         }
@@ -469,16 +466,14 @@ namespace ValraNex
             // Net payable is TOAMountPay minus nExcess, the RAO total and the advance challan
             // total. RAO and advance are passed through CheckNegative first. Example: 1000 due,
             // 100 excess, 200 RAO and 300 advance gives 400.
-            double aa = TOAMountPay() - (Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nExcess"].ToString()) + clsCommon.CheckNegative(ObCst.CSTDetailRAO()) + clsCommon.CheckNegative(ObCst.CSTTaxChallanAmountAdvance()));
-            return aa;
+            return TOAMountPay() - (Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nExcess"].ToString()) + clsCommon.CheckNegative(ObCst.CSTDetailRAO()) + clsCommon.CheckNegative(ObCst.CSTTaxChallanAmountAdvance()));
         }
 
         private double BalPay()
         {
             // The balance payable is the net CST payable less the adjustment towards CST from
             // clsCommon. Row 11 of table 109 shows that adjustment on its own.
-            double aa = NetCstPay() - obCommon.CalOfAdsutmentTowardsCST();
-            return aa;
+            return NetCstPay() - obCommon.CalOfAdsutmentTowardsCST();
         }
 
         private double AmtRef()
@@ -487,8 +482,7 @@ namespace ValraNex
             // This is the mirror image of NetCstPay: credits minus the total due. With the same
             // numbers, 600 - 1000 gives -400. The caller passes it through CheckNegative, so
             // normally only one of payable or refundable shows a value.
-            double aa = Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nExcess"].ToString()) + clsCommon.CheckNegative(ObCst.CSTTaxChallanAmountAdvance()) + clsCommon.CheckNegative(ObCst.CSTDetailRAO()) - TOAMountPay();
-            return aa;
+            return Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nExcess"].ToString()) + clsCommon.CheckNegative(ObCst.CSTTaxChallanAmountAdvance()) + clsCommon.CheckNegative(ObCst.CSTDetailRAO()) - TOAMountPay();
         }
 
         private double RefundCla()
@@ -497,8 +491,7 @@ namespace ValraNex
             // The refund claimed is the refundable amount minus nExcessCredit. This calls AmtRef,
             // which in turn calls TOAMountPay, so each call merges tblCSTDetails into the shared
             // dSet several more times.
-            double aa = AmtRef() - Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nExcessCredit"].ToString());
-            return aa;
+            return AmtRef() - Convert.ToDouble(dSet.Tables["tblCSTDetails"].Rows[0]["nExcessCredit"].ToString());
         }
 
         #region For Address
