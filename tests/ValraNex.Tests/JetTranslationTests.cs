@@ -67,7 +67,7 @@ namespace ValraNex.Tests
         [Fact]
         public void ResultsKeepJetNamesTypesAndRows()
         {
-            // unaliased expressions are Expr1000 + position (ClsNonAudit, FrmPart12.4)
+            // unaliased expressions are Expr1000 + position (ClsNonAudit, FrmPart12.GridSaveFill)
             DataTable t = db.setDataSet("select cRowID,sum(cAmt1),sum(nCodeNo) from tblTableData group by cRowID", "x");
             Assert.Equal(new[] { "cRowID", "Expr1001", "Expr1002" }, new[] { t.Columns[0].ColumnName, t.Columns[1].ColumnName, t.Columns[2].ColumnName });
             // SELECT * over a join qualifies the shared names (ClsRptReturnMIS)
