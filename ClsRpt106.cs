@@ -46,7 +46,7 @@ namespace ValraNex
                 }
                 else
                 {
-                    DateTime DDate = System.Convert.ToDateTime(System.DateTime.Now);
+                    DateTime DDate = System.DateTime.Now;
                     cFrmdate = "" + DDate.Date.ToString("dd") + "/" + DDate.Date.ToString("MM") + "/" + DDate.Date.ToString("yy") + "";
                     if (cFrmdate != "") kd.TableText(102, 2, 2, cFrmdate);
                 }

@@ -100,7 +100,7 @@ namespace ValraNex
           kd.SetFieldText(108, dSet.Tables["tblClientMaster"].Rows[0]["cCity"].ToString());
           // Only the date part of the current time is printed, in the same dd/MM/yyyy shape as the
           // prompted branch.
-          dt = Convert.ToDateTime(DateTime.Now);
+          dt = DateTime.Now;
           date = dt.Date.ToString("dd") + "/" + dt.Date.ToString("MM") + "/" + dt.Date.ToString("yyyy");
           kd.SetFieldText(104, date.ToString());
           kd.SetFieldText(107, date.ToString());
@@ -259,7 +259,7 @@ namespace ValraNex
           kd.SetFieldText(103, dSet.Tables["tblClientMaster"].Rows[0]["cCity"].ToString());
           kd.SetFieldText(106, dSet.Tables["tblClientMaster"].Rows[0]["cCity"].ToString());
           kd.SetFieldText(108, dSet.Tables["tblClientMaster"].Rows[0]["cCity"].ToString());
-          dt = Convert.ToDateTime(DateTime.Now);
+          dt = DateTime.Now;
           date = dt.Date.ToString("dd") + "/" + dt.Date.ToString("MM") + "/" + dt.Date.ToString("yyyy");
           kd.SetFieldText(104, date.ToString());
           kd.SetFieldText(107, date.ToString());
@@ -397,7 +397,7 @@ namespace ValraNex
           kd.SetFieldText(103, dSet.Tables["tblClientMaster"].Rows[0]["cCity"].ToString());
           kd.SetFieldText(105, dSet.Tables["tblClientMaster"].Rows[0]["cCity"].ToString());
           kd.SetFieldText(108, dSet.Tables["tblClientMaster"].Rows[0]["cCity"].ToString());
-          dt = Convert.ToDateTime(DateTime.Now);
+          dt = DateTime.Now;
           date = dt.Date.ToString("dd") + "/" + dt.Date.ToString("MM") + "/" + dt.Date.ToString("yyyy");
           kd.SetFieldText(104, date.ToString());
           kd.SetFieldText(106, date.ToString());
@@ -533,7 +533,7 @@ namespace ValraNex
           kd.SetFieldText(106, dSet.Tables["tblClientMaster"].Rows[0]["cCity"].ToString());
           kd.SetFieldText(108, dSet.Tables["tblClientMaster"].Rows[0]["cCity"].ToString());
 
-          dt = Convert.ToDateTime(DateTime.Now);
+          dt = DateTime.Now;
           date = dt.Date.ToString("dd") + "/" + dt.Date.ToString("MM") + "/" + dt.Date.ToString("yyyy");
 
           kd.SetFieldText(104, date.ToString());
@@ -669,7 +669,7 @@ namespace ValraNex
           kd.SetFieldText(103, dSet.Tables["tblClientMaster"].Rows[0]["cCity"].ToString());
           kd.SetFieldText(106, dSet.Tables["tblClientMaster"].Rows[0]["cCity"].ToString());
           kd.SetFieldText(108, dSet.Tables["tblClientMaster"].Rows[0]["cCity"].ToString());
-          dt = Convert.ToDateTime(DateTime.Now);
+          dt = DateTime.Now;
           date = dt.Date.ToString("dd") + "/" + dt.Date.ToString("MM") + "/" + dt.Date.ToString("yyyy");
           kd.SetFieldText(104, date.ToString());
           kd.SetFieldText(107, date.ToString());

@@ -73,7 +73,7 @@ namespace ValraNex
                 }
                 else
                 {
-                    DateTime strDate = Convert.ToDateTime(DateTime.Now);
+                    DateTime strDate = DateTime.Now;
                     string strTmp = strDate.Date.ToString("dd") + "/" + strDate.Date.ToString("MM") + "/" + strDate.Date.ToString("yyyy");
                     kd.TableText(104, 1, 4, strTmp.ToString());
                     kd.TableText(101, 2, 2, dSet.Tables["tblClientMaster"].Rows[0]["cLocationSales"].ToString());
@@ -189,7 +189,7 @@ namespace ValraNex
                 }
                 else
                 {
-                    DateTime strDate = Convert.ToDateTime(DateTime.Now);
+                    DateTime strDate = DateTime.Now;
                     string strTmp = strDate.Date.ToString("dd") + "/" + strDate.Date.ToString("MM") + "/" + strDate.Date.ToString("yyyy");
                     kd.TableText(104, 1, 4, strTmp.ToString());
                     kd.TableText(101, 2, 2, dSet.Tables["tblClientMaster"].Rows[0]["cLocationSales"].ToString());
@@ -282,7 +282,7 @@ namespace ValraNex
                 }
                 else
                 {
-                    DateTime strDate = Convert.ToDateTime(DateTime.Now);
+                    DateTime strDate = DateTime.Now;
                     string strTmp = strDate.Date.ToString("dd") + "/" + strDate.Date.ToString("MM") + "/" + strDate.Date.ToString("yyyy");
                     kd.SetFieldText(102, strTmp.ToString());
                     kd.SetFieldText(111, strTmp.ToString());

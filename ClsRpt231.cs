@@ -588,7 +588,7 @@ namespace ValraNex
             }
             else
             {
-                DateTime date = Convert.ToDateTime(System.DateTime.Now);
+                DateTime date = System.DateTime.Now;
                 string a = date.Date.ToString("dd") + date.Date.ToString("MM") + date.Date.ToString("yy");
                 if (a != "")
                 {

@@ -783,7 +783,7 @@ namespace ValraNex
             else
             {
                 // Without the place prompt, today's date is printed.
-                DateTime DOB = Convert.ToDateTime(System.DateTime.Now);
+                DateTime DOB = System.DateTime.Now;
 
                 string dobafterformat = DOB.Date.ToString("dd") + DOB.Date.ToString("MM") + DOB.Date.ToString("yy");
 

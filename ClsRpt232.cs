@@ -654,7 +654,7 @@ namespace ValraNex
             }
             else
             {
-                 DateTime NewDate = Convert.ToDateTime(DateTime.Now);
+                 DateTime NewDate = DateTime.Now;
                  String CurDate = NewDate.Date.ToString("dd") + NewDate.Date.ToString("MM") + NewDate.Date.ToString("yy");
                  if (CurDate != "")
                  {

@@ -250,7 +250,7 @@ namespace ValraNex
             else
             {
                 // When the option flag is not 1, today's date fills the same six cells.
-                DateTime EnDTPlace = Convert.ToDateTime(DateTime.Now);
+                DateTime EnDTPlace = DateTime.Now;
                 string StrDTPlace = EnDTPlace.Date.ToString("dd") + EnDTPlace.Date.ToString("MM") + EnDTPlace.Date.ToString("yy");
                 if (StrDTPlace != "")
                 {

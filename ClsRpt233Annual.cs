@@ -296,7 +296,7 @@ namespace ValraNex
             }
             else
             {
-                DateTime date1 = Convert.ToDateTime(DateTime.Now);
+                DateTime date1 = DateTime.Now;
                 string FormattedDate1 = date1.Date.ToString("dd") + date1.Date.ToString("MM") + date1.Date.ToString("yy");
 
                 if (FormattedDate1 != "")

@@ -151,7 +151,7 @@ namespace ValraNex
                  }
                  else
                  {
-                     DateTime myDate = Convert.ToDateTime(DateTime.Now);
+                     DateTime myDate = DateTime.Now;
                      string strDate = myDate.Date.ToString("dd") + "/" + myDate.Date.ToString("MM") + "/" + myDate.Date.ToString("yyyy");
 
                      if (strDate != "")

@@ -86,7 +86,7 @@ namespace ValraNex
                 }
                 else
                 {
-                    DateTime imgDate = Convert.ToDateTime(DateTime.Now);
+                    DateTime imgDate = DateTime.Now;
                     string strReplacedDate = imgDate.Date.ToString("dd") + "/" + imgDate.Date.ToString("MM") + "/" + imgDate.Date.ToString("yyyy");
 
                     clsCommon.FillBlockText(kd, strReplacedDate.Substring(0, 2) + "", 110, 1, 2, 3, false);

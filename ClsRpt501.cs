@@ -62,7 +62,7 @@ namespace ValraNex
 			}
 
 			//for Current Date
-			System.DateTime SystemDateTime = Convert.ToDateTime(System.DateTime.Now);
+			System.DateTime SystemDateTime = System.DateTime.Now;
 			// Builds ddMMyy with no separators, six characters, for example 5 March 2024 gives
 			// "050324"; the loop below puts one character in each of cells 2 to 7.
 			string vDate = SystemDateTime.ToString("dd") + SystemDateTime.ToString("MM") + SystemDateTime.ToString("yy");

@@ -69,7 +69,7 @@ namespace ValraNex
                 }
                 else
                 {
-                    DateTime time2 = Convert.ToDateTime(DateTime.Now);
+                    DateTime time2 = DateTime.Now;
                     string text2 = time2.Date.ToString("dd") + "/" + time2.Date.ToString("MM") + "/" + time2.Date.ToString("yy");
                     word2.SetFieldText(0x70, text2);
                     word2.TableText(100, 2, 2, text2);

@@ -27,7 +27,7 @@ namespace ValraNex
             kd.SetReg(clsCommon.IsRegister.ToString());
             kd.FileOpen(Application.StartupPath.ToString() + "\\reports\\Form 710.BRAVETIX");
             kd.SetCaption("MVAT", Program.MdiObj.Icon);
-            DateTime dDate = Convert.ToDateTime(System.DateTime.Now);
+            DateTime dDate = System.DateTime.Now;
             // The date is built as dd/MM/yyyy. For example, the fifth of March in year 2016 prints
             // as 05/03/2016.
             String dt = dDate.Date.ToString("dd") + "/" + dDate.Date.ToString("MM") + "/" + dDate.Date.ToString("yyyy") + "";

@@ -52,7 +52,7 @@ namespace ValraNex {
                 }
                 this.kd.SetFieldText(0x66, str);
                 this.kd.SetFieldText(0x67, this.dSet.Tables["tblClientMaster"].Rows[0]["cTINNO"].ToString());
-                DateTime time = Convert.ToDateTime(DateTime.Now);
+                DateTime time = DateTime.Now;
                 // The date is printed as dd/MM/yy.
                 string str2 = time.Date.ToString("dd") + "/" + time.Date.ToString("MM") + "/" + time.Date.ToString("yy");
                 if (str2 != "") {

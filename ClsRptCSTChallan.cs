@@ -182,7 +182,7 @@ namespace ValraNex
                 {
                     // This value is replaced when cDate is set. If cDate is empty, no date cells
                     // are written in this branch.
-                    DateTime Dt1 = Convert.ToDateTime(System.DateTime.Now);
+                    DateTime Dt1 = System.DateTime.Now;
                     string date = Dt1.Date.ToString("dd") + "/" + Dt1.Date.ToString("MM") + "/" + Dt1.Date.ToString("yyyy");
                     if (clsCommon.cDate != "")
                     {

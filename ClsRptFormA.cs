@@ -80,7 +80,7 @@ namespace ValraNex {
                     }
                 }
                 else {
-                    dtdate = System.Convert.ToDateTime(System.DateTime.Now);
+                    dtdate = System.DateTime.Now;
                     cDate = dtdate.Date.ToString("dd") + "/" + dtdate.Date.ToString("MM") + "/" + dtdate.Date.ToString("yyyy");
                     kd.SetFieldText(112, cDate.ToString());
                 }

@@ -158,7 +158,7 @@ namespace ValraNex
                 }
                 else
                 {
-                    System.DateTime dDate = Convert.ToDateTime(System.DateTime.Now);
+                    System.DateTime dDate = System.DateTime.Now;
                     string TDate = dDate.Date.ToString("dd") + "/" + dDate.Date.ToString("MM") + "/" + dDate.Date.ToString("yy");
                     // TDate always has at least its two slashes, so this test is always true.
                     if (TDate != "")
@@ -256,7 +256,7 @@ namespace ValraNex
                 }
                 else
                 {
-                    System.DateTime dDate = Convert.ToDateTime(System.DateTime.Now);
+                    System.DateTime dDate = System.DateTime.Now;
                     string TDate = dDate.Date.ToString("dd") + "/" + dDate.Date.ToString("MM") + "/" + dDate.Date.ToString("yy");
                     if (TDate != "")
                     {
@@ -377,7 +377,7 @@ namespace ValraNex
                 }
                 else
                 {
-                    System.DateTime dDate = Convert.ToDateTime(System.DateTime.Now);
+                    System.DateTime dDate = System.DateTime.Now;
                     string TDate = dDate.Date.ToString("dd") + "/" + dDate.Date.ToString("MM") + "/" + dDate.Date.ToString("yy");
                     if (TDate != "")
                     {

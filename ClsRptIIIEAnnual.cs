@@ -620,7 +620,7 @@ namespace ValraNex
 				}
 				else
 				{
-					DateTime dtDate = Convert.ToDateTime(DateTime.Now);
+					DateTime dtDate = DateTime.Now;
 					string dtDate1 = dtDate.Date.ToString("dd") + dtDate.Date.ToString("MM") + dtDate.Date.ToString("yy");
 					if ((dtDate1 != ""))
 					{
