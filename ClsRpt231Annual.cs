@@ -27,9 +27,9 @@ namespace ValraNex
         {
             Int32 i=0;
             string pan="";
-            string refmobile="";
+            string cPin="";
             string teststr1="";
-            string testpin ="";
+            string cPinDigit ="";
             DataTable dtttest = new DataTable();
             // Registration state and the template file must be set on kd before any SetFieldText
             // or TableText call, because every later call writes into this opened document.
@@ -40,7 +40,7 @@ namespace ValraNex
 
             DataSet dsclient = new DataSet();
             clsCommon clscom = new clsCommon();
-            double ndtPleace = 0;
+            double nDtPlace = 0;
             dsclient.Clear();
             dsclient.Merge(obcon.setDataSet("Select * from tblClientMaster where ncodeNo= " + clsCommon.vCodeNo + "", "tblClientMaster"));
             if (dsclient.Tables["tblClientMaster"].Rows.Count > 0)
@@ -116,8 +116,8 @@ namespace ValraNex
                 // nDTPlace = 1 means the user is asked for date and place later. In that case
                 // field 185 is filled from the dialog, and the dealer's city is used only when the
                 // option is off.
-                ndtPleace =Program.val( obcon.ExecuteResult(@"Select nDTPlace From tblOption Where nDtPlace = 1") ?? "");
-                if (ndtPleace == 0)
+                nDtPlace =Program.val( obcon.ExecuteResult(@"Select nDTPlace From tblOption Where nDtPlace = 1") ?? "");
+                if (nDtPlace == 0)
                 {
                     kd.SetFieldText(185, dsclient.Tables["tblClientMaster"].Rows[0]["cCity"].ToString());
                 }
@@ -139,12 +139,12 @@ namespace ValraNex
 
                 // PIN characters 0 to 5 go into cells 5 to 10 of table 12. The value must
                 // therefore have at least six characters, or Substring throws.
-                refmobile = clsCommon.NilReturn(dsclient.Tables["tblClientMaster"].Rows[0]["cPin"].ToString());
+                cPin = clsCommon.NilReturn(dsclient.Tables["tblClientMaster"].Rows[0]["cPin"].ToString());
                 
                 for (i = 5; i <= 10; i++)
                 {
-                    testpin = refmobile.Substring(i - 5, 1);
-                    kd.TableText(12, 1, i, testpin);
+                    cPinDigit = cPin.Substring(i - 5, 1);
+                    kd.TableText(12, 1, i, cPinDigit);
                   
                 }
 
@@ -255,7 +255,7 @@ namespace ValraNex
                 double nSalestaxablefreeTurnOver = 0;
                 double nSalestaxablefreeNetVatPayable = 0;
                 double ninvnetturnover = 0;
-                string sTaxFreePeriod = "";
+                string sPeriodFilter = "";
                 int nPeriodID=0;
                 double nTotanInvoiceTurnOver=0;
                 double nTotalInvoiceVatPayable=0;
@@ -273,13 +273,13 @@ namespace ValraNex
                 // and nReturnid =1)".
                 for (nPeriodID = 0; nPeriodID < dtttest.Rows.Count; nPeriodID++)
                 {
-                    if (sTaxFreePeriod.Length > 0)
+                    if (sPeriodFilter.Length > 0)
                     {
-                        sTaxFreePeriod = sTaxFreePeriod + " or  (nPeriod = " + Convert.ToDouble(dtttest.Rows[nPeriodID]["nPeriod"]) + " and  nReturnid =" + clscom.FetchMaxReturnID(Convert.ToDouble(dtttest.Rows[nPeriodID]["nPeriod"])) + ")";
+                        sPeriodFilter = sPeriodFilter + " or  (nPeriod = " + Convert.ToDouble(dtttest.Rows[nPeriodID]["nPeriod"]) + " and  nReturnid =" + clscom.FetchMaxReturnID(Convert.ToDouble(dtttest.Rows[nPeriodID]["nPeriod"])) + ")";
                     }
                     else
                     {
-                        sTaxFreePeriod = "(nPeriod = " + Convert.ToDouble(dtttest.Rows[nPeriodID]["nPeriod"]) + " and  nReturnid =" + clscom.FetchMaxReturnID(Convert.ToDouble(dtttest.Rows[nPeriodID]["nPeriod"])) + ")";
+                        sPeriodFilter = "(nPeriod = " + Convert.ToDouble(dtttest.Rows[nPeriodID]["nPeriod"]) + " and  nReturnid =" + clscom.FetchMaxReturnID(Convert.ToDouble(dtttest.Rows[nPeriodID]["nPeriod"])) + ")";
                     }
                 }
 
@@ -287,87 +287,87 @@ namespace ValraNex
 
                 // With no periods on file the method returns here. The date, footer and ShowWord
                 // steps are skipped, so no form is shown.
-                if (sTaxFreePeriod == "") return;
+                if (sPeriodFilter == "") return;
 
                 // The outer parentheses keep the OR list together when it is appended after "and"
                 // in later WHERE clauses. Without them, the filter on nCodeNo and nFinYear would
                 // bind to the first alternative only.
-                sTaxFreePeriod = "(" + sTaxFreePeriod + ")"; 
+                sPeriodFilter = "(" + sPeriodFilter + ")"; 
 
 
-                nSalesExempt = Program.val( Convert.ToString(nSalesExempt)) + Program.val(Convert.ToString(obAnlCom.SalesGoodsReturn(sTaxFreePeriod, clsCommon.nFyear )));
+                nSalesExempt = Program.val( Convert.ToString(nSalesExempt)) + Program.val(Convert.ToString(obAnlCom.SalesGoodsReturn(sPeriodFilter, clsCommon.nFyear )));
                 nSalestaxablefreeNetVatPayable = 0;
-                string nDealerType = obcon.ExecuteResult(@"SELECT nTypeDealer from tblReturnTaxPeriod  where nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and  " + sTaxFreePeriod + "");
+                string nDealerType = obcon.ExecuteResult(@"SELECT nTypeDealer from tblReturnTaxPeriod  where nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and  " + sPeriodFilter + "");
 
                 // The dealer type decides where VAT payable comes from. Type 0 uses
                 // tblSaleswithIninvoice, type 1 uses tblSaleoutputDetails, and type 2 adds vatPay
                 // to the invoice figure. Any other value leaves it at 0.
                 if (nDealerType == "0")
                 {
-                    nSalestaxablefreeNetVatPayable = Convert.ToDouble(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nVATPayable)),0,SUM(nVATPayable))  from tblSaleswithIninvoice  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sTaxFreePeriod + "") ?? ""));
+                    nSalestaxablefreeNetVatPayable = Convert.ToDouble(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nVATPayable)),0,SUM(nVATPayable))  from tblSaleswithIninvoice  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter + "") ?? ""));
 
                 }
                 else if (nDealerType == "1")
                 {
-                    nSalestaxablefreeNetVatPayable = Convert.ToDouble(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nTax)),0,SUM(nTax))  from tblSaleoutputDetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sTaxFreePeriod + "") ?? ""));
+                    nSalestaxablefreeNetVatPayable = Convert.ToDouble(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nTax)),0,SUM(nTax))  from tblSaleoutputDetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter + "") ?? ""));
                 }
                 else if (nDealerType == "2")
                 {
-                    nTotalInvoiceVatPayable = Convert.ToDouble(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nVATPayable)),0,SUM(nVATPayable))  from tblSaleswithIninvoice  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sTaxFreePeriod + "") ?? ""));
+                    nTotalInvoiceVatPayable = Convert.ToDouble(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nVATPayable)),0,SUM(nVATPayable))  from tblSaleswithIninvoice  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter + "") ?? ""));
 
-                    nSalestaxablefreeNetVatPayable = Convert.ToDouble(Program.val(Convert.ToString(nTotalInvoiceVatPayable)) + Program.val(Convert.ToString(obAnlCom.vatPay(sTaxFreePeriod, clsCommon.nFyear))));
+                    nSalestaxablefreeNetVatPayable = Convert.ToDouble(Program.val(Convert.ToString(nTotalInvoiceVatPayable)) + Program.val(Convert.ToString(obAnlCom.vatPay(sPeriodFilter, clsCommon.nFyear))));
 
                 }
 
                 // Total sales is the sum of inter-state sales, VAT payable, returned/exempt goods
                 // and taxable inter-state turnover.
-                nTotalSales = Convert.ToDouble(Program.val(Convert.ToString(obAnlCom.InterStateSaleTotalAnnual(sTaxFreePeriod, clsCommon.nFyear))) + nSalestaxablefreeNetVatPayable + nSalesExempt + Convert.ToDouble(Convert.ToString(obAnlCom.TaxableInterState(sTaxFreePeriod, clsCommon.nFyear))));
+                nTotalSales = Convert.ToDouble(Program.val(Convert.ToString(obAnlCom.InterStateSaleTotalAnnual(sPeriodFilter, clsCommon.nFyear))) + nSalestaxablefreeNetVatPayable + nSalesExempt + Convert.ToDouble(Convert.ToString(obAnlCom.TaxableInterState(sPeriodFilter, clsCommon.nFyear))));
 
                 double CalcTotalInvoiceTurnOver = Program.val(Convert.ToString(nTotalSales));
 
                 // The per-category turnover columns from tblSalesPurchases are then added on top
                 // of that total.
-                nTotalSales = CalcTotalInvoiceTurnOver + Convert.ToDouble(Program.val(obcon.ExecuteResult(@"Select nSalesBCTransfer + nSalesTaxFreeTurnover + nSalesJobWorkCharge + nSalesOthAllowChrg + nSalesExemptTurnover from tblSalesPurchases where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sTaxFreePeriod + "") ?? ""));
+                nTotalSales = CalcTotalInvoiceTurnOver + Convert.ToDouble(Program.val(obcon.ExecuteResult(@"Select nSalesBCTransfer + nSalesTaxFreeTurnover + nSalesJobWorkCharge + nSalesOthAllowChrg + nSalesExemptTurnover from tblSalesPurchases where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sPeriodFilter + "") ?? ""));
 
 
-                kd.SetFieldText(128, clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"Select IIF(ISNULL(SUM(nSalesBCTransfer)),0,SUM(nSalesBCTransfer ))as `nSalesBCTransfer` from tblSalesPurchases where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sTaxFreePeriod + "") ?? "")));
+                kd.SetFieldText(128, clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"Select IIF(ISNULL(SUM(nSalesBCTransfer)),0,SUM(nSalesBCTransfer ))as `nSalesBCTransfer` from tblSalesPurchases where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sPeriodFilter + "") ?? "")));
 
-                kd.SetFieldText(133, clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nGoodsTurnover)),0,SUM(nGoodsTurnover)) - IIF(ISNULL(SUM(nLessGoodsRet)),0,SUM(nLessGoodsRet))  as  `vDetail` from tblDetailTaxFree  where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sTaxFreePeriod + " and cFormType ='Sale'") ?? "")));
+                kd.SetFieldText(133, clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nGoodsTurnover)),0,SUM(nGoodsTurnover)) - IIF(ISNULL(SUM(nLessGoodsRet)),0,SUM(nLessGoodsRet))  as  `vDetail` from tblDetailTaxFree  where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sPeriodFilter + " and cFormType ='Sale'") ?? "")));
 
-                kd.SetFieldText(134, clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"Select IIF(ISNULL(SUM(nSalesExemptTurnover)),0,SUM(nSalesExemptTurnover))as `nSalesExemptTurnover` from tblSalesPurchases where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sTaxFreePeriod + "") ?? "")));
+                kd.SetFieldText(134, clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"Select IIF(ISNULL(SUM(nSalesExemptTurnover)),0,SUM(nSalesExemptTurnover))as `nSalesExemptTurnover` from tblSalesPurchases where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sPeriodFilter + "") ?? "")));
 
-                kd.SetFieldText(135, clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"Select IIF(ISNULL(SUM(nSalesJobWorkCharge)),0,SUM(nSalesJobWorkCharge))as `nSalesJobWorkCharge` from tblSalesPurchases where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sTaxFreePeriod + "") ?? "")));
+                kd.SetFieldText(135, clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"Select IIF(ISNULL(SUM(nSalesJobWorkCharge)),0,SUM(nSalesJobWorkCharge))as `nSalesJobWorkCharge` from tblSalesPurchases where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sPeriodFilter + "") ?? "")));
 
-                kd.SetFieldText(136, clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"Select IIF(ISNULL(SUM(nSalesOthAllowChrg)),0,SUM(nSalesOthAllowChrg))as `nSalesOthAllowChrg` from tblSalesPurchases where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sTaxFreePeriod + "") ?? "")));
+                kd.SetFieldText(136, clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"Select IIF(ISNULL(SUM(nSalesOthAllowChrg)),0,SUM(nSalesOthAllowChrg))as `nSalesOthAllowChrg` from tblSalesPurchases where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sPeriodFilter + "") ?? "")));
 
                 // This adds the five sales turnover columns, each made 0 when its SUM is null. A
                 // null SUM would otherwise make the whole expression null.
-                nSalestaxablefreeTurnOver = Program.val(Convert.ToString(nSalestaxablefreeTurnOver)) + Program.val(obcon.ExecuteResult(@"Select IIF(ISNULL(SUM(nSalesBCTransfer)),0,SUM(nSalesBCTransfer )) + IIF(ISNULL(SUM(nSalesTaxFreeTurnover)),0,SUM(nSalesTaxFreeTurnover)) + IIF(ISNULL(SUM(nSalesJobWorkCharge)),0,SUM(nSalesJobWorkCharge )) + IIF(ISNULL(SUM(nSalesOthAllowChrg)),0,SUM(nSalesOthAllowChrg)) + IIF(ISNULL(SUM(nSalesExemptTurnover)),0,SUM(nSalesExemptTurnover))as `nSalesExemptTurnover` from tblSalesPurchases where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sTaxFreePeriod + "") ?? "");
+                nSalestaxablefreeTurnOver = Program.val(Convert.ToString(nSalestaxablefreeTurnOver)) + Program.val(obcon.ExecuteResult(@"Select IIF(ISNULL(SUM(nSalesBCTransfer)),0,SUM(nSalesBCTransfer )) + IIF(ISNULL(SUM(nSalesTaxFreeTurnover)),0,SUM(nSalesTaxFreeTurnover)) + IIF(ISNULL(SUM(nSalesJobWorkCharge)),0,SUM(nSalesJobWorkCharge )) + IIF(ISNULL(SUM(nSalesOthAllowChrg)),0,SUM(nSalesOthAllowChrg)) + IIF(ISNULL(SUM(nSalesExemptTurnover)),0,SUM(nSalesExemptTurnover))as `nSalesExemptTurnover` from tblSalesPurchases where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sPeriodFilter + "") ?? "");
 
-                kd.SetFieldText(126, clsCommon.NilReturn(Program.val(Convert.ToString(nSalesExempt)) + Program.val(Convert.ToString(obAnlCom.vTaxFreeGoodsDetail("Sale", sTaxFreePeriod, clsCommon.nFyear)))));
+                kd.SetFieldText(126, clsCommon.NilReturn(Program.val(Convert.ToString(nSalesExempt)) + Program.val(Convert.ToString(obAnlCom.vTaxFreeGoodsDetail("Sale", sPeriodFilter, clsCommon.nFyear)))));
 
-                kd.SetFieldText(127, clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nVATCollected)),0,SUM(nVATCollected))  from tblSaleswithIninvoice where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sTaxFreePeriod + "") ?? "")));
+                kd.SetFieldText(127, clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nVATCollected)),0,SUM(nVATCollected))  from tblSaleswithIninvoice where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sPeriodFilter + "") ?? "")));
 
-                kd.SetFieldText(129, clsCommon.NilReturn(Program.val(Convert.ToString(obAnlCom.InterStateSaleTotalAnnual(sTaxFreePeriod, clsCommon.nFyear))) + Program.val(Convert.ToString(obAnlCom.TaxableInterState(sTaxFreePeriod, clsCommon.nFyear)))));
+                kd.SetFieldText(129, clsCommon.NilReturn(Program.val(Convert.ToString(obAnlCom.InterStateSaleTotalAnnual(sPeriodFilter, clsCommon.nFyear))) + Program.val(Convert.ToString(obAnlCom.TaxableInterState(sPeriodFilter, clsCommon.nFyear)))));
 
-                kd.SetFieldText(131, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nSalesExTurnover)),0,SUM(nSalesExTurnover))  from tblInterStateTurnover where  ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sTaxFreePeriod + "") ?? ""))));
+                kd.SetFieldText(131, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nSalesExTurnover)),0,SUM(nSalesExTurnover))  from tblInterStateTurnover where  ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sPeriodFilter + "") ?? ""))));
 
-                kd.SetFieldText(132, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nSalesDirectImport)),0,SUM(nSalesDirectImport))  from tblInterStateTurnover where  ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sTaxFreePeriod + "") ?? ""))));
+                kd.SetFieldText(132, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nSalesDirectImport)),0,SUM(nSalesDirectImport))  from tblInterStateTurnover where  ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sPeriodFilter + "") ?? ""))));
 
                  // finvnetturnover combines the tax-free turnover columns with the returned goods
                  // figure. ninvnetturnover then adds VAT collected, inter-state totals and
                  // tax-free goods detail.
                  double finvnetturnover = Program.val(Convert.ToString(nSalestaxablefreeTurnOver)) + Program.val(Convert.ToString(nSalesExempt));
 
-                ninvnetturnover = finvnetturnover + Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nVATCollected)),0,SUM(nVATCollected))  from tblSaleswithIninvoice where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sTaxFreePeriod + "") ?? "") + Program.val(Convert.ToString(obAnlCom.InterStateSaleTotalAnnual(sTaxFreePeriod, clsCommon.nFyear))) + Program.val(Convert.ToString(obAnlCom.TaxableInterState(sTaxFreePeriod, clsCommon.nFyear))) + Program.val(Convert.ToString(obAnlCom.vTaxFreeGoodsDetail("Sale", sTaxFreePeriod, clsCommon.nFyear)));
+                ninvnetturnover = finvnetturnover + Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nVATCollected)),0,SUM(nVATCollected))  from tblSaleswithIninvoice where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sPeriodFilter + "") ?? "") + Program.val(Convert.ToString(obAnlCom.InterStateSaleTotalAnnual(sPeriodFilter, clsCommon.nFyear))) + Program.val(Convert.ToString(obAnlCom.TaxableInterState(sPeriodFilter, clsCommon.nFyear))) + Program.val(Convert.ToString(obAnlCom.vTaxFreeGoodsDetail("Sale", sPeriodFilter, clsCommon.nFyear)));
 
                 kd.SetFieldText(137, Convert.ToString(clsCommon.NilReturn(ninvnetturnover)));
 
-                kd.SetFieldText(138, Convert.ToString(clsCommon.NilReturn(Program.val(Convert.ToString(obAnlCom.NetturnSalesAgTaxInc(sTaxFreePeriod))))));
+                kd.SetFieldText(138, Convert.ToString(clsCommon.NilReturn(Program.val(Convert.ToString(obAnlCom.NetturnSalesAgTaxInc(sPeriodFilter))))));
 
                 // Field 125 is field 137 (net turnover) plus field 138 (sales with tax included),
                 // computed from the same calls.
-                kd.SetFieldText(125, Convert.ToString(clsCommon.NilReturn(Program.val(Convert.ToString(ninvnetturnover)) + Program.val(Convert.ToString(obAnlCom.NetturnSalesAgTaxInc(sTaxFreePeriod))))));
+                kd.SetFieldText(125, Convert.ToString(clsCommon.NilReturn(Program.val(Convert.ToString(ninvnetturnover)) + Program.val(Convert.ToString(obAnlCom.NetturnSalesAgTaxInc(sPeriodFilter))))));
 
                 dsclient.Clear();
 
@@ -375,7 +375,7 @@ namespace ValraNex
                 // nPeriodID is reused here as a row cursor. Rate rows start at row 2 of table 111.
                 nPeriodID = 2;
                 // This produces one row per tax rate, in ascending rate order.
-                dsclient.Merge(obcon.setDataSet(@"SELECT SUM(nNetTurnOver) as `nNetTurnOver`,SUM(nVatPayable) as `nVatPayable` ,nRate  from tblSalesWithinInvoice where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sTaxFreePeriod + "  Group by nRate order By nRate ", "tblSalesWithinInvoice"));
+                dsclient.Merge(obcon.setDataSet(@"SELECT SUM(nNetTurnOver) as `nNetTurnOver`,SUM(nVatPayable) as `nVatPayable` ,nRate  from tblSalesWithinInvoice where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter + "  Group by nRate order By nRate ", "tblSalesWithinInvoice"));
                 
                 if (dsclient.Tables["tblSalesWithinInvoice"].Rows.Count > 0)
                 {
@@ -399,41 +399,41 @@ namespace ValraNex
                     kd.TableText(111, nPeriodID + 1, 4, Convert.ToString(clsCommon.NilReturn(kd.GetSum(111, 4, 2, nPeriodID))));
                 }
 
-                kd.SetFieldText(140, Convert.ToString(clsCommon.NilReturn(Program.val(Convert.ToString(obAnlCom.PurchaseGoodsReturn(sTaxFreePeriod, clsCommon.nFyear))) + Program.val(Convert.ToString(obAnlCom.vTaxFreeGoodsDetail("Purchase", sTaxFreePeriod, clsCommon.nFyear))) + Program.val(Convert.ToString(obAnlCom.vTaxInterStateGoodsReturn(sTaxFreePeriod, clsCommon.nFyear))))));
+                kd.SetFieldText(140, Convert.ToString(clsCommon.NilReturn(Program.val(Convert.ToString(obAnlCom.PurchaseGoodsReturn(sPeriodFilter, clsCommon.nFyear))) + Program.val(Convert.ToString(obAnlCom.vTaxFreeGoodsDetail("Purchase", sPeriodFilter, clsCommon.nFyear))) + Program.val(Convert.ToString(obAnlCom.vTaxInterStateGoodsReturn(sPeriodFilter, clsCommon.nFyear))))));
 
-                kd.SetFieldText(141, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseDirectImport)),0,SUM(nPurchaseDirectImport)) as `nPurchaseDirectImport` from tblInterStateturnover where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and  " + sTaxFreePeriod + " ") ?? ""))));
+                kd.SetFieldText(141, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseDirectImport)),0,SUM(nPurchaseDirectImport)) as `nPurchaseDirectImport` from tblInterStateturnover where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and  " + sPeriodFilter + " ") ?? ""))));
 
-                kd.SetFieldText(142, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseHighSeas)),0,SUM(nPurchaseHighSeas)) as `nPurchaseHighSeas` from tblInterStateturnover where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and  " + sTaxFreePeriod + " ") ?? ""))));
+                kd.SetFieldText(142, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseHighSeas)),0,SUM(nPurchaseHighSeas)) as `nPurchaseHighSeas` from tblInterStateturnover where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and  " + sPeriodFilter + " ") ?? ""))));
 
-                kd.SetFieldText(143, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseTaxInterState)),0,SUM(nPurchaseTaxInterState)) + IIF(ISNULL(SUM(nPurchaseOthExmptTurnover)),0,SUM(nPurchaseOthExmptTurnover)) from tblInterStateturnover where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and  " + sTaxFreePeriod + " ") ?? ""))));
+                kd.SetFieldText(143, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseTaxInterState)),0,SUM(nPurchaseTaxInterState)) + IIF(ISNULL(SUM(nPurchaseOthExmptTurnover)),0,SUM(nPurchaseOthExmptTurnover)) from tblInterStateturnover where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and  " + sPeriodFilter + " ") ?? ""))));
 
-                kd.SetFieldText(144, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseBrTrans)),0,SUM(nPurchaseBrTrans)) as `nPurchaseBrTrans` from tblInterStateturnover where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and  " + sTaxFreePeriod + " ") ?? ""))));
+                kd.SetFieldText(144, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseBrTrans)),0,SUM(nPurchaseBrTrans)) as `nPurchaseBrTrans` from tblInterStateturnover where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and  " + sPeriodFilter + " ") ?? ""))));
 
-                kd.SetFieldText(145, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseBCTransfer)),0,SUM(nPurchaseBCTransfer)) as `nPurchaseBCTransfer` from tblSalesPurchases where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and  " + sTaxFreePeriod + " ") ?? ""))));
+                kd.SetFieldText(145, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseBCTransfer)),0,SUM(nPurchaseBCTransfer)) as `nPurchaseBCTransfer` from tblSalesPurchases where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and  " + sPeriodFilter + " ") ?? ""))));
 
-                kd.SetFieldText(146, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseGoodsUnRegDealer)),0,SUM(nPurchaseGoodsUnRegDealer)) as `nPurchaseGoodsUnRegDealer` from tblSalesPurchases where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and  " + sTaxFreePeriod + " ") ?? ""))));
+                kd.SetFieldText(146, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseGoodsUnRegDealer)),0,SUM(nPurchaseGoodsUnRegDealer)) as `nPurchaseGoodsUnRegDealer` from tblSalesPurchases where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and  " + sPeriodFilter + " ") ?? ""))));
 
-                kd.SetFieldText(147, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseGoodsRegDealer)),0,SUM(nPurchaseGoodsRegDealer)) as `nPurchaseGoodsRegDealer` from tblSalesPurchases where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and  " + sTaxFreePeriod + " ") ?? ""))));
+                kd.SetFieldText(147, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseGoodsRegDealer)),0,SUM(nPurchaseGoodsRegDealer)) as `nPurchaseGoodsRegDealer` from tblSalesPurchases where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and  " + sPeriodFilter + " ") ?? ""))));
 
 
-                kd.SetFieldText(148, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseExemptTurnover)),0,SUM(nPurchaseExemptTurnover)) as `nPurchaseExemptTurnover` from tblSalesPurchases where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and  " + sTaxFreePeriod + " ") ?? ""))));
+                kd.SetFieldText(148, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseExemptTurnover)),0,SUM(nPurchaseExemptTurnover)) as `nPurchaseExemptTurnover` from tblSalesPurchases where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and  " + sPeriodFilter + " ") ?? ""))));
 
-                kd.SetFieldText(149, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseTaxFreeTurnover)),0,SUM(nPurchaseTaxFreeTurnover)) as `nPurchaseTaxFreeTurnover` from tblSalesPurchases where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and  " + sTaxFreePeriod + " ") ?? ""))));
+                kd.SetFieldText(149, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseTaxFreeTurnover)),0,SUM(nPurchaseTaxFreeTurnover)) as `nPurchaseTaxFreeTurnover` from tblSalesPurchases where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and  " + sPeriodFilter + " ") ?? ""))));
 
-                kd.SetFieldText(150, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseOthAllowChrg)),0,SUM(nPurchaseOthAllowChrg)) as `nPurchaseOthAllowChrg` from tblSalesPurchases where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and  " + sTaxFreePeriod + " ") ?? ""))));
+                kd.SetFieldText(150, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseOthAllowChrg)),0,SUM(nPurchaseOthAllowChrg)) as `nPurchaseOthAllowChrg` from tblSalesPurchases where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and  " + sPeriodFilter + " ") ?? ""))));
 
-                double mtotaloth = Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseBCTransfer)),0,SUM(nPurchaseBCTransfer))+ IIF(ISNULL(SUM(nPurchaseGoodsUnRegDealer)),0,SUM(nPurchaseGoodsUnRegDealer)) + IIF(ISNULL(SUM(nPurchaseGoodsRegDealer)),0,SUM(nPurchaseGoodsRegDealer))+ IIF(ISNULL(SUM(nPurchaseExemptTurnover)),0,SUM(nPurchaseExemptTurnover))+IIF(ISNULL(SUM(nPurchaseTaxFreeTurnover)),0,SUM(nPurchaseTaxFreeTurnover))+ IIF(ISNULL(SUM(nPurchaseOthAllowChrg)),0,SUM(nPurchaseOthAllowChrg)) as total from tblSalesPurchases where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sTaxFreePeriod + " ") ?? "");
+                double mtotaloth = Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseBCTransfer)),0,SUM(nPurchaseBCTransfer))+ IIF(ISNULL(SUM(nPurchaseGoodsUnRegDealer)),0,SUM(nPurchaseGoodsUnRegDealer)) + IIF(ISNULL(SUM(nPurchaseGoodsRegDealer)),0,SUM(nPurchaseGoodsRegDealer))+ IIF(ISNULL(SUM(nPurchaseExemptTurnover)),0,SUM(nPurchaseExemptTurnover))+IIF(ISNULL(SUM(nPurchaseTaxFreeTurnover)),0,SUM(nPurchaseTaxFreeTurnover))+ IIF(ISNULL(SUM(nPurchaseOthAllowChrg)),0,SUM(nPurchaseOthAllowChrg)) as total from tblSalesPurchases where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter + " ") ?? "");
 
                  
                 double mtotalmkt = Program.val(Convert.ToString(mtotaloth));
 
-                nTotanInvoiceTurnOver = Program.val(Convert.ToString(mtotalmkt)) + Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseDirectImport)),0,SUM(nPurchaseDirectImport)) + IIF(ISNULL(SUM(nPurchaseHighSeas)),0,SUM(nPurchaseHighSeas)) + IIF(ISNULL(SUM(nPurchaseTaxInterState)),0,SUM(nPurchaseTaxInterState))+ IIF(ISNULL(SUM(nPurchaseBrTrans)),0,SUM(nPurchaseBrTrans)) as total from tblInterStateturnover where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sTaxFreePeriod + " ") ?? "");
+                nTotanInvoiceTurnOver = Program.val(Convert.ToString(mtotalmkt)) + Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nPurchaseDirectImport)),0,SUM(nPurchaseDirectImport)) + IIF(ISNULL(SUM(nPurchaseHighSeas)),0,SUM(nPurchaseHighSeas)) + IIF(ISNULL(SUM(nPurchaseTaxInterState)),0,SUM(nPurchaseTaxInterState))+ IIF(ISNULL(SUM(nPurchaseBrTrans)),0,SUM(nPurchaseBrTrans)) as total from tblInterStateturnover where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter + " ") ?? "");
 
-                nTotanInvoiceTurnOver = Program.val(Convert.ToString(nTotanInvoiceTurnOver)) + Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nNetTax)),0,SUM(nNetTax))  from tblPurchaseRegister  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sTaxFreePeriod + "") ?? "") + Program.val(Convert.ToString(obAnlCom.PurchaseGoodsReturn(sTaxFreePeriod, clsCommon.nFyear)));
+                nTotanInvoiceTurnOver = Program.val(Convert.ToString(nTotanInvoiceTurnOver)) + Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nNetTax)),0,SUM(nNetTax))  from tblPurchaseRegister  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter + "") ?? "") + Program.val(Convert.ToString(obAnlCom.PurchaseGoodsReturn(sPeriodFilter, clsCommon.nFyear)));
 
                 kd.SetFieldText(151, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(nTotanInvoiceTurnOver))));
 
-                kd.SetFieldText(152, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@" SELECT IIF(ISNULL(SUM(nNetPurchases)),0,SUM(nNetPurchases))  from tblPurchaseRegister  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sTaxFreePeriod + " ") ?? "") + Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nNetTax)),0,SUM(nNetTax))  from tblPurchaseRegister  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sTaxFreePeriod + "") ?? ""))));
+                kd.SetFieldText(152, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@" SELECT IIF(ISNULL(SUM(nNetPurchases)),0,SUM(nNetPurchases))  from tblPurchaseRegister  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter + " ") ?? "") + Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nNetTax)),0,SUM(nNetTax))  from tblPurchaseRegister  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter + "") ?? ""))));
 
                 //PURCHASE
 
@@ -498,7 +498,7 @@ namespace ValraNex
                 nPeriodID = 2;
                 // Schedule 2 rates are grouped for the selected period, and only when that period
                 // also matches the latest-return filter.
-                dsclient.Merge(obcon.setDataSet(@"SELECT IIF(ISNULL(SUM(nNetPurchases)),0,SUM(nNetPurchases)) as `nNetPurchases`,IIF(ISNULL(SUM(nNetTax)),0,SUM(nNetTax)) as `nNetTax`,nRate from tblPurchaseRegister where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and " + sTaxFreePeriod + " group by nRate  ", "tblPurchaseRegister"));
+                dsclient.Merge(obcon.setDataSet(@"SELECT IIF(ISNULL(SUM(nNetPurchases)),0,SUM(nNetPurchases)) as `nNetPurchases`,IIF(ISNULL(SUM(nNetTax)),0,SUM(nNetTax)) as `nNetTax`,nRate from tblPurchaseRegister where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and " + sPeriodFilter + " group by nRate  ", "tblPurchaseRegister"));
 
                 if ( dsclient.Tables["tblPurchaseRegister"].Rows.Count > 0)
                 {
@@ -530,7 +530,7 @@ namespace ValraNex
                 nPeriodID = 0;
                 dsclient.Clear();
       
-                    dsclient.Merge(obcon.setDataSet(@"SELECT *  from tblReductionCredit where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and " + sTaxFreePeriod + "   ", "tblReductionCredit"));
+                    dsclient.Merge(obcon.setDataSet(@"SELECT *  from tblReductionCredit where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and " + sPeriodFilter + "   ", "tblReductionCredit"));
 
                     if ( dsclient.Tables["tblReductionCredit"].Rows.Count > 0)
                     {
@@ -577,9 +577,9 @@ namespace ValraNex
                 // Table 115 row 3 takes row 5 column 4 of table 114, so table 114 must be complete
                 // before this line.
                 kd.TableText(115, 3, 3, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(kd.GetSum(114, 4, 5, 5)))));
-                kd.TableText(115, 5, 3, Convert.ToString(clsCommon.NilReturn(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited)) + IIF(ISNULL(SUM(nIntAmount)),0,SUM(nIntAmount)) from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sTaxFreePeriod + " And  cNature='VAT'"))));
+                kd.TableText(115, 5, 3, Convert.ToString(clsCommon.NilReturn(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited)) + IIF(ISNULL(SUM(nIntAmount)),0,SUM(nIntAmount)) from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter + " And  cNature='VAT'"))));
 
-                kd.TableText(115, 9, 3, Convert.ToString(clsCommon.NilReturn(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nAmtAdj)),0,SUM(nAmtAdj))  from tblVATTaxRAODetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sTaxFreePeriod + " And  cNature='VAT' "))));
+                kd.TableText(115, 9, 3, Convert.ToString(clsCommon.NilReturn(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nAmtAdj)),0,SUM(nAmtAdj))  from tblVATTaxRAODetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter + " And  cNature='VAT' "))));
 
 
                 kd.TableText(115, 4, 3, Convert.ToString(clsCommon.NilReturn(Program.val(Convert.ToString(obAnlCom.CompCredit())))));
@@ -590,7 +590,7 @@ namespace ValraNex
                 ClsVAT clsVat = new ClsVAT();
                
 
-                dtttest = obcon.Execute(@"SELECT IIF(ISNULL(SUM(nCreditBF)),0,SUM(nCreditBF)) as `nCreditBF`,IIF(ISNULL(SUM(nExcessCredit)),0,SUM(nExcessCredit)) as `nExcessCredit`,IIF(ISNULL(SUM(nEntryTax)),0,SUM(nEntryTax)) as `nEntryTax`,IIF(ISNULL(SUM(nAdjMVAT)),0,SUM(nAdjMVAT)) as `nAdjMVAT`,IIF(ISNULL(SUM(nETPayable)),0,SUM(nETPayable)) as `nETPayable`,IIF(ISNULL(SUM(nAmtSalesTax)),0,SUM(nAmtSalesTax)) as `nAmtSalesTax`,IIF(ISNULL(SUM(nInterestPayable)),0,SUM(nInterestPayable)) as `nInterestPayable`,IIF(ISNULL(SUM(nExcessCrFwd)),0,SUM(nExcessCrFwd)) as `nExcessCrFwd`,IIF(ISNULL(Sum(nTaxColtAtSource)),0,Sum(nTaxColtAtSource)) as `nTaxColtAtSource`  from tblInputTaxCredit where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sTaxFreePeriod + "  ", "tblInputTaxCredit");
+                dtttest = obcon.Execute(@"SELECT IIF(ISNULL(SUM(nCreditBF)),0,SUM(nCreditBF)) as `nCreditBF`,IIF(ISNULL(SUM(nExcessCredit)),0,SUM(nExcessCredit)) as `nExcessCredit`,IIF(ISNULL(SUM(nEntryTax)),0,SUM(nEntryTax)) as `nEntryTax`,IIF(ISNULL(SUM(nAdjMVAT)),0,SUM(nAdjMVAT)) as `nAdjMVAT`,IIF(ISNULL(SUM(nETPayable)),0,SUM(nETPayable)) as `nETPayable`,IIF(ISNULL(SUM(nAmtSalesTax)),0,SUM(nAmtSalesTax)) as `nAmtSalesTax`,IIF(ISNULL(SUM(nInterestPayable)),0,SUM(nInterestPayable)) as `nInterestPayable`,IIF(ISNULL(SUM(nExcessCrFwd)),0,SUM(nExcessCrFwd)) as `nExcessCrFwd`,IIF(ISNULL(Sum(nTaxColtAtSource)),0,Sum(nTaxColtAtSource)) as `nTaxColtAtSource`  from tblInputTaxCredit where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter + "  ", "tblInputTaxCredit");
                 if (dtttest.Rows.Count > 0)
                 {
                     kd.TableText(115, 6, 3, Convert.ToString(clsCommon.NilReturn(dtttest.Rows[0]["nExcessCredit"].ToString())));
@@ -633,7 +633,7 @@ namespace ValraNex
                 kd.TableText(115, 13, 3, Convert.ToString(clsCommon.NilReturn(obCalc.CalOfAdsutmentTowardsCSTforSchedule2())));
 
 
-                dtttest = obcon.Execute(@"SELECT sum(nVatPayable) as TaxSum  from tblSalesWithinInvoice where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sTaxFreePeriod + " ", "tblSalesWithinInvoice");
+                dtttest = obcon.Execute(@"SELECT sum(nVatPayable) as TaxSum  from tblSalesWithinInvoice where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter + " ", "tblSalesWithinInvoice");
                 if (dtttest.Rows.Count > 0)
                 {
                     kd.TableText(115, 11, 3, Convert.ToString(clsCommon.NilReturn(dtttest.Rows[0]["TaxSum"].ToString())));
@@ -691,13 +691,13 @@ namespace ValraNex
 
                 // Challans are split by cChallanType. Rows with other types count in the challan
                 // list below but not in these two rows.
-                kd.TableText(103, 2, 3, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited)) + IIF(ISNULL(SUM(nIntAmount)),0,SUM(nIntAmount)) from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sTaxFreePeriod + " And  cNature='VAT' And cChallanType='Alongwith Original Return'") ?? ""))));
+                kd.TableText(103, 2, 3, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited)) + IIF(ISNULL(SUM(nIntAmount)),0,SUM(nIntAmount)) from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter + " And  cNature='VAT' And cChallanType='Alongwith Original Return'") ?? ""))));
 
-                kd.TableText(103, 3, 3, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited)) + IIF(ISNULL(SUM(nIntAmount)),0,SUM(nIntAmount)) from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sTaxFreePeriod + " And  cNature='VAT' And cChallanType='With Fresh or Revised Return'") ?? ""))));
+                kd.TableText(103, 3, 3, Convert.ToString(clsCommon.NilReturn(Program.val(obcon.ExecuteResult(@"SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited)) + IIF(ISNULL(SUM(nIntAmount)),0,SUM(nIntAmount)) from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter + " And  cNature='VAT' And cChallanType='With Fresh or Revised Return'") ?? ""))));
 
 
 
-                dtttest = obcon.Execute(@"Select nAmtDeposited , nIntAmount,cChallanNo,cDateofPayment,cNameofBank,cNameofBranch from tblVATTaxChallanDtl where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sTaxFreePeriod + " and cNature ='VAT' ", "tblVATTaxChallanDtl");
+                dtttest = obcon.Execute(@"Select nAmtDeposited , nIntAmount,cChallanNo,cDateofPayment,cNameofBank,cNameofBranch from tblVATTaxChallanDtl where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sPeriodFilter + " and cNature ='VAT' ", "tblVATTaxChallanDtl");
 
                 // Challan rows start at row 2. Each new row is inserted after the previous one, at
                 // nPeriodID - 1.
@@ -727,7 +727,7 @@ namespace ValraNex
                 // 2, and NilReturn(0) replaces the NIL written just above.
                 kd.TableText(105, nPeriodID, 2, Convert.ToString(clsCommon.NilReturn(ntotal115)));
 
-                dtttest = obcon.Execute(@"Select nAmtAdj,cRAONo,cDateofPaymentRAO from tblVATTaxRAODetails where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sTaxFreePeriod + "  AND cNature = 'VAT' ", "tblVATTaxRAODetails");
+                dtttest = obcon.Execute(@"Select nAmtAdj,cRAONo,cDateofPaymentRAO from tblVATTaxRAODetails where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sPeriodFilter + "  AND cNature = 'VAT' ", "tblVATTaxRAODetails");
 
                 // NIL is pre-filled in row 3 so an empty RAO list still reads NIL. The first RAO
                 // row overwrites it.
@@ -752,11 +752,11 @@ namespace ValraNex
 
             //------------------------------date------------------------------//
 
-            ndtPleace = Program.val(obcon.ExecuteResult(@"Select nDTPlace From tblOption Where nDtPlace = 1") ?? "");
+            nDtPlace = Program.val(obcon.ExecuteResult(@"Select nDTPlace From tblOption Where nDtPlace = 1") ?? "");
 
             // The dialog sets clsCommon.cPlace and cDate. Field 185 is written even if the dialog
             // is closed, using whatever cPlace holds.
-            if (ndtPleace == 1)
+            if (nDtPlace == 1)
             {
                 FrmDatePlace obdatepleace = new FrmDatePlace();
                 obdatepleace.ShowDialog();
