@@ -44,8 +44,8 @@ namespace ValraNex
             Rpt233.FileOpen(Application.StartupPath.ToString() + "\\reports\\form233.bravetix");
             Rpt233.SetCaption("MVAT", Program.MdiObj.Icon);
 
-            string MyString = "";
-            double ncheck = 0;
+            string sPeriodFilter = "";
+            double nDtPlace = 0;
 
             MyDS.Merge(ObjFun.setDataSet("Select * from tblClientMaster where ncodeNo= " + clsCommon.vCodeNo, "tblClientMaster"));
 
@@ -108,8 +108,8 @@ namespace ValraNex
                 // The nDTPlace option decides where place and date come from. When it is off, the
                 // dealer's city fills the place field here. When it is on, the dialog further down
                 // supplies both.
-                ncheck = Program.val(ObjFun.ExecuteResult("Select nDTPlace From tblOption Where nDtPlace = 1") ?? "");
-                if (ncheck == 0)
+                nDtPlace = Program.val(ObjFun.ExecuteResult("Select nDTPlace From tblOption Where nDtPlace = 1") ?? "");
+                if (nDtPlace == 0)
                 {
                     Rpt233.SetFieldText(249, MyDS.Tables["tblClientMaster"].Rows[0]["cCity"].ToString());
                 }
@@ -264,10 +264,10 @@ namespace ValraNex
             } //Client master
 
             // date
-            ncheck = Program.val(ObjFun.ExecuteResult("Select nDTPlace From tblOption Where nDtPlace = 1") ?? "");
+            nDtPlace = Program.val(ObjFun.ExecuteResult("Select nDTPlace From tblOption Where nDtPlace = 1") ?? "");
             // The query returns 1 only when the option row has nDtPlace = 1, and 0 when no such
             // row exists.
-            if (ncheck == 1)
+            if (nDtPlace == 1)
             {
                 FrmDatePlace ObjFrmDatePlace = new FrmDatePlace();
                 // The dialog is modal and reports its values through clsCommon.cPlace and
@@ -343,31 +343,31 @@ namespace ValraNex
             // this filter, so each period counts once, through its latest return.
             for (m = 0; m < Tbl.Rows.Count; m++)
             {
-                if (MyString.Length > 0)
+                if (sPeriodFilter.Length > 0)
                 {
-                    MyString = MyString + " or  (nPeriod = " + Convert.ToDouble(Tbl.Rows[m]["nPeriod"]) + " and  nReturnid =" + ObjComFunc.FetchMaxReturnID(Convert.ToDouble(Tbl.Rows[m]["nPeriod"])) + ")";
+                    sPeriodFilter = sPeriodFilter + " or  (nPeriod = " + Convert.ToDouble(Tbl.Rows[m]["nPeriod"]) + " and  nReturnid =" + ObjComFunc.FetchMaxReturnID(Convert.ToDouble(Tbl.Rows[m]["nPeriod"])) + ")";
                 }
                 else
                 {
-                    MyString = "(nPeriod = " + Convert.ToDouble(Tbl.Rows[m]["nPeriod"]) + " and  nReturnid =" + ObjComFunc.FetchMaxReturnID(Convert.ToDouble(Tbl.Rows[m]["nPeriod"])) + ")";
+                    sPeriodFilter = "(nPeriod = " + Convert.ToDouble(Tbl.Rows[m]["nPeriod"]) + " and  nReturnid =" + ObjComFunc.FetchMaxReturnID(Convert.ToDouble(Tbl.Rows[m]["nPeriod"])) + ")";
                 }
             }
             // With no period rows there is nothing to total. The method stops here and never shows
             // the document.
-            if (MyString == "")
+            if (sPeriodFilter == "")
             { return; }
 
             // The whole OR list is wrapped in parentheses so that the "and" joining it to the code
             // and year conditions applies to every alternative, not only to the first.
-            MyString = "(" + MyString + ")";
+            sPeriodFilter = "(" + sPeriodFilter + ")";
 
             //Sales Turnover - G.R.
-            double TOL = objAnnRet.SalesGoodsReturn(MyString, clsCommon.nFyear) + objAnnRet.vTaxFreeGoodsDetail("Sale", MyString, clsCommon.nFyear);
+            double TOL = objAnnRet.SalesGoodsReturn(sPeriodFilter, clsCommon.nFyear) + objAnnRet.vTaxFreeGoodsDetail("Sale", sPeriodFilter, clsCommon.nFyear);
 
             // the tax determined under the Act
-            double TOT = Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(SUM(nVATCollected)),0,SUM(nVATCollected))  from tblSaleswithIninvoice  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + MyString + " ") ?? "");
+            double TOT = Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(SUM(nVATCollected)),0,SUM(nVATCollected))  from tblSaleswithIninvoice  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter + " ") ?? "");
 
-            Tbl = ObjFun.Execute("Select IIF(ISNULL(SUM(nSalesBCTransfer)),0,SUM(nSalesBCTransfer)) as `nSalesBCTransfer`,IIF(ISNULL(SUM(nSalesJobWorkCharge)),0,SUM(nSalesJobWorkCharge)) as `nSalesJobWorkCharge`,IIF(ISNULL(SUM(nSalesOthAllowChrg)),0,SUM(nSalesOthAllowChrg)) as `nSalesOthAllowChrg`,IIF(ISNULL(SUM(nSalesTaxFreeTurnover)),0,SUM(nSalesTaxFreeTurnover)) as `nSalesTaxFreeTurnover`,IIF(ISNULL(SUM(nSalesExemptTurnover)),0,SUM(nSalesExemptTurnover)) as `nSalesExemptTurnover` from tblSalesPurchases where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + MyString, "tblSalesPurchases");
+            Tbl = ObjFun.Execute("Select IIF(ISNULL(SUM(nSalesBCTransfer)),0,SUM(nSalesBCTransfer)) as `nSalesBCTransfer`,IIF(ISNULL(SUM(nSalesJobWorkCharge)),0,SUM(nSalesJobWorkCharge)) as `nSalesJobWorkCharge`,IIF(ISNULL(SUM(nSalesOthAllowChrg)),0,SUM(nSalesOthAllowChrg)) as `nSalesOthAllowChrg`,IIF(ISNULL(SUM(nSalesTaxFreeTurnover)),0,SUM(nSalesTaxFreeTurnover)) as `nSalesTaxFreeTurnover`,IIF(ISNULL(SUM(nSalesExemptTurnover)),0,SUM(nSalesExemptTurnover)) as `nSalesExemptTurnover` from tblSalesPurchases where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sPeriodFilter, "tblSalesPurchases");
             double nStockTransfer = 0;
             double nJobWorkCharge = 0;
             double nOthAllowChrg = 0;
@@ -385,34 +385,34 @@ namespace ValraNex
             // Gross turnover starts from the returns, the tax-inclusive sales and the two
             // inter-state figures. The sales-purchase columns are added next, but not the tax-free
             // turnover.
-            total = Program.val(Convert.ToString(objAnnRet.SalesGoodsReturn(MyString, clsCommon.nFyear))) + Program.val(Convert.ToString(objAnnRet.NetturnSalesAgTaxInc(MyString))) +
-                Program.val(Convert.ToString(objAnnRet.InterStateSaleTotalAnnual(MyString, clsCommon.nFyear))) + Program.val(Convert.ToString(objAnnRet.TaxableInterState(MyString, clsCommon.nFyear)));
+            total = Program.val(Convert.ToString(objAnnRet.SalesGoodsReturn(sPeriodFilter, clsCommon.nFyear))) + Program.val(Convert.ToString(objAnnRet.NetturnSalesAgTaxInc(sPeriodFilter))) +
+                Program.val(Convert.ToString(objAnnRet.InterStateSaleTotalAnnual(sPeriodFilter, clsCommon.nFyear))) + Program.val(Convert.ToString(objAnnRet.TaxableInterState(sPeriodFilter, clsCommon.nFyear)));
 
-            Tbl = ObjFun.Execute("Select IIF(ISNULL(SUM(nSalesBCTransfer)),0,SUM(nSalesBCTransfer)) as `nSalesBCTransfer`,IIF(ISNULL(SUM(nSalesJobWorkCharge)),0,SUM(nSalesJobWorkCharge)) as `nSalesJobWorkCharge`,IIF(ISNULL(SUM(nSalesOthAllowChrg)),0,SUM(nSalesOthAllowChrg)) as `nSalesOthAllowChrg`,IIF(ISNULL(SUM(nSalesExemptTurnover)),0,SUM(nSalesExemptTurnover)) as `nSalesExemptTurnover` from tblSalesPurchases where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + MyString, "tblSalesPurchases");
+            Tbl = ObjFun.Execute("Select IIF(ISNULL(SUM(nSalesBCTransfer)),0,SUM(nSalesBCTransfer)) as `nSalesBCTransfer`,IIF(ISNULL(SUM(nSalesJobWorkCharge)),0,SUM(nSalesJobWorkCharge)) as `nSalesJobWorkCharge`,IIF(ISNULL(SUM(nSalesOthAllowChrg)),0,SUM(nSalesOthAllowChrg)) as `nSalesOthAllowChrg`,IIF(ISNULL(SUM(nSalesExemptTurnover)),0,SUM(nSalesExemptTurnover)) as `nSalesExemptTurnover` from tblSalesPurchases where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sPeriodFilter, "tblSalesPurchases");
             if (Tbl.Rows.Count > 0)
             {
                 total = Program.val(Convert.ToString(total)) + Program.val(Tbl.Rows[0]["nSalesBCTransfer"].ToString()) + Program.val(Tbl.Rows[0]["nSalesJobWorkCharge"].ToString()) +
                     Program.val(Tbl.Rows[0]["nSalesOthAllowChrg"].ToString()) + Program.val(Tbl.Rows[0]["nSalesExemptTurnover"].ToString());
             }
 
-            double nOutputTax = Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(SUM(nTax)),0,SUM(nTax))  from tblSaleoutputDetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + MyString) ?? "");
+            double nOutputTax = Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(SUM(nTax)),0,SUM(nTax))  from tblSaleoutputDetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter) ?? "");
 
             // Gross sales add the VAT collected on invoices and take away output tax, so that the
             // output-schedule sales count without their tax. For example, 1000 + 125 − 50 gives
             // 1075.
-            double nGrossSale = Program.val(Convert.ToString(total)) + Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(SUM(nVATCollected)),0,SUM(nVATCollected))  from tblSaleswithIninvoice where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + MyString) ?? "") -
+            double nGrossSale = Program.val(Convert.ToString(total)) + Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(SUM(nVATCollected)),0,SUM(nVATCollected))  from tblSaleswithIninvoice where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sPeriodFilter) ?? "") -
                 Program.val(Convert.ToString(nOutputTax));
 
-            double nNonTaxable = Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(sum(nLessNonTaxable)),0,sum(nLessNonTaxable))  from tblOnGoing  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + MyString + " ") ?? "");
+            double nNonTaxable = Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(sum(nLessNonTaxable)),0,sum(nLessNonTaxable))  from tblOnGoing  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter + " ") ?? "");
 
             // Field 124 also adds the non-taxable deductions. The nGrossSale value kept for the
             // net sales below leaves them out.
-            Rpt233.SetFieldText(124, clsCommon.NilReturn(Convert.ToString(Convert.ToDouble(nGrossSale) + Program.val(Convert.ToString(objAnnRet.vatPay(MyString, clsCommon.nFyear))) +
-                Program.val(Convert.ToString(objAnnRet.vTaxFreeGoodsDetail("Sale", MyString, clsCommon.nFyear))) + Program.val(Convert.ToString(objAnnRet.vTaxFreeDetail("Sale", MyString))) +
+            Rpt233.SetFieldText(124, clsCommon.NilReturn(Convert.ToString(Convert.ToDouble(nGrossSale) + Program.val(Convert.ToString(objAnnRet.vatPay(sPeriodFilter, clsCommon.nFyear))) +
+                Program.val(Convert.ToString(objAnnRet.vTaxFreeGoodsDetail("Sale", sPeriodFilter, clsCommon.nFyear))) + Program.val(Convert.ToString(objAnnRet.vTaxFreeDetail("Sale", sPeriodFilter))) +
                 Program.val(Convert.ToString(nNonTaxable)))));
 
-            nGrossSale = Program.val(Convert.ToString(nGrossSale)) + Program.val(Convert.ToString(objAnnRet.vatPay(MyString, clsCommon.nFyear))) +
-                Program.val(Convert.ToString(objAnnRet.vTaxFreeGoodsDetail("Sale", MyString, clsCommon.nFyear))) + Program.val(Convert.ToString(objAnnRet.vTaxFreeDetail("Sale", MyString)));
+            nGrossSale = Program.val(Convert.ToString(nGrossSale)) + Program.val(Convert.ToString(objAnnRet.vatPay(sPeriodFilter, clsCommon.nFyear))) +
+                Program.val(Convert.ToString(objAnnRet.vTaxFreeGoodsDetail("Sale", sPeriodFilter, clsCommon.nFyear))) + Program.val(Convert.ToString(objAnnRet.vTaxFreeDetail("Sale", sPeriodFilter)));
 
             Rpt233.SetFieldText(125, Convert.ToString(clsCommon.NilReturn(TOL)));
 
@@ -429,20 +429,20 @@ namespace ValraNex
             }
             Rpt233.SetFieldText(126, clsCommon.NilReturn(Convert.ToString(nNetSales)));
 
-            double nSaleOutput = Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(SUM(nTotalTurnOverRet)),0,SUM(nTotalTurnOverRet))+IIF(ISNULL(SUM(nTotalTrunOverSHV)),0,SUM(nTotalTrunOverSHV))+IIF(ISNULL(SUM(nTotalTrunOverRest)),0,SUM(nTotalTrunOverRest))+IIF(ISNULL(SUM(nTotalTrunOverBaker)),0,SUM(nTotalTrunOverBaker))  from tblSaleoutput  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + MyString + " ") ?? "");
+            double nSaleOutput = Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(SUM(nTotalTurnOverRet)),0,SUM(nTotalTurnOverRet))+IIF(ISNULL(SUM(nTotalTrunOverSHV)),0,SUM(nTotalTrunOverSHV))+IIF(ISNULL(SUM(nTotalTrunOverRest)),0,SUM(nTotalTrunOverRest))+IIF(ISNULL(SUM(nTotalTrunOverBaker)),0,SUM(nTotalTrunOverBaker))  from tblSaleoutput  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter + " ") ?? "");
 
-            double nWorkTurnover = Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(SUM(nTurnOverExcTax)),0,SUM(nTurnOverExcTax))  from tblOnGoing  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + MyString + " and cNature ='Work' ") ?? "");
+            double nWorkTurnover = Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(SUM(nTurnOverExcTax)),0,SUM(nTurnOverExcTax))  from tblOnGoing  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter + " and cNature ='Work' ") ?? "");
 
-            double nLeaseTurnover = Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(SUM(nTurnOverExcTax)),0,SUM(nTurnOverExcTax))  from tblOnGoing  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + MyString + " and cNature ='Lease' ") ?? "");
+            double nLeaseTurnover = Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(SUM(nTurnOverExcTax)),0,SUM(nTurnOverExcTax))  from tblOnGoing  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter + " and cNature ='Lease' ") ?? "");
 
-            double nLessNonTaxable = Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(sum(nLessNonTaxable)),0,sum(nLessNonTaxable))  from tblOnGoing  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + MyString + " ") ?? "");
+            double nLessNonTaxable = Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(sum(nLessNonTaxable)),0,sum(nLessNonTaxable))  from tblOnGoing  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter + " ") ?? "");
 
             Rpt233.SetFieldText(127, Convert.ToString(clsCommon.NilReturn(nSaleOutput)));
 
             double nLessSub = 0;
             double nLessNonTax = 0;
             Tbl = ObjFun.setDataSet("Select IIF(ISNULL(SUM(nLessSubContract)),0,SUM(nLessSubContract)) as `nLessSubContract`, IIF(ISNULL(SUM(nLessNonTaxable)),0,SUM(nLessNonTaxable)) as `nLessNonTaxable` from tblOnGoing where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear +
-                " and " + MyString + " and cNature = 'Work'", "tblOnGoing");
+                " and " + sPeriodFilter + " and cNature = 'Work'", "tblOnGoing");
             if (Tbl.Rows.Count > 0)
             {
                 nLessSub = Convert.ToDouble(Tbl.Rows[0]["nLessSubContract"]);
@@ -457,7 +457,7 @@ namespace ValraNex
             nLessNonTax = 0;
             double nLeaseNet = 0;
             Tbl = ObjFun.Execute("Select IIF(ISNULL(SUM(nLessSubContract)),0,SUM(nLessSubContract)) as `nLessSubContract`,IIF(ISNULL(SUM(nLessNonTaxable)),0,SUM(nLessNonTaxable)) as `nLessNonTaxable` from tblOnGoing where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear +
-                " and " + MyString + " and cNature = 'Lease'", "tblOnGoing");
+                " and " + sPeriodFilter + " and cNature = 'Lease'", "tblOnGoing");
             if (Tbl.Rows.Count > 0)
             {
                 nLessSub = Convert.ToDouble(Tbl.Rows[0]["nLessSubContract"]);
@@ -474,23 +474,23 @@ namespace ValraNex
             // Output tax is fetched again here with the same filter, so field 131 uses the current
             // total even though nOutputTax was used earlier for gross sales.
             nOutputTax = 0;
-            Tbl = ObjFun.Execute("SELECT IIF(ISNULL(SUM(nTax)),0,SUM(nTax))  from tblSaleoutputDetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + MyString, "tblSaleoutputDetails");
+            Tbl = ObjFun.Execute("SELECT IIF(ISNULL(SUM(nTax)),0,SUM(nTax))  from tblSaleoutputDetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter, "tblSaleoutputDetails");
             if (Tbl.Rows.Count > 0)
             {
                 nOutputTax = Convert.ToDouble(Tbl.Rows[0][0].ToString());
             }
 
-            Rpt233.SetFieldText(131, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(TOT) + Program.val(Convert.ToString(objAnnRet.vatPay(MyString, clsCommon.nFyear))) - Convert.ToDouble(nOutputTax))));
+            Rpt233.SetFieldText(131, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(TOT) + Program.val(Convert.ToString(objAnnRet.vatPay(sPeriodFilter, clsCommon.nFyear))) - Convert.ToDouble(nOutputTax))));
             Rpt233.SetFieldText(132, Convert.ToString(clsCommon.NilReturn(nStockTransfer)));
-            Rpt233.SetFieldText(133, Convert.ToString(clsCommon.NilReturn(Program.val(Convert.ToString(objAnnRet.TaxableInterState(MyString, clsCommon.nFyear))) + Program.val(Convert.ToString(objAnnRet.InterStateSaleTotalAnnual(MyString, clsCommon.nFyear))))));
+            Rpt233.SetFieldText(133, Convert.ToString(clsCommon.NilReturn(Program.val(Convert.ToString(objAnnRet.TaxableInterState(sPeriodFilter, clsCommon.nFyear))) + Program.val(Convert.ToString(objAnnRet.InterStateSaleTotalAnnual(sPeriodFilter, clsCommon.nFyear))))));
 
-            Rpt233.SetFieldText(134, Convert.ToString(clsCommon.NilReturn(ObjFun.getResult("Select IIF(ISNULL(SUM(nSalesExTurnover)),0,SUM(nSalesExTurnover)) from tblInterStateTurnover where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and  " + MyString + " "))));
-            Rpt233.SetFieldText(135, Convert.ToString(clsCommon.NilReturn(ObjFun.getResult("Select IIF(ISNULL(SUM(nSalesDirectImport)),0,SUM(nSalesDirectImport)) from tblInterStateTurnover where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + MyString + " "))));
+            Rpt233.SetFieldText(134, Convert.ToString(clsCommon.NilReturn(ObjFun.getResult("Select IIF(ISNULL(SUM(nSalesExTurnover)),0,SUM(nSalesExTurnover)) from tblInterStateTurnover where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and  " + sPeriodFilter + " "))));
+            Rpt233.SetFieldText(135, Convert.ToString(clsCommon.NilReturn(ObjFun.getResult("Select IIF(ISNULL(SUM(nSalesDirectImport)),0,SUM(nSalesDirectImport)) from tblInterStateTurnover where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sPeriodFilter + " "))));
             Rpt233.SetFieldText(136, Convert.ToString(clsCommon.NilReturn(nLessNonTaxable)));
 
             double nSubContract = 0;
             double nDeductions = 0;
-            Tbl = ObjFun.Execute("Select IIF(ISNULL(SUM(nLessSubContract)),0,SUM(nLessSubContract)) as TaxSum from tblOnGoing where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + MyString + "  ", "tblOnGoing");
+            Tbl = ObjFun.Execute("Select IIF(ISNULL(SUM(nLessSubContract)),0,SUM(nLessSubContract)) as TaxSum from tblOnGoing where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + sPeriodFilter + "  ", "tblOnGoing");
             if (Tbl.Rows.Count > 0)
             {
                 nSubContract = Program.val(Tbl.Rows[0]["TaxSum"].ToString());
@@ -520,7 +520,7 @@ namespace ValraNex
             Rpt233.SetFieldText(144, Convert.ToString(nSaleOutput));
 
             clsCommon.strsql = "Select IIF(ISNULL(SUM(nTotalTurnoverRet)),0,SUM(nTotalTurnoverRet)) as `nTotalTurnoverRet`,IIF(ISNULL(SUM(nLessSalesRet)),0,SUM(nLessSalesRet)) as `nLessSalesRet`,IIF(ISNULL(SUM(nLessAllowableRet)),0,SUM(nLessAllowableRet)) as `nLessAllowableRet`,IIF(ISNULL(SUM(nTotalTrunoverBaker)),0,SUM(nTotalTrunoverBaker)) as `nTotalTrunoverBaker`,IIF(ISNULL(SUM(nTotalTrunoverSHV)),0,SUM(nTotalTrunoverSHV)) as `nTotalTrunoverSHV`,IIF(ISNULL(SUM(nLessSalesSHV)),0,SUM(nLessSalesSHV)) as `nLessSalesSHV`,IIF(ISNULL(SUM(nTotalTrunoverRest)),0,SUM(nTotalTrunoverRest)) as `nTotalTrunoverRest` from tblSaleoutput where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear +
-                " and " + MyString;
+                " and " + sPeriodFilter;
 
             Tbl = ObjFun.Execute(clsCommon.strsql, "tblSaleoutput");
             if (Tbl.Rows.Count > 0)
@@ -581,7 +581,7 @@ namespace ValraNex
             }
 
             clsCommon.strsql = "Select IIF(ISNULL(SUM(nLessTurnoverExe)),0,SUM(nLessTurnoverExe)) as `nLessTurnoverExe`,IIF(ISNULL(SUM(nLessDed6)),0,SUM(nLessDed6)) as `nLessDed6`,IIF(ISNULL(SUM(nDed6A)),0,SUM(nDed6A)) as `nDed6A`  from tblOnGoing where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" +
-                clsCommon.nFyear + " and " + MyString + " and cNature='Work'";
+                clsCommon.nFyear + " and " + sPeriodFilter + " and cNature='Work'";
             Tbl = ObjFun.Execute(clsCommon.strsql, "tblOnGoing");
             if (Tbl.Rows.Count > 0)
             {
@@ -606,7 +606,7 @@ namespace ValraNex
             }
 
             clsCommon.strsql = "Select IIF(ISNULL(SUM(nLessTurnoverExe)),0,SUM(nLessTurnoverExe)) as `nLessTurnoverExe` from tblOnGoing where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" +
-                clsCommon.nFyear + " and " + MyString + " and cNature='Lease'";
+                clsCommon.nFyear + " and " + sPeriodFilter + " and cNature='Lease'";
             Tbl = ObjFun.Execute(clsCommon.strsql, "tblOnGoing");
             if (Tbl.Rows.Count > 0)
             {
@@ -628,12 +628,12 @@ namespace ValraNex
             double nPurchaseTotal = 0;
             double nPurchaseOth = 0;
 
-            Rpt233.SetFieldText(164, Convert.ToString(clsCommon.NilReturn(Program.val(Convert.ToString(objAnnRet.PurchaseGoodsReturn(MyString, clsCommon.nFyear))) +
-                Program.val(Convert.ToString(objAnnRet.vTaxFreeGoodsDetail("Purchase", MyString, clsCommon.nFyear))) +
-                Program.val(Convert.ToString(objAnnRet.vTaxInterStateGoodsReturn(MyString, clsCommon.nFyear))))));
+            Rpt233.SetFieldText(164, Convert.ToString(clsCommon.NilReturn(Program.val(Convert.ToString(objAnnRet.PurchaseGoodsReturn(sPeriodFilter, clsCommon.nFyear))) +
+                Program.val(Convert.ToString(objAnnRet.vTaxFreeGoodsDetail("Purchase", sPeriodFilter, clsCommon.nFyear))) +
+                Program.val(Convert.ToString(objAnnRet.vTaxInterStateGoodsReturn(sPeriodFilter, clsCommon.nFyear))))));
 
             Tbl = ObjFun.Execute("SELECT IIF(ISNULL(SUM(nPurchaseDirectImport)),0,SUM(nPurchaseDirectImport)) as `nPurchaseDirectImport`,IIF(ISNULL(SUM(nPurchaseHighSeas)),0,SUM(nPurchaseHighSeas)) as `nPurchaseHighSeas`,IIF(ISNULL(SUM(nPurchaseOthExmptTurnover)),0,SUM(nPurchaseOthExmptTurnover)) as `nPurchaseOthExmptTurnover`,IIF(ISNULL(SUM(nPurchaseBrTrans)),0,SUM(nPurchaseBrTrans)) as `nPurchaseBrTrans` from tblInterStateturnover where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear +
-                " and " + MyString + " ", "tblInterStateturnover");
+                " and " + sPeriodFilter + " ", "tblInterStateturnover");
             if (Tbl.Rows.Count > 0)
             {
 
@@ -655,7 +655,7 @@ namespace ValraNex
             }
             // This runs on both branches. When the inter-state query returned no row, nPurchaseOth
             // stays 0 and only the net turnover detail is shown.
-            Rpt233.SetFieldText(167, Convert.ToString(clsCommon.NilReturn(nPurchaseOth + objAnnRet.vTaxInterStateNetTurnDetail(MyString))));
+            Rpt233.SetFieldText(167, Convert.ToString(clsCommon.NilReturn(nPurchaseOth + objAnnRet.vTaxInterStateNetTurnDetail(sPeriodFilter))));
 
             Tbl = ObjFun.Execute("SELECT IIF(ISNULL(SUM(nPurchaseBCTransfer)),0,SUM(nPurchaseBCTransfer)) as `nPurchaseBCTransfer`"
                 + ",IIF(ISNULL(SUM(nPurchaseGoodsUnRegDealer)),0,SUM(nPurchaseGoodsUnRegDealer)) as `nPurchaseGoodsUnRegDealer`"
@@ -663,7 +663,7 @@ namespace ValraNex
                 + ",IIF(ISNULL(SUM(nPurchaseExemptTurnover)),0,SUM(nPurchaseExemptTurnover)) as `nPurchaseExemptTurnover`"
                 + ",IIF(ISNULL(SUM(nPurchaseTaxFreeTurnover)),0,SUM(nPurchaseTaxFreeTurnover)) as `nPurchaseTaxFreeTurnover`"
                 + ",IIF(ISNULL(SUM(nPurchaseOthAllowChrg)),0,SUM(nPurchaseOthAllowChrg)) as `nPurchaseOthAllowChrg` from tblSalesPurchases where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear +
-                " and " + MyString + " ", "tblSalesPurchases");
+                " and " + sPeriodFilter + " ", "tblSalesPurchases");
 
             if (Tbl.Rows.Count > 0)
             {
@@ -686,14 +686,14 @@ namespace ValraNex
 
             }
             Tbl = ObjFun.Execute("SELECT IIF(ISNULL(SUM(nPurchaseBCTransfer)),0,SUM(nPurchaseBCTransfer))  + IIF(ISNULL(SUM(nPurchaseGoodsUnRegDealer)),0,SUM(nPurchaseGoodsUnRegDealer)) + IIF(ISNULL(SUM(nPurchaseGoodsRegDealer)),0,SUM(nPurchaseGoodsRegDealer)) + IIF(ISNULL(SUM(nPurchaseExemptTurnover)),0,SUM(nPurchaseExemptTurnover)) + IIF(ISNULL(SUM(nPurchaseTaxFreeTurnover)),0,SUM(nPurchaseTaxFreeTurnover)) + IIF(ISNULL(SUM(nPurchaseOthAllowChrg)),0,SUM(nPurchaseOthAllowChrg)) as `total` from tblSalesPurchases where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear +
-                " and " + MyString + " ", "tblSalesPurchases");
+                " and " + sPeriodFilter + " ", "tblSalesPurchases");
             if (Tbl.Rows.Count > 0)
             {
                 nPurchaseTotal = Program.val(Tbl.Rows[0]["total"].ToString());
 
             }
             Tbl = ObjFun.Execute("SELECT IIF(ISNULL(SUM(nPurchaseDirectImport)),0,SUM(nPurchaseDirectImport)) + IIF(ISNULL(SUM(nPurchaseHighSeas)),0,SUM(nPurchaseHighSeas)) + IIF(ISNULL(SUM(nPurchaseBrTrans)),0,SUM(nPurchaseBrTrans))  as `total` from tblInterStateturnover where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear +
-                " and " + MyString + " ", "tblInterStateturnover");
+                " and " + sPeriodFilter + " ", "tblInterStateturnover");
             if (Tbl.Rows.Count > 0)
             {
                 nPurchaseTotal = Program.val(Convert.ToString(nPurchaseTotal)) + Program.val(Tbl.Rows[0]["total"].ToString());
@@ -721,13 +721,13 @@ namespace ValraNex
 
             // The purchase total adds the local and inter-state purchase columns from above, then
             // the tax-included purchases, the goods returned and the inter-state net turnover.
-            nPurchaseTotal = Program.val(Convert.ToString(nPurchaseTotal)) + Program.val(Convert.ToString(objAnnRet.PurchaseTaxIncluded(MyString))) +
-                Program.val(Convert.ToString(objAnnRet.PurchaseGoodsReturn(MyString, clsCommon.nFyear))) +
-                Program.val(Convert.ToString(objAnnRet.vTaxInterStateNetTurnDetail(MyString)));
+            nPurchaseTotal = Program.val(Convert.ToString(nPurchaseTotal)) + Program.val(Convert.ToString(objAnnRet.PurchaseTaxIncluded(sPeriodFilter))) +
+                Program.val(Convert.ToString(objAnnRet.PurchaseGoodsReturn(sPeriodFilter, clsCommon.nFyear))) +
+                Program.val(Convert.ToString(objAnnRet.vTaxInterStateNetTurnDetail(sPeriodFilter)));
 
             Rpt233.SetFieldText(175, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(nPurchaseTotal))));
-            Rpt233.SetFieldText(176, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(SUM(nNetPurchases)),0,SUM(nNetPurchases))  from tblPurchaseRegister  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + MyString + " "))
-                + Convert.ToDouble(objAnnRet.PurchaseTaxIncluded(MyString))))));
+            Rpt233.SetFieldText(176, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(SUM(nNetPurchases)),0,SUM(nNetPurchases))  from tblPurchaseRegister  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter + " "))
+                + Convert.ToDouble(objAnnRet.PurchaseTaxIncluded(sPeriodFilter))))));
             // The dataset is cleared so that tables merged later start empty instead of adding to
             // the rows already read.
             MyDS.Clear();
@@ -745,7 +745,7 @@ namespace ValraNex
             i = 3;
 
             // One row per tax rate. At most seven rates are read by the loop below.
-            Tbl = ObjFun.Execute("SELECT IIF(ISNULL(SUM(nNetPurchases)),0,SUM(nNetPurchases)) as `nNetPurchases`,IIF(ISNULL(SUM(nNetTax)),0,SUM(nNetTax)) as `nNetTax`,nRate from tblPurchaseRegister where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + MyString + " group by nRate  ",
+            Tbl = ObjFun.Execute("SELECT IIF(ISNULL(SUM(nNetPurchases)),0,SUM(nNetPurchases)) as `nNetPurchases`,IIF(ISNULL(SUM(nNetTax)),0,SUM(nNetTax)) as `nNetTax`,nRate from tblPurchaseRegister where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + sPeriodFilter + " group by nRate  ",
                 "tblPurchaseRegister");
 
             if (Tbl.Rows.Count > 0)
@@ -810,7 +810,7 @@ namespace ValraNex
             clsCommon.strsql = "Select IIF(ISNULL(SUM(nPurLess531)),0,SUM(nPurLess531)) as `nPurLess531`,IIF(ISNULL(SUM(nTaxLess531)),0,SUM(nTaxLess531)) as `nTaxLess531`,IIF(ISNULL(SUM(nPurLess532)),0,SUM(nPurLess532)) as `nPurLess532`,IIF(ISNULL(SUM(nTaxLess532)),0,SUM(nTaxLess532)) as `nTaxLess532`"
                 + ",IIF(ISNULL(SUM(nPurLess53)),0,SUM(nPurLess53)) as `nPurLess53`,IIF(ISNULL(SUM(nTaxLess53)),0,SUM(nTaxLess53)) as `nTaxLess53`"
                 + ",IIF(ISNULL(SUM(nTaxAddAdj)),0,SUM(nTaxAddAdj)) as `nTaxAddAdj`,IIF(ISNULL(SUM(nTaxLessAdj)),0,SUM(nTaxLessAdj)) as `nTaxLessAdj` from tblReductionCredit where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" +
-                clsCommon.nFyear + " and " + MyString;
+                clsCommon.nFyear + " and " + sPeriodFilter;
 
             Tbl = ObjFun.Execute(clsCommon.strsql, "tblReductionCredit");
             if (Tbl.Rows.Count > 0)
@@ -874,20 +874,20 @@ namespace ValraNex
             // Field 195 shows every VAT challan. The credit below counts only the 'Advance' and
             // 'Alongwith Original Return' challan types.
             Rpt233.SetFieldText(195, Convert.ToString(Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited)) + IIF(ISNULL(SUM(nIntAmount)),0,SUM(nIntAmount)) from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear +
-                " and " + MyString + " And  cNature='VAT'") ?? "")));
+                " and " + sPeriodFilter + " And  cNature='VAT'") ?? "")));
 
             Rpt233.SetFieldText(198, Convert.ToString(clsCommon.NilReturn(Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(SUM(nAmtAdj)),0,SUM(nAmtAdj))  from tblVATTaxRAODetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear +
-                " and " + MyString + " And  cNature='VAT' ") ?? ""))));
+                " and " + sPeriodFilter + " And  cNature='VAT' ") ?? ""))));
 
             nTaxCredit = nTaxCredit + Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited)) + IIF(ISNULL(SUM(nIntAmount)),0,SUM(nIntAmount)) from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear +
-                " and " + MyString + " And  cNature='VAT' and cChallanType In ('Advance','Alongwith Original Return')") ?? "") +
+                " and " + sPeriodFilter + " And  cNature='VAT' and cChallanType In ('Advance','Alongwith Original Return')") ?? "") +
                 Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(SUM(nAmtAdj)),0,SUM(nAmtAdj))  from tblVATTaxRAODetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear +
-                " and " + MyString + " And  cNature='VAT' ") ?? "");
+                " and " + sPeriodFilter + " And  cNature='VAT' ") ?? "");
 
             Rpt233.SetFieldText(200, Convert.ToString(clsCommon.NilReturn(nTaxCredit)));
 
             Tbl = ObjFun.Execute("Select IIF(ISNULL(SUM(nCreditBF)),0,SUM(nCreditBF)) as `nCreditBF`,IIF(ISNULL(SUM(nExcessCredit)),0,SUM(nExcessCredit)) as `nExcessCredit`,IIF(ISNULL(SUM(nEntryTax)),0,SUM(nEntryTax)) as `nEntryTax`,IIF(ISNULL(SUM(nTaxDeducted)),0,SUM(nTaxDeducted)) as `nTaxDeducted`,IIF(ISNULL(SUM(nAmtSalesTax)),0,SUM(nAmtSalesTax)) as `nAmtSalesTax`,IIF(ISNULL(SUM(nAdjMVAT)),0,SUM(nAdjMVAT)) as `nAdjMVAT`,IIF(ISNULL(SUM(nETPayable)),0,SUM(nETPayable)) as `nETPayable`,IIF(ISNULL(SUM(nInterestPayable)),0,SUM(nInterestPayable)) as `nInterestPayable`,IIF(ISNULL(SUM(nExcessCrFwd)),0,SUM(nExcessCrFwd)) as `nExcessCrFwd`,IIF(ISNULL(SUM(nTaxColtAtSource)),0,SUM(nTaxColtAtSource)) as `nTaxColtAtSource` from tblInputTaxCredit where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear +
-                " and " + MyString, "tblInputTaxCredit");
+                " and " + sPeriodFilter, "tblInputTaxCredit");
             if (Tbl.Rows.Count > 0)
             {
                 nCreditBF = Program.val(Tbl.Rows[0]["nCreditBF"].ToString());
@@ -952,9 +952,9 @@ namespace ValraNex
 
                 //Deposites Details
                 Rpt233.SetFieldText(214, Convert.ToString(clsCommon.NilReturn(Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited)) + IIF(ISNULL(SUM(nIntAmount)),0,SUM(nIntAmount)) from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear +
-                    " and " + MyString + " And  cNature='VAT' And cChallanType='Alongwith Original Return'")))));
+                    " and " + sPeriodFilter + " And  cNature='VAT' And cChallanType='Alongwith Original Return'")))));
                 Rpt233.SetFieldText(215, Convert.ToString(clsCommon.NilReturn(Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited)) + IIF(ISNULL(SUM(nIntAmount)),0,SUM(nIntAmount)) from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear +
-                    " and " + MyString + " And  cNature='VAT' And cChallanType='With Fresh or Revised Return'")))));
+                    " and " + sPeriodFilter + " And  cNature='VAT' And cChallanType='With Fresh or Revised Return'")))));
             }
             else
             {
@@ -975,7 +975,7 @@ namespace ValraNex
             double nAmt = 0;
             double nRAOAmt = 0;
             clsCommon.strsql = "Select nAmtDeposited, nIntAmount,cChallanNo,cDateofPayment,cNameofBank,cNameofBranch from tblVATTaxChallanDtl where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" +
-                clsCommon.nFyear + " and " + MyString + " and cNature ='VAT' ";
+                clsCommon.nFyear + " and " + sPeriodFilter + " and cNature ='VAT' ";
 
             Tbl = ObjFun.Execute(clsCommon.strsql, "tblVATTaxChallanDtl");
             i = 2;
@@ -1012,7 +1012,7 @@ namespace ValraNex
             }
 
             clsCommon.strsql = "Select nAmtAdj,cRAONo,cDateofPaymentRAO from tblVATTaxRAODetails where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" +
-                clsCommon.nFyear + " and " + MyString + "  AND cNature = 'VAT' ";
+                clsCommon.nFyear + " and " + sPeriodFilter + "  AND cNature = 'VAT' ";
             Tbl = ObjFun.Execute(clsCommon.strsql, "tblVATTaxRAODetails");
             // The RAO table follows the same pattern as the challan table: heading in row 1, one
             // inserted row per record, then a Total row.
@@ -1060,7 +1060,7 @@ namespace ValraNex
             // Each rate query groups on a single rate, so it returns zero or one row. A missing
             // rate leaves both of its values at 0.
             Tbl = ObjFun.Execute("Select IIF(ISNULL(SUM(nAmount)),0,SUM(nAmount)) as  nAmt,IIF(ISNULL(SUM(nTaxAmount)),0,SUM(nTaxAmount)) as TaxAmt   from tblOnGoingDtl where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear +
-                " and " + MyString + "  and nRate=12.5 group by nRate", "tblOnGoingDtl");
+                " and " + sPeriodFilter + "  and nRate=12.5 group by nRate", "tblOnGoingDtl");
             if (Tbl.Rows.Count > 0)
             {
                 nWork125 = Convert.ToDouble(Tbl.Rows[0]["nAmt"].ToString());
@@ -1068,7 +1068,7 @@ namespace ValraNex
             }
 
             Tbl = ObjFun.Execute("Select IIF(ISNULL(SUM(nAmount)),0,SUM(nAmount)) as  nAmt, IIF(ISNULL(SUM(nTaxAmount)),0,SUM(nTaxAmount)) as TaxAmt from tblOnGoingDtl where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear +
-                " and " + MyString + " and nRate=8 group by nRate", "tblOnGoingDtl");
+                " and " + sPeriodFilter + " and nRate=8 group by nRate", "tblOnGoingDtl");
             if (Tbl.Rows.Count > 0)
             {
                 nWork8 = Convert.ToDouble(Tbl.Rows[0]["nAmt"].ToString());
@@ -1076,7 +1076,7 @@ namespace ValraNex
             }
 
             Tbl = ObjFun.Execute("Select IIF(ISNULL(SUM(nAmount)),0,SUM(nAmount)) as  nAmt, IIF(ISNULL(SUM(nTaxAmount)),0,SUM(nTaxAmount)) as TaxAmt from tblOnGoingDtl where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear +
-                " and " + MyString + " and nRate=4 group by nRate", "tblOnGoingDtl");
+                " and " + sPeriodFilter + " and nRate=4 group by nRate", "tblOnGoingDtl");
             if (Tbl.Rows.Count > 0)
             {
                 nWork4 = Convert.ToDouble(Tbl.Rows[0]["nAmt"].ToString());
@@ -1084,7 +1084,7 @@ namespace ValraNex
             }
 
             Tbl = ObjFun.Execute("Select IIF(ISNULL(SUM(nAmount)),0,SUM(nAmount)) as  nAmt, IIF(ISNULL(SUM(nTaxAmount)),0,SUM(nTaxAmount)) as TaxAmt from tblOnGoingDtl where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear +
-                " and " + MyString + " and nRate=5 group by nRate", "tblOnGoingDtl");
+                " and " + sPeriodFilter + " and nRate=5 group by nRate", "tblOnGoingDtl");
             if (Tbl.Rows.Count > 0)
             {
                 nWork5 = Convert.ToDouble(Tbl.Rows[0]["nAmt"].ToString());
@@ -1092,7 +1092,7 @@ namespace ValraNex
             }
 
             Tbl = ObjFun.Execute("Select IIF(ISNULL(SUM(nNetTurnOver)),0,SUM(nNetTurnOver)) as  `nNetTurnOver`, IIF(ISNULL(SUM(nVATPayable)),0,SUM(nVATPayable)) as `nVATPayable` from tblSalesWithinInvoice where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear +
-                " and " + MyString + " and nRate=12.5 group by nRate", "tblSalesWithinInvoice");
+                " and " + sPeriodFilter + " and nRate=12.5 group by nRate", "tblSalesWithinInvoice");
             if (Tbl.Rows.Count > 0)
             {
                 nInv125 = Convert.ToDouble(Tbl.Rows[0]["nNetTurnOver"].ToString());
@@ -1100,7 +1100,7 @@ namespace ValraNex
             }
 
             Tbl = ObjFun.Execute("Select IIF(ISNULL(SUM(nNetTurnOver)),0,SUM(nNetTurnOver)) as  `nNetTurnOver`, IIF(ISNULL(SUM(nVATPayable)),0,SUM(nVATPayable)) as `nVATPayable` from tblSalesWithinInvoice where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear +
-                " and " + MyString + " and nRate=8 group by nRate", "tblSalesWithinInvoice");
+                " and " + sPeriodFilter + " and nRate=8 group by nRate", "tblSalesWithinInvoice");
             if (Tbl.Rows.Count > 0)
             {
                 nInv8 = Convert.ToDouble(Tbl.Rows[0]["nNetTurnOver"].ToString());
@@ -1108,7 +1108,7 @@ namespace ValraNex
             }
 
             Tbl = ObjFun.Execute("Select IIF(ISNULL(SUM(nNetTurnOver)),0,SUM(nNetTurnOver)) as  `nNetTurnOver`, IIF(ISNULL(SUM(nVATPayable)),0,SUM(nVATPayable)) as `nVATPayable` from tblSalesWithinInvoice where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear +
-                " and " + MyString + " and nRate=4 group by nRate", "tblSalesWithinInvoice");
+                " and " + sPeriodFilter + " and nRate=4 group by nRate", "tblSalesWithinInvoice");
             if (Tbl.Rows.Count > 0)
             {
                 nInv4 = Convert.ToDouble(Tbl.Rows[0]["nNetTurnOver"].ToString());
@@ -1116,7 +1116,7 @@ namespace ValraNex
             }
 
             Tbl = ObjFun.Execute("Select IIF(ISNULL(SUM(nNetTurnOver)),0,SUM(nNetTurnOver)) as  `nNetTurnOver`, IIF(ISNULL(SUM(nVATPayable)),0,SUM(nVATPayable)) as `nVATPayable` from tblSalesWithinInvoice where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear +
-                " and " + MyString + " and nRate=5 group by nRate", "tblSalesWithinInvoice");
+                " and " + sPeriodFilter + " and nRate=5 group by nRate", "tblSalesWithinInvoice");
             if (Tbl.Rows.Count > 0)
             {
                 nInv5 = Convert.ToDouble(Tbl.Rows[0]["nNetTurnOver"].ToString());
@@ -1124,7 +1124,7 @@ namespace ValraNex
             }
 
             Tbl = ObjFun.Execute("Select IIF(ISNULL(SUM(nSalesAmt)),0,SUM(nSalesAmt)) as  `nSalesAmt`, IIF(ISNULL(SUM(nTax)),0,SUM(nTax)) as `nTax` from tblSaleoutputDetails where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear +
-                " and " + MyString + " and nRates=12.5 group by nRates", "tblSaleoutputDetails");
+                " and " + sPeriodFilter + " and nRates=12.5 group by nRates", "tblSaleoutputDetails");
             if (Tbl.Rows.Count > 0)
             {
                 nOut125 = Convert.ToDouble(Tbl.Rows[0]["nSalesAmt"].ToString());
@@ -1132,7 +1132,7 @@ namespace ValraNex
             }
 
             Tbl = ObjFun.Execute("Select IIF(ISNULL(SUM(nSalesAmt)),0,SUM(nSalesAmt)) as  `nSalesAmt`, IIF(ISNULL(SUM(nTax)),0,SUM(nTax)) as `nTax` from tblSaleoutputDetails where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear +
-                " and " + MyString + " and nRates=8 group by nRates", "tblSaleoutputDetails");
+                " and " + sPeriodFilter + " and nRates=8 group by nRates", "tblSaleoutputDetails");
             if (Tbl.Rows.Count > 0)
             {
                 nOut8 = Convert.ToDouble(Tbl.Rows[0]["nSalesAmt"].ToString());
@@ -1140,7 +1140,7 @@ namespace ValraNex
             }
 
             Tbl = ObjFun.Execute("Select IIF(ISNULL(SUM(nSalesAmt)),0,SUM(nSalesAmt)) as  `nSalesAmt`, IIF(ISNULL(SUM(nTax)),0,SUM(nTax)) as `nTax` from tblSaleoutputDetails where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear +
-                " and " + MyString + " and nRates=4 group by nRates", "tblSaleoutputDetails");
+                " and " + sPeriodFilter + " and nRates=4 group by nRates", "tblSaleoutputDetails");
             if (Tbl.Rows.Count > 0)
             {
                 nOut4 = Convert.ToDouble(Tbl.Rows[0]["nSalesAmt"].ToString());
@@ -1148,7 +1148,7 @@ namespace ValraNex
             }
 
             Tbl = ObjFun.Execute("Select IIF(ISNULL(SUM(nSalesAmt)),0,SUM(nSalesAmt)) as  `nSalesAmt`, IIF(ISNULL(SUM(nTax)),0,SUM(nTax)) as `nTax` from tblSaleoutputDetails where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear +
-                " and " + MyString + " and nRates=5 group by nRates", "tblSaleoutputDetails");
+                " and " + sPeriodFilter + " and nRates=5 group by nRates", "tblSaleoutputDetails");
             if (Tbl.Rows.Count > 0)
             {
                 nOut5 = Convert.ToDouble(Tbl.Rows[0]["nSalesAmt"].ToString());
@@ -1193,7 +1193,7 @@ namespace ValraNex
             // Other invoice rates come one row per rate. One rate adds row e). Two or more add
             // rows e) and f), so any third rate is left out of the rows but not of this query.
             Tbl = ObjFun.Execute("Select IIF(ISNULL(SUM(nNetTurnOver)),0,SUM(nNetTurnOver)) as  `nNetTurnOver`, IIF(ISNULL(SUM(nVATPayable)),0,SUM(nVATPayable)) as `nVATPayable`,nRate  from tblSalesWithinInvoice where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear +
-                " and " + MyString + " and nRate<>4 and nRate<>5 and nRate<>8 and nRate<>12.5 group by nRate",
+                " and " + sPeriodFilter + " and nRate<>4 and nRate<>5 and nRate<>8 and nRate<>12.5 group by nRate",
                 "tblSalesWithinInvoice");
             if (Tbl.Rows.Count == 1)
             {
@@ -1264,9 +1264,9 @@ namespace ValraNex
 
             //Deposites Details
             Rpt233.SetFieldText(214, Convert.ToString(clsCommon.NilReturn(Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited)) + IIF(ISNULL(SUM(nIntAmount)),0,SUM(nIntAmount)) from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear +
-                " and " + MyString + " And  cNature='VAT' And cChallanType='Alongwith Original Return'")))));
+                " and " + sPeriodFilter + " And  cNature='VAT' And cChallanType='Alongwith Original Return'")))));
             Rpt233.SetFieldText(215, Convert.ToString(clsCommon.NilReturn(Program.val(ObjFun.ExecuteResult("SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited)) + IIF(ISNULL(SUM(nIntAmount)),0,SUM(nIntAmount)) from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear +
-                " and " + MyString + " And  cNature='VAT' And cChallanType='With Fresh or Revised Return'")))));
+                " and " + sPeriodFilter + " And  cNature='VAT' And cChallanType='With Fresh or Revised Return'")))));
 
             MyDS.Clear();
 
