@@ -71,140 +71,140 @@ namespace ValraNex {
                 double num10 = 0.0;
                 double num11 = 0.0;
                 set.Clear();
-                string str3 = "";
-                string str5 = "";
-                string str6 = "";
+                string cPeriodList = "";
+                string cReturnIdList = "";
+                string cPeriodFilter = "";
                 set.Clear();
                 // This builds two parallel comma lists, one of periods and one of their latest
                 // return IDs. The first item has no leading comma, which is why the two branches
                 // differ.
                 set.Merge(this.obcon.setDataSet("Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + "", "tblReturnTaxPeriod"));
                 for (int i = 0; i < set.Tables["tblReturnTaxPeriod"].Rows.Count; i++) {
-                    if (str3.Length > 0) {
-                        str3 = str3 + "," + Convert.ToDouble(set.Tables["tblReturnTaxPeriod"].Rows[i]["nPeriod"]);
-                        str5 = str5 + "," + this.obCommon.FetchMaxReturnID(Convert.ToDouble(set.Tables["tblReturnTaxPeriod"].Rows[i]["nPeriod"]));
+                    if (cPeriodList.Length > 0) {
+                        cPeriodList = cPeriodList + "," + Convert.ToDouble(set.Tables["tblReturnTaxPeriod"].Rows[i]["nPeriod"]);
+                        cReturnIdList = cReturnIdList + "," + this.obCommon.FetchMaxReturnID(Convert.ToDouble(set.Tables["tblReturnTaxPeriod"].Rows[i]["nPeriod"]));
                     }
                     else {
-                        str3 = Convert.ToString(set.Tables["tblReturnTaxPeriod"].Rows[i]["nPeriod"]);
-                        str5 = Convert.ToString(this.obCommon.FetchMaxReturnID(Convert.ToDouble(set.Tables["tblReturnTaxPeriod"].Rows[i]["nPeriod"])));
+                        cPeriodList = Convert.ToString(set.Tables["tblReturnTaxPeriod"].Rows[i]["nPeriod"]);
+                        cReturnIdList = Convert.ToString(this.obCommon.FetchMaxReturnID(Convert.ToDouble(set.Tables["tblReturnTaxPeriod"].Rows[i]["nPeriod"])));
                     }
                 }
                 // Each period is paired with the highest return ID for that period, and the filter
                 // matches any listed period against any listed ID. For periods 1 and 2 with return
                 // IDs 5 and 7, it reads "nPeriod In(1,2) and nReturnid In (5,7)". With no periods
                 // for the year, both lists are empty.
-                str6 = (str3.Length > 0) ? "nPeriod In(" + str3 + ") and nReturnid In (" + str5 + ")" : "1=0";
+                cPeriodFilter = (cPeriodList.Length > 0) ? "nPeriod In(" + cPeriodList + ") and nReturnid In (" + cReturnIdList + ")" : "1=0";
                 this.dSet.Clear();
                 // Each section query refills the same table name after Clear, so Rows[j] always
                 // belongs to the current section (8(1), 8(2) or 8(5)).
-                this.dSet.Merge(this.obcon.setDataSet("Select IIF(ISNULL(Sum(nNetTurnOver)),0,Sum(nNetTurnOver))  as `nNetTurnOver`,IIF(ISNULL(Sum(nVatPayable)),0,Sum(nVatPayable))  as `nVatPayable`,nRate from tblTaxableInterstateSale where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + str6 + "  and cSection='8(1)' group by nRate ", "tblTaxableInterstateSale"));
+                this.dSet.Merge(this.obcon.setDataSet("Select IIF(ISNULL(Sum(nNetTurnOver)),0,Sum(nNetTurnOver))  as `nNetTurnOver`,IIF(ISNULL(Sum(nVatPayable)),0,Sum(nVatPayable))  as `nVatPayable`,nRate from tblTaxableInterstateSale where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + cPeriodFilter + "  and cSection='8(1)' group by nRate ", "tblTaxableInterstateSale"));
                 // Row 1 of each template table is its header. Data rows start at row 2, and column
                 // 1 shows the serial number (row minus 1).
-                int num13 = 2;
+                int nRow = 2;
                 num6 = 0.0;
                 for (int j = 0; j < this.dSet.Tables["tblTaxableInterstateSale"].Rows.Count; j++) {
                     // The caret is placed in the current last row before a row is added after it.
                     // The template table must therefore already hold a header row and one trailing
                     // row for the total.
-                    this.kd.ctl.Selection.Start = this.kd.ctl.Tables.GetItem(0x67).Cells.GetItem(num13 - 1, 3).Start;
+                    this.kd.ctl.Selection.Start = this.kd.ctl.Tables.GetItem(0x67).Cells.GetItem(nRow - 1, 3).Start;
                     this.kd.ctl.Tables.GetItem(0x67).Rows.Add(TXTextControl.TableAddPosition.After, 1);
-                    this.kd.TableText(0x67, num13, 1, Convert.ToString(num13 - 1));
-                    this.kd.TableText(0x67, num13, 2, this.dSet.Tables["tblTaxableInterstateSale"].Rows[j]["nRate"].ToString() + "%");
+                    this.kd.TableText(0x67, nRow, 1, Convert.ToString(nRow - 1));
+                    this.kd.TableText(0x67, nRow, 2, this.dSet.Tables["tblTaxableInterstateSale"].Rows[j]["nRate"].ToString() + "%");
                     num5 += Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[j]["nNetTurnOver"].ToString());
-                    this.kd.TableText(0x67, num13, 3, Convert.ToString(Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[j]["nNetTurnOver"].ToString())));
+                    this.kd.TableText(0x67, nRow, 3, Convert.ToString(Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[j]["nNetTurnOver"].ToString())));
                     num7 += Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[j]["nVatPayable"].ToString());
-                    this.kd.TableText(0x67, num13, 4, Convert.ToString(Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[j]["nVatPayable"].ToString())));
+                    this.kd.TableText(0x67, nRow, 4, Convert.ToString(Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[j]["nVatPayable"].ToString())));
                     num6 += Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[j]["nNetTurnOver"].ToString());
                     num += Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[j]["nVatPayable"].ToString());
-                    num13++;
+                    nRow++;
                 }
-                // After the loop, num13 points at the row that follows the last data row. This is
+                // After the loop, nRow points at the row that follows the last data row. This is
                 // the template's trailing row, and it receives the turnover total.
-                this.kd.TableText(0x67, num13, 3, Convert.ToString(num6));
+                this.kd.TableText(0x67, nRow, 3, Convert.ToString(num6));
                 this.dSet.Clear();
-                num13 = 2;
+                nRow = 2;
                 num6 = 0.0;
-                this.dSet.Merge(this.obcon.setDataSet("Select IIF(ISNULL(Sum(nNetTurnOver)),0,Sum(nNetTurnOver))  as `nNetTurnOver`,IIF(ISNULL(Sum(nVatPayable)),0,Sum(nVatPayable))  as `nVatPayable`,nRate from tblTaxableInterstateSale where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + str6 + " and cSection='8(2)' group by nRate ", "tblTaxableInterstateSale"));
+                this.dSet.Merge(this.obcon.setDataSet("Select IIF(ISNULL(Sum(nNetTurnOver)),0,Sum(nNetTurnOver))  as `nNetTurnOver`,IIF(ISNULL(Sum(nVatPayable)),0,Sum(nVatPayable))  as `nVatPayable`,nRate from tblTaxableInterstateSale where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + cPeriodFilter + " and cSection='8(2)' group by nRate ", "tblTaxableInterstateSale"));
                 for (int k = 0; k < this.dSet.Tables["tblTaxableInterstateSale"].Rows.Count; k++) {
-                    this.kd.ctl.Selection.Start = this.kd.ctl.Tables.GetItem(0x69).Cells.GetItem(num13 - 1, 3).Start;
+                    this.kd.ctl.Selection.Start = this.kd.ctl.Tables.GetItem(0x69).Cells.GetItem(nRow - 1, 3).Start;
                     this.kd.ctl.Tables.GetItem(0x69).Rows.Add(TXTextControl.TableAddPosition.After, 1);
-                    this.kd.TableText(0x69, num13, 1, Convert.ToString(num13 - 1));
-                    this.kd.TableText(0x69, num13, 2, this.dSet.Tables["tblTaxableInterstateSale"].Rows[k]["nRate"].ToString() + "%");
+                    this.kd.TableText(0x69, nRow, 1, Convert.ToString(nRow - 1));
+                    this.kd.TableText(0x69, nRow, 2, this.dSet.Tables["tblTaxableInterstateSale"].Rows[k]["nRate"].ToString() + "%");
                     num8 += Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[k]["nNetTurnOver"].ToString());
-                    this.kd.TableText(0x69, num13, 3, this.dSet.Tables["tblTaxableInterstateSale"].Rows[k]["nNetTurnOver"].ToString());
+                    this.kd.TableText(0x69, nRow, 3, this.dSet.Tables["tblTaxableInterstateSale"].Rows[k]["nNetTurnOver"].ToString());
                     num9 += Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[k]["nVatPayable"].ToString());
-                    this.kd.TableText(0x69, num13, 4, this.dSet.Tables["tblTaxableInterstateSale"].Rows[k]["nVatPayable"].ToString());
+                    this.kd.TableText(0x69, nRow, 4, this.dSet.Tables["tblTaxableInterstateSale"].Rows[k]["nVatPayable"].ToString());
                     num6 += Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[k]["nNetTurnOver"].ToString());
                     num2 += Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[k]["nVatPayable"].ToString());
-                    num13++;
+                    nRow++;
                 }
-                this.kd.TableText(0x69, num13, 3, Convert.ToString(num6));
+                this.kd.TableText(0x69, nRow, 3, Convert.ToString(num6));
                 double num15 = 0.0;
                 this.dSet.Clear();
-                num13 = 2;
+                nRow = 2;
                 num6 = 0.0;
-                this.dSet.Merge(this.obcon.setDataSet("Select IIF(ISNULL(Sum(nNetTurnOver)),0,Sum(nNetTurnOver))  as `nNetTurnOver`,IIF(ISNULL(Sum(nVatPayable)),0,Sum(nVatPayable))  as `nVatPayable`,nRate from tblTaxableInterstateSale where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + str6 + " and cSection='8(5)' group By nRate ", "tblTaxableInterstateSale"));
+                this.dSet.Merge(this.obcon.setDataSet("Select IIF(ISNULL(Sum(nNetTurnOver)),0,Sum(nNetTurnOver))  as `nNetTurnOver`,IIF(ISNULL(Sum(nVatPayable)),0,Sum(nVatPayable))  as `nVatPayable`,nRate from tblTaxableInterstateSale where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + cPeriodFilter + " and cSection='8(5)' group By nRate ", "tblTaxableInterstateSale"));
                 for (int m = 0; m < this.dSet.Tables["tblTaxableInterstateSale"].Rows.Count; m++) {
-                    this.kd.ctl.Selection.Start = this.kd.ctl.Tables.GetItem(0x6b).Cells.GetItem(num13 - 1, 3).Start;
+                    this.kd.ctl.Selection.Start = this.kd.ctl.Tables.GetItem(0x6b).Cells.GetItem(nRow - 1, 3).Start;
                     this.kd.ctl.Tables.GetItem(0x6b).Rows.Add(TXTextControl.TableAddPosition.After, 1);
-                    this.kd.TableText(0x6b, num13, 1, Convert.ToString(num13 - 1));
-                    this.kd.TableText(0x6b, num13, 2, this.dSet.Tables["tblTaxableInterstateSale"].Rows[m]["nRate"].ToString() + "%");
+                    this.kd.TableText(0x6b, nRow, 1, Convert.ToString(nRow - 1));
+                    this.kd.TableText(0x6b, nRow, 2, this.dSet.Tables["tblTaxableInterstateSale"].Rows[m]["nRate"].ToString() + "%");
                     num10 += Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[m]["nNetTurnOver"].ToString());
-                    this.kd.TableText(0x6b, num13, 3, this.dSet.Tables["tblTaxableInterstateSale"].Rows[m]["nNetTurnOver"].ToString());
+                    this.kd.TableText(0x6b, nRow, 3, this.dSet.Tables["tblTaxableInterstateSale"].Rows[m]["nNetTurnOver"].ToString());
                     num11 += Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[m]["nVatPayable"].ToString());
-                    this.kd.TableText(0x6b, num13, 4, this.dSet.Tables["tblTaxableInterstateSale"].Rows[m]["nVatPayable"].ToString());
+                    this.kd.TableText(0x6b, nRow, 4, this.dSet.Tables["tblTaxableInterstateSale"].Rows[m]["nVatPayable"].ToString());
                     num6 += Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[m]["nNetTurnOver"].ToString());
-                    num13++;
+                    nRow++;
                     num15 = Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[0]["nVatPayable"].ToString());
                     num3 += Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[m]["nVatPayable"].ToString());
                 }
-                this.kd.TableText(0x6b, num13, 3, Convert.ToString(num6));
+                this.kd.TableText(0x6b, nRow, 3, Convert.ToString(num6));
                 DataTable table = new DataTable();
-                string str4 = "";
+                string cChallanTypeFilter = "";
                 // When an option row has nCSTChallan = 1, challans of every type are listed.
                 // Otherwise only those with cChallanType 'Advance' are listed.
                 // CSTTaxChallanAmountAdvance applies the same rule.
                 table = this.obcon.Execute("Select * from tblOption where nCSTChallan =1", "DATA", 1);
                 if (table.Rows.Count > 0) {
-                    str4 = "";
+                    cChallanTypeFilter = "";
                 }
                 else {
-                    str4 = " and cChallanType='Advance' ";
+                    cChallanTypeFilter = " and cChallanType='Advance' ";
                 }
                 this.dSet.Clear();
                 double num16 = 0.0;
-                this.dSet.Merge(this.obcon.setDataSet("Select * from tblVATTaxChallanDtl where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + str6 + " and cNature ='CST' " + str4 + " ", "tblVATTaxChallanDtl"));
-                num13 = 2;
+                this.dSet.Merge(this.obcon.setDataSet("Select * from tblVATTaxChallanDtl where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + cPeriodFilter + " and cNature ='CST' " + cChallanTypeFilter + " ", "tblVATTaxChallanDtl"));
+                nRow = 2;
                 for (int n = 0; n < this.dSet.Tables["tblVATTaxChallanDtl"].Rows.Count; n++) {
                     // The caret is placed in column 5 because the challan table has five columns.
-                    this.kd.ctl.Selection.Start = this.kd.ctl.Tables.GetItem(0x6f).Cells.GetItem(num13 - 1, 5).Start;
+                    this.kd.ctl.Selection.Start = this.kd.ctl.Tables.GetItem(0x6f).Cells.GetItem(nRow - 1, 5).Start;
                     this.kd.ctl.Tables.GetItem(0x6f).Rows.Add(TXTextControl.TableAddPosition.After, 1);
-                    this.kd.TableText(0x6f, num13, 1, this.dSet.Tables["tblVATTaxChallanDtl"].Rows[n]["cChallanNo"].ToString());
-                    this.kd.TableText(0x6f, num13, 2, this.dSet.Tables["tblVATTaxChallanDtl"].Rows[n]["cNameofBank"].ToString());
-                    this.kd.TableText(0x6f, num13, 3, this.dSet.Tables["tblVATTaxChallanDtl"].Rows[n]["nAmtDeposited"].ToString());
-                    this.kd.TableText(0x6f, num13, 4, this.dSet.Tables["tblVATTaxChallanDtl"].Rows[n]["cDateofPayment"].ToString());
-                    this.kd.TableText(0x6f, num13, 5, this.dSet.Tables["tblVATTaxChallanDtl"].Rows[n]["cNameofBranch"].ToString());
+                    this.kd.TableText(0x6f, nRow, 1, this.dSet.Tables["tblVATTaxChallanDtl"].Rows[n]["cChallanNo"].ToString());
+                    this.kd.TableText(0x6f, nRow, 2, this.dSet.Tables["tblVATTaxChallanDtl"].Rows[n]["cNameofBank"].ToString());
+                    this.kd.TableText(0x6f, nRow, 3, this.dSet.Tables["tblVATTaxChallanDtl"].Rows[n]["nAmtDeposited"].ToString());
+                    this.kd.TableText(0x6f, nRow, 4, this.dSet.Tables["tblVATTaxChallanDtl"].Rows[n]["cDateofPayment"].ToString());
+                    this.kd.TableText(0x6f, nRow, 5, this.dSet.Tables["tblVATTaxChallanDtl"].Rows[n]["cNameofBranch"].ToString());
                     num16 += Convert.ToDouble(this.dSet.Tables["tblVATTaxChallanDtl"].Rows[n]["nAmtDeposited"].ToString());
-                    num13++;
+                    nRow++;
                 }
                 // The deposited total goes into column 3 of the row after the last challan, which
                 // is the column that holds the amounts.
-                this.kd.TableText(0x6f, num13, 3, Convert.ToString(num16));
+                this.kd.TableText(0x6f, nRow, 3, Convert.ToString(num16));
                 this.dSet.Clear();
-                this.dSet.Merge(this.obcon.setDataSet("Select * from tblVATTaxRAODetails where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + str6 + " AND cNature = 'CST'", "tblVATTaxRAODetails"));
-                num13 = 2;
+                this.dSet.Merge(this.obcon.setDataSet("Select * from tblVATTaxRAODetails where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + cPeriodFilter + " AND cNature = 'CST'", "tblVATTaxRAODetails"));
+                nRow = 2;
                 double num12 = 0.0;
                 for (int k = 0; k < this.dSet.Tables["tblVATTaxRAODetails"].Rows.Count; k++) {
-                    this.kd.ctl.Selection.Start = this.kd.ctl.Tables.GetItem(0x71).Cells.GetItem(num13 - 1, 3).Start;
+                    this.kd.ctl.Selection.Start = this.kd.ctl.Tables.GetItem(0x71).Cells.GetItem(nRow - 1, 3).Start;
                     this.kd.ctl.Tables.GetItem(0x71).Rows.Add(TXTextControl.TableAddPosition.After, 1);
-                    this.kd.TableText(0x71, num13, 1, this.dSet.Tables["tblVATTaxRAODetails"].Rows[k]["cRAONo"].ToString());
-                    this.kd.TableText(0x71, num13, 2, this.dSet.Tables["tblVATTaxRAODetails"].Rows[k]["nAmtAdj"].ToString());
-                    this.kd.TableText(0x71, num13, 3, this.dSet.Tables["tblVATTaxRAODetails"].Rows[k]["cDateofPaymentRAO"].ToString());
+                    this.kd.TableText(0x71, nRow, 1, this.dSet.Tables["tblVATTaxRAODetails"].Rows[k]["cRAONo"].ToString());
+                    this.kd.TableText(0x71, nRow, 2, this.dSet.Tables["tblVATTaxRAODetails"].Rows[k]["nAmtAdj"].ToString());
+                    this.kd.TableText(0x71, nRow, 3, this.dSet.Tables["tblVATTaxRAODetails"].Rows[k]["cDateofPaymentRAO"].ToString());
                     num12 += Convert.ToDouble(this.dSet.Tables["tblVATTaxRAODetails"].Rows[k]["nAmtAdj"].ToString());
-                    num13++;
+                    nRow++;
                 }
                 // The adjustment total goes into column 2, the amount column of this table.
-                this.kd.TableText(0x71, num13, 2, Convert.ToString(num12));
+                this.kd.TableText(0x71, nRow, 2, Convert.ToString(num12));
                 this.dSet.Clear();
                 double num17 = 0.0;
                 double num18 = 0.0;
@@ -328,7 +328,7 @@ namespace ValraNex {
                     if (this.dSet.Tables["tblTaxableInterstateSale"].Rows.Count > 0) {
                         // Goods returned for the period are added together with the tax-excluded
                         // sales-return tax from the query above.
-                        num36 = (num36 + Convert.ToDouble(num43)) + Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[0]["nGoodReturned"].ToString());
+                        num36 = (num36 + num43) + Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[0]["nGoodReturned"].ToString());
                         this.kd.TableText(0x65, 7, 2, Convert.ToString(num36));
                         num38 += Convert.ToDouble(this.dSet.Tables["tblTaxableInterstateSale"].Rows[0]["nFreight"].ToString());
                         this.kd.TableText(0x65, 13, 2, Convert.ToString(num38));
