@@ -233,7 +233,7 @@ namespace ValraNex
                 oDataSet.Merge(oClsDBConnection.setDataSet("Select * from tblSalesPurchases where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod=" + clsCommon.nPeriodID + "  and nReturnID =" + clsCommon.nReturnId + "", "tblSalesPurchases"));
                 if (oDataSet.Tables["tblSalesPurchases"].Rows.Count > 0)
                 {
-                    Total = Convert.ToDouble(Convert.ToDouble(Total) + Convert.ToDouble(oDataSet.Tables["tblSalesPurchases"].Rows[0]["nSalesBCTransfer"].ToString()) + Convert.ToDouble(oDataSet.Tables["tblSalesPurchases"].Rows[0]["nSalesTaxFreeTurnover"].ToString()) + Convert.ToDouble(oDataSet.Tables["tblSalesPurchases"].Rows[0]["nSalesJobWorkCharge"].ToString()) + Convert.ToDouble(oDataSet.Tables["tblSalesPurchases"].Rows[0]["nSalesOthAllowChrg"].ToString()) + Convert.ToDouble(oDataSet.Tables["tblSalesPurchases"].Rows[0]["nSalesExemptTurnover"].ToString()));
+                    Total = Convert.ToDouble(Total + Convert.ToDouble(oDataSet.Tables["tblSalesPurchases"].Rows[0]["nSalesBCTransfer"].ToString()) + Convert.ToDouble(oDataSet.Tables["tblSalesPurchases"].Rows[0]["nSalesTaxFreeTurnover"].ToString()) + Convert.ToDouble(oDataSet.Tables["tblSalesPurchases"].Rows[0]["nSalesJobWorkCharge"].ToString()) + Convert.ToDouble(oDataSet.Tables["tblSalesPurchases"].Rows[0]["nSalesOthAllowChrg"].ToString()) + Convert.ToDouble(oDataSet.Tables["tblSalesPurchases"].Rows[0]["nSalesExemptTurnover"].ToString()));
                     kd.SetFieldText(128, clsCommon.NilReturn(Convert.ToString(oDataSet.Tables["tblSalesPurchases"].Rows[0]["nSalesBCTransfer"].ToString())));
                     kd.SetFieldText(133, clsCommon.NilReturn(Convert.ToString(Vat.vTaxFreeDetail("Sale"))));
                     kd.SetFieldText(134, clsCommon.NilReturn(Convert.ToString(oDataSet.Tables["tblSalesPurchases"].Rows[0]["nSalesExemptTurnover"].ToString())));
@@ -273,10 +273,10 @@ namespace ValraNex
                 // Tot1 adds the returns, VAT collected, inter-state sales and CST collected,
                 // tax-free goods and branch-transfer returns to the stored sales columns. It feeds
                 // field 137. Field 125 is Tot1 plus the tax-inclusive net turnover in field 138.
-                Tot1 = Convert.ToDouble(Tot1) + Convert.ToDouble(Calc.SalesGoodsReturn()) + Convert.ToDouble(Calc.CompSalesVATCollected()) + Convert.ToDouble(Calc.InterStateSaleTotal()) + Convert.ToDouble(Calc.TaxableInterStateTot()) + Convert.ToDouble(Calc.CSTCollectedInterState()) + Convert.ToDouble(Vat.vTaxFreeGoodsDetail("Sale") + Program.val("" + Vat.vBranchConGoodsRetDetail("Sale")));
+                Tot1 = Tot1 + Convert.ToDouble(Calc.SalesGoodsReturn()) + Convert.ToDouble(Calc.CompSalesVATCollected()) + Convert.ToDouble(Calc.InterStateSaleTotal()) + Convert.ToDouble(Calc.TaxableInterStateTot()) + Convert.ToDouble(Calc.CSTCollectedInterState()) + Convert.ToDouble(Vat.vTaxFreeGoodsDetail("Sale") + Program.val("" + Vat.vBranchConGoodsRetDetail("Sale")));
                 kd.SetFieldText(137, Convert.ToString(clsCommon.NilReturn(Tot1)));
                 kd.SetFieldText(138, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(Calc.NetturnSalesAgTaxInc()))));
-                kd.SetFieldText(125, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(Tot1) + Convert.ToDouble(Calc.NetturnSalesAgTaxInc()))));
+                kd.SetFieldText(125, Convert.ToString(clsCommon.NilReturn(Tot1 + Convert.ToDouble(Calc.NetturnSalesAgTaxInc()))));
                 oDataSet.Clear();
                 // Data rows of table 111 start at row 2. Before each write, a row is inserted
                 // after the current one, so the table always has a spare row below the data.
@@ -354,11 +354,11 @@ namespace ValraNex
                 oDataSet.Merge(oClsDBConnection.setDataSet("SELECT nPurchaseDirectImport + nPurchaseHighSeas + nPurchaseTaxInterState+ nPurchaseBrTrans as total from tblInterStateturnover where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " ", "tblInterStateturnover"));
                 if (oDataSet.Tables["tblInterStateturnover"].Rows.Count > 0)
                 {
-                    Total = Convert.ToDouble(Total) + Convert.ToDouble(oDataSet.Tables["tblInterStateturnover"].Rows[0]["total"].ToString());
+                    Total = Total + Convert.ToDouble(oDataSet.Tables["tblInterStateturnover"].Rows[0]["total"].ToString());
                 }
-                Total = Convert.ToDouble(Convert.ToDouble(Total) + Convert.ToDouble(Calc.PurchaseTaxIncluded()) + Convert.ToDouble(Calc.PurchaseGoodsReturn()));
+                Total = Convert.ToDouble(Total + Convert.ToDouble(Calc.PurchaseTaxIncluded()) + Convert.ToDouble(Calc.PurchaseGoodsReturn()));
 
-                kd.SetFieldText(151, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(Total))));
+                kd.SetFieldText(151, Convert.ToString(clsCommon.NilReturn(Total)));
                 kd.SetFieldText(152, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(Calc.PurchaseNetTaxTurn() + Convert.ToDouble(Calc.PurchaseTaxIncluded())))));
                 oDataSet.Clear();
                 // Row 16 of table 112 is the sum of rows 4-15. It must be written before row 3,
@@ -406,13 +406,13 @@ namespace ValraNex
                     kd.TableText(114, 5, 3, Convert.ToString(clsCommon.NilReturn(oDataSet.Tables["tblReductionCredit"].Rows[0]["nPurLess53"].ToString())));
                     kd.TableText(114, 2, 3, Convert.ToString(Tot1));
                     kd.TableText(114, 2, 4, Convert.ToString(Tot2));
-                    kd.TableText(114, 7, 3, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(taxpay) + Convert.ToDouble(-Convert.ToDouble(kd.GetSum(114, 3, 6, 7))))));
+                    kd.TableText(114, 7, 3, Convert.ToString(clsCommon.NilReturn(taxpay + Convert.ToDouble(-Convert.ToDouble(kd.GetSum(114, 3, 6, 7))))));
                     kd.TableText(114, 3, 4, Convert.ToString(clsCommon.NilReturn(oDataSet.Tables["tblReductionCredit"].Rows[0]["nTaxLess531"].ToString())));
                     kd.TableText(114, 4, 4, Convert.ToString(clsCommon.NilReturn(oDataSet.Tables["tblReductionCredit"].Rows[0]["nTaxLess532"].ToString())));
                     kd.TableText(114, 5, 4, Convert.ToString(clsCommon.NilReturn(oDataSet.Tables["tblReductionCredit"].Rows[0]["nTaxLess53"].ToString())));
                     kd.TableText(114, 6, 4, Convert.ToString(clsCommon.NilReturn(oDataSet.Tables["tblReductionCredit"].Rows[0]["nTaxAddAdj"].ToString())));
                     kd.TableText(114, 7, 4, Convert.ToString(clsCommon.NilReturn(oDataSet.Tables["tblReductionCredit"].Rows[0]["nTaxLessAdj"].ToString())));
-                    kd.TableText(114, 8, 4, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(taxpay1) + Convert.ToDouble(-Convert.ToDouble(kd.GetSum(114, 4, 6, 7))))));
+                    kd.TableText(114, 8, 4, Convert.ToString(clsCommon.NilReturn(taxpay1 + Convert.ToDouble(-Convert.ToDouble(kd.GetSum(114, 4, 6, 7))))));
                     // Row 8 is the set-off claimed, per column: row 2 less the reductions in rows
                     // 3-5, plus the add-adjustment in row 6, less the less-adjustment in row 7.
                     kd.TableText(114, 8, 3, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(kd.GetSum(114, 3, 2, 2)) - Convert.ToDouble(kd.GetSum(114, 3, 3, 5)) + Convert.ToDouble(kd.GetSum(114, 3, 6, 6)) - Convert.ToDouble(kd.GetSum(114, 3, 7, 7)))));
@@ -489,7 +489,7 @@ namespace ValraNex
                 if (Convert.ToDouble(kd.GetSum(115, 3, 3, 8)) > Convert.ToDouble(kd.GetSum(115, 3, 11, 16)))
                 {
                     kd.TableText(115, 18, 3, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(kd.GetSum(115, 3, 3, 8)) - Convert.ToDouble(kd.GetSum(115, 3, 11, 16)))));
-                    kd.TableText(101, 2, 3, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(kd.GetSum(115, 3, 3, 8)) - Convert.ToDouble(kd.GetSum(115, 3, 11, 16)) - Convert.ToDouble(taxpay))));
+                    kd.TableText(101, 2, 3, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(kd.GetSum(115, 3, 3, 8)) - Convert.ToDouble(kd.GetSum(115, 3, 11, 16)) - taxpay)));
                 }
                 else
                 {
