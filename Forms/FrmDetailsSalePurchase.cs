@@ -217,10 +217,10 @@ namespace ValraNex.Forms
             if (clsCommon.vDealerType == 0 || clsCommon.vDealerType == 2)
             {
                 TxtSalesGoodsRet.Text = Convert.ToString(obCalc.SalesGoodsReturn() + ob.vTaxFreeGoodsDetail("Sale") + obVat.vBranchConGoodsRetDetail("Sale"));
-                // Sales interstate turnover is the total of three ClsCalc figures, each converted
-                // to double before adding: interstate sales, taxable interstate and CST collected.
+                // Sales interstate turnover is the total of three ClsCalc figures: interstate
+                // sales, taxable interstate and CST collected.
                 // For example 1000 + 400 + 8 = 1408.
-                TxtSalesInterTurnOver.Text = Convert.ToString((Convert.ToDouble(obCalc.InterStateSaleTotal()) + Convert.ToDouble(obCalc.TaxableInterStateTot()) + Convert.ToDouble(obCalc.CSTCollectedInterState())));
+                TxtSalesInterTurnOver.Text = Convert.ToString((obCalc.InterStateSaleTotal() + obCalc.TaxableInterStateTot() + obCalc.CSTCollectedInterState()));
 
                 ds.Clear();
                 if (clsCommon.nPeriodID > 18 && clsCommon.nPeriodID < 22)
@@ -255,7 +255,7 @@ namespace ValraNex.Forms
                 }
                 // Sales tax included equals VAT collected plus vatPay() minus the output tax
                 // already recorded in tblSaleoutputDetails. For example 1200 + 300 - 100 = 1400.
-                TxtSalesAmtTax.Text = Convert.ToString(Convert.ToDouble(obCalc.CompSalesVATCollected()) + Convert.ToDouble(obVat.vatPay()) - Convert.ToDouble(nOutputTax));
+                TxtSalesAmtTax.Text = Convert.ToString(obCalc.CompSalesVATCollected() + obVat.vatPay() - nOutputTax);
                 // Purchase tax included adds the unregistered-dealer tax payable to the ClsCalc
                 // figure. A null sum goes through Program.val as an empty string.
                 TxtPurchaseAmtTax.Text = Convert.ToString(obCalc.PurchaseTaxIncluded() + Program.val(getPurTax ?? ""));
@@ -552,8 +552,7 @@ namespace ValraNex.Forms
             TxtSalesExemptTurnover.Text = TxtSalesExemptTurnover.Text == "" ? "0" : TxtSalesExemptTurnover.Text;
             TxtSalesNetTaxTurnover.Text = TxtSalesNetTaxTurnover.Text == "" ? "0" : TxtSalesNetTaxTurnover.Text;
 
-            double vRet = Convert.ToDouble(Convert.ToDouble(TxtSalesGoodsRet.Text) + Convert.ToDouble(TxtSalesAmtTax.Text) + Convert.ToDouble(TxtSalesBCTransfer.Text) + Convert.ToDouble(TxtSalesInterTurnOver.Text) + Convert.ToDouble(TxtSalesTaxFreeTurnover.Text) + Convert.ToDouble(TxtSalesJobWorkCharge.Text) + Convert.ToDouble(TxtSalesOthAllowChrg.Text) + Convert.ToDouble(TxtSalesExemptTurnover.Text) + Convert.ToDouble(TxtSalesNetTaxTurnover.Text));
-            return vRet;
+            return Convert.ToDouble(TxtSalesGoodsRet.Text) + Convert.ToDouble(TxtSalesAmtTax.Text) + Convert.ToDouble(TxtSalesBCTransfer.Text) + Convert.ToDouble(TxtSalesInterTurnOver.Text) + Convert.ToDouble(TxtSalesTaxFreeTurnover.Text) + Convert.ToDouble(TxtSalesJobWorkCharge.Text) + Convert.ToDouble(TxtSalesOthAllowChrg.Text) + Convert.ToDouble(TxtSalesExemptTurnover.Text) + Convert.ToDouble(TxtSalesNetTaxTurnover.Text);
         }
 
         /// <summary>
@@ -572,8 +571,7 @@ namespace ValraNex.Forms
             TxtPurchaseExemptTurnover.Text = TxtPurchaseExemptTurnover.Text == "" ? "0" : TxtPurchaseExemptTurnover.Text;
             TxtPurchaseNetTaxTurnover.Text = TxtPurchaseNetTaxTurnover.Text == "" ? "0" : TxtPurchaseNetTaxTurnover.Text;
 
-            double vRet = Convert.ToDouble(Convert.ToDouble(TxtPurchaseGoodsRet.Text) + Convert.ToDouble(TxtPurchaseAmtTax.Text) + Convert.ToDouble(TxtPurchaseGoodsUnRegDealer.Text) + Convert.ToDouble(TxtPurchaseGoodsRegDealer.Text) + Convert.ToDouble(TxtPurchaseBCTransfer.Text) + Convert.ToDouble(TxtPurchaseInterTurnOver.Text) + Convert.ToDouble(TxtPurchaseTaxFreeTurnover.Text) + Convert.ToDouble(TxtPurchaseOthAllowChrg.Text) + Convert.ToDouble(TxtPurchaseExemptTurnover.Text) + Convert.ToDouble(TxtPurchaseNetTaxTurnover.Text));
-            return vRet;
+            return Convert.ToDouble(TxtPurchaseGoodsRet.Text) + Convert.ToDouble(TxtPurchaseAmtTax.Text) + Convert.ToDouble(TxtPurchaseGoodsUnRegDealer.Text) + Convert.ToDouble(TxtPurchaseGoodsRegDealer.Text) + Convert.ToDouble(TxtPurchaseBCTransfer.Text) + Convert.ToDouble(TxtPurchaseInterTurnOver.Text) + Convert.ToDouble(TxtPurchaseTaxFreeTurnover.Text) + Convert.ToDouble(TxtPurchaseOthAllowChrg.Text) + Convert.ToDouble(TxtPurchaseExemptTurnover.Text) + Convert.ToDouble(TxtPurchaseNetTaxTurnover.Text);
         }
 
         /// <summary>
