@@ -246,7 +246,7 @@ namespace ValraNex.Forms
         private void CmdReport105_Click(object sender, EventArgs e)
         {
             string[] strArray = new string[1];
-            string str = "";
+            string selectedIds = "";
             for (int i = 0; i < this.GrdOwners.Rows.Count; i++)
             {
                 // Column 7 is the "Select" check box column that Setgrid adds last, so this index
@@ -255,16 +255,15 @@ namespace ValraNex.Forms
                 {
                     // Column 0 is the hidden record id. Each ticked row adds its id plus a "^"
                     // separator, so ids 3 and 7 give "3^7^".
-                    str = str + this.GrdOwners[0, i].Value + "^";
+                    selectedIds = selectedIds + this.GrdOwners[0, i].Value + "^";
                 }
             }
-            string str2 = str;
             char[] separator = new char[] { '^' };
             // Because of the trailing separator, the last element is always empty. For example
             // "3^7^" splits to {"3", "7", ""}.
-            strArray = str2.Split(separator);
+            strArray = selectedIds.Split(separator);
             // With no row ticked, the string stays empty and no report is produced.
-            if (str != "")
+            if (selectedIds != "")
             {
                 new ClsRpt105().Report105(strArray);
             }
@@ -277,7 +276,7 @@ namespace ValraNex.Forms
         private void CmdSave_Click(object sender, EventArgs e)
         {
             DataTable table = new DataTable();
-            double num = 0.0;
+            double newId = 0.0;
             if (this.TxtName.Text == "")
             {
                 MessageBox.Show("Please Fill Key Person Name ", "Bravetix eMVAT", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -313,10 +312,10 @@ namespace ValraNex.Forms
                 {
                     // The new id is one above the largest id in the whole table, not only the rows
                     // for this nCodeNo. An empty table gives 1.
-                    num = Convert.ToDouble(this.od.ExecuteResult("Select iif(isnull(Max(nId)),1,Max(nID)+ 1) from tblSignatory "));
+                    newId = Convert.ToDouble(this.od.ExecuteResult("Select iif(isnull(Max(nId)),1,Max(nID)+ 1) from tblSignatory "));
                     // The extent of interest goes in unquoted as a number through Program.val.
                     // Every other field is written as quoted text.
-                    this.od.Execute("insert into tblSignatory(nID,nCodeNo,cName,cMidName,cSurName,cFName,cGender,cPrefix,cPAN,cDOB,cStatus,nExtent,cPTNo,cBldNo,cBldName,cStreet,cCity,cDistrict,cArea,cState,cCountry,cPin,cPhone,cMobile,cEmail,cTaluka,cMobileNo2,Telephoneno2,cFaxNo)values(" + num + "," + clsCommon.vCodeNo + ",'" + this.TxtName.Text + "','" + this.TxtMName.Text + "','" + this.TxtSurName.Text + "','" + this.TxtFName.Text + "','" + SqlText(this.CmbGender.Text) + "','" + SqlText(this.CmbPrefix.Text) + "','" + this.TxtPan.Text + "','" + this.TxtDob.Text + "', '" + SqlText(this.CmbStatus.Text) + "'," + Program.val(this.TxtExInterest.Text + "") + ",'" + this.TxtPTNo.Text + "','" + this.TxtBuildNo.Text + "', '" + this.TxtBuildName.Text + "','" + this.TxtStreet.Text + "', '" + this.TxtCity.Text + "', '" + this.TxtDistrict.Text + "','" + this.TxtArea.Text + "','" + SqlText(this.CmbState.Text) + "','" + SqlText(this.CmbCountry.Text) + "','" + this.TxtPin.Text + "','" + this.Txtphone.Text + "','" + this.TxtMobile.Text + "','" + this.TxtEmail.Text + "' ,'" + this.TxtTaluka.Text + "','" + this.TxtMobile2.Text + "','" + this.TxtPhone2.Text + "','" + this.TxtFaxNo.Text + "')");
+                    this.od.Execute("insert into tblSignatory(nID,nCodeNo,cName,cMidName,cSurName,cFName,cGender,cPrefix,cPAN,cDOB,cStatus,nExtent,cPTNo,cBldNo,cBldName,cStreet,cCity,cDistrict,cArea,cState,cCountry,cPin,cPhone,cMobile,cEmail,cTaluka,cMobileNo2,Telephoneno2,cFaxNo)values(" + newId + "," + clsCommon.vCodeNo + ",'" + this.TxtName.Text + "','" + this.TxtMName.Text + "','" + this.TxtSurName.Text + "','" + this.TxtFName.Text + "','" + SqlText(this.CmbGender.Text) + "','" + SqlText(this.CmbPrefix.Text) + "','" + this.TxtPan.Text + "','" + this.TxtDob.Text + "', '" + SqlText(this.CmbStatus.Text) + "'," + Program.val(this.TxtExInterest.Text + "") + ",'" + this.TxtPTNo.Text + "','" + this.TxtBuildNo.Text + "', '" + this.TxtBuildName.Text + "','" + this.TxtStreet.Text + "', '" + this.TxtCity.Text + "', '" + this.TxtDistrict.Text + "','" + this.TxtArea.Text + "','" + SqlText(this.CmbState.Text) + "','" + SqlText(this.CmbCountry.Text) + "','" + this.TxtPin.Text + "','" + this.Txtphone.Text + "','" + this.TxtMobile.Text + "','" + this.TxtEmail.Text + "' ,'" + this.TxtTaluka.Text + "','" + this.TxtMobile2.Text + "','" + this.TxtPhone2.Text + "','" + this.TxtFaxNo.Text + "')");
                 }
                 else
                 {
@@ -1415,7 +1414,7 @@ namespace ValraNex.Forms
 
         private void Setgrid()
         {
-            string newValue = "";
+            string sql = "";
             DataTable table = new DataTable();
             // Rows and columns are rebuilt from scratch on every call. This drops any check box
             // ticks made before a save or delete.
@@ -1446,8 +1445,8 @@ namespace ValraNex.Forms
             column2.HeaderText = "Select";
             this.GrdOwners.Columns.Add(column2);
             // Only rows for the current nCodeNo are listed.
-            newValue = "select nid,cName ,cFName ,cPAN , cDOB ,cMobile ,nExtent from tblSignatory Where nCodeNo=" + clsCommon.vCodeNo + " ";
-            table = this.od.Execute(newValue, "tblSignatory");
+            sql = "select nid,cName ,cFName ,cPAN , cDOB ,cMobile ,nExtent from tblSignatory Where nCodeNo=" + clsCommon.vCodeNo + " ";
+            table = this.od.Execute(sql, "tblSignatory");
             for (int i = 0; i < table.Rows.Count; i++)
             {
                 // One row is added per record, so row i of the grid matches row i of the table.
@@ -1532,8 +1531,8 @@ namespace ValraNex.Forms
         /// </summary>
         private void TxtExInterest_TextChange(object sender, EventArgs e)
         {
-            string x = this.TxtExInterest.Text + "";
-            if (Program.val(x) > 100.0)
+            string extent = this.TxtExInterest.Text + "";
+            if (Program.val(extent) > 100.0)
             {
                 MessageBox.Show("Cannot Greater Than 100 ", "Bravetix eMVAT", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 this.TxtExInterest.Text = "100";
@@ -1551,10 +1550,10 @@ namespace ValraNex.Forms
         private void TxtPan_Leave(object sender, EventArgs e)
         {
             this.TxtPan.Text = this.TxtPan.Text.ToUpper();
-            string str = clsCommon.validatPANNo(this.TxtPan.Text);
-            if (str != "")
+            string panError = clsCommon.validatPANNo(this.TxtPan.Text);
+            if (panError != "")
             {
-                MessageBox.Show(str, System.Windows.Forms.Application.ProductName);
+                MessageBox.Show(panError, System.Windows.Forms.Application.ProductName);
                 this.TxtPan.Text = "";
                 this.TxtPan.Focus();
             }
