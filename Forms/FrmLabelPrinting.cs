@@ -209,10 +209,10 @@ namespace ValraNex.Forms
             Int32 i = 2;
             Int32 j = 1;
             
-            var no = Convert.ToString(TxtCopyNo.Text);
-            if (no=="")
+            var copies = TxtCopyNo.Text;
+            if (copies=="")
             {
-                no = Convert.ToString(1);
+                copies = Convert.ToString(1);
             }
             
             // Each ticked grid row yields one label text, written "copies" times; an empty copies
@@ -259,7 +259,7 @@ namespace ValraNex.Forms
                     cText = cText + "," + dt.Rows[r]["cWebSite"].ToString().Trim() + "";
                    
                     {
-                        for (int e = 0; e < Program.val(no??""); e++)
+                        for (int e = 0; e < Program.val(copies??""); e++)
                         {
                             // The case is chosen per copy from the same radio buttons that drive
                             // the preview; with none checked, nothing is written to the cell.
@@ -275,8 +275,7 @@ namespace ValraNex.Forms
                             {
                                 // Text is lowered first because ToTitleCase leaves words that are
                                 // all upper case unchanged.
-                                string str = cText.ToLower();
-                                kd.TableText(101, (i - 1), j, System.Globalization.CultureInfo.CurrentCulture.TextInfo.ToTitleCase(str));
+                                kd.TableText(101, (i - 1), j, System.Globalization.CultureInfo.CurrentCulture.TextInfo.ToTitleCase(cText.ToLower()));
                             }
                             else if ((RptNoCase.Checked == true))
                             { 
