@@ -470,8 +470,8 @@ namespace ValraNex.Forms
             // Delay is recomputed only when both dates are filled.
             if (TxtdueDate.Text != "" && TxtPayDate.Text != "")
             {
-                int delyday = GetDayeBetweenDays(Convert.ToDateTime(TxtdueDate.Text), Convert.ToDateTime(TxtPayDate.Text));
-                TxtDelayInDays.Text = Convert.ToString(delyday);
+                int delayDays = GetDayeBetweenDays(Convert.ToDateTime(TxtdueDate.Text), Convert.ToDateTime(TxtPayDate.Text));
+                TxtDelayInDays.Text = Convert.ToString(delayDays);
             }
         }
         /// <summary>
@@ -479,19 +479,19 @@ namespace ValraNex.Forms
         /// days from due to payment, with any part day dropped, and payment on or before the due
         /// date counts as 0.
         /// </summary>
-        private int GetDayeBetweenDays(DateTime Todate, DateTime FromDate)
+        private int GetDayeBetweenDays(DateTime dueDate, DateTime payDate)
         {
-            int DelyDays;
+            int delayDays;
 
-            TimeSpan Ts = FromDate.Subtract(Todate);
-            DelyDays = Ts.Days;
-            if (DelyDays < 0)
+            TimeSpan Ts = payDate.Subtract(dueDate);
+            delayDays = Ts.Days;
+            if (delayDays < 0)
             {
-                DelyDays = 0;
-                return DelyDays = 0;
+                delayDays = 0;
+                return delayDays = 0;
             }
             else
-                return DelyDays;
+                return delayDays;
         }
         private void CmbSltPeriod_SelectedIndexChanged(object sender, System.EventArgs e)
         {
@@ -543,8 +543,8 @@ namespace ValraNex.Forms
 
                 // The delay is worked out again from the stored dates rather than read from the
                 // record, and both date columns must parse, or this throws.
-                int delyday = GetDayeBetweenDays(Convert.ToDateTime(TxtdueDate.Text), Convert.ToDateTime(TxtPayDate.Text));
-                TxtDelayInDays.Text = Convert.ToString(delyday);
+                int delayDays = GetDayeBetweenDays(Convert.ToDateTime(TxtdueDate.Text), Convert.ToDateTime(TxtPayDate.Text));
+                TxtDelayInDays.Text = Convert.ToString(delayDays);
 
                 TxtVatPayable.Text = DT.Rows[0]["nAmtDeposited"].ToString();
 
