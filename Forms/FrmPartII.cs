@@ -199,7 +199,7 @@ namespace ValraNex.Forms
         {
             DataSet ds = new DataSet();
             DataSet ds1 = new DataSet();
-            string sqlDt = "";
+            string yearStart = "";
             DataTable dt = new DataTable();
 
             KDKWord.KDKWord vWord = new KDKWord.KDKWord();
@@ -227,8 +227,8 @@ namespace ValraNex.Forms
                 // When the option is set, the place and date come from the FrmDatePlace dialog
                 // through clsCommon.cPlace and cDate. Otherwise the client's cLocationSales and
                 // today's date are used.
-                double result_value1 = Program.val(obcon.ExecuteResult(@"Select nDTPlace From tblOption Where nDtPlace = 1") ?? "");
-                if (result_value1 == 1)
+                double datePlaceOption = Program.val(obcon.ExecuteResult(@"Select nDTPlace From tblOption Where nDtPlace = 1") ?? "");
+                if (datePlaceOption == 1)
                 {
                     FrmDatePlace frm = new FrmDatePlace();
                     frm.ShowDialog();
@@ -301,32 +301,32 @@ namespace ValraNex.Forms
                 // Builds the ddMMyyyy start of the financial year. For example, with nFyear 2023
                 // this gives "01042023", so Substring(0,4) is "0104" and Substring(6,2) is "23".
                 // It assumes nFyear has four digits.
-                sqlDt = Convert.ToString("0104" + clsCommon.nFyear);
+                yearStart = "0104" + clsCommon.nFyear;
                 // The end of the year is in the next calendar year. For example, 2023 gives
                 // "31032024", so the blocks receive "3103" and "24".
-                string sqlDt1 = Convert.ToString("3103" + (clsCommon.nFyear + 1)); ;
+                string yearEnd = "3103" + (clsCommon.nFyear + 1); ;
                 
                 // The day-and-month digits and the two-digit year go into separate block ranges of
                 // the same template table. That is why each date is split rather than written
                 // whole.
-                clsCommon.FillBlockText(vWord, sqlDt.Substring(0, 4), 110, 1, 4, false); 
+                clsCommon.FillBlockText(vWord, yearStart.Substring(0, 4), 110, 1, 4, false); 
                
-                clsCommon.FillBlockText(vWord, sqlDt.Substring(6, 2), 110, 5, 6, false); 
+                clsCommon.FillBlockText(vWord, yearStart.Substring(6, 2), 110, 5, 6, false); 
                
-                clsCommon.FillBlockText(vWord, sqlDt1.Substring(0, 4), 111, 1, 6, false); 
-                clsCommon.FillBlockText(vWord, sqlDt1.Substring(6, 2), 111, 5, 6, false); 
+                clsCommon.FillBlockText(vWord, yearEnd.Substring(0, 4), 111, 1, 6, false); 
+                clsCommon.FillBlockText(vWord, yearEnd.Substring(6, 2), 111, 5, 6, false); 
 
-                clsCommon.FillBlockText(vWord, sqlDt.Substring(0, 4), 116, 1, 6, false);
-                clsCommon.FillBlockText(vWord, sqlDt.Substring(6, 2), 116, 5, 6, false);
+                clsCommon.FillBlockText(vWord, yearStart.Substring(0, 4), 116, 1, 6, false);
+                clsCommon.FillBlockText(vWord, yearStart.Substring(6, 2), 116, 5, 6, false);
 
-                clsCommon.FillBlockText(vWord, sqlDt1.Substring(0, 4), 117, 1, 6, false);
-                clsCommon.FillBlockText(vWord, sqlDt1.Substring(6, 2), 117, 5, 6, false);
+                clsCommon.FillBlockText(vWord, yearEnd.Substring(0, 4), 117, 1, 6, false);
+                clsCommon.FillBlockText(vWord, yearEnd.Substring(6, 2), 117, 5, 6, false);
 
-                clsCommon.FillBlockText(vWord, sqlDt.Substring(0, 4), 122, 1, 6, false);
-                clsCommon.FillBlockText(vWord, sqlDt.Substring(6, 2), 122, 5, 6, false);
+                clsCommon.FillBlockText(vWord, yearStart.Substring(0, 4), 122, 1, 6, false);
+                clsCommon.FillBlockText(vWord, yearStart.Substring(6, 2), 122, 5, 6, false);
 
-                clsCommon.FillBlockText(vWord, sqlDt1.Substring(0, 4), 123, 1, 6, false);
-                clsCommon.FillBlockText(vWord, sqlDt1.Substring(6, 2), 123, 5, 6, false);
+                clsCommon.FillBlockText(vWord, yearEnd.Substring(0, 4), 123, 1, 6, false);
+                clsCommon.FillBlockText(vWord, yearEnd.Substring(6, 2), 123, 5, 6, false);
 
             }
 
@@ -437,12 +437,12 @@ namespace ValraNex.Forms
 
                 // The period is written as dd/MM/yyyy text from 1 April of nFyear to 31 March of
                 // the following year. For example, 2023 gives "01/04/2023-31/03/2024".
-                string wsdt = System.Convert.ToString("01/04/" + clsCommon.nFyear);
-                string wsdt1 = System.Convert.ToString("31/03/" + (clsCommon.nFyear + 1));
+                string yearStart = "01/04/" + clsCommon.nFyear;
+                string yearEnd = "31/03/" + (clsCommon.nFyear + 1);
 
-                vWord.TableText(105, 2, 3, wsdt + "-" + wsdt1);
-                vWord.TableText(105, 2, 7, wsdt + "-" + wsdt1);
-                vWord.TableText(105, 2, 11, wsdt + "-" + wsdt1);
+                vWord.TableText(105, 2, 3, yearStart + "-" + yearEnd);
+                vWord.TableText(105, 2, 7, yearStart + "-" + yearEnd);
+                vWord.TableText(105, 2, 11, yearStart + "-" + yearEnd);
 
 
 
