@@ -410,46 +410,46 @@ namespace ValraNex.Forms
         {
             clsDBConnection objDBConnection = new clsDBConnection();
             DataSet objData = new DataSet();
-            DataTable objData1 = new DataTable();
-            DataTable objData3 = new DataTable();
-            DataTable objData7 = new DataTable();
+            DataTable auditRows = new DataTable();
+            DataTable reasonRows = new DataTable();
+            DataTable section61Rows = new DataTable();
             objData.Clear();
 
             // Stops one short of Rows.Count because AllowUserToAddRows adds an empty new row after
             // the eight fixed ones.
             for (int i = 0; i < GRDSRDA.Rows.Count - 1; i++)
             {
-                objData1 = objDBConnection.Execute("Select * From tblAuditSpecify where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + "   and nid = " + GRDSRDA[5, i].Value + " and cTableId = 'SRDA'  order by nid ", "DATA");
+                auditRows = objDBConnection.Execute("Select * From tblAuditSpecify where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + "   and nid = " + GRDSRDA[5, i].Value + " and cTableId = 'SRDA'  order by nid ", "DATA");
 
-                if (objData1.Rows.Count > 0)
+                if (auditRows.Rows.Count > 0)
                 {
                     // ToString on a DBNull field gives an empty string, so missing values show as
                     // blank.
-                    GRDSRDA[2, i].Value = objData1.Rows[0]["cDesc"].ToString() ?? "";
-                    GRDSRDA[3, i].Value = objData1.Rows[0]["nAmount"].ToString() ?? "";
-                    GRDSRDA[4, i].Value = objData1.Rows[0]["nAmount2"].ToString() ?? "";
+                    GRDSRDA[2, i].Value = auditRows.Rows[0]["cDesc"].ToString() ?? "";
+                    GRDSRDA[3, i].Value = auditRows.Rows[0]["nAmount"].ToString() ?? "";
+                    GRDSRDA[4, i].Value = auditRows.Rows[0]["nAmount2"].ToString() ?? "";
                 }
             }
 
-            objData3 = objDBConnection.Execute("Select * From tblOtherSRDA where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + "    and cTableId = 'SRDA'", "DATA");
+            reasonRows = objDBConnection.Execute("Select * From tblOtherSRDA where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + "    and cTableId = 'SRDA'", "DATA");
 
-            if (objData3.Rows.Count > 0)
+            if (reasonRows.Rows.Count > 0)
             {
-                TxtReason.Text = objData3.Rows[0]["cReason"].ToString();
+                TxtReason.Text = reasonRows.Rows[0]["cReason"].ToString();
              }
 
-            objData7 = objDBConnection.Execute("Select * from tblSection61 where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + "", "DATA");
+            section61Rows = objDBConnection.Execute("Select * from tblSection61 where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + "", "DATA");
             // Stored challan rows are matched to grid rows by position, and the second bound stops
             // at the two grid rows.
-            for (int i = 0; i < objData7.Rows.Count && i < grdsec61.Rows.Count; i++)
+            for (int i = 0; i < section61Rows.Rows.Count && i < grdsec61.Rows.Count; i++)
             {
-                grdsec61[1, i].Value = string.Concat(objData7.Rows[i]["cChalanCINNo"]);
-                grdsec61[2, i].Value =  string.Concat(objData7.Rows[i]["nAmount"]);
+                grdsec61[1, i].Value = string.Concat(section61Rows.Rows[i]["cChalanCINNo"]);
+                grdsec61[2, i].Value =  string.Concat(section61Rows.Rows[i]["nAmount"]);
                 // Keeps only the text before the first space of the stored payment date.
-                string[] strarr = objData7.Rows[i]["cPaymentDate"].ToString().Split(' ');
+                string[] strarr = section61Rows.Rows[i]["cPaymentDate"].ToString().Split(' ');
                 grdsec61[3, i].Value =  strarr[0] ?? "";
-                grdsec61[4, i].Value = string.Concat(objData7.Rows[i]["cBankName"]);
-                grdsec61[5, i].Value = string.Concat(objData7.Rows[i]["cBranchName"]);
+                grdsec61[4, i].Value = string.Concat(section61Rows.Rows[i]["cBankName"]);
+                grdsec61[5, i].Value = string.Concat(section61Rows.Rows[i]["cBranchName"]);
             }
 
         }
