@@ -347,9 +347,9 @@ namespace ValraNex
         {
             DataSet mDataSet = new DataSet();
             double num = 0.0;
-            double num2 = 0.0;
-            double num3 = 0.0;
-            double num4 = 0.0;
+            double nInvoiceVAT = 0.0;
+            double nOutputTax = 0.0;
+            double nOngoingTax = 0.0;
             if (clsCommon.vDealerType == 0)
             {
                 if ((clsCommon.nPeriodID > 18) && (clsCommon.nPeriodID < 22))
@@ -392,7 +392,7 @@ namespace ValraNex
                 }
                 if (mDataSet.Tables["tblSalesWithinInvoice"].Rows.Count > 0)
                 {
-                    num2 = Convert.ToDouble(mDataSet.Tables["tblSalesWithinInvoice"].Rows[0][0].ToString());
+                    nInvoiceVAT = Convert.ToDouble(mDataSet.Tables["tblSalesWithinInvoice"].Rows[0][0].ToString());
                 }
                 // The DataSet is cleared before the next merge. Without this, rows from the
                 // earlier query would stay in the same DataSet.
@@ -407,7 +407,7 @@ namespace ValraNex
                 }
                 if (mDataSet.Tables["tblSaleoutputDetails"].Rows.Count > 0)
                 {
-                    num3 = Convert.ToDouble(mDataSet.Tables["tblSaleoutputDetails"].Rows[0][0].ToString());
+                    nOutputTax = Convert.ToDouble(mDataSet.Tables["tblSaleoutputDetails"].Rows[0][0].ToString());
                 }
                 mDataSet.Clear();
                 if ((clsCommon.nPeriodID > 18) && (clsCommon.nPeriodID < 22))
@@ -420,12 +420,12 @@ namespace ValraNex
                 }
                 if (mDataSet.Tables["tblOnGoingDtl"].Rows.Count > 0)
                 {
-                    num4 = Convert.ToDouble(mDataSet.Tables["tblOnGoingDtl"].Rows[0][0].ToString());
+                    nOngoingTax = Convert.ToDouble(mDataSet.Tables["tblOnGoingDtl"].Rows[0][0].ToString());
                 }
                 mDataSet.Clear();
                 // Example for dealer type 2: invoice VAT 400, output tax 250 and ongoing tax 50
                 // give 700.
-                num = Convert.ToDouble((num2 + num3) + num4);
+                num = Convert.ToDouble((nInvoiceVAT + nOutputTax) + nOngoingTax);
             }            
             mDataSet.Clear();
             return num;
@@ -439,8 +439,8 @@ namespace ValraNex
         {
             DataSet mDataSet = new DataSet();
             double num = 0.0;
-            double num2 = 0.0;
-            double num3 = 0.0;
+            double nOutputTax = 0.0;
+            double nOngoingTax = 0.0;
             if ((clsCommon.nPeriodID > 18) && (clsCommon.nPeriodID < 22))
             {
                 mDataSet.Merge(this.obcon.setDataSet("SELECT IIF(ISNULL(SUM(nTax)),0,SUM(nTax))  from tblSaleoutputDetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nPeriod <> " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + "  ", "tblSaleoutputDetails"));
@@ -451,7 +451,7 @@ namespace ValraNex
             }
             if (mDataSet.Tables["tblSaleoutputDetails"].Rows.Count > 0)
             {
-                num2 = Convert.ToDouble(mDataSet.Tables["tblSaleoutputDetails"].Rows[0][0].ToString());
+                nOutputTax = Convert.ToDouble(mDataSet.Tables["tblSaleoutputDetails"].Rows[0][0].ToString());
             }
             // The DataSet is cleared between the two queries so each table is read from a fresh
             // result.
@@ -466,9 +466,9 @@ namespace ValraNex
             }
             if (mDataSet.Tables["tblOnGoingDtl"].Rows.Count > 0)
             {
-                num3 = Convert.ToDouble(mDataSet.Tables["tblOnGoingDtl"].Rows[0][0].ToString());
+                nOngoingTax = Convert.ToDouble(mDataSet.Tables["tblOnGoingDtl"].Rows[0][0].ToString());
             }
-            num = Convert.ToDouble(num2) + Convert.ToDouble(num3);
+            num = Convert.ToDouble(nOutputTax) + Convert.ToDouble(nOngoingTax);
             return num;
         }
 
@@ -609,26 +609,26 @@ namespace ValraNex
         /// </summary>
         public double TotalCalcPurchase()
         {
-            double num = 0.0;
-            double num2 = 0.0;
-            double num3 = 0.0;
-            double num4 = 0.0;
-            double num5 = 0.0;
-            double num6 = 0.0;
-            double num7 = 0.0;
-            double num8 = 0.0;
-            double num9 = 0.0;
-            double num10 = 0.0;
-            double num11 = 0.0;            
-            double num12 = 0.0;
-            double num13;
+            double nGoodsReturn = 0.0;
+            double nDirectImport = 0.0;
+            double nHighSeas = 0.0;
+            double nOtherExempt = 0.0;
+            double nInterStateNet = 0.0;
+            double nBranchTransfer = 0.0;
+            double nBCTransfer = 0.0;
+            double nUnRegDealer = 0.0;
+            double nRegDealer = 0.0;
+            double nExempt = 0.0;
+            double nTaxFree = 0.0;            
+            double nAllowancesTaxIncluded = 0.0;
+            double nTotal;
             DataSet mDataSet = new DataSet();
             ClsCalc calc = new ClsCalc();
             // A second ClsVAT instance supplies the inter-state net turnover. It reads the same
             // clsCommon values as this one.
             ClsVAT ovat = new ClsVAT();
-            num13 = 0.0;
-            num = Convert.ToDouble(calc.PurchaseGoodsReturn());
+            nTotal = 0.0;
+            nGoodsReturn = Convert.ToDouble(calc.PurchaseGoodsReturn());
             mDataSet.Clear();
             if ((clsCommon.nPeriodID > 18) && (clsCommon.nPeriodID < 22))
             {
@@ -645,13 +645,13 @@ namespace ValraNex
             // When no row is found, the four inter-state figures stay at 0.
             if (mDataSet.Tables["tblInterStateturnover"].Rows.Count > 0)
             {
-                num2 = Convert.ToDouble(mDataSet.Tables["tblInterStateturnover"].Rows[0]["nPurchaseDirectImport"]);
-                num3 = Convert.ToDouble(mDataSet.Tables["tblInterStateturnover"].Rows[0]["nPurchaseHighSeas"]);
-                num4 = Convert.ToDouble(mDataSet.Tables["tblInterStateturnover"].Rows[0]["nPurchaseOthExmptTurnover"]);
-                num6 = Convert.ToDouble(Convert.ToDouble(mDataSet.Tables["tblInterStateturnover"].Rows[0]["nPurchaseBrTrans"]));
+                nDirectImport = Convert.ToDouble(mDataSet.Tables["tblInterStateturnover"].Rows[0]["nPurchaseDirectImport"]);
+                nHighSeas = Convert.ToDouble(mDataSet.Tables["tblInterStateturnover"].Rows[0]["nPurchaseHighSeas"]);
+                nOtherExempt = Convert.ToDouble(mDataSet.Tables["tblInterStateturnover"].Rows[0]["nPurchaseOthExmptTurnover"]);
+                nBranchTransfer = Convert.ToDouble(Convert.ToDouble(mDataSet.Tables["tblInterStateturnover"].Rows[0]["nPurchaseBrTrans"]));
             }
             // This figure is added to the total regardless of whether the inter-state row exists.
-            num5 = Convert.ToDouble(ovat.vTaxInterStateNetTurnDetail());
+            nInterStateNet = Convert.ToDouble(ovat.vTaxInterStateNetTurnDetail());
             mDataSet.Clear();
             if ((clsCommon.nPeriodID > 18) && (clsCommon.nPeriodID < 22))
             {
@@ -666,23 +666,23 @@ namespace ValraNex
             // inside this block.
             if (mDataSet.Tables["tblSalesPurchases"].Rows.Count > 0)
             {
-                num7 = Convert.ToDouble(mDataSet.Tables["tblSalesPurchases"].Rows[0]["nPurchaseBCTransfer"]);
-                num8 = Convert.ToDouble(mDataSet.Tables["tblSalesPurchases"].Rows[0]["nPurchaseGoodsUnRegDealer"]);
-                num9 = Convert.ToDouble(mDataSet.Tables["tblSalesPurchases"].Rows[0]["nPurchaseGoodsRegDealer"]);
-                num10 = Convert.ToDouble(mDataSet.Tables["tblSalesPurchases"].Rows[0]["nPurchaseExemptTurnover"]);
-                num11 = Convert.ToDouble(mDataSet.Tables["tblSalesPurchases"].Rows[0]["nPurchaseTaxFreeTurnover"]);
-                num12 = Convert.ToDouble(mDataSet.Tables["tblSalesPurchases"].Rows[0]["nPurchaseOthAllowChrg"]) + Convert.ToDouble(calc.PurchaseTaxIncluded());
+                nBCTransfer = Convert.ToDouble(mDataSet.Tables["tblSalesPurchases"].Rows[0]["nPurchaseBCTransfer"]);
+                nUnRegDealer = Convert.ToDouble(mDataSet.Tables["tblSalesPurchases"].Rows[0]["nPurchaseGoodsUnRegDealer"]);
+                nRegDealer = Convert.ToDouble(mDataSet.Tables["tblSalesPurchases"].Rows[0]["nPurchaseGoodsRegDealer"]);
+                nExempt = Convert.ToDouble(mDataSet.Tables["tblSalesPurchases"].Rows[0]["nPurchaseExemptTurnover"]);
+                nTaxFree = Convert.ToDouble(mDataSet.Tables["tblSalesPurchases"].Rows[0]["nPurchaseTaxFreeTurnover"]);
+                nAllowancesTaxIncluded = Convert.ToDouble(mDataSet.Tables["tblSalesPurchases"].Rows[0]["nPurchaseOthAllowChrg"]) + Convert.ToDouble(calc.PurchaseTaxIncluded());
 
             }
             // Example: returns 100, imports 2000, high seas 0, other exempt 300, branch transfers
             // 500, BC transfers 0, unregistered 700, registered 5000, exempt 200, tax free 400,
             // allowances plus tax-included 150, and inter-state net 1000 give 10350.
-            num13 = Convert.ToDouble((((((((((((Convert.ToDouble(num) + Convert.ToDouble(num2)) + Convert.ToDouble(num3)) + Convert.ToDouble(num4)) + Convert.ToDouble(num6)) + Convert.ToDouble(num7)) + Convert.ToDouble(num8)) + Convert.ToDouble(num9)) + Convert.ToDouble(num10)) + Convert.ToDouble(num11)) + Convert.ToDouble(num12)) + Convert.ToDouble(num5)));
-            if (num13 == 0.0)
+            nTotal = Convert.ToDouble((((((((((((Convert.ToDouble(nGoodsReturn) + Convert.ToDouble(nDirectImport)) + Convert.ToDouble(nHighSeas)) + Convert.ToDouble(nOtherExempt)) + Convert.ToDouble(nBranchTransfer)) + Convert.ToDouble(nBCTransfer)) + Convert.ToDouble(nUnRegDealer)) + Convert.ToDouble(nRegDealer)) + Convert.ToDouble(nExempt)) + Convert.ToDouble(nTaxFree)) + Convert.ToDouble(nAllowancesTaxIncluded)) + Convert.ToDouble(nInterStateNet)));
+            if (nTotal == 0.0)
             {
-                num13 = 0.0;
+                nTotal = 0.0;
             }
-            return num13;
+            return nTotal;
         }
 
 
