@@ -425,7 +425,7 @@ namespace ValraNex
                 mDataSet.Clear();
                 // Example for dealer type 2: invoice VAT 400, output tax 250 and ongoing tax 50
                 // give 700.
-                num = Convert.ToDouble((nInvoiceVAT + nOutputTax) + nOngoingTax);
+                num = (nInvoiceVAT + nOutputTax) + nOngoingTax;
             }            
             mDataSet.Clear();
             return num;
@@ -468,7 +468,7 @@ namespace ValraNex
             {
                 nOngoingTax = Convert.ToDouble(mDataSet.Tables["tblOnGoingDtl"].Rows[0][0].ToString());
             }
-            num = Convert.ToDouble(nOutputTax) + Convert.ToDouble(nOngoingTax);
+            num = nOutputTax + nOngoingTax;
             return num;
         }
 
@@ -628,7 +628,7 @@ namespace ValraNex
             // clsCommon values as this one.
             ClsVAT ovat = new ClsVAT();
             nTotal = 0.0;
-            nGoodsReturn = Convert.ToDouble(calc.PurchaseGoodsReturn());
+            nGoodsReturn = calc.PurchaseGoodsReturn();
             mDataSet.Clear();
             if ((clsCommon.nPeriodID > 18) && (clsCommon.nPeriodID < 22))
             {
@@ -648,10 +648,10 @@ namespace ValraNex
                 nDirectImport = Convert.ToDouble(mDataSet.Tables["tblInterStateturnover"].Rows[0]["nPurchaseDirectImport"]);
                 nHighSeas = Convert.ToDouble(mDataSet.Tables["tblInterStateturnover"].Rows[0]["nPurchaseHighSeas"]);
                 nOtherExempt = Convert.ToDouble(mDataSet.Tables["tblInterStateturnover"].Rows[0]["nPurchaseOthExmptTurnover"]);
-                nBranchTransfer = Convert.ToDouble(Convert.ToDouble(mDataSet.Tables["tblInterStateturnover"].Rows[0]["nPurchaseBrTrans"]));
+                nBranchTransfer = Convert.ToDouble(mDataSet.Tables["tblInterStateturnover"].Rows[0]["nPurchaseBrTrans"]);
             }
             // This figure is added to the total regardless of whether the inter-state row exists.
-            nInterStateNet = Convert.ToDouble(ovat.vTaxInterStateNetTurnDetail());
+            nInterStateNet = ovat.vTaxInterStateNetTurnDetail();
             mDataSet.Clear();
             if ((clsCommon.nPeriodID > 18) && (clsCommon.nPeriodID < 22))
             {
@@ -671,13 +671,13 @@ namespace ValraNex
                 nRegDealer = Convert.ToDouble(mDataSet.Tables["tblSalesPurchases"].Rows[0]["nPurchaseGoodsRegDealer"]);
                 nExempt = Convert.ToDouble(mDataSet.Tables["tblSalesPurchases"].Rows[0]["nPurchaseExemptTurnover"]);
                 nTaxFree = Convert.ToDouble(mDataSet.Tables["tblSalesPurchases"].Rows[0]["nPurchaseTaxFreeTurnover"]);
-                nAllowancesTaxIncluded = Convert.ToDouble(mDataSet.Tables["tblSalesPurchases"].Rows[0]["nPurchaseOthAllowChrg"]) + Convert.ToDouble(calc.PurchaseTaxIncluded());
+                nAllowancesTaxIncluded = Convert.ToDouble(mDataSet.Tables["tblSalesPurchases"].Rows[0]["nPurchaseOthAllowChrg"]) + calc.PurchaseTaxIncluded();
 
             }
             // Example: returns 100, imports 2000, high seas 0, other exempt 300, branch transfers
             // 500, BC transfers 0, unregistered 700, registered 5000, exempt 200, tax free 400,
             // allowances plus tax-included 150, and inter-state net 1000 give 10350.
-            nTotal = Convert.ToDouble((((((((((((Convert.ToDouble(nGoodsReturn) + Convert.ToDouble(nDirectImport)) + Convert.ToDouble(nHighSeas)) + Convert.ToDouble(nOtherExempt)) + Convert.ToDouble(nBranchTransfer)) + Convert.ToDouble(nBCTransfer)) + Convert.ToDouble(nUnRegDealer)) + Convert.ToDouble(nRegDealer)) + Convert.ToDouble(nExempt)) + Convert.ToDouble(nTaxFree)) + Convert.ToDouble(nAllowancesTaxIncluded)) + Convert.ToDouble(nInterStateNet)));
+            nTotal = nGoodsReturn + nDirectImport + nHighSeas + nOtherExempt + nBranchTransfer + nBCTransfer + nUnRegDealer + nRegDealer + nExempt + nTaxFree + nAllowancesTaxIncluded + nInterStateNet;
             if (nTotal == 0.0)
             {
                 nTotal = 0.0;
