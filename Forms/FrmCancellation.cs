@@ -528,31 +528,31 @@ namespace ValraNex.Forms
         {
             DataSet dataSet = new DataSet();
             DataSet ds = new DataSet();
-            double num = 0.0;
-            double num2 = 0.0;
+            double nNewId = 0.0;
+            double nSelectAct = 0.0;
             string sSql = "";
             // These reason codes 0 to 4 are the values Fillrecord compares nSelectAct against.
             // Both places must change together. If no option is checked, the code stays 0, the
             // same as business discontinued.
             if (this.OptBusDisconnituued.Checked)
             {
-                num2 = 0.0;
+                nSelectAct = 0.0;
             }
             else if (this.OptSaidBusinessTrans.Checked)
             {
-                num2 = 1.0;
+                nSelectAct = 1.0;
             }
             else if (this.OptChangeOwnership.Checked)
             {
-                num2 = 2.0;
+                nSelectAct = 2.0;
             }
             else if (this.OptTurnoverSale.Checked)
             {
-                num2 = 3.0;
+                nSelectAct = 3.0;
             }
             else if (this.OptOtherReason.Checked)
             {
-                num2 = 4.0;
+                nSelectAct = 4.0;
             }
             dataSet.Merge(this.obcon.setDataSet("Select * from tblCancellation Where nCodeNo=" + clsCommon.vCodeNo + " ", "tblCancellation"));
             // One row is kept per nCodeNo. The first save inserts it and every later save updates
@@ -564,19 +564,19 @@ namespace ValraNex.Forms
                 ds.Merge(this.obcon.setDataSet("Select IIF(ISNULL(Max(nID)),1,Max(nID)+1) as MaxId from tblCancellation Where nCodeNo=" + clsCommon.vCodeNo, "tblCancellation"));
                 if (ds.Tables["tblCancellation"].Rows.Count > 0)
                 {
-                    // num stays 0 if the query returns no row.
-                    num = Convert.ToDouble(ds.Tables["tblCancellation"].Rows[0]["MaxId"]);
+                    // nNewId stays 0 if the query returns no row.
+                    nNewId = Convert.ToDouble(ds.Tables["tblCancellation"].Rows[0]["MaxId"]);
                 }
                 // All detail columns are written whatever the reason. The fields that belong to
                 // other reasons were cleared by ClearRecord when the option changed, so they are
                 // stored empty.
-                sSql = "INSERT INTO tblCancellation (nCodeNo,nId,nSelectAct,cDEffectFrom,cTTo,cTEffectFrom,cBName,cBAddress,cBDistrict,cSalePFYear,cOReason,cBState) VALUES (" + clsCommon.vCodeNo + "," + num + ", " + num2 + " ,'" + SqlText(this.TxtSaidBusiness.Text) + "','" + SqlText(this.TxtBusinessMS.Text) + "', '" + SqlText(this.TxtAccordanceEffect.Text) + "' ,'" + SqlText(this.TxtNameOfBusiness.Text) + "','" + SqlText(this.TxtAddress.Text) + "','" + SqlText(this.TxtDistrict.Text) + "','" + SqlText(this.CmbSalePFYear.SelectedItem) + "','" + SqlText(this.TxtOtherReason.Text) + "','" + SqlText(this.CmbState.SelectedItem) + "')";
+                sSql = "INSERT INTO tblCancellation (nCodeNo,nId,nSelectAct,cDEffectFrom,cTTo,cTEffectFrom,cBName,cBAddress,cBDistrict,cSalePFYear,cOReason,cBState) VALUES (" + clsCommon.vCodeNo + "," + nNewId + ", " + nSelectAct + " ,'" + SqlText(this.TxtSaidBusiness.Text) + "','" + SqlText(this.TxtBusinessMS.Text) + "', '" + SqlText(this.TxtAccordanceEffect.Text) + "' ,'" + SqlText(this.TxtNameOfBusiness.Text) + "','" + SqlText(this.TxtAddress.Text) + "','" + SqlText(this.TxtDistrict.Text) + "','" + SqlText(this.CmbSalePFYear.SelectedItem) + "','" + SqlText(this.TxtOtherReason.Text) + "','" + SqlText(this.CmbState.SelectedItem) + "')";
             }
             else
             {
                 // nID is left unchanged on update. Only the reason and its detail fields are
                 // rewritten.
-                sSql = "Update tblCancellation Set nSelectAct='" + num2 + "',cDEffectFrom='" + SqlText(this.TxtSaidBusiness.Text) + "',cTTo='" + SqlText(this.TxtBusinessMS.Text) + "',cTEffectFrom='" + SqlText(this.TxtAccordanceEffect.Text) + "', cBName='" + SqlText(this.TxtNameOfBusiness.Text) + "',cBAddress='" + SqlText(this.TxtAddress.Text) + "',cBDistrict='" + SqlText(this.TxtDistrict.Text) + "',cSalePFYear='" + SqlText(this.CmbSalePFYear.SelectedItem) + "',cOReason ='" + SqlText(this.TxtOtherReason.Text) + "',cBState ='" + SqlText(this.CmbState.SelectedItem) + "' where ncodeno = " + clsCommon.vCodeNo;
+                sSql = "Update tblCancellation Set nSelectAct='" + nSelectAct + "',cDEffectFrom='" + SqlText(this.TxtSaidBusiness.Text) + "',cTTo='" + SqlText(this.TxtBusinessMS.Text) + "',cTEffectFrom='" + SqlText(this.TxtAccordanceEffect.Text) + "', cBName='" + SqlText(this.TxtNameOfBusiness.Text) + "',cBAddress='" + SqlText(this.TxtAddress.Text) + "',cBDistrict='" + SqlText(this.TxtDistrict.Text) + "',cSalePFYear='" + SqlText(this.CmbSalePFYear.SelectedItem) + "',cOReason ='" + SqlText(this.TxtOtherReason.Text) + "',cBState ='" + SqlText(this.CmbState.SelectedItem) + "' where ncodeno = " + clsCommon.vCodeNo;
             }
             this.obcon.exeSQLQuery(sSql);
             // Detail rows are deleted for every reason except turnover below the threshold,

@@ -485,10 +485,10 @@ namespace ValraNex.Forms
 					challanQuery[8] = "  and nContid = ";
 					// Program.val turns the contractor id into a number for the query text.
 					challanQuery[9] = Program.val(string.Concat(dataTable.Rows[i]["nId"]));
-					string text2 = this.Con.ExecuteResult(string.Concat(challanQuery));
+					string cChallanId = this.Con.ExecuteResult(string.Concat(challanQuery));
 					// An empty result means no challan is linked, so the deposited column is left
 					// blank.
-					if (System.Convert.ToString(text2) != "")
+					if (System.Convert.ToString(cChallanId) != "")
 					{
 						object[] depositQuery = new object[9];
 						depositQuery[0] = "Select SUM(nTDSAmt) as `nTDSAmt` from tblTDSDetail as a left join tblContractorMaster as b  On a.nContId = b.nId Where a.nCodeNo=";
@@ -563,8 +563,8 @@ namespace ValraNex.Forms
 						challanQuery[9] = this.CmbMonth.SelectedValue;
 						challanQuery[10] = " and nContid = ";
 						challanQuery[11] = dataTable.Rows[i]["nId"];
-						string text = this.Con.ExecuteResult(string.Concat(challanQuery));
-						if (System.Convert.ToString(text) != "")
+						string cChallanId = this.Con.ExecuteResult(string.Concat(challanQuery));
+						if (System.Convert.ToString(cChallanId) != "")
 						{
 							object[] depositQuery = new object[11];
 							depositQuery[0] = "Select SUM(nTDSAmt) as `nTDSAmt` from tblTDSDetail as a left join tblContractorMaster as b  On a.nContId = b.nId Where a.nCodeNo=";
@@ -578,7 +578,7 @@ namespace ValraNex.Forms
 							// In the single-month view, the deposit sum is limited to the challan
 							// id returned just above.
 							depositQuery[8] = " and nChallanId >0  and nChallanId = ";
-							depositQuery[9] = text;
+							depositQuery[9] = cChallanId;
 							depositQuery[10] = " Group by b.nId ";
 							dataTable2 = this.Con.Execute(string.Concat(depositQuery), "DATA2");
 							if (dataTable2.Rows.Count > 0)
@@ -616,7 +616,7 @@ namespace ValraNex.Forms
 		}
 		private void CmdApply_Click(object sender, EventArgs e)
 		{
-			string text = "";
+			string contName = "";
 			if (this.CmbMonth.SelectedIndex == 0)
 			{
 				this.DT = this.Con.Execute("select  Distinct b.nId as `nId`, b.cContName,Sum(a.nTDSAmt) as `nTDSAmt` from (tblTDSDetail as a    left join tblWorksContAward as c On a.nRefId=c.nId ) left join  tblContractorMaster as b On c.nContid=b.nID Where a.nCodeNo=" + clsCommon.vCodeNo.ToString() + " and a.nFinYear =" + clsCommon.nFyear.ToString() + " and a.nPeriod = " + clsCommon.nPeriodID.ToString() + " and a.nReturnID = " + clsCommon.nReturnId.ToString() + "  Group by b.nId,b.cContName ", "DATA");
@@ -629,8 +629,8 @@ namespace ValraNex.Forms
 			// order as the query that filled the grid. The serial restarts at 1 on every Apply.
 			for (int i = 0; i < this.DT.Rows.Count; i++)
 			{
-				text = this.DT.Rows[i]["cContName"].ToString().Trim();
-				if (this.ChkCha.Checked && text != "")
+				contName = this.DT.Rows[i]["cContName"].ToString().Trim();
+				if (this.ChkCha.Checked && contName != "")
 				{
 					// Only the branches below produce a number; combinations that match none of
 					// them, such as all three formats with no separator, leave the cell unchanged.
@@ -640,7 +640,7 @@ namespace ValraNex.Forms
 						// no separator, "Alpha Works" in row 3 gives "A3".
 						this.GrdCerNo[4, i].Value = string.Concat(new object[]
 						{
-							text.Substring(0, 1),
+							contName.Substring(0, 1),
 							i + 1
 						});
 					}
@@ -650,7 +650,7 @@ namespace ValraNex.Forms
 						// Works" gives "A/2012-13/2013-14/2014-15/3".
 						this.GrdCerNo[4, i].Value = string.Concat(new object[]
 						{
-							text.Substring(0, 1),
+							contName.Substring(0, 1),
 							this.CmbSep.Text,
 							this.CmbFormat1.Text,
 							this.CmbSep.Text,
@@ -665,7 +665,7 @@ namespace ValraNex.Forms
 					{
 						this.GrdCerNo[4, i].Value = string.Concat(new object[]
 						{
-							text.Substring(0, 1),
+							contName.Substring(0, 1),
 							this.CmbSep.Text,
 							i + 1
 						});
@@ -676,7 +676,7 @@ namespace ValraNex.Forms
 						// separator joins the parts directly, for example "A2013-142014-153".
 						this.GrdCerNo[4, i].Value = string.Concat(new object[]
 						{
-							text.Substring(0, 1),
+							contName.Substring(0, 1),
 							this.CmbSep.Text,
 							this.CmbFormat2.Text,
 							this.CmbSep.Text,
@@ -689,7 +689,7 @@ namespace ValraNex.Forms
 					{
 						this.GrdCerNo[4, i].Value = string.Concat(new object[]
 						{
-							text.Substring(0, 1),
+							contName.Substring(0, 1),
 							this.CmbSep.Text,
 							this.CmbFormat1.Text,
 							this.CmbSep.Text,
@@ -702,7 +702,7 @@ namespace ValraNex.Forms
 					{
 						this.GrdCerNo[4, i].Value = string.Concat(new object[]
 						{
-							text.Substring(0, 1),
+							contName.Substring(0, 1),
 							this.CmbSep.Text,
 							this.CmbFormat1.Text,
 							this.CmbSep.Text,
@@ -715,7 +715,7 @@ namespace ValraNex.Forms
 					{
 						this.GrdCerNo[4, i].Value = string.Concat(new object[]
 						{
-							text.Substring(0, 1),
+							contName.Substring(0, 1),
 							this.CmbSep.Text,
 							this.CmbFormat1.Text,
 							this.CmbSep.Text,
@@ -726,7 +726,7 @@ namespace ValraNex.Forms
 					{
 						this.GrdCerNo[4, i].Value = string.Concat(new object[]
 						{
-							text.Substring(0, 1),
+							contName.Substring(0, 1),
 							this.CmbSep.Text,
 							this.CmbFormat2.Text,
 							this.CmbSep.Text,

@@ -66,11 +66,11 @@ namespace ValraNex.Forms
         {
             string strsql = "";
             DataTable dt = new DataTable();
-            string ssql = ((System.Windows.Forms.Button)sender).Text;
+            string cLetter = ((System.Windows.Forms.Button)sender).Text;
 
             // "A-Z" lists every client. Any other button lists clients whose name starts with that
             // letter.
-            if (ssql == "A-Z")
+            if (cLetter == "A-Z")
             {
                 // In this SQL, + yields Null if either side is Null, while & treats Null as empty.
                 // A missing part can therefore blank the piece of the address it is joined to with
@@ -79,7 +79,7 @@ namespace ValraNex.Forms
             }
             else
             {
-                strsql = "SELECT nCodeNo as `Client Id`,cDisplayCodeNo as `Client Code`,cClientName as `Client Name`,cPANNO as `PAN No`,cTINNO as `TIN No`,cStatus as `Status`,[cBldNo] + ' ' + [cBldName] + ' ' &  [cStreet] + ' ' + [cArea] & ' ' +  [cCity]  as `Address` from tblClientMaster Where cClientName Like '" + ssql + "%' order by  cDisplayCodeNo";
+                strsql = "SELECT nCodeNo as `Client Id`,cDisplayCodeNo as `Client Code`,cClientName as `Client Name`,cPANNO as `PAN No`,cTINNO as `TIN No`,cStatus as `Status`,[cBldNo] + ' ' + [cBldName] + ' ' &  [cStreet] + ' ' + [cArea] & ' ' +  [cCity]  as `Address` from tblClientMaster Where cClientName Like '" + cLetter + "%' order by  cDisplayCodeNo";
             }
             this.VSClientList.Columns.Clear();
             dt = obcon.setDataSet(strsql, "tblVATTaxChallanDtl");
