@@ -481,8 +481,8 @@ namespace ValraNex
             if (ds.Tables["tblSalesPurchases"].Rows.Count > 0)
             {
                 lPurchaseBCTransfer = Convert.ToDouble(ds.Tables["tblSalesPurchases"].Rows[0]["nPurchaseBCTransfer"]);
-                lPurchaseRegDealer = Convert.ToDouble(ds.Tables["tblSalesPurchases"].Rows[0]["nPurchaseGoodsUnRegDealer"]);
-                lPurchaseUnRegDealer = Convert.ToDouble(ds.Tables["tblSalesPurchases"].Rows[0]["nPurchaseGoodsRegDealer"]);
+                lPurchaseUnRegDealer = Convert.ToDouble(ds.Tables["tblSalesPurchases"].Rows[0]["nPurchaseGoodsUnRegDealer"]);
+                lPurchaseRegDealer = Convert.ToDouble(ds.Tables["tblSalesPurchases"].Rows[0]["nPurchaseGoodsRegDealer"]);
                 lPurchaseExemptTurnover = Convert.ToDouble(ds.Tables["tblSalesPurchases"].Rows[0]["nPurchaseExemptTurnover"]);
                 lPurchaseTaxFreeTurnover = Convert.ToDouble(ds.Tables["tblSalesPurchases"].Rows[0]["nPurchaseTaxFreeTurnover"]);
                 // Other allowable charges also take in the tax-included purchase amount from
@@ -492,7 +492,7 @@ namespace ValraNex
             // lPurchaseOthExmptTurnover is never assigned after being set to 0, so it adds
             // nothing. Other-exempt inter-state purchases reach the total through
             // lPurchaseInterState.
-            lTotalPurchase = Convert.ToDouble(Convert.ToDouble(lPurchaseReturn) + Convert.ToDouble(lPurchaseDirectImport) + Convert.ToDouble(lPurchaseHighSeas) + Convert.ToDouble(lPurchaseInterState) + Convert.ToDouble(lPurchaseOthExmptTurnover) + Convert.ToDouble(lPurchaseBCTransfer) + Convert.ToDouble(lPurchaseRegDealer) + Convert.ToDouble(lPurchaseUnRegDealer) + Convert.ToDouble(lPurchaseExemptTurnover) + Convert.ToDouble(lPurchaseTaxFreeTurnover) + Convert.ToDouble(lPurchaseOthChrg));
+            lTotalPurchase = Convert.ToDouble(Convert.ToDouble(lPurchaseReturn) + Convert.ToDouble(lPurchaseDirectImport) + Convert.ToDouble(lPurchaseHighSeas) + Convert.ToDouble(lPurchaseInterState) + Convert.ToDouble(lPurchaseOthExmptTurnover) + Convert.ToDouble(lPurchaseBCTransfer) + Convert.ToDouble(lPurchaseUnRegDealer) + Convert.ToDouble(lPurchaseRegDealer) + Convert.ToDouble(lPurchaseExemptTurnover) + Convert.ToDouble(lPurchaseTaxFreeTurnover) + Convert.ToDouble(lPurchaseOthChrg));
             if (lTotalPurchase == 0)
             {
                 lTotalPurchase = 0;
