@@ -459,7 +459,7 @@ namespace ValraNex
             ClsCalc objClsCalc = new ClsCalc();
             clsDBConnection obConnection = new clsDBConnection();
             lTotalPurchase = 0;
-            lPurchaseReturn = Convert.ToDouble(objClsCalc.PurchaseGoodsReturn());
+            lPurchaseReturn = objClsCalc.PurchaseGoodsReturn();
             ds.Clear();
             // Restricted to clsCommon.nPeriodID and nReturnId, so this part reflects a single
             // period's return, not the annual sum.
@@ -471,8 +471,8 @@ namespace ValraNex
                 lPurchaseHighSeas = Convert.ToDouble(ds.Tables["tblInterStateturnover"].Rows[0]["nPurchaseHighSeas"]);
                 // Inter-state purchases combine the taxable and other-exempt inter-state columns
                 // into one figure.
-                lPurchaseInterState = Convert.ToDouble(Convert.ToDouble(ds.Tables["tblInterStateturnover"].Rows[0]["nPurchaseTaxInterState"]) + Convert.ToDouble(ds.Tables["tblInterStateturnover"].Rows[0]["nPurchaseOthExmptTurnover"]));
-                lPurchaseBrTransfer = Convert.ToDouble(Convert.ToDouble(ds.Tables["tblInterStateturnover"].Rows[0]["nPurchaseBrTrans"]));
+                lPurchaseInterState = Convert.ToDouble(ds.Tables["tblInterStateturnover"].Rows[0]["nPurchaseTaxInterState"]) + Convert.ToDouble(ds.Tables["tblInterStateturnover"].Rows[0]["nPurchaseOthExmptTurnover"]);
+                lPurchaseBrTransfer = Convert.ToDouble(ds.Tables["tblInterStateturnover"].Rows[0]["nPurchaseBrTrans"]);
             }
             ds.Clear();
             // No period or return filter is applied, so these columns add up every row for the
@@ -487,12 +487,12 @@ namespace ValraNex
                 lPurchaseTaxFreeTurnover = Convert.ToDouble(ds.Tables["tblSalesPurchases"].Rows[0]["nPurchaseTaxFreeTurnover"]);
                 // Other allowable charges also take in the tax-included purchase amount from
                 // ClsCalc. That amount is added only when the aggregate row exists.
-                lPurchaseOthChrg = Convert.ToDouble(ds.Tables["tblSalesPurchases"].Rows[0]["nPurchaseOthAllowChrg"]) + Convert.ToDouble(objClsCalc.PurchaseTaxIncludedAnnual());
+                lPurchaseOthChrg = Convert.ToDouble(ds.Tables["tblSalesPurchases"].Rows[0]["nPurchaseOthAllowChrg"]) + objClsCalc.PurchaseTaxIncludedAnnual();
             }
             // lPurchaseOthExmptTurnover is never assigned after being set to 0, so it adds
             // nothing. Other-exempt inter-state purchases reach the total through
             // lPurchaseInterState.
-            lTotalPurchase = Convert.ToDouble(Convert.ToDouble(lPurchaseReturn) + Convert.ToDouble(lPurchaseDirectImport) + Convert.ToDouble(lPurchaseHighSeas) + Convert.ToDouble(lPurchaseInterState) + Convert.ToDouble(lPurchaseOthExmptTurnover) + Convert.ToDouble(lPurchaseBCTransfer) + Convert.ToDouble(lPurchaseUnRegDealer) + Convert.ToDouble(lPurchaseRegDealer) + Convert.ToDouble(lPurchaseExemptTurnover) + Convert.ToDouble(lPurchaseTaxFreeTurnover) + Convert.ToDouble(lPurchaseOthChrg));
+            lTotalPurchase = lPurchaseReturn + lPurchaseDirectImport + lPurchaseHighSeas + lPurchaseInterState + lPurchaseOthExmptTurnover + lPurchaseBCTransfer + lPurchaseUnRegDealer + lPurchaseRegDealer + lPurchaseExemptTurnover + lPurchaseTaxFreeTurnover + lPurchaseOthChrg;
             if (lTotalPurchase == 0)
             {
                 lTotalPurchase = 0;

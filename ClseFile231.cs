@@ -195,13 +195,13 @@ namespace ValraNex
 
             // Starts the total net sales from four ClsCalc figures. The row read below adds five
             // more columns to it.
-            dTotNetSales = System.Convert.ToDouble(clscalc.SalesGoodsReturn()) + System.Convert.ToDouble(clscalc.NetturnSalesAgTaxInc()) + System.Convert.ToDouble(clscalc.InterStateSaleTotal()) + System.Convert.ToDouble(clscalc.TaxableInterStateTot());
+            dTotNetSales = clscalc.SalesGoodsReturn() + clscalc.NetturnSalesAgTaxInc() + clscalc.InterStateSaleTotal() + clscalc.TaxableInterStateTot();
 
             dsTransport.Clear();
             dsTransport.Merge(DBConnection.setDataSet("Select * from tblSalesPurchases where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod=" + clsCommon.nPeriodID + "  and nReturnID =" + clsCommon.nReturnId + "", "tblSalesPurchases"));
             if (dsTransport.Tables["tblSalesPurchases"].Rows.Count > 0)
             {
-                dTotNetSales = System.Convert.ToDouble(System.Convert.ToDouble(dTotNetSales) + System.Convert.ToDouble(dsTransport.Tables["tblSalesPurchases"].Rows[0]["nSalesBCTransfer"].ToString()) + System.Convert.ToDouble(dsTransport.Tables["tblSalesPurchases"].Rows[0]["nSalesTaxFreeTurnover"].ToString()) + System.Convert.ToDouble(dsTransport.Tables["tblSalesPurchases"].Rows[0]["nSalesJobWorkCharge"].ToString()) + System.Convert.ToDouble(dsTransport.Tables["tblSalesPurchases"].Rows[0]["nSalesOthAllowChrg"].ToString()) + System.Convert.ToDouble(dsTransport.Tables["tblSalesPurchases"].Rows[0]["nSalesExemptTurnover"].ToString()));
+                dTotNetSales = dTotNetSales + System.Convert.ToDouble(dsTransport.Tables["tblSalesPurchases"].Rows[0]["nSalesBCTransfer"].ToString()) + System.Convert.ToDouble(dsTransport.Tables["tblSalesPurchases"].Rows[0]["nSalesTaxFreeTurnover"].ToString()) + System.Convert.ToDouble(dsTransport.Tables["tblSalesPurchases"].Rows[0]["nSalesJobWorkCharge"].ToString()) + System.Convert.ToDouble(dsTransport.Tables["tblSalesPurchases"].Rows[0]["nSalesOthAllowChrg"].ToString()) + System.Convert.ToDouble(dsTransport.Tables["tblSalesPurchases"].Rows[0]["nSalesExemptTurnover"].ToString());
 
                 objWorkSheet.Cells[26, (object)22] = System.Convert.ToString(dsTransport.Tables["tblSalesPurchases"].Rows[0]["nSalesBCTransfer"].ToString());
                 objWorkSheet.Cells[30, (object)22] = System.Convert.ToString(clsvat.vTaxFreeDetail("Sale"));
@@ -222,10 +222,10 @@ namespace ValraNex
                 dCentralSaleTaxCol = Convert.ToDouble(dsTransport.Tables["tblInputTaxCredit"].Rows[0]["nAmtSalesTax"]);
             }
 
-            objWorkSheet.Cells[25, (object)22] = Convert.ToDouble(clscalc.CompSalesVATCollected());
+            objWorkSheet.Cells[25, (object)22] = clscalc.CompSalesVATCollected();
             // Row 27 adds the two inter-state turnover totals and the CST collected on inter-state
             // sales.
-            objWorkSheet.Cells[27, (object)22] = Convert.ToDouble(clscalc.InterStateSaleTotal()) + Convert.ToDouble(clscalc.TaxableInterStateTot()) + Convert.ToDouble(clscalc.CSTCollectedInterState());
+            objWorkSheet.Cells[27, (object)22] = clscalc.InterStateSaleTotal() + clscalc.TaxableInterStateTot() + clscalc.CSTCollectedInterState();
             dsTransport.Clear();
             double dExciseTurnover = 0;
             dsTransport.Merge(DBConnection.setDataSet("Select * from tblInterStateTurnover where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod=" + clsCommon.nPeriodID + "  and nReturnID =" + clsCommon.nReturnId + "", "tblInterStateTurnover"));
@@ -239,11 +239,11 @@ namespace ValraNex
                 // The result is added into the row 50 total further down.
                 dExciseTurnover = Program.val(dsTransport.Tables["tblInterStateTurnover"].Rows[0]["nPurExportTurnoverH"].ToString() ?? "");
             }
-            dNonTaxableSales += System.Convert.ToDouble(System.Convert.ToDouble(clscalc.SalesGoodsReturn()) + System.Convert.ToDouble(clscalc.CompSalesVATCollected()) + System.Convert.ToDouble(clscalc.InterStateSaleTotal()));
+            dNonTaxableSales += clscalc.SalesGoodsReturn() + clscalc.CompSalesVATCollected() + clscalc.InterStateSaleTotal();
             // Row 23 is the net sales total plus VAT collected, CST collected, and the tax-free
             // and branch-consignment goods-return amounts. The value is written directly rather
             // than as a formula.
-            objWorkSheet.Cells[23, (object)22] = Convert.ToDouble(Convert.ToDouble(dTotNetSales) + Convert.ToDouble(clscalc.CompSalesVATCollected())) + Convert.ToDouble(clscalc.CSTCollectedInterState()) + Convert.ToDouble(clsvat.vTaxFreeGoodsDetail("Sale") + Convert.ToDouble(clsvat.vBranchConGoodsRetDetail("Sale")));
+            objWorkSheet.Cells[23, (object)22] = dTotNetSales + clscalc.CompSalesVATCollected() + clscalc.CSTCollectedInterState() + (clsvat.vTaxFreeGoodsDetail("Sale") + clsvat.vBranchConGoodsRetDetail("Sale"));
 
             dsTransport.Clear();
             #endregion TotSales(i)
@@ -388,12 +388,12 @@ namespace ValraNex
             if (dsTransport.Tables["tblInterStateturnover"].Rows.Count > 0)
             {
 
-                dTotPurTaxTurn = Convert.ToDouble(dTotPurTaxTurn) + Convert.ToDouble(dsTransport.Tables["tblInterStateturnover"].Rows[0]["total"].ToString());
+                dTotPurTaxTurn = dTotPurTaxTurn + Convert.ToDouble(dsTransport.Tables["tblInterStateturnover"].Rows[0]["total"].ToString());
             }
 
             // Completes the purchase turnover by adding the tax-included purchases, goods returns
             // and inter-state net turnover.
-            dTotPurTaxTurn = Convert.ToDouble(dTotPurTaxTurn) + Convert.ToDouble(clscalc.PurchaseTaxIncluded()) + Convert.ToDouble(clscalc.PurchaseGoodsReturn() + Convert.ToDouble(clsvat.vTaxInterStateNetTurnDetail()));
+            dTotPurTaxTurn = dTotPurTaxTurn + clscalc.PurchaseTaxIncluded() + (clscalc.PurchaseGoodsReturn() + clsvat.vTaxInterStateNetTurnDetail());
 
             Excel.Range ColumnTotal;
             // Writes a SUM formula over V51:V61 into V50. The assignment to row 50, column 22
@@ -404,7 +404,7 @@ namespace ValraNex
 
             // Row 50 adds the purchase totals, goods returns, unregistered-dealer returns, the tax
             // payable on them and the excise turnover read earlier.
-            objWorkSheet.Cells[50, (object)22] = Convert.ToDouble(clsvat.TotalCalcPurchase()) + Convert.ToDouble(clscalc.PurchaseNetTaxTurn() + clsvat.vTaxFreeGoodsDetail("Purchase") + clsvat.vTaxInterStateGoodsReturn() + clsvat.vBranchConGoodsRetDetail("Purchase") + Program.val(d49_2.ToString()) + Program.val(dummy55 ?? "") + Program.val(dExciseTurnover.ToString()));
+            objWorkSheet.Cells[50, (object)22] = clsvat.TotalCalcPurchase() + (clscalc.PurchaseNetTaxTurn() + clsvat.vTaxFreeGoodsDetail("Purchase") + clsvat.vTaxInterStateGoodsReturn() + clsvat.vBranchConGoodsRetDetail("Purchase") + Program.val(d49_2.ToString()) + Program.val(dummy55 ?? "") + Program.val(dExciseTurnover.ToString()));
             dsTransport.Clear();
 
             dNonTaxableSales = 0;

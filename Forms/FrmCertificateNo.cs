@@ -488,7 +488,7 @@ namespace ValraNex.Forms
 					string cChallanId = this.Con.ExecuteResult(string.Concat(challanQuery));
 					// An empty result means no challan is linked, so the deposited column is left
 					// blank.
-					if (System.Convert.ToString(cChallanId) != "")
+					if (cChallanId != "")
 					{
 						object[] depositQuery = new object[9];
 						depositQuery[0] = "Select SUM(nTDSAmt) as `nTDSAmt` from tblTDSDetail as a left join tblContractorMaster as b  On a.nContId = b.nId Where a.nCodeNo=";
@@ -564,7 +564,7 @@ namespace ValraNex.Forms
 						challanQuery[10] = " and nContid = ";
 						challanQuery[11] = dataTable.Rows[i]["nId"];
 						string cChallanId = this.Con.ExecuteResult(string.Concat(challanQuery));
-						if (System.Convert.ToString(cChallanId) != "")
+						if (cChallanId != "")
 						{
 							object[] depositQuery = new object[11];
 							depositQuery[0] = "Select SUM(nTDSAmt) as `nTDSAmt` from tblTDSDetail as a left join tblContractorMaster as b  On a.nContId = b.nId Where a.nCodeNo=";
