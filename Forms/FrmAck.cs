@@ -112,8 +112,8 @@ namespace ValraNex.Forms
 
             if (e.Url.ToString().ToUpper().Equals("HTTP://MAHAVAT.GOV.IN/MAHAVAT/DEALERVIEW.JSP"))
             {
-                string tinnumber = "";
-                string username = "";
+                string cUserName = "";
+                string cTin = "";
                 if (webBrowser1.Document.Body.InnerHtml.Contains("tinnumber=" + this.vUserName.ToString()))
                 {
                     HtmlDocument d;
@@ -130,19 +130,19 @@ namespace ValraNex.Forms
                             string outerhtml = h.OuterHtml;
                             if (outerhtml.Contains("username"))
                             {
-                                string stingstart = "tin=";
-                                string stingstop = "&amp;username=";
-                                username = outerhtml.Substring((outerhtml.IndexOf(stingstart, 1) + stingstart.Length), (outerhtml.IndexOf(stingstop)
-                                                - (outerhtml.IndexOf(stingstart, 1) + stingstart.Length)));
-                                string stingstart1 = "/Dealer_ackmenu/Dealer_ackmenu.jsp?tin=" + username + "&amp;username=";
-                                string stingstop1 = ">e-Services Acknowledgment </A>";
-                                tinnumber = outerhtml.Substring((outerhtml.IndexOf(stingstart1, 1) + stingstart1.Length), (outerhtml.IndexOf(stingstop1)
-                                   - (outerhtml.IndexOf(stingstart1, 1) + stingstart1.Length + 1)));
+                                string cTinStart = "tin=";
+                                string cTinEnd = "&amp;username=";
+                                cTin = outerhtml.Substring((outerhtml.IndexOf(cTinStart, 1) + cTinStart.Length), (outerhtml.IndexOf(cTinEnd)
+                                                - (outerhtml.IndexOf(cTinStart, 1) + cTinStart.Length)));
+                                string cUserNameStart = "/Dealer_ackmenu/Dealer_ackmenu.jsp?tin=" + cTin + "&amp;username=";
+                                string cUserNameEnd = ">e-Services Acknowledgment </A>";
+                                cUserName = outerhtml.Substring((outerhtml.IndexOf(cUserNameStart, 1) + cUserNameStart.Length), (outerhtml.IndexOf(cUserNameEnd)
+                                   - (outerhtml.IndexOf(cUserNameStart, 1) + cUserNameStart.Length + 1)));
                             }
                         }
                     }
                 }
-                webBrowser1.Navigate("http://mahavat.gov.in/Dealer_ackmenu/Dealer_ackmenu.jsp?tin=" + username + "&username=" + tinnumber.ToString());
+                webBrowser1.Navigate("http://mahavat.gov.in/Dealer_ackmenu/Dealer_ackmenu.jsp?tin=" + cTin + "&username=" + cUserName.ToString());
             }
 
             if (e.Url.ToString().ToUpper().Equals("HTTP://MAHAVAT.GOV.IN/DEALER_ACKMENU/DEALER_ACKMENU.JSP"))
