@@ -163,7 +163,7 @@ namespace ValraNex
 
                         // Rows 13 to 19 take the sale deductions in the order 82, 83, 83A, 83B,
                         // 83C, 84, 414, each as a running total.
-                        nSale82 = Convert.ToDouble(nSale82) + Convert.ToDouble(dSet.Tables["tblSalesDetails"].Rows[0]["nSaleS82"].ToString());
+                        nSale82 = nSale82 + Convert.ToDouble(dSet.Tables["tblSalesDetails"].Rows[0]["nSaleS82"].ToString());
                         dataGridView1.Rows[13].Cells[vCol].Value = Convert.ToString(nSale82);
                         nSale83 = nSale83 + Convert.ToDouble(dSet.Tables["tblSalesDetails"].Rows[0]["nSaleS83"].ToString());
                         dataGridView1.Rows[14].Cells[vCol].Value = Convert.ToString(nSale83);
@@ -240,7 +240,6 @@ namespace ValraNex
 
             }
             dsVatSale.Clear();
-            nVatSale1 = Convert.ToDouble(nVatSale1);
 
             return nVatSale1;
         }
@@ -261,7 +260,7 @@ namespace ValraNex
 
             }
             dsTaxPay.Clear();
-            nTaxPay1 = Convert.ToDouble(nVatPay1) + Convert.ToDouble(nVatsaleCollSch1);
+            nTaxPay1 = nVatPay1 + nVatsaleCollSch1;
             return nTaxPay1;
         }
 
@@ -414,7 +413,7 @@ namespace ValraNex
 
             // Total = inclusive returns + exclusive returns with tax + tax-free returns + branch
             // returns.
-            nrt3 = Convert.ToDouble(nrt) + Convert.ToDouble(nrt1) + Convert.ToDouble(nLessGoodsRet) + Convert.ToDouble(nLessGoodsRet1);
+            nrt3 = nrt + nrt1 + nLessGoodsRet + nLessGoodsRet1;
             return nrt3;
 
         }
@@ -478,7 +477,7 @@ namespace ValraNex
                 }
             }
 
-            nTaxPay1 = Convert.ToDouble(nVatPay1) + Convert.ToDouble(nVatsale1);
+            nTaxPay1 = nVatPay1 + nVatsale1;
             return nTaxPay1;
 
         }
@@ -697,7 +696,7 @@ namespace ValraNex
 
                     if (dsSaleTax.Tables["tblSalesWithinInvoice"].Rows.Count > 0)
                     {
-                        nSalReti = Convert.ToDouble(nSalReti) + Convert.ToDouble(dsSaleTax.Tables["tblSalesWithinInvoice"].Rows[0]["nNetTurnOver"].ToString());
+                        nSalReti = nSalReti + Convert.ToDouble(dsSaleTax.Tables["tblSalesWithinInvoice"].Rows[0]["nNetTurnOver"].ToString());
                     }
                     
                 }
@@ -731,7 +730,7 @@ namespace ValraNex
 
                     if (dsSaleTax.Tables["tblSalesWithinInvoice"].Rows.Count > 0)
                     {
-                        nSalReti = Convert.ToDouble(nSalReti) + Convert.ToDouble(dsSaleTax.Tables["tblSalesWithinInvoice"].Rows[0]["nVatPayable"].ToString());
+                        nSalReti = nSalReti + Convert.ToDouble(dsSaleTax.Tables["tblSalesWithinInvoice"].Rows[0]["nVatPayable"].ToString());
                     }
 
                 }
@@ -766,7 +765,7 @@ namespace ValraNex
 
                     if (dsSaleTax.Tables["tblSaleoutputDetails"].Rows.Count > 0)
                     {
-                        nSalReti = Convert.ToDouble(nSalReti) + Convert.ToDouble(dsSaleTax.Tables["tblSaleoutputDetails"].Rows[0]["nSalesAmt"].ToString());
+                        nSalReti = nSalReti + Convert.ToDouble(dsSaleTax.Tables["tblSaleoutputDetails"].Rows[0]["nSalesAmt"].ToString());
                     }
                     
                 }
@@ -848,20 +847,20 @@ namespace ValraNex
                     dsTax.Merge(obcon.setDataSet("SELECT IIF(ISNULL(Sum(nNetTax)),0,Sum(nNetTax)) as `nNetTax` from tblPurchaseRegister where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + "  and nReturnID=" + obCommon.FetchMaxReturnID(nPeriod1) + " and nPeriod=" + nPeriod1 + " ", "tblPurchaseRegister"));
                     if (dsTax.Tables["tblPurchaseRegister"].Rows.Count > 0)
                     {
-                        ndAmt1 = Convert.ToDouble(ndAmt1) + Convert.ToDouble(dsTax.Tables["tblPurchaseRegister"].Rows[0]["nNetTax"].ToString());
+                        ndAmt1 = ndAmt1 + Convert.ToDouble(dsTax.Tables["tblPurchaseRegister"].Rows[0]["nNetTax"].ToString());
                     }
                     dsTax.Clear();
                     dsTax.Merge(obcon.setDataSet("SELECT IIF(ISNULL(Sum(nNetPurchases)),0,Sum(nNetPurchases)) as `nNetPurchases` from tblPurchaseRegister where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + "  and nReturnID=" + obCommon.FetchMaxReturnID(nPeriod1) + " and nPeriod=" + nPeriod1 + " ", "tblPurchaseRegister"));
                     if (dsTax.Tables["tblPurchaseRegister"].Rows.Count > 0)
                     {
-                        nTotTax = Convert.ToDouble(nTotTax) + Convert.ToDouble(dsTax.Tables["tblPurchaseRegister"].Rows[0]["nNetPurchases"].ToString());
+                        nTotTax = nTotTax + Convert.ToDouble(dsTax.Tables["tblPurchaseRegister"].Rows[0]["nNetPurchases"].ToString());
                     }
                 }
 
             }
             // Row 1 = rows 4 to 14 + net purchases + net tax. Each part passes through val, so
             // decimals are dropped before adding.
-            dataGridView1.Rows[1].Cells[vCol].Value = val(Convert.ToString(dataGridView1.Rows[4].Cells[vCol].Value)) +val(Convert.ToString(dataGridView1.Rows[5].Cells[vCol].Value)) +val(Convert.ToString(dataGridView1.Rows[6].Cells[vCol].Value)) +val(Convert.ToString(dataGridView1.Rows[7].Cells[vCol].Value)) +val(Convert.ToString(dataGridView1.Rows[8].Cells[vCol].Value)) + val(Convert.ToString(dataGridView1.Rows[9].Cells[vCol].Value)) +val(Convert.ToString(dataGridView1.Rows[10].Cells[vCol].Value)) +val(Convert.ToString(dataGridView1.Rows[11].Cells[vCol].Value)) +val(Convert.ToString(dataGridView1.Rows[12].Cells[vCol].Value)) + val(Convert.ToString(dataGridView1.Rows[13].Cells[vCol].Value)) +val(Convert.ToString(dataGridView1.Rows[14].Cells[vCol].Value)) +val(Convert.ToString(Convert.ToDouble(nTotTax))) +val(Convert.ToString(Convert.ToDouble(ndAmt1)));
+            dataGridView1.Rows[1].Cells[vCol].Value = val(Convert.ToString(dataGridView1.Rows[4].Cells[vCol].Value)) +val(Convert.ToString(dataGridView1.Rows[5].Cells[vCol].Value)) +val(Convert.ToString(dataGridView1.Rows[6].Cells[vCol].Value)) +val(Convert.ToString(dataGridView1.Rows[7].Cells[vCol].Value)) +val(Convert.ToString(dataGridView1.Rows[8].Cells[vCol].Value)) + val(Convert.ToString(dataGridView1.Rows[9].Cells[vCol].Value)) +val(Convert.ToString(dataGridView1.Rows[10].Cells[vCol].Value)) +val(Convert.ToString(dataGridView1.Rows[11].Cells[vCol].Value)) +val(Convert.ToString(dataGridView1.Rows[12].Cells[vCol].Value)) + val(Convert.ToString(dataGridView1.Rows[13].Cells[vCol].Value)) +val(Convert.ToString(dataGridView1.Rows[14].Cells[vCol].Value)) +val(Convert.ToString(nTotTax)) +val(Convert.ToString(ndAmt1));
         }
         /// <summary>
         /// Alternative purchase fill. It adds up values in locals and writes rows 5 to 16 once
@@ -1000,7 +999,7 @@ namespace ValraNex
                     dsPurchase.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nNetPurchases)),0,SUM(nNetPurchases))  from tblPurchaseRegister  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nReturnID=" + obCommon.FetchMaxReturnID(nPeriod1) + "  and nPeriod=" + nPeriod1 + " ", "tblPurchaseRegister"));
                     if (dsPurchase.Tables["tblPurchaseRegister"].Rows.Count > 0)
                     {
-                        nPurReg = Convert.ToDouble(nPurReg) + Convert.ToDouble(dsPurchase.Tables["tblPurchaseRegister"].Rows[0][0].ToString());
+                        nPurReg = nPurReg + Convert.ToDouble(dsPurchase.Tables["tblPurchaseRegister"].Rows[0][0].ToString());
                     }
                 }
             }
@@ -1056,7 +1055,7 @@ namespace ValraNex
                 }
             }
 
-            nPurReg3 = Convert.ToDouble(nPurReg) + Convert.ToDouble(nPurReg1) + Convert.ToDouble(nTax3) + Convert.ToDouble(nTax66);
+            nPurReg3 = nPurReg + nPurReg1 + nTax3 + nTax66;
 
             return nPurReg3;
         }
@@ -1079,11 +1078,11 @@ namespace ValraNex
                 dsPurchase.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nGoodsReturn)),0,SUM(nGoodsReturn))  from TbltaxInterStateDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nReturnID=" + obCommon.FetchMaxReturnID(nPeriod1) + " and nPeriod=" + nPeriod1 + "  ", "TbltaxInterStateDtl"));
                 if (dsPurchase.Tables["TbltaxInterStateDtl"].Rows.Count > 0)
                 {
-                    nPurReg = Convert.ToDouble(nPurReg) + Convert.ToDouble(dsPurchase.Tables["TbltaxInterStateDtl"].Rows[0][0].ToString());
+                    nPurReg = nPurReg + Convert.ToDouble(dsPurchase.Tables["TbltaxInterStateDtl"].Rows[0][0].ToString());
                 }
             }
 
-            nPurReg2 = Convert.ToDouble(nPurReg);
+            nPurReg2 = nPurReg;
             return nPurReg2;
         }
 
@@ -1581,17 +1580,17 @@ namespace ValraNex
                     {
                         // Adds transfers, job work, other allowances and exempt turnover. Tax-free
                         // turnover is read but left out of this sum.
-                        nSalesPur = Convert.ToDouble(nSalesPur) + (Convert.ToDouble(dsTax.Tables["tblSalesPurchases"].Rows[0]["nSalesBCTransfer"].ToString()) + Convert.ToDouble(dsTax.Tables["tblSalesPurchases"].Rows[0]["nSalesJobWorkCharge"].ToString()) + Convert.ToDouble(dsTax.Tables["tblSalesPurchases"].Rows[0]["nSalesOthAllowChrg"].ToString()) + Convert.ToDouble(dsTax.Tables["tblSalesPurchases"].Rows[0]["nSalesExemptTurnover"].ToString()));
+                        nSalesPur = nSalesPur + (Convert.ToDouble(dsTax.Tables["tblSalesPurchases"].Rows[0]["nSalesBCTransfer"].ToString()) + Convert.ToDouble(dsTax.Tables["tblSalesPurchases"].Rows[0]["nSalesJobWorkCharge"].ToString()) + Convert.ToDouble(dsTax.Tables["tblSalesPurchases"].Rows[0]["nSalesOthAllowChrg"].ToString()) + Convert.ToDouble(dsTax.Tables["tblSalesPurchases"].Rows[0]["nSalesExemptTurnover"].ToString()));
                     }
                     dsTax.Clear();
                     dsTax.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nTax)),0,SUM(nTax))  from tblSaleoutputDetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nReturnID=" + obCommon.FetchMaxReturnID(nPeriod) + " and nPeriod =" + nPeriod + " ", "tblSaleoutputDetails"));
                     if (dsTax.Tables["tblSaleoutputDetails"].Rows.Count > 0)
                     {
-                        nSaleTax = Convert.ToDouble(nSaleTax) + Convert.ToDouble(dsTax.Tables["tblSaleoutputDetails"].Rows[0][0].ToString());
+                        nSaleTax = nSaleTax + Convert.ToDouble(dsTax.Tables["tblSaleoutputDetails"].Rows[0][0].ToString());
                     }
                 }
             }
-            nGrandTotal = Convert.ToDouble(NewF.SalesGoodsReturnAnnualCSTSch3()) + Convert.ToDouble(NewF.NetturnSalesAgTaxIncAnnualSch3()) + Convert.ToDouble(NewF.InterStateSaleTotal()) + Convert.ToDouble(NewF.TaxableInterStateTot()) + Convert.ToDouble(CompSalesVATCollected()) + Convert.ToDouble(vatPay()) + Convert.ToDouble(nCSTColl) + Convert.ToDouble(NewF.vTaxFreeDetailSale()) + Convert.ToDouble(nSalesPur);
+            nGrandTotal = Convert.ToDouble(NewF.SalesGoodsReturnAnnualCSTSch3()) + Convert.ToDouble(NewF.NetturnSalesAgTaxIncAnnualSch3()) + Convert.ToDouble(NewF.InterStateSaleTotal()) + Convert.ToDouble(NewF.TaxableInterStateTot()) + Convert.ToDouble(CompSalesVATCollected()) + Convert.ToDouble(vatPay()) + nCSTColl + Convert.ToDouble(NewF.vTaxFreeDetailSale()) + nSalesPur;
             // The round trip through a string and Program.val normalises the result returned to
             // row 1.
             nGrandTotal = Program.val(nGrandTotal + "");
@@ -1681,7 +1680,7 @@ namespace ValraNex
                 {
                     VatTurn2 = Convert.ToDouble(dsSales.Tables["tblSaleoutput"].Rows[0][0].ToString());
                 }
-                vBalance1 = clsCommon.CheckNegative(Convert.ToDouble(Convert.ToDouble(VatTurn2)));
+                vBalance1 = clsCommon.CheckNegative(Convert.ToDouble(VatTurn2));
                 // Merges into dsSales without clearing it, which adds a tblOnGoing table beside
                 // the earlier one.
                 dsSales.Merge(obcon.setDataSet("SELECT  IIF(ISNULL(SUM(nTurnOverExcTax)),0,SUM(nTurnOverExcTax))   from tblOnGoing  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + "  and cNature ='Work' and nReturnID=" + vRetID + " and nPeriod =" + nPrd + " ", "tblOnGoing"));
@@ -1696,7 +1695,7 @@ namespace ValraNex
                     vOngoingLease1 = Convert.ToDouble(dsSales.Tables["tblOnGoing"].Rows[0][0].ToString());
                 }
             }
-            vNetTurnWith1 = Convert.ToDouble(vNetTurnWith1) + Convert.ToDouble(vBalance1) + Convert.ToDouble(vOngoingWork1) + Convert.ToDouble(vOngoingLease1);
+            vNetTurnWith1 = vNetTurnWith1 + vBalance1 + vOngoingWork1 + vOngoingLease1;
             return vNetTurnWith1;
         }
         /// <summary>
@@ -1727,7 +1726,7 @@ namespace ValraNex
                     nTaxInter2 = Convert.ToDouble(dsTax.Tables["tblTaxableInterstateSale"].Rows[0][0].ToString());
                 }
             }
-            vTaxableTotal1 = Convert.ToDouble(nTaxInter1) + Convert.ToDouble(nTaxInter2);
+            vTaxableTotal1 = nTaxInter1 + nTaxInter2;
             return vTaxableTotal1;
         }
         /// <summary>
@@ -1778,7 +1777,7 @@ namespace ValraNex
                     i = 0;
                     for (; i <= dsSale.Tables["tblInterStateTurnover"].Rows.Count - 1; i++)
                     {
-                        nSaleInter2 = Convert.ToDouble(nSaleInter2) + Convert.ToDouble(dsSale.Tables["tblInterStateTurnover"].Rows[i][0].ToString());
+                        nSaleInter2 = nSaleInter2 + Convert.ToDouble(dsSale.Tables["tblInterStateTurnover"].Rows[i][0].ToString());
                     }
                 }
             }
@@ -1825,7 +1824,7 @@ namespace ValraNex
                     }
                 }
             }
-            vTaxableTotal = Convert.ToDouble(nTax) + Convert.ToDouble(nTax1);
+            vTaxableTotal = nTax + nTax1;
             return vTaxableTotal;
         }
 
@@ -1854,7 +1853,7 @@ namespace ValraNex
                     dsVat.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nVATCollected)),0,SUM(nVATCollected))  from tblSaleswithIninvoice  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nReturnID=" + obCommon.FetchMaxReturnID(nPeriod) + "  and nPeriod=" + nPeriod + " ", "tblSaleswithIninvoice"));
                     if (dsVat.Tables["tblSaleswithIninvoice"].Rows.Count > 0)
                     {
-                        VatCollec = Convert.ToDouble(VatCollec) + Convert.ToDouble(dsVat.Tables["tblSaleswithIninvoice"].Rows[0][0].ToString());
+                        VatCollec = VatCollec + Convert.ToDouble(dsVat.Tables["tblSaleswithIninvoice"].Rows[0][0].ToString());
                     }
                 }
 
@@ -1887,11 +1886,11 @@ namespace ValraNex
                     dsTaxPay.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nTaxAmount)),0,SUM(nTaxAmount))  from tblOnGoingDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nReturnID=" + obCommon.FetchMaxReturnID(nPeriod) + "  and nPeriod=" + nPeriod + " ", "tblOnGoingDtl"));
                     if (dsTaxPay.Tables["tblOnGoingDtl"].Rows.Count > 0)
                     {
-                        nGreenTotalArrear = Convert.ToDouble(nGreenTotalArrear) + Convert.ToDouble(dsTaxPay.Tables["tblOnGoingDtl"].Rows[0][0].ToString());
+                        nGreenTotalArrear = nGreenTotalArrear + Convert.ToDouble(dsTaxPay.Tables["tblOnGoingDtl"].Rows[0][0].ToString());
                     }
                 }
             }
-            nTaxPay1 = Convert.ToDouble(nTaxPay1) + Convert.ToDouble(nGreenTotalArrear);
+            nTaxPay1 = nTaxPay1 + nGreenTotalArrear;
             return nTaxPay1;
         }
 
@@ -1922,7 +1921,7 @@ namespace ValraNex
                     dSet.Merge(obcon.setDataSet("SELECT IIF(ISNULL(SUM(nTax)),0,SUM(nTax))  from tblSaleoutputDetails  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nReturnID=" + obCommon.FetchMaxReturnID(nPeriod) + "  and nPeriod=" + nPeriod + "  ", "tblSaleoutputDetails"));
                     if (dSet.Tables["tblSaleoutputDetails"].Rows.Count > 0)
                     {
-                        vat1 = Convert.ToDouble(vat1) + Convert.ToDouble(dSet.Tables["tblSaleoutputDetails"].Rows[0][0].ToString());
+                        vat1 = vat1 + Convert.ToDouble(dSet.Tables["tblSaleoutputDetails"].Rows[0][0].ToString());
                     }
                 }
             }
