@@ -113,7 +113,7 @@ namespace ValraNex
                     // Row 4 accumulates, per period, tax on sales returns (tax-excluded rows only)
                     // plus goods returned (all rows). Example: 100 + 250 in one period and 0 + 50
                     // in the next gives 400.
-                    dataGridView1.Rows[4].Cells[vCol].Value = Convert.ToDouble(dataGridView1.Rows[4].Cells[vCol].Value) + Convert.ToDouble(nAmountTotal) + Convert.ToDouble(dSet.Tables["tblTaxableInterstateSale"].Rows[0]["nGoodReturned"]);
+                    dataGridView1.Rows[4].Cells[vCol].Value = Convert.ToDouble(dataGridView1.Rows[4].Cells[vCol].Value) + nAmountTotal + Convert.ToDouble(dSet.Tables["tblTaxableInterstateSale"].Rows[0]["nGoodReturned"]);
                 }
 
                 dSet.Clear();
@@ -168,7 +168,7 @@ namespace ValraNex
 
                 // Runs for every period even when the query above returned nothing, adding
                 // whatever nSalesNetTaxable currently holds.
-                dataGridView1.Rows[16].Cells[vCol].Value = Convert.ToDouble(dataGridView1.Rows[16].Cells[vCol].Value) + Convert.ToDouble(nSalesNetTaxable);
+                dataGridView1.Rows[16].Cells[vCol].Value = Convert.ToDouble(dataGridView1.Rows[16].Cells[vCol].Value) + nSalesNetTaxable;
 
                 dSet.Clear();
                 // vNetTurnTotal is only accumulated here. No grid cell below reads it.
@@ -176,7 +176,7 @@ namespace ValraNex
 
                 if (dSet.Tables["tblTaxableInterstateSale"].Rows.Count > 0)
                 {
-                    vNetTurnTotal = (Convert.ToDouble(vNetTurnTotal) + Convert.ToDouble(dSet.Tables["tblTaxableInterstateSale"].Rows[0]["nNetTurnOver"]));
+                    vNetTurnTotal = (vNetTurnTotal + Convert.ToDouble(dSet.Tables["tblTaxableInterstateSale"].Rows[0]["nNetTurnOver"]));
                 }
 
             }
@@ -453,7 +453,7 @@ namespace ValraNex
 
                 if (ds.Tables["tblVATTaxRAODetails"].Rows.Count > 0)
                 {
-                    dAmtAdj = (Convert.ToDouble(dAmtAdj) + Convert.ToDouble(ds.Tables["tblVATTaxRAODetails"].Rows[0][0].ToString()));
+                    dAmtAdj = (dAmtAdj + Convert.ToDouble(ds.Tables["tblVATTaxRAODetails"].Rows[0][0].ToString()));
                 }
             }
             ds.Clear();
@@ -633,7 +633,7 @@ namespace ValraNex
 
                 // FetchMaxReturnID is called once per helper, so each period issues several
                 // identical lookups.
-                nGrandTotal = Convert.ToDouble(nGrandTotal) + Convert.ToDouble(nTotalInputTax) + Convert.ToDouble(SalesGoodsReturnAnnualCSTSch1(obCommon.FetchMaxReturnID(Convert.ToDouble(vPeriodAnnual)), Convert.ToDouble(vPeriodAnnual))) + Convert.ToDouble(CompSalesVATCollectedAnnualSch1(obCommon.FetchMaxReturnID(Convert.ToDouble(vPeriodAnnual)), Convert.ToDouble(vPeriodAnnual))) + Convert.ToDouble(vatPayAnnualSch66(obCommon.FetchMaxReturnID(Convert.ToDouble(vPeriodAnnual)), Convert.ToDouble(vPeriodAnnual))) + Convert.ToDouble(NetturnSalesAgTaxIncAnnualSch1(obCommon.FetchMaxReturnID(Convert.ToDouble(vPeriodAnnual)), Convert.ToDouble(vPeriodAnnual))) + Convert.ToDouble(vTaxFreeDetail(obCommon.FetchMaxReturnID(Convert.ToDouble(vPeriodAnnual)), Convert.ToDouble(vPeriodAnnual), "Sale")) + Convert.ToDouble(vTaxFreeGoodsDetail(obCommon.FetchMaxReturnID(Convert.ToDouble(vPeriodAnnual)), Convert.ToDouble(vPeriodAnnual), "Sale")) + Convert.ToDouble(vTaxFreeGoodsDetailBranchCon(obCommon.FetchMaxReturnID(Convert.ToDouble(vPeriodAnnual)), Convert.ToDouble(vPeriodAnnual), "Sale"));
+                nGrandTotal = nGrandTotal + nTotalInputTax + Convert.ToDouble(SalesGoodsReturnAnnualCSTSch1(obCommon.FetchMaxReturnID(vPeriodAnnual), vPeriodAnnual)) + Convert.ToDouble(CompSalesVATCollectedAnnualSch1(obCommon.FetchMaxReturnID(vPeriodAnnual), vPeriodAnnual)) + Convert.ToDouble(vatPayAnnualSch66(obCommon.FetchMaxReturnID(vPeriodAnnual), vPeriodAnnual)) + Convert.ToDouble(NetturnSalesAgTaxIncAnnualSch1(obCommon.FetchMaxReturnID(vPeriodAnnual), vPeriodAnnual)) + Convert.ToDouble(vTaxFreeDetail(obCommon.FetchMaxReturnID(vPeriodAnnual), vPeriodAnnual, "Sale")) + Convert.ToDouble(vTaxFreeGoodsDetail(obCommon.FetchMaxReturnID(vPeriodAnnual), vPeriodAnnual, "Sale")) + Convert.ToDouble(vTaxFreeGoodsDetailBranchCon(obCommon.FetchMaxReturnID(vPeriodAnnual), vPeriodAnnual, "Sale"));
             }
             return nGrandTotal;
         }
@@ -691,7 +691,7 @@ namespace ValraNex
                 {
                     // nValue collects transfer, job-work, other charges and exempt turnover, with
                     // nulls turned to 0 by the query.
-                    nValue = Convert.ToDouble(nValue) + (Convert.ToDouble(ds.Tables["tblSalesPurchases"].Rows[0]["nSalesBCTransfer"].ToString()) + Convert.ToDouble(ds.Tables["tblSalesPurchases"].Rows[0]["nSalesJobWorkCharge"].ToString()) + Convert.ToDouble(ds.Tables["tblSalesPurchases"].Rows[0]["nSalesOthAllowChrg"].ToString()) + Convert.ToDouble(ds.Tables["tblSalesPurchases"].Rows[0]["nSalesExemptTurnover"].ToString()));
+                    nValue = nValue + (Convert.ToDouble(ds.Tables["tblSalesPurchases"].Rows[0]["nSalesBCTransfer"].ToString()) + Convert.ToDouble(ds.Tables["tblSalesPurchases"].Rows[0]["nSalesJobWorkCharge"].ToString()) + Convert.ToDouble(ds.Tables["tblSalesPurchases"].Rows[0]["nSalesOthAllowChrg"].ToString()) + Convert.ToDouble(ds.Tables["tblSalesPurchases"].Rows[0]["nSalesExemptTurnover"].ToString()));
                 }
                 ds.Clear();
 
@@ -700,14 +700,14 @@ namespace ValraNex
                 if (ds.Tables["tblSaleoutputDetails"].Rows.Count > 0)
                 {
                     // nSumTax is accumulated but not used in the returned total.
-                    nSumTax = Convert.ToDouble(nSumTax) + Convert.ToDouble(ds.Tables["tblSaleoutputDetails"].Rows[0][0].ToString());
+                    nSumTax = nSumTax + Convert.ToDouble(ds.Tables["tblSaleoutputDetails"].Rows[0][0].ToString());
                 }
 
             }
 
             // Each helper here scans every period again on its own, so this line runs many more
             // queries than the loop above.
-            ConsolidatedNetTax = Convert.ToDouble(SalesGoodsReturnAnnualCSTSch()) + Convert.ToDouble(NetturnSalesAgTaxIncAnnualSch()) + Convert.ToDouble(InterStateSaleTotal()) + Convert.ToDouble(TaxableInterStateTot()) + Convert.ToDouble(CompSalesVATCollected()) + Convert.ToDouble(vatPay()) + Convert.ToDouble(CSTCollectedAnnual) + Convert.ToDouble(vTaxFreeDetailSale()) + Convert.ToDouble(nValue);
+            ConsolidatedNetTax = Convert.ToDouble(SalesGoodsReturnAnnualCSTSch()) + Convert.ToDouble(NetturnSalesAgTaxIncAnnualSch()) + Convert.ToDouble(InterStateSaleTotal()) + Convert.ToDouble(TaxableInterStateTot()) + Convert.ToDouble(CompSalesVATCollected()) + Convert.ToDouble(vatPay()) + CSTCollectedAnnual + Convert.ToDouble(vTaxFreeDetailSale()) + nValue;
 
             ConsolidatedNetTax = Program.val(ConsolidatedNetTax + "");
 
@@ -753,7 +753,7 @@ namespace ValraNex
 
                 if (ds.Tables["tblSalesWithinInvoice"].Rows.Count > 0)
                 {
-                    TotalRetGoods = Convert.ToDouble(TotalRetGoods) + Convert.ToDouble(Program.val(ds.Tables["tblSalesWithinInvoice"].Rows[0]["nGoodReturned"].ToString()));
+                    TotalRetGoods = TotalRetGoods + Convert.ToDouble(Program.val(ds.Tables["tblSalesWithinInvoice"].Rows[0]["nGoodReturned"].ToString()));
 
                 }
                 ds.Clear();
@@ -762,7 +762,7 @@ namespace ValraNex
 
                 if (ds.Tables["tblSalesWithinInvoice"].Rows.Count > 0)
                 {
-                    TotalRetGoods = Convert.ToDouble(TotalRetGoods) + Convert.ToDouble(ds.Tables["tblSalesWithinInvoice"].Rows[0]["nGoodReturned"].ToString()) + Program.val(ds.Tables["tblSalesWithinInvoice"].Rows[0]["nTaxSalesReturn"].ToString());
+                    TotalRetGoods = TotalRetGoods + Convert.ToDouble(ds.Tables["tblSalesWithinInvoice"].Rows[0]["nGoodReturned"].ToString()) + Program.val(ds.Tables["tblSalesWithinInvoice"].Rows[0]["nTaxSalesReturn"].ToString());
                 }
 
                 ds.Clear();
@@ -771,18 +771,18 @@ namespace ValraNex
 
                 if (ds.Tables["tblDetailTaxFree"].Rows.Count > 0)
                 {
-                    nTaxableAnnualTaxFree = Convert.ToDouble(nTaxableAnnualTaxFree) + Convert.ToDouble(ds.Tables["tblDetailTaxFree"].Rows[0][0].ToString());
+                    nTaxableAnnualTaxFree = nTaxableAnnualTaxFree + Convert.ToDouble(ds.Tables["tblDetailTaxFree"].Rows[0][0].ToString());
                 }
                 ds.Clear();
                 ds.Merge(obcon.setDataSet("SELECT   IIF(ISNULL(SUM(nLessGoodsRet)),0,SUM(nLessGoodsRet))  from tblDetailBranchCon  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and nReturnID=" + obCommon.FetchMaxReturnID(dPeriod) + "" + " and nPeriod =" + dPeriod + " and cFormType = 'Sale'", "tblDetailBranchCon"));
 
                 if (ds.Tables["tblDetailBranchCon"].Rows.Count > 0)
                 {
-                    nOutputTax = Convert.ToDouble(nOutputTax) + Convert.ToDouble(ds.Tables["tblDetailBranchCon"].Rows[0][0].ToString());
+                    nOutputTax = nOutputTax + Convert.ToDouble(ds.Tables["tblDetailBranchCon"].Rows[0][0].ToString());
                 }
             }
             // Example: 500 returned goods, 40 tax-free returns and 10 branch returns give 550.
-            nTaxableAnnual = Convert.ToDouble(TotalRetGoods) + Convert.ToDouble(nTaxableAnnualTaxFree) + Convert.ToDouble(nOutputTax);
+            nTaxableAnnual = TotalRetGoods + nTaxableAnnualTaxFree + nOutputTax;
             return nTaxableAnnual;
         }
 
@@ -823,7 +823,7 @@ namespace ValraNex
 
                 if (ds.Tables["tblSalesWithinInvoice"].Rows.Count > 0)
                 {
-                    dTotTax = Convert.ToDouble(dTotTax) + Convert.ToDouble(ds.Tables["tblSalesWithinInvoice"].Rows[0][0].ToString());
+                    dTotTax = dTotTax + Convert.ToDouble(ds.Tables["tblSalesWithinInvoice"].Rows[0][0].ToString());
                 }
 
                 ds.Clear();
@@ -833,20 +833,20 @@ namespace ValraNex
 
                 if (ds.Tables["tblSaleoutput"].Rows.Count > 0)
                 {
-                    dTotalOut = Convert.ToDouble(dTotalOut) + Convert.ToDouble(ds.Tables["tblSaleoutput"].Rows[0][0].ToString());
+                    dTotalOut = dTotalOut + Convert.ToDouble(ds.Tables["tblSaleoutput"].Rows[0][0].ToString());
                 }
 
                 // The running total across periods is passed on each pass, and dTotNetTax is
                 // overwritten rather than added, so it ends up as CheckNegative of the full-year
                 // sum.
-                dTotNetTax = clsCommon.CheckNegative(Convert.ToDouble(dTotalOut));
+                dTotNetTax = clsCommon.CheckNegative(dTotalOut);
 
                 ds.Clear();
                 ds.Merge(obcon.setDataSet("SELECT  IIF(ISNULL(SUM(nTurnOverExcTax)),0,SUM(nTurnOverExcTax))   from tblOnGoing  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + "  and cNature ='Work' and nReturnID=" + obCommon.FetchMaxReturnID(vPeriod) + "" + " and nPeriod =" + vPeriod + " ", "tblOnGoing"));
 
                 if (ds.Tables["tblOnGoing"].Rows.Count > 0)
                 {
-                    dTotAgric = Convert.ToDouble(dTotAgric) + Convert.ToDouble(ds.Tables["tblOnGoing"].Rows[0][0].ToString());
+                    dTotAgric = dTotAgric + Convert.ToDouble(ds.Tables["tblOnGoing"].Rows[0][0].ToString());
                 }
 
                 ds.Clear();
@@ -854,7 +854,7 @@ namespace ValraNex
                 ds.Merge(obcon.setDataSet("SELECT  IIF(ISNULL(nTurnOverExcTax),0,(nTurnOverExcTax))  from tblOnGoing  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + "  and cNature ='Lease' and nReturnID=" + obCommon.FetchMaxReturnID(vPeriod) + "" + " and nPeriod =" + vPeriod, "tblOnGoing"));
                 if (ds.Tables["tblOnGoing"].Rows.Count > 0)
                 {
-                    dTotJob = Convert.ToDouble(dTotJob) + Convert.ToDouble(ds.Tables["tblOnGoing"].Rows[0][0].ToString());
+                    dTotJob = dTotJob + Convert.ToDouble(ds.Tables["tblOnGoing"].Rows[0][0].ToString());
                 }
 
                 ds.Clear();
@@ -865,11 +865,11 @@ namespace ValraNex
 
                 if (ds.Tables["tblOnGoing1"].Rows.Count > 0)
                 {
-                    vOpr2 = Convert.ToDouble(vOpr2) + Convert.ToDouble(ds.Tables["tblOnGoing1"].Rows[0][0].ToString());
+                    vOpr2 = vOpr2 + Convert.ToDouble(ds.Tables["tblOnGoing1"].Rows[0][0].ToString());
                 }
             }
             // All parts are combined once, after the loop.
-            dTotTax = Convert.ToDouble(dTotTax) + Convert.ToDouble(dTotNetTax) + Convert.ToDouble(dTotAgric) + Convert.ToDouble(dTotJob) + Convert.ToDouble(vOpr2);
+            dTotTax = dTotTax + dTotNetTax + dTotAgric + dTotJob + vOpr2;
 
             return dTotTax;
         }
@@ -903,7 +903,7 @@ namespace ValraNex
 
                 if (ds.Tables["tblInterStateTurnover"].Rows.Count > 0)
                 {
-                    TotalTaxableInter = Convert.ToDouble(TotalTaxableInter) + Convert.ToDouble(ds.Tables["tblInterStateTurnover"].Rows[0][0].ToString());
+                    TotalTaxableInter = TotalTaxableInter + Convert.ToDouble(ds.Tables["tblInterStateTurnover"].Rows[0][0].ToString());
                 }
             }
             ds.Clear();
@@ -940,7 +940,7 @@ namespace ValraNex
 
                 if (ds.Tables["tblTaxableInterstateSale"].Rows.Count > 0)
                 {
-                    nTot = Convert.ToDouble(nTot) + Convert.ToDouble(ds.Tables["tblTaxableInterstateSale"].Rows[0][0].ToString());
+                    nTot = nTot + Convert.ToDouble(ds.Tables["tblTaxableInterstateSale"].Rows[0][0].ToString());
                 }
                 ds.Clear();
 
@@ -948,7 +948,7 @@ namespace ValraNex
 
                 if (ds.Tables["tblTaxableInterstateSale"].Rows.Count > 0)
                 {
-                    nTot = Convert.ToDouble(nTot) + Convert.ToDouble(ds.Tables["tblTaxableInterstateSale"].Rows[0][0].ToString());
+                    nTot = nTot + Convert.ToDouble(ds.Tables["tblTaxableInterstateSale"].Rows[0][0].ToString());
                 }
 
             }
@@ -990,7 +990,7 @@ namespace ValraNex
                     TotalRetGoods = TotalRetGoods + Convert.ToDouble(ds.Tables["tblDetailTaxFree"].Rows[0]["vDetail"].ToString());
                 }
             }
-            nTaxableAnnual = Convert.ToDouble(TotalRetGoods);
+            nTaxableAnnual = TotalRetGoods;
             return nTaxableAnnual;
         }
 
@@ -1025,7 +1025,7 @@ namespace ValraNex
 
                 if (ds.Tables["tblSaleswithIninvoice"].Rows.Count > 0)
                 {
-                    VATCollectedAnnual = Convert.ToDouble(VATCollectedAnnual) + Convert.ToDouble(ds.Tables["tblSaleswithIninvoice"].Rows[0][0].ToString());
+                    VATCollectedAnnual = VATCollectedAnnual + Convert.ToDouble(ds.Tables["tblSaleswithIninvoice"].Rows[0][0].ToString());
                 }
             }
             ds.Clear();
@@ -1068,7 +1068,7 @@ namespace ValraNex
                 if (ds.Tables["tblSaleoutputDetails"].Rows.Count > 0)
                 {
 
-                    nOnGoingVat = Convert.ToDouble(nOnGoingVat) + Convert.ToDouble(ds.Tables["tblSaleoutputDetails"].Rows[0][0].ToString());
+                    nOnGoingVat = nOnGoingVat + Convert.ToDouble(ds.Tables["tblSaleoutputDetails"].Rows[0][0].ToString());
                 }
 
                 ds.Clear();
@@ -1077,11 +1077,11 @@ namespace ValraNex
 
                 if (ds.Tables["tblOnGoingDtl"].Rows.Count > 0)
                 {
-                    VATPayable = Convert.ToDouble(VATPayable) + Convert.ToDouble(ds.Tables["tblOnGoingDtl"].Rows[0][0].ToString());
+                    VATPayable = VATPayable + Convert.ToDouble(ds.Tables["tblOnGoingDtl"].Rows[0][0].ToString());
                 }
             }
 
-            VATPayable = Convert.ToDouble(nOnGoingVat) + Convert.ToDouble(VATPayable);
+            VATPayable = nOnGoingVat + VATPayable;
 
             return VATPayable;
         }
@@ -1198,7 +1198,7 @@ namespace ValraNex
             }
 
             // Sale-output totals are passed through CheckNegative before being added.
-            dTotNetTax = clsCommon.CheckNegative(Convert.ToDouble(dGrossAmt4));
+            dTotNetTax = clsCommon.CheckNegative(dGrossAmt4);
 
             dTotAgric = 0;
 
@@ -1226,7 +1226,7 @@ namespace ValraNex
                 vOpr2 = Convert.ToDouble(ds.Tables["tblOnGoing"].Rows[0]["nNetTurnOver"].ToString());
 
             }
-            dTotTax = Convert.ToDouble(dTotTax) + Convert.ToDouble(dTotNetTax) + Convert.ToDouble(dTotAgric) + Convert.ToDouble(dTotJob) + Convert.ToDouble(vOpr2);
+            dTotTax = dTotTax + dTotNetTax + dTotAgric + dTotJob + vOpr2;
 
             return dTotTax;
         }
@@ -1293,7 +1293,7 @@ namespace ValraNex
 
             // CSTOnGoods is always 0 here. Example: 300 goods returned + 24 tax returned gives
             // 324.
-            CSTAmt = Convert.ToDouble(RetAmt) + Convert.ToDouble(CSTValueReturn) + Convert.ToDouble(CSTOnGoods);
+            CSTAmt = RetAmt + CSTValueReturn + CSTOnGoods;
             return CSTAmt;
         }
 
@@ -1323,7 +1323,7 @@ namespace ValraNex
                 VATPay = Convert.ToDouble(ds.Tables["tblOnGoingDtl"].Rows[0][0].ToString());
             }
 
-            TotalVATPayAmt = Convert.ToDouble(nOnGoingVat) + Convert.ToDouble(VATPay);
+            TotalVATPayAmt = nOnGoingVat + VATPay;
             return TotalVATPayAmt;
         }
         /// <summary>
@@ -1347,7 +1347,7 @@ namespace ValraNex
                 dTax6A = Convert.ToDouble(ds.Tables["tblOnGoingDtl"].Rows[0][0].ToString());
             }
 
-            TotalVATPayAmt = Convert.ToDouble(nTaxable6) + Convert.ToDouble(dTax6A);
+            TotalVATPayAmt = nTaxable6 + dTax6A;
 
             return TotalVATPayAmt;
         }
