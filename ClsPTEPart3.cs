@@ -289,20 +289,20 @@ namespace ValraNex
 					DateTime mydt = Convert.ToDateTime(clsCommon.cDate);
 					// The date is written as dd/MM/yy, for example 05/04/24.
 					string cDts = mydt.Date.ToString("dd") + "/" + mydt.Date.ToString("MM") + "/" + mydt.Date.ToString("yy");
-					kd.SetFieldText(104, cDts.ToString());
-					kd.SetFieldText(204, cDts.ToString());
-					kd.SetFieldText(304, cDts.ToString());
+					kd.SetFieldText(104, cDts);
+					kd.SetFieldText(204, cDts);
+					kd.SetFieldText(304, cDts);
 				}
 			}
 			else
 			{
-				DateTime mydt = Convert.ToDateTime(DateTime.Now);
+				DateTime mydt = DateTime.Now;
 				string cDts = mydt.Date.ToString("dd") + "/" + mydt.Date.ToString("MM") + "/" + mydt.Date.ToString("yy");
 				if (cDts != "")
 				{
-					kd.SetFieldText(104, cDts.ToString());
-					kd.SetFieldText(204, cDts.ToString());
-					kd.SetFieldText(304, cDts.ToString());
+					kd.SetFieldText(104, cDts);
+					kd.SetFieldText(204, cDts);
+					kd.SetFieldText(304, cDts);
 				}
 			}
 			FrmEmpProfTax obj3 = new FrmEmpProfTax();

@@ -193,7 +193,7 @@ namespace ValraNex
             }
             else
             {
-                DateTime dt = Convert.ToDateTime(DateTime.Now);
+                DateTime dt = DateTime.Now;
                 String strPDate = dt.Date.ToString("dd") + "/" + dt.Date.ToString("MM") + "/" + dt.Date.ToString("yy");
                 if (strPDate != "")
                 {
@@ -214,7 +214,7 @@ namespace ValraNex
 
             // Today's date is built first as the default. It is replaced only when the dialog
             // supplies a date. Unlike RPT310, this form uses a four-digit year, so 05/03/2014.
-            DateTime dt = Convert.ToDateTime(DateTime.Now);
+            DateTime dt = DateTime.Now;
             String strPDate = dt.Date.ToString("dd") + "/" + dt.Date.ToString("MM") + "/" + dt.Date.ToString("yyyy");
 
             DT = Con.Execute("Select * from tblClientMaster where ncodeNo= " + clsCommon.vCodeNo, "tblClientMaster");

@@ -54,13 +54,13 @@ namespace ValraNex {
                         dtx = Convert.ToDateTime(clsCommon.cDate);
                         // Two-digit year, e.g. 5 March 2021 becomes "05/03/21".
                         strdate = dtx.Date.ToString("dd") + "/" + dtx.Date.ToString("MM") + "/" + dtx.Date.ToString("yy");
-                        kd.TableText(101, 1, 2, strdate.ToString());
+                        kd.TableText(101, 1, 2, strdate);
                     }
                 } else {
-                    dtx = Convert.ToDateTime(DateTime.Now);
+                    dtx = DateTime.Now;
                     strdate = dtx.Date.ToString("dd") + "/" + dtx.Date.ToString("MM") + "/" + dtx.Date.ToString("yy");
                     if (strdate != "")
-                        kd.TableText(101, 1, 2, strdate.ToString());
+                        kd.TableText(101, 1, 2, strdate);
                 }
                 // The letterhead is applied after all table cells are set and just before the
                 // document is shown.

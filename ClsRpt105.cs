@@ -92,7 +92,7 @@ namespace ValraNex
             {
                 DateTime dt2;
 
-                dt2 = Convert.ToDateTime(System.DateTime.Now);
+                dt2 = System.DateTime.Now;
 
                 string DT2 = dt2.Date.ToString("dd") + "/" + dt2.Date.ToString("MM") + "/" + dt2.Date.ToString("yy");
 
