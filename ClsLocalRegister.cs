@@ -82,7 +82,7 @@ namespace ValraNex
 
                             // The status strip item that normally holds the client name shows the
                             // running row index during the loop; DoEvents keeps the form painting,
-                            // and line 102 puts the name back.
+                            // and the name is put back once the rows are written.
                             Program.MdiObj.tsClientName.Text = i.ToString();
                             System.Windows.Forms.Application.DoEvents();
                             // rows is reset to 2 after a flush, so this is true only when rows
