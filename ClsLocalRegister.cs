@@ -57,8 +57,8 @@ namespace ValraNex
                     vClientName = Program.MdiObj.tsClientName.ToString();
                     if (ds.Tables["tblLocalRegister"].Rows.Count > 0)
                     {
-                        string stre = "";
-                        List<string> maten = new List<string>();
+                        string batchXml = "";
+                        List<string> batches = new List<string>();
                         for (i = 0; i <= ds.Tables["tblLocalRegister"].Rows.Count - 1; i++)
                         {
 
@@ -90,7 +90,7 @@ namespace ValraNex
                             // the text is then saved and cleared before the next batch.
                             if (rows / 1000 == 1)
                             {
-                                kd.ctl.Save(out stre, TXTextControl.StringStreamType.XMLFormat);
+                                kd.ctl.Save(out batchXml, TXTextControl.StringStreamType.XMLFormat);
                                 kd.ctl.Text = "";
                                 kd.SelBold(false);
                                 tblno = tblno + 1;
@@ -99,7 +99,7 @@ namespace ValraNex
                                 // find it.
                                 kd.CreateTable(tblno, 2, 7);
                                 rows = 2;
-                                maten.Add(stre);
+                                batches.Add(batchXml);
                             }
                         }
 
@@ -108,17 +108,17 @@ namespace ValraNex
                         // nothing.
                         if (((Control)kd.ctl).Text != "")
                         {
-                            kd.ctl.Save(out stre, TXTextControl.StringStreamType.XMLFormat);
-                            maten.Add(stre);
+                            kd.ctl.Save(out batchXml, TXTextControl.StringStreamType.XMLFormat);
+                            batches.Add(batchXml);
                         }
                         // Loading the first batch and appending each later batch at the end puts
                         // all the tables back into the control as one document, replacing the
                         // title and field text set before the loop.
-                        kd.ctl.Load(maten[0], TXTextControl.StringStreamType.XMLFormat);
-                        for (int b = 1; b < maten.Count; b++)
+                        kd.ctl.Load(batches[0], TXTextControl.StringStreamType.XMLFormat);
+                        for (int b = 1; b < batches.Count; b++)
                         {
                             kd.ctl.Selection.Start = kd.ctl.Text.Length;
-                            kd.ctl.Selection.Load(maten[b], TXTextControl.StringStreamType.XMLFormat);
+                            kd.ctl.Selection.Load(batches[b], TXTextControl.StringStreamType.XMLFormat);
                         }
                     }
                     Program.MdiObj.tsClientName.Text = vClientName;
