@@ -13,13 +13,13 @@ namespace ValraNex
         {
             String word="";
             long tcNo = 0;
-            bool bol = false;
+            bool bNegative = false;
             if (cNo == 0)
                 return "Zero";
             if (cNo < 0)
             {
                 cNo = cNo * -1;
-                bol = true;
+                bNegative = true;
             }
             // The fraction is taken from the invariant string form of the double, so 12.05 gives
             // digits "05" and every digit, zeros included, is spelled.
@@ -40,10 +40,10 @@ namespace ValraNex
                 // The integer part comes from the text before the point, which keeps it separate
                 // from the fractional digits already converted.
                 tcNo = Convert.ToInt64(Convert.ToString(cNo, CultureInfo.InvariantCulture).Substring(0,Convert.ToString(cNo, CultureInfo.InvariantCulture).IndexOf(".")));
-                return (bol ? "Negative " : "") + Word999(Convert.ToInt64(tcNo.ToString())) + word;
+                return (bNegative ? "Negative " : "") + Word999(tcNo) + word;
             }
             else
-                return (bol ? "Negative " : "") + Word999(Convert.ToInt64(cNo.ToString()));
+                return (bNegative ? "Negative " : "") + Word999(Convert.ToInt64(cNo.ToString()));
         }
         /// <summary>
         /// Handles only values below 10^13; anything larger returns an empty string.
