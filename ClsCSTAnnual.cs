@@ -63,7 +63,7 @@ namespace ValraNex
             clsDBConnection obDBCon = new clsDBConnection();
             double vAmount = 0;
             DataSet dsPerio = new DataSet();
-            double nMaxPeriod = 0;
+            double nPeriod = 0;
             DataTable dtOption = new DataTable();
             string vChallanGenRet = "";
             // With any tblOption row having nCSTChallan=1 every CST challan type counts; otherwise
@@ -80,13 +80,11 @@ namespace ValraNex
             dsPerio.Merge(obDBCon.setDataSet("Select Distinct nPeriod From tblReturnTaxPeriod Where nCodeNo =" + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " ", "tblReturnTaxPeriod"));
             for (int i = 0; i < dsPerio.Tables["tblReturnTaxPeriod"].Rows.Count; i++)
             {
-                // Despite its name, nMaxPeriod holds the current period of the loop, not a
-                // maximum.
-                nMaxPeriod = Convert.ToDouble(dsPerio.Tables["tblReturnTaxPeriod"].Rows[i]["nPeriod"]);
+                nPeriod = Convert.ToDouble(dsPerio.Tables["tblReturnTaxPeriod"].Rows[i]["nPeriod"]);
                 // The set is cleared before each query so Rows[0] holds this period's sum, which
                 // is then added to the running total.
                 ds.Clear();
-                ds.Merge(obDBCon.setDataSet("SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited))  from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear +" and nReturnID="+ obCommon.FetchMaxReturnID(nMaxPeriod) +" and nPeriod =" + nMaxPeriod + " And  cNature='CST' " + vChallanGenRet + " ", "tblVATTaxChallanDtl"));
+                ds.Merge(obDBCon.setDataSet("SELECT IIF(ISNULL(SUM(nAmtDeposited)),0,SUM(nAmtDeposited))  from tblVATTaxChallanDtl  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear +" and nReturnID="+ obCommon.FetchMaxReturnID(nPeriod) +" and nPeriod =" + nPeriod + " And  cNature='CST' " + vChallanGenRet + " ", "tblVATTaxChallanDtl"));
                 if (ds.Tables["tblVATTaxChallanDtl"].Rows.Count > 0)
                 {
                     vAmount += Convert.ToDouble(ds.Tables["tblVATTaxChallanDtl"].Rows[0][0].ToString());
