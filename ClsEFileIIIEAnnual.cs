@@ -256,7 +256,7 @@ namespace ValraNex
                 objSheet.Cells[33, 22] = dtbl.Rows[0]["nSalesTurnoverAgCE"];
                 
             }
-            double vnddfgfrf = 0;
+            double vnGoodsReturned = 0;
             double nVatPayable = 0;
             // interstate sales
 
@@ -264,7 +264,7 @@ namespace ValraNex
             if (dtbl.Rows.Count > 0)
             {
                 objSheet.Cells[31, 22] = dtbl.Rows[0]["Freight"];
-                vnddfgfrf = Program.val(dtbl.Rows[0]["GoodReturned"] + "");
+                vnGoodsReturned = Program.val(dtbl.Rows[0]["GoodReturned"] + "");
                 nVatPayable = Program.val(dtbl.Rows[0]["VatPayable"] + "");
             }
 
@@ -273,7 +273,7 @@ namespace ValraNex
             {
                 // Row 24 is goods returned from all taxable interstate sales plus sales returns
                 // from rows where tax is not included (nTaxIncluded = 0).
-                objSheet.Cells[24, 22] = Convert.ToDouble(vnddfgfrf) + Program.val(dtbl.Rows[0]["TaxRet"] + "");
+                objSheet.Cells[24, 22] = Convert.ToDouble(vnGoodsReturned) + Program.val(dtbl.Rows[0]["TaxRet"] + "");
             }
             dtbl = objDb.Execute("Select IIF(ISNULL(sum(nTaxCollected)),0,sum(nTaxCollected)) as `nTaxCollected`,IIF(ISNULL(sum(nExcessCredit)),0,sum(nExcessCredit)) as `nExcessCredit` from tblCSTDetails where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + strTemp + " ", "tblCSTDetails");
             if (dtbl.Rows.Count > 0)

@@ -501,8 +501,8 @@ namespace ValraNex
                 Str = " and cChallanType='Advance' ";
             }
            
-            string ckk="";
-            string kk="";
+            string vPayDate="";
+            string vYear="";
             dset.Clear();
             // Top 12 matches the twelve challan rows of the template, starting at row 87. The
             // nested IIFs replace stored bank names with the spellings listed in the template, and
@@ -514,15 +514,15 @@ namespace ValraNex
                 // The amount paid is deposit plus interest plus late fee. For example, 1000, 50
                 // and 100 give 1150.
                 ws.Cells[87 + k, 7] = Program.val(dset.Tables["tblVATTaxChallanDtl"].Rows[k]["nAmtDeposited"].ToString()) + Program.val(dset.Tables["tblVATTaxChallanDtl"].Rows[k]["nIntAmount"].ToString()) + Program.val(dset.Tables["tblVATTaxChallanDtl"].Rows[k]["nLateFees"].ToString());
-                ckk =Convert .   ToString (dset.Tables["tblVATTaxChallanDtl"].Rows[k]["cDateofPayment"]);
+                vPayDate =Convert .   ToString (dset.Tables["tblVATTaxChallanDtl"].Rows[k]["cDateofPayment"]);
                 // The date is shortened to its first five characters, a slash and characters 8 and
                 // 9. For example, "05/03/2016" gives "05/03/16". Values shorter than 10 characters
                 // leave the cell empty.
-                if (ckk.Length >= 10)
+                if (vPayDate.Length >= 10)
                 {
-                    kk = ckk.Substring(8, 2);
-                    ckk = ckk.Substring(0, 5) + "/" + kk;
-                    ws.Cells[87 + k, 15] = ckk;
+                    vYear = vPayDate.Substring(8, 2);
+                    vPayDate = vPayDate.Substring(0, 5) + "/" + vYear;
+                    ws.Cells[87 + k, 15] = vPayDate;
                 }
 
                 ws.Cells[87 + k, 19] = dset.Tables["tblVATTaxChallanDtl"].Rows[k]["NameofBank"];
@@ -534,16 +534,16 @@ namespace ValraNex
             dset.Merge(clsdbconnection.setDataSet("Select Top 5 cRAONo,nAmtAdj ,cDateofPaymentRAO from tblVATTaxRAODetails where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod=" + clsCommon.nPeriodID + "  and nReturnID =" + clsCommon.nReturnId + "  AND cNature = 'CST' order by nID", "tblVATTaxRAODetails"));
             for (int k = 0; k < dset.Tables["tblVATTaxRAODetails"].Rows.Count; k++)
             {
-                ckk = "";
-                kk = "";
+                vPayDate = "";
+                vYear = "";
                 ws.Cells[102 + k, 2] = dset.Tables["tblVATTaxRAODetails"].Rows[k]["cRAONo"];
                 ws.Cells[102 + k, 15] = dset.Tables["tblVATTaxRAODetails"].Rows[k]["nAmtAdj"];
-                ckk = Convert.ToString(dset.Tables["tblVATTaxRAODetails"].Rows[k]["cDateofPaymentRAO"]);
-                if (ckk.Length >= 10)
+                vPayDate = Convert.ToString(dset.Tables["tblVATTaxRAODetails"].Rows[k]["cDateofPaymentRAO"]);
+                if (vPayDate.Length >= 10)
                 {
-                    kk = ckk.Substring(8, 2);
-                    ckk = ckk.Substring(0, 5) + "/" + kk;
-                    ws.Cells[102 + k, 25] = ckk;
+                    vYear = vPayDate.Substring(8, 2);
+                    vPayDate = vPayDate.Substring(0, 5) + "/" + vYear;
+                    ws.Cells[102 + k, 25] = vPayDate;
                 }
             }
          

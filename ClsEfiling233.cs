@@ -750,19 +750,19 @@ namespace ValraNex
                     vworksheet2.Cells[119 + (i), 22] = (Convert.ToDouble(dtPurchaseRegister.Rows[i]["nNetTax"].ToString()) + TaxNetPurchase02);
                 }
                 // Free slots left after the register rates are filled with unregistered-dealer
-                // rates not already listed. For example, with 2 register rates jj is 2, jKb is 3,
-                // and rows 121 to 123 are filled. desRate is never empty here, because jj is at
-                // least 1.
+                // rates not already listed. For example, with 2 register rates jj is 2,
+                // nFreeSlots is 3, and rows 121 to 123 are filled. desRate is never empty here,
+                // because jj is at least 1.
                 if (jj < 5)
                 {
-                    int jKb = 5 - jj;
+                    int nFreeSlots = 5 - jj;
                     if (clsCommon.nPeriodID > 18 && clsCommon.nPeriodID < 22)
                     {
-                        dtRate = vDBConnection.Execute("Select TOP " + jKb + " nRate as `nRate`,IIF(ISNULL(Sum(nNetPur)),0,Sum(nNetPur)) as nNetPur,IIF(ISNULL(Sum(nPurTaxPayable)),0,Sum(nPurTaxPayable)) as nPurTaxPayable from tblpurunregdealer where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod<>" + clsCommon.nPeriodID + "  and nReturnID =" + clsCommon.nReturnId + " and nPurApplicable =1  and nRate Not in (" + desRate + ") group by nRate", "TBL");
+                        dtRate = vDBConnection.Execute("Select TOP " + nFreeSlots + " nRate as `nRate`,IIF(ISNULL(Sum(nNetPur)),0,Sum(nNetPur)) as nNetPur,IIF(ISNULL(Sum(nPurTaxPayable)),0,Sum(nPurTaxPayable)) as nPurTaxPayable from tblpurunregdealer where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod<>" + clsCommon.nPeriodID + "  and nReturnID =" + clsCommon.nReturnId + " and nPurApplicable =1  and nRate Not in (" + desRate + ") group by nRate", "TBL");
                     }
                     else
                     {
-                        dtRate = vDBConnection.Execute("Select TOP " + jKb + " nRate as `nRate`,nNetPur,nPurTaxPayable from tblpurunregdealer where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod=" + clsCommon.nPeriodID + "  and nReturnID =" + clsCommon.nReturnId + " and nPurApplicable =1  and nRate Not in (" + desRate + ") ", "TBL");
+                        dtRate = vDBConnection.Execute("Select TOP " + nFreeSlots + " nRate as `nRate`,nNetPur,nPurTaxPayable from tblpurunregdealer where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod=" + clsCommon.nPeriodID + "  and nReturnID =" + clsCommon.nReturnId + " and nPurApplicable =1  and nRate Not in (" + desRate + ") ", "TBL");
                     }
                     if (dtRate.Rows.Count > 0)
                     {
