@@ -467,12 +467,12 @@ namespace ValraNex
             kd.TableText(110, irow, 5, dPurATaxC.ToString());
             kd.TableText(110, irow, 6, dPurATaxC.ToString());
             // Column 7 is amount plus tax, for example 2000 + 100 = 2100.
-            kd.TableText(110, irow, 7, (Convert.ToDouble(dPurATaxC + dPurATaxA).ToString()));
+            kd.TableText(110, irow, 7, ((dPurATaxC + dPurATaxA).ToString()));
 
             //import and R and D
-            kd.TableText(142, 14, 4, Convert.ToDouble(dRDImportA).ToString());
-            kd.TableText(142, 14, 5, Convert.ToDouble(dRDImportC).ToString());
-            kd.TableText(142, 14, 6, Convert.ToDouble(dRDImportA + dRDImportC).ToString());
+            kd.TableText(142, 14, 4, dRDImportA.ToString());
+            kd.TableText(142, 14, 5, dRDImportC.ToString());
+            kd.TableText(142, 14, 6, (dRDImportA + dRDImportC).ToString());
 
             // Rule 54 purchases are grouped by rate and rule. Each rule label maps to a fixed row
             // of table 142, from 54 (a) at row 3 to 54 (k) at row 13.

@@ -210,9 +210,7 @@ namespace ValraNex
 
             vnTaxAmount = Program.val(objDb.ExecuteResult("SELECT IIF(ISNULL(SUM(nAmtSalesTax)),0,SUM(nAmtSalesTax)) from tblInputTaxCredit where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + strTemp) + "");
            
-            double nTaxTemp = Convert.ToDouble(vnTaxAmount);
-
-            vnTaxAmount = nTaxTemp + Program.val(objDb.ExecuteResult("SELECT IIF(ISNULL(SUM(nVatPayable)),0,SUM(nVatPayable)) as vatpay from tblSalesWithinInvoice  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + strTemp) + "");
+            vnTaxAmount = vnTaxAmount + Program.val(objDb.ExecuteResult("SELECT IIF(ISNULL(SUM(nVatPayable)),0,SUM(nVatPayable)) as vatpay from tblSalesWithinInvoice  where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + strTemp) + "");
 
             vnPurchaseAmount = Program.val(objDb.ExecuteResult("SELECT IIF(ISNULL(SUM(nAmtSalesTax)),0,SUM(nAmtSalesTax)) from tblInputTaxCredit where nCodeNo = " + clsCommon.vCodeNo + " and nFinYear = " + clsCommon.nFyear + " and " + strTemp + "") + "");
             
@@ -223,7 +221,7 @@ namespace ValraNex
 
             // Calculation of Column 3
             /*VAT- Total sales with tax (including sales returns)*/
-            objSheet.Cells[21, 22] = Program.val(vnTxBase + "") + Program.val(objAnnualCommon.CompSalesVATCollectedIIIE(strTemp) + "") + Program.val(objAnnualCommon.vTaxFreeGoodsDetail("Sale", strTemp, clsCommon.nFyear) + "") - Convert.ToDouble(vnReturnAmount);
+            objSheet.Cells[21, 22] = Program.val(vnTxBase + "") + Program.val(objAnnualCommon.CompSalesVATCollectedIIIE(strTemp) + "") + Program.val(objAnnualCommon.vTaxFreeGoodsDetail("Sale", strTemp, clsCommon.nFyear) + "") - vnReturnAmount;
             double Column3ValAmt = 0;
             double Column3ValExmptSupply = 0;
             Column3ValAmt = Program.val(objAnnualCommon.SalesGoodsReturn(strTemp, clsCommon.nFyear) + "");
@@ -240,7 +238,7 @@ namespace ValraNex
             // Row 22 rebuilds the total from its parts: goods sales with returns, net turnover
             // including tax, exempted supply, composition VAT and tax-free goods, minus output
             // tax.
-            Column3ValAmt = Program.val(Column3ValAmt + "") + Program.val(objAnnualCommon.NetturnSalesAgTaxInc(strTemp) + "") + Convert.ToDouble(Column3ValExmptSupply) + Program.val(objAnnualCommon.CompSalesVATCollectedIIIE(strTemp) + "") + Program.val(objAnnualCommon.vTaxFreeGoodsDetail("Sale", strTemp, clsCommon.nFyear) + "") - Convert.ToDouble(nTaxReturn);
+            Column3ValAmt = Program.val(Column3ValAmt + "") + Program.val(objAnnualCommon.NetturnSalesAgTaxInc(strTemp) + "") + Column3ValExmptSupply + Program.val(objAnnualCommon.CompSalesVATCollectedIIIE(strTemp) + "") + Program.val(objAnnualCommon.vTaxFreeGoodsDetail("Sale", strTemp, clsCommon.nFyear) + "") - nTaxReturn;
             objSheet.Cells[22, 22] = Convert.ToString(Column3ValAmt);
 
 
@@ -273,7 +271,7 @@ namespace ValraNex
             {
                 // Row 24 is goods returned from all taxable interstate sales plus sales returns
                 // from rows where tax is not included (nTaxIncluded = 0).
-                objSheet.Cells[24, 22] = Convert.ToDouble(vnGoodsReturned) + Program.val(dtbl.Rows[0]["TaxRet"] + "");
+                objSheet.Cells[24, 22] = vnGoodsReturned + Program.val(dtbl.Rows[0]["TaxRet"] + "");
             }
             dtbl = objDb.Execute("Select IIF(ISNULL(sum(nTaxCollected)),0,sum(nTaxCollected)) as `nTaxCollected`,IIF(ISNULL(sum(nExcessCredit)),0,sum(nExcessCredit)) as `nExcessCredit` from tblCSTDetails where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and " + strTemp + " ", "tblCSTDetails");
             if (dtbl.Rows.Count > 0)
