@@ -112,8 +112,8 @@ namespace ValraNex
                 
 
 
-                kd.TableText(109, 1, 3, Convert.ToString(ds.Tables["tblClientMaster"].Rows[0]["cTINNO"].ToString()));
-                kd.TableText(109, 2, 3, Convert.ToString(ds.Tables["tblClientMaster"].Rows[0]["cClientName"].ToString()));
+                kd.TableText(109, 1, 3, ds.Tables["tblClientMaster"].Rows[0]["cTINNO"].ToString());
+                kd.TableText(109, 2, 3, ds.Tables["tblClientMaster"].Rows[0]["cClientName"].ToString());
                 kd.SetFieldText(107, ds.Tables["tblClientMaster"].Rows[0]["cClientName"].ToString() + " \n \t   (" + ds.Tables["tblClientMaster"].Rows[0]["cAuthDesignation"].ToString() + ")"); 
                 kd.TableText(109, 3, 3, Convert.ToString(obCommon.FetchAddress(true)));
 
@@ -121,11 +121,11 @@ namespace ValraNex
                 // and with neither the cell is left unchanged.
                 if (ds.Tables["tblClientMaster"].Rows[0]["cPhone"].ToString() != "")
                 {
-                    kd.TableText(109, 4, 3, Convert.ToString(ds.Tables["tblClientMaster"].Rows[0]["cPhone"].ToString()));
+                    kd.TableText(109, 4, 3, ds.Tables["tblClientMaster"].Rows[0]["cPhone"].ToString());
                 }
                 else if (ds.Tables["tblClientMaster"].Rows[0]["cMobNo"].ToString() != "")
                 {
-                    kd.TableText(109, 4, 3, Convert.ToString(ds.Tables["tblClientMaster"].Rows[0]["cMobNo"].ToString()));
+                    kd.TableText(109, 4, 3, ds.Tables["tblClientMaster"].Rows[0]["cMobNo"].ToString());
                 }
 
 

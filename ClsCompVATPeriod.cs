@@ -369,8 +369,8 @@ namespace ValraNex
                     // are subtracted, so the result can still be negative.
                     kd.TableText(115, 5, 2, Convert.ToString(clsCommon.CheckNegative(Convert.ToDouble(dsRegClientMaster.Tables["tblSaleoutput"].Rows[0]["nTotalTurnoverRet"].ToString())) - (Convert.ToDouble(dsRegClientMaster.Tables["tblSaleoutput"].Rows[0]["nLessSalesRet"].ToString()) + Convert.ToDouble(dsRegClientMaster.Tables["tblSaleoutput"].Rows[0]["nLessAllowableRet"].ToString()))));
                     kd.TableText(115, 5, 3, Convert.ToString(clsCommon.CheckNegative(Convert.ToDouble(dsRegClientMaster.Tables["tblSaleoutput"].Rows[0]["nTotalTrunoverSHV"].ToString())) - Convert.ToDouble(dsRegClientMaster.Tables["tblSaleoutput"].Rows[0]["nLessSalesSHV"].ToString())));
-                    kd.TableText(115, 5, 4, Convert.ToString(dsRegClientMaster.Tables["tblSaleoutput"].Rows[0]["nTotalTrunoverRest"].ToString()));
-                    kd.TableText(115, 5, 5, Convert.ToString(dsRegClientMaster.Tables["tblSaleoutput"].Rows[0]["nTotalTrunoverBaker"].ToString()));
+                    kd.TableText(115, 5, 4, dsRegClientMaster.Tables["tblSaleoutput"].Rows[0]["nTotalTrunoverRest"].ToString());
+                    kd.TableText(115, 5, 5, dsRegClientMaster.Tables["tblSaleoutput"].Rows[0]["nTotalTrunoverBaker"].ToString());
                     // Row 6 adds column 5 of rows 2-5, that is the bakery-type column.
                     kd.TableText(115, 6, 2, Convert.ToString(Convert.ToDouble(kd.GetSum(115, 2, 5, 5)) + Convert.ToDouble(kd.GetSum(115, 3, 5, 5)) + Convert.ToDouble(kd.GetSum(115, 4, 5, 5)) + Convert.ToDouble(kd.GetSum(115, 5, 5, 5))));
                 }

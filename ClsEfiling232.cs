@@ -411,7 +411,7 @@ namespace ValraNex
             {
                 strdate = "";
                 strdate2 = "";
-                strdate = Convert.ToString(dSet.Tables["tblVATTaxChallanDtl"].Rows[aa]["cDateofPayment"].ToString());
+                strdate = dSet.Tables["tblVATTaxChallanDtl"].Rows[aa]["cDateofPayment"].ToString();
                 // The date string must be at least 10 characters long or Substring throws. For a
                 // value laid out as "15/04/2016", the first five characters plus the last two give
                 // "15/04/16".
@@ -444,7 +444,7 @@ namespace ValraNex
             {
                 strdate = "";
                 strdate2 = "";
-                strdate = Convert.ToString(dSet.Tables["tblVATTaxRAODetails"].Rows[aa]["cDateofPaymentRAO"].ToString());
+                strdate = dSet.Tables["tblVATTaxRAODetails"].Rows[aa]["cDateofPaymentRAO"].ToString();
                 // A date shorter than ten characters is written as stored.
                 if (strdate.Length >= 10)
                 {
