@@ -65,7 +65,7 @@ namespace ValraNex
 
             // The result is the returned goods value plus the separately stated tax. For example,
             // 1000 returned plus 50 tax on those returns gives 1050.
-            TotReturnSale = Convert.ToDouble(GoodsRetMon) + Convert.ToDouble(TaxSalesRet);
+            TotReturnSale = GoodsRetMon + TaxSalesRet;
             return TotReturnSale;
         }
 
@@ -202,7 +202,7 @@ namespace ValraNex
                 }
                 // Turnover minus deductions is passed through clsCommon.CheckNegative. For
                 // example, 800 turnover less 200 returns and allowances gives 600.
-                Tot = clsCommon.CheckNegative(Convert.ToDouble(Convert.ToDouble(TaxablePurSale) - Convert.ToDouble(NetTaxableSale)));
+                Tot = clsCommon.CheckNegative(TaxablePurSale - NetTaxableSale);
 
             }
             else if (clsCommon.vDealerType == 2) // for all case computation
@@ -271,7 +271,7 @@ namespace ValraNex
             }
             // The result is the purchase returns plus their tax. For example, 500 plus 25 gives
             // 525.
-            TotRetPurc = Convert.ToDouble(GoodsRetMon) + Convert.ToDouble(TaxPurRet);
+            TotRetPurc = GoodsRetMon + TaxPurRet;
 
             return TotRetPurc;
 
@@ -416,7 +416,7 @@ namespace ValraNex
             }
 
             // For example, a gross turnover of 2000 plus 40 return tax gives 2040.
-            NetTotTaxinter = Convert.ToDouble(TaxableInterState) + Convert.ToDouble(Total);
+            NetTotTaxinter = TaxableInterState + Total;
 
             return NetTotTaxinter;
 
@@ -575,7 +575,7 @@ namespace ValraNex
 
                 // Output tax is the invoice VAT plus sale output detail tax plus the ongoing
                 // detail tax amount. For example, 300 + 120 + 30 gives 450.
-                Tot = Convert.ToDouble(nTaxOnsaleWithinInv + nSaleOutput + TaxOngrpDeposit);
+                Tot = nTaxOnsaleWithinInv + nSaleOutput + TaxOngrpDeposit;
             }
 
             return Tot;
