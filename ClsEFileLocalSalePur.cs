@@ -21,7 +21,7 @@ namespace ValraNex
             DataSet DSTemp = new DataSet();
 
             string vDate = "";
-            string vInvDate = "";
+            string vYear = "";
             int j = 0;
             double i = 0;
 
@@ -62,7 +62,7 @@ namespace ValraNex
                     for (j = 0; j < DSTemp.Tables["tblLocalRegister"].Rows.Count; j++)
                     {
                         vDate = "";
-                        vInvDate = "";
+                        vYear = "";
                         // Rows without an invoice number, or with an empty or "0" date, are
                         // skipped and take no output row.
                         if (Convert.ToString(DSTemp.Tables["tblLocalRegister"].Rows[j]["cInvoiceNo"]) != "" && Convert.ToString(DSTemp.Tables["tblLocalRegister"].Rows[j]["cDate"]) != "" && Convert.ToString(DSTemp.Tables["tblLocalRegister"].Rows[j]["cDate"]) != "0")
@@ -78,8 +78,8 @@ namespace ValraNex
                                 // Takes characters 9-10 and keeps the first five, so a date such
                                 // as "01/04/2015" becomes "01/04/15"; shorter date text throws
                                 // here.
-                                vInvDate = vDate.Substring(8, 2);
-                                vDate = vDate.Substring(0, 5) + "/" + vInvDate;
+                                vYear = vDate.Substring(8, 2);
+                                vDate = vDate.Substring(0, 5) + "/" + vYear;
                             }
                             wsht.Cells[i + 9, 3] = vDate;
                             wsht.Cells[i + 9, 4] = Convert.ToString(DSTemp.Tables["tblLocalRegister"].Rows[j]["cTIN"]) != "" ? Convert.ToString(DSTemp.Tables["tblLocalRegister"].Rows[j]["cTIN"]) : "";

@@ -391,7 +391,7 @@ namespace ValraNex
             objSheet.Cells[88, 22] = Convert.ToDouble(objClsVAT.VATDetailRAO());
 
             string strdate = "";
-            string strdate2 = "";
+            string strYear = "";
             dSet.Clear();
             if (clsCommon.nPeriodID > 18 && clsCommon.nPeriodID < 22)
             {
@@ -410,13 +410,13 @@ namespace ValraNex
             for (aa = 0; aa < dSet.Tables["tblVATTaxChallanDtl"].Rows.Count; aa++)
             {
                 strdate = "";
-                strdate2 = "";
+                strYear = "";
                 strdate = dSet.Tables["tblVATTaxChallanDtl"].Rows[aa]["cDateofPayment"].ToString();
                 // The date string must be at least 10 characters long or Substring throws. For a
                 // value laid out as "15/04/2016", the first five characters plus the last two give
                 // "15/04/16".
-                strdate2 = strdate.Substring(8, 2);
-                strdate = strdate.Substring(0, 5) + "/" + strdate2;
+                strYear = strdate.Substring(8, 2);
+                strdate = strdate.Substring(0, 5) + "/" + strYear;
                 objSheet.Cells[106 + aa, 2] = dSet.Tables["tblVATTaxChallanDtl"].Rows[aa]["cChallanNo"].ToString();
                 // One challan cell shows deposit plus interest plus late fee, each taken as 0 when
                 // empty.
@@ -443,13 +443,13 @@ namespace ValraNex
             for (aa = 0; aa < dSet.Tables["tblVATTaxRAODetails"].Rows.Count; aa++)
             {
                 strdate = "";
-                strdate2 = "";
+                strYear = "";
                 strdate = dSet.Tables["tblVATTaxRAODetails"].Rows[aa]["cDateofPaymentRAO"].ToString();
                 // A date shorter than ten characters is written as stored.
                 if (strdate.Length >= 10)
                 {
-                    strdate2 = strdate.Substring(8, 2);
-                    strdate = strdate.Substring(0, 5) + "/" + strdate2;
+                    strYear = strdate.Substring(8, 2);
+                    strdate = strdate.Substring(0, 5) + "/" + strYear;
                 }
                 objSheet.Cells[121 + aa, 2] = dSet.Tables["tblVATTaxRAODetails"].Rows[aa]["cRAONo"].ToString();
                 objSheet.Cells[121 + aa, 11] = Convert.ToDouble(dSet.Tables["tblVATTaxRAODetails"].Rows[aa]["nAmtAdj"].ToString());
