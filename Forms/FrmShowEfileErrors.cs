@@ -88,11 +88,11 @@ namespace ValraNex.Forms
             // the grid. Column 3 is then set to Fill with a 100-pixel minimum, which lets it
             // absorb the leftover space. For example, a 742-pixel grid gives 74, 148, 148, 296 and
             // 296.
-            this.GrdErrors.Columns[0].Width = Convert.ToInt16((double) (0.1 * this.GrdErrors.Width));
-            this.GrdErrors.Columns[1].Width = Convert.ToInt16((double) (0.2 * this.GrdErrors.Width));
-            this.GrdErrors.Columns[2].Width = Convert.ToInt16((double) (0.2 * this.GrdErrors.Width));
-            this.GrdErrors.Columns[3].Width = Convert.ToInt16((double) (0.4 * this.GrdErrors.Width));
-            this.GrdErrors.Columns[4].Width = Convert.ToInt16((double) (0.4 * this.GrdErrors.Width));
+            this.GrdErrors.Columns[0].Width = Convert.ToInt16(0.1 * this.GrdErrors.Width);
+            this.GrdErrors.Columns[1].Width = Convert.ToInt16(0.2 * this.GrdErrors.Width);
+            this.GrdErrors.Columns[2].Width = Convert.ToInt16(0.2 * this.GrdErrors.Width);
+            this.GrdErrors.Columns[3].Width = Convert.ToInt16(0.4 * this.GrdErrors.Width);
+            this.GrdErrors.Columns[4].Width = Convert.ToInt16(0.4 * this.GrdErrors.Width);
             clsCommon.GrdReadOnlyCol(this.GrdErrors, 0, true);
             this.GrdErrors.Columns[3].MinimumWidth = 100;
             this.GrdErrors.Columns[3].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
@@ -122,11 +122,11 @@ namespace ValraNex.Forms
             clsCommon.AddColumnText(this.GrdErrors, "Line No.", 250);
             clsCommon.AddColumnText(this.GrdErrors, "Box No.", 250);
             clsCommon.AddColumnText(this.GrdErrors, "Error description", 250);
-            this.GrdErrors.Columns[0].Width = Convert.ToInt16((double) (0.1 * this.GrdErrors.Width));
-            this.GrdErrors.Columns[1].Width = Convert.ToInt16((double) (0.2 * this.GrdErrors.Width));
-            this.GrdErrors.Columns[2].Width = Convert.ToInt16((double) (0.2 * this.GrdErrors.Width));
-            this.GrdErrors.Columns[3].Width = Convert.ToInt16((double) (0.4 * this.GrdErrors.Width));
-            this.GrdErrors.Columns[4].Width = Convert.ToInt16((double) (0.4 * this.GrdErrors.Width));
+            this.GrdErrors.Columns[0].Width = Convert.ToInt16(0.1 * this.GrdErrors.Width);
+            this.GrdErrors.Columns[1].Width = Convert.ToInt16(0.2 * this.GrdErrors.Width);
+            this.GrdErrors.Columns[2].Width = Convert.ToInt16(0.2 * this.GrdErrors.Width);
+            this.GrdErrors.Columns[3].Width = Convert.ToInt16(0.4 * this.GrdErrors.Width);
+            this.GrdErrors.Columns[4].Width = Convert.ToInt16(0.4 * this.GrdErrors.Width);
             clsCommon.GrdReadOnlyCol(this.GrdErrors, 0, true);
             this.GrdErrors.Columns[3].MinimumWidth = 100;
             this.GrdErrors.Columns[3].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
