@@ -595,14 +595,14 @@ namespace  ValraNex.Forms
                 
                 if (Convert.ToInt32(vDays) > 0)
                 {
-                    if (Convert.ToInt32(clsCommon.nFyear + 1) % 4 == 0)
+                    if ((clsCommon.nFyear + 1) % 4 == 0)
                     {
-                        vRemAmt = (Convert.ToDouble(vIntAmt) * 0.0125 / 30) * vDays;
+                        vRemAmt = (vIntAmt * 0.0125 / 30) * vDays;
                         TxtIntrestAmt.Text = Math.Round(vRemAmt).ToString();
                     }
                     else
                     {
-                        vRemAmt = (Convert.ToDouble(vIntAmt) * 0.0125 / 30) * vDays;
+                        vRemAmt = (vIntAmt * 0.0125 / 30) * vDays;
                         TxtIntrestAmt.Text = Math.Round(vRemAmt).ToString();
                     }
                 }
@@ -806,9 +806,9 @@ namespace  ValraNex.Forms
                 nExcess = Convert.ToDouble(dsCommon.Tables["tblCSTDetails"].Rows[0]["nExcess"].ToString());
             }
 
-            vCSTRec = clsCommon.CheckNegative(Convert.ToDouble(objCST.CSTDetailCalc()) + Convert.ToDouble(nAddInterest)
-                         + Convert.ToDouble(nTaxCollected) - Convert.ToDouble(nLessDeffered) - (Convert.ToDouble(nExcess) +
-                         Convert.ToDouble(objCST.CSTDetailRAO()) + Convert.ToDouble(objCST.CSTTaxChallanAmount())));
+            vCSTRec = clsCommon.CheckNegative(objCST.CSTDetailCalc() + nAddInterest
+                         + nTaxCollected - nLessDeffered - (nExcess +
+                         objCST.CSTDetailRAO() + objCST.CSTTaxChallanAmount()));
             return vCSTRec;
         }
 
