@@ -218,7 +218,7 @@ namespace ValraNex
 
         private void TxtTDSAmt_TextChange(object sender, EventArgs e)
         {
-            TxtTotal.Text = Convert.ToString(Program.val((TxtTDSAmt.Text ?? "").ToString()) + Program.val((TxtIntrest.Text ?? "").ToString()));
+            TxtTotal.Text = Convert.ToString(Program.val(TxtTDSAmt.Text ?? "") + Program.val(TxtIntrest.Text ?? ""));
         }
 
         private void GRDChallan_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
@@ -336,7 +336,7 @@ namespace ValraNex
 
                 if (Convert.ToInt32(nDiff) > 0)
                 {
-                    if (Convert.ToInt32(clsCommon.nFyear + 1) % 4 == 0)
+                    if ((clsCommon.nFyear + 1) % 4 == 0)
                     {
                         nRate = Math.Round(((nDiff / 366) * 0.15 * Convert.ToDouble(TxtTDSAmt.Text)),MidpointRounding.AwayFromZero);
                         TxtIntrest.Text = nRate.ToString();
