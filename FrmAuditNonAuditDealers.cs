@@ -22,7 +22,7 @@ namespace ValraNex
         private System.Windows.Forms.Button button3;
         private System.Windows.Forms.Label LblTax801;
         private KDKText TxtTurnoverSales;
-        private ClsScheduleMain a = new ClsScheduleMain();
+        private ClsScheduleMain objScheduleMain = new ClsScheduleMain();
         private clsDBConnection Con = new clsDBConnection();
         public static string AnnexType;
 
@@ -40,7 +40,7 @@ namespace ValraNex
             // 5 by index.
             if (AnnexType == "AnnXC")
             {
-                a.AnnexureCSch1(GrdNonAudit);
+                objScheduleMain.AnnexureCSch1(GrdNonAudit);
             }
             else if (AnnexType == "AnnXJ1NonAudit")
             {
