@@ -116,18 +116,18 @@ namespace ValraNex
             headerFooter.Activate();
             // FromToDATE is split on '-' and the first two parts are used as the from and to
             // dates. When it returns "", the PERIOD cells 3 to 6 stay empty.
-            string ss = ObjRpt210.FromToDATE();
-            string[] SS = ss.Split('-');
+            string vFromTo = ObjRpt210.FromToDATE();
+            string[] vFromToParts = vFromTo.Split('-');
             kd.CreateTable(10001, 1, 8);
             kd.TableText(10001, 1, 1, "TIN");
             kd.TableText(10001, 1, 2, Con.ExecuteResult("Select cTINNO From tblClientMaster Where nCodeNo=" + clsCommon.vCodeNo));
 
-            if (ss != "")
+            if (vFromTo != "")
             {
                 kd.TableText(10001, 1, 3, "PERIOD");
-                kd.TableText(10001, 1, 4, SS[0].ToString());
+                kd.TableText(10001, 1, 4, vFromToParts[0].ToString());
                 kd.TableText(10001, 1, 5, "To");
-                kd.TableText(10001, 1, 6, SS[1].ToString());
+                kd.TableText(10001, 1, 6, vFromToParts[1].ToString());
             }
             kd.TableText(10001, 1, 7, "Applicable");
             kd.TableText(10001, 1, 8, SchApplicable(Sch));
@@ -582,15 +582,15 @@ namespace ValraNex
 
                         // The next ids are max + 1, or 1 when the table is empty. Both are
                         // computed across all clients and years.
-                        int a = Convert.ToInt32(Con.ExecuteResult("Select  IIF(ISNULL(Max(nRecID)),1,Max(nRecID)+ 1)   as MaxId from tblletterhead"));
-                        int b = Convert.ToInt32(Con.ExecuteResult("Select IIF(ISNULL(Max(nTempNo)),1,Max(nTempNo)+ 1) from tblletterhead"));
+                        int nRecId = Convert.ToInt32(Con.ExecuteResult("Select  IIF(ISNULL(Max(nRecID)),1,Max(nRecID)+ 1)   as MaxId from tblletterhead"));
+                        int nTempNo = Convert.ToInt32(Con.ExecuteResult("Select IIF(ISNULL(Max(nTempNo)),1,Max(nTempNo)+ 1) from tblletterhead"));
                         // cLineSetting codes: 0 is below, 1 is up, 2 is both, and 3 is no line or
                         // nothing checked. Alignment is stored as L or R, and anything else is
                         // stored as C. cColSize holds the three column widths joined by '|', for
                         // example "807|262|253".
                         Con.Execute("Insert Into tblletterhead(nRecID , nCodeNo ,nFinYear,nTempNo,cLineGap,cLineSetting,cColumnNo,cRowNo,cAlignment," +
                             "cTxt11,cTxt12,cTxt13,cTxt21,cTxt22,cTxt23,cTxt31,cTxt32,cTxt33,cTempName,cColSize) values " +
-                            "( '" + a + "','" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + b + "','" + CmbLineG.Text + "','" + 
+                            "( '" + nRecId + "','" + clsCommon.vCodeNo + "','" + clsCommon.nFyear + "','" + nTempNo + "','" + CmbLineG.Text + "','" + 
                             (OptLineBelow.Checked ? "0":(OptLineUP.Checked ? "1": (OptLineBoth.Checked ? "2":"3"))) + "', '" + CmbColumns.Text + "','" + CmbRows.Text + "', " +
                             "'" + (Cmbalignment.SelectedItem == "Left" ? "L" : (Cmbalignment.SelectedItem == "Right" ? "R" : "C")) + "', " +
                             "'" + clsCommon.Txt(Txt11.Rtf) + "', '" + clsCommon.Txt(Txt12.Rtf) + "', '" + 
@@ -895,8 +895,8 @@ namespace ValraNex
         private bool CheckValidation(bool NewVal)
         {
             clsDBConnection Con = new clsDBConnection();
-            int Tmpname = Convert.ToInt16(Con.ExecuteResult("Select count(*) from tblletterhead where  cTempName  = '" + SqlText(tmpname) + "'"));
-            if (Tmpname > 0)
+            int nSameNameCount = Convert.ToInt16(Con.ExecuteResult("Select count(*) from tblletterhead where  cTempName  = '" + SqlText(tmpname) + "'"));
+            if (nSameNameCount > 0)
             {
                 MessageBox.Show("Duplicate Template Name, Please check Template Name and try again!!!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
