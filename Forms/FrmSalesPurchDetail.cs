@@ -165,10 +165,9 @@ namespace ValraNex.Forms
                 MessageBox.Show("Save Successfully ", "Bravetix eMVAT", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 FillSalePurchDetail();
                 ClearRecord();
+                // Only a save forgets the loaded record; a refused save keeps it for the next try.
+                vRecID = 0;
             }
-            // This runs whether or not validation passed, so a loaded record is forgotten after
-            // every Save click.
-            vRecID = 0;
         }
 
         private void FillSalePurchDetail()

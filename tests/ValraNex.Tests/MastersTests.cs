@@ -264,6 +264,23 @@ namespace ValraNex.Tests
             Assert.Equal(new[] { "Betel leaves" }, offered.Items.Cast<object>().Select(offered.GetItemText));
         }
 
+        /// <summary>A sale loaded from the list and refused once is still updated, not added again, when saved after the fix.</summary>
+        [Fact]
+        public void LoadedSaleRefusedOnceIsUpdatedOnTheNextSave()
+        {
+            clsDBConnection con = Clients();
+            TestData.Insert(con, "tblListCommdities", "nCodeNo", 1, "nID", 1, "nCommodityID", 5, "cTType", "Sale");
+            TestData.Insert(con, "tblRegSalePurchase", "nCodeNo", 1, "nID", 1, "cType", "Sale", "cDate", "01/04/2012", "cAmount", 100, "nCommodityID", 5, "cName", "Ram");
+            FrmSalesPurchDetail.vTypeDetails = "Sale";
+            FrmSalesPurchDetail f = Open<FrmSalesPurchDetail>();
+            f.GetType().GetMethod("getDataFromGrid", Any).Invoke(f, new object[] { 0 });
+            Ctl<Control>(f, "TxtNamePur").Text = "";
+            Assert.Equal(new[] { " Name Cannot be blank" }, Run(f, "CmdSave_Click"));
+            Ctl<Control>(f, "TxtNamePur").Text = "Shyam";
+            Assert.Equal(new[] { "Save Successfully " }, Run(f, "CmdSave_Click"));
+            Assert.Equal("1|Shyam", Row(con, "select count(*), max(cName) from tblRegSalePurchase"));
+        }
+
         [Theory]
         [InlineData(0, "Vat Dealer [Original]", true)]
         [InlineData(1, "Composition Dealer For Entire Business [Original]", false)]
