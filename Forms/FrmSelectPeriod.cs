@@ -41,8 +41,8 @@ namespace ValraNex.Forms
         private void CmbFYear_Leave(object sender, EventArgs e)
         {
             // The first four characters of "2008-2009" give 2008. The global year changes as soon
-            // as the field loses focus, before OK is pressed.
-            clsCommon.nFyear = Convert.ToInt32(this.CmbFYear.SelectedItem.ToString().Substring(0, 4));
+            // as the field loses focus, before OK is pressed. With no year selected it stays.
+            clsCommon.nFyear = Convert.ToInt32((this.CmbFYear.SelectedItem ?? clsCommon.nFyear).ToString().Substring(0, 4));
             this.FillPeriod();
         }
 
@@ -143,12 +143,9 @@ namespace ValraNex.Forms
 
         private void CmdCancel_Click(object sender, EventArgs e)
         {
-            if ((this.CmbPeriod.SelectedIndex == -1) || (this.CmbReturnType.SelectedIndex == -1))
-            {
-                // Leave has already overwritten nFyear. Without a complete selection, the year
-                // shown in the main window's status field is restored.
-                clsCommon.nFyear = Convert.ToInt32(Program.MdiObj.tsFYear.ToString().Substring(0, 4));
-            }
+            // Leave may have already overwritten nFyear. The year shown in the main window's
+            // status field is restored.
+            clsCommon.nFyear = Convert.ToInt32(Program.MdiObj.tsFYear.ToString().Substring(0, 4));
             base.Close();
         }
 

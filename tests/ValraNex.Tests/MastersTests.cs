@@ -300,6 +300,26 @@ namespace ValraNex.Tests
             Assert.Equal(bSalesMenu, Program.MdiObj.MnuTranSalesinState.Enabled);
         }
 
+        /// <summary>Select Period changes the kept year only on OK: Cancel after the year box is left gives the year back, and leaving the box with no year chosen keeps it.</summary>
+        [Theory]
+        [InlineData("2013-2014", 2012)]
+        [InlineData(null, 2016)]
+        public void YearLeftThenCancelledIsGivenBack(string cYear, int nFyear)
+        {
+            clsDBConnection con = Clients();
+            Return(con, 1, 13, 0, 0, 0);
+            TestData.Insert(con, "tblReturnTaxPeriod", "nID", 2, "nCodeNo", 1, "nFinYear", 2013, "nPeriod", 13, "nReturnID", 0);
+            clsCommon.nFyear = nFyear;
+            clsCommon.nPeriodID = 13;
+            Program.MdiObj.tsFYear.Text = nFyear + " - " + (nFyear + 1);
+            FrmSelectPeriod f = Open<FrmSelectPeriod>();
+            if (cYear != null) Pick(f, "CmbFYear", cYear);
+            Run(f, "CmbFYear_Leave");
+            Assert.Equal(cYear == null ? "" : "Original", Ctl<ComboBox>(f, "CmbReturnType").Text);
+            Run(f, "CmdCancel_Click");
+            Assert.Equal(nFyear, clsCommon.nFyear);
+        }
+
         /// <summary>The client and return that Select Client and Select Period keep are taken back when the main window starts.</summary>
         [Fact]
         public void KeptClientAndReturnAreTakenBackAtStart()
