@@ -652,23 +652,21 @@ namespace ValraNex
                     kd.TableText(112, 9, 7, myDataTable.Rows[j]["nReduction"].ToString());
                     kd.TableText(112, 9, 8, Convert.ToString(Program.val(myDataTable.Rows[j]["cAmt2"] + "") - Program.val(myDataTable.Rows[j]["nReduction"] + "")));
                 }
-                // Rule 53(6)(a) writes to row 8, the same row as 53(4). Whichever appears later in
-                // the result is what remains.
                 if (myDataTable.Rows[j]["cRule"] + "" == "53(6)(a)")
-                {
-                    kd.TableText(112, 8, 4, myDataTable.Rows[j]["cAmt1"].ToString());
-                    kd.TableText(112, 8, 5, myDataTable.Rows[j]["cAmt2"].ToString());
-                    kd.TableText(112, 8, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
-                    kd.TableText(112, 8, 7, myDataTable.Rows[j]["nReduction"].ToString());
-                    kd.TableText(112, 8, 8, Convert.ToString(Program.val(myDataTable.Rows[j]["cAmt2"] + "") - Program.val(myDataTable.Rows[j]["nReduction"] + "")));
-                }
-                if (myDataTable.Rows[j]["cRule"] + "" == "53(6)(b)")
                 {
                     kd.TableText(112, 10, 4, myDataTable.Rows[j]["cAmt1"].ToString());
                     kd.TableText(112, 10, 5, myDataTable.Rows[j]["cAmt2"].ToString());
                     kd.TableText(112, 10, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
                     kd.TableText(112, 10, 7, myDataTable.Rows[j]["nReduction"].ToString());
                     kd.TableText(112, 10, 8, Convert.ToString(Program.val(myDataTable.Rows[j]["cAmt2"] + "") - Program.val(myDataTable.Rows[j]["nReduction"] + "")));
+                }
+                if (myDataTable.Rows[j]["cRule"] + "" == "53(6)(b)")
+                {
+                    kd.TableText(112, 11, 4, myDataTable.Rows[j]["cAmt1"].ToString());
+                    kd.TableText(112, 11, 5, myDataTable.Rows[j]["cAmt2"].ToString());
+                    kd.TableText(112, 11, 6, Convert.ToString(Convert.ToDouble(myDataTable.Rows[j]["cAmt1"]) + Convert.ToDouble(myDataTable.Rows[j]["cAmt2"])));
+                    kd.TableText(112, 11, 7, myDataTable.Rows[j]["nReduction"].ToString());
+                    kd.TableText(112, 11, 8, Convert.ToString(Program.val(myDataTable.Rows[j]["cAmt2"] + "") - Program.val(myDataTable.Rows[j]["nReduction"] + "")));
                 }
                 if (myDataTable.Rows[j]["cRule"] + "" == "53(7)")
                 {

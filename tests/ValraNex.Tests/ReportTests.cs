@@ -401,6 +401,16 @@ namespace ValraNex.Tests
             Assert.Contains("Field 101: Shree Ganesh Traders", cText);
         }
 
+        /// <summary>Annexure 10 (reduction u/s 53): rule 53(4) and rule 53(6)(a) each keep a row of their own.</summary>
+        [Fact]
+        public void AnnexureReductionKeepsEachRuleOnItsRow()
+        {
+            foreach (int nAmt in new[] { 1000, 2000 })
+                TestData.Insert(con, "tblTableRateData", "nCodeNo", 1, "nFinYear", 2008, "nID", nAmt, "cTableID", "Annex5Sch1", "cRule", nAmt == 1000 ? "53(4)" : "53(6)(a)", "cRate", 4, "cAmt1", nAmt);
+            KDKWord.KDKWord kd = Shown(() => new ClsAnnexure().ReportAnnexure());
+            Assert.Equal(new[] { "1000", "2000" }, new[] { 8, 10 }.Select(r => kd.TableText(112, r, 4)));
+        }
+
         private static ToolStripMenuItem Menu(ToolStripMenuItem vTop, params string[] vPath)
         {
             foreach (string vText in vPath)
