@@ -367,18 +367,18 @@ namespace ValraNex
 							case "7":
 							case "8":
 							case "9":
-								// The label is chosen only when one of the two amounts is
-								// non-zero.
+								// The label is chosen and added only when one of the two amounts
+								// is non-zero.
 								if (Program.val(dtData.Rows[i]["cAmt1"]+"")!=0 || Program.val(dtData.Rows[i]["cAmt2"]+"")!=0)
 								{
 									if (dtData.Rows[i]["cRowID"]+""=="6") { vfldname="ET Payable"; }
 									else  if (dtData.Rows[i]["cRowID"]+""=="7") { vfldname="Excess Credit Excess Credit(as per Form 234)"; }
 									else  if (dtData.Rows[i]["cRowID"]+""=="8") { vfldname="Credit Brought Forward"; }
 									else  if (dtData.Rows[i]["cRowID"]+""=="9") { vfldname="If Any Other"; }
-								}
 
-								v1=objworksheet.Cells[89,3].Value2+"";
-								objworksheet.Cells[89,3]=v1+(v1==""?"":", ")+vfldname;
+									v1=objworksheet.Cells[89,3].Value2+"";
+									objworksheet.Cells[89,3]=v1+(v1==""?"":", ")+vfldname;
+								}
 
 								// An amount is added only if the template cell already holds
 								// something. An empty cell stays empty.

@@ -158,6 +158,17 @@ namespace ValraNex.Tests
             Assert.Equal("Other", Cell(file, 7, "C73"));
         }
 
+        /// <summary>Form 704 Part I, table ET: a row whose two amounts are nil adds no label to those of the rows with amounts.</summary>
+        [Fact]
+        public void Form704NamesOnlyTheEtRowsWithAmounts()
+        {
+            clsDBConnection con = Return();
+            foreach (int nRow in new[] { 6, 7 })
+                TestData.Insert(con, "tblTableData", "nCodeNo", 1, "nFinYear", 2008, "nID", nRow, "cTableID", "parta", "cRowID", nRow.ToString(), "cAmt1", nRow == 6 ? 500 : 0);
+            string file = Saved("704.xls", f => new ClseFile704().EFile704(f, Program.MdiObj.tsClientName));
+            Assert.Equal("ET Payable", Cell(file, 2, "C89"));
+        }
+
         [Fact]
         public void NonAuditAnnexureJ1ListsTheCustomer()
         {
