@@ -645,6 +645,7 @@ namespace ValraNex
             objBook = objAppExcel.Workbooks.Add(vFileName);
             objWorkSheet = (Excel.Worksheet)objBook.Worksheets[(object)2];
             objAppExcel.Run("Form_231.CommandButton1_Click()");
+            clsCommon.DisposeExcelInstance(objAppExcel, objBook);//To Dispose EXcel or to end EXcel Instance
 
         }
     }
