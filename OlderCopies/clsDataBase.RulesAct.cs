@@ -534,14 +534,14 @@ ob.Execute("insert into tblVATTaxRulesAct(nID,cFileName,cNo,cDesc,cType,cDate,cY
 ob.Execute("insert into tblVATTaxRulesAct(nID,cFileName,cNo,cDesc,cType,cDate,cYear)values(88,'88','No VAT 1510 CR-79 Taxation-1','Clarification w.r.t notification No. VAT.1509/CR.156A/Taxation-1','Notif','15/07/2010','2010')");
 ob.Execute("insert into tblVATTaxRulesAct(nID,cFileName,cNo,cDesc,cType,cDate,cYear)values(89,'89','No VAT 1510 C R 52(A) Taxation-1','Amendment of notification No. VAT.1509/CR-89/Taxation-1, dated the 5th November 2009','Notif','12/04/2010','2010')");
 ob.Execute("insert into tblVATTaxRulesAct(nID,cFileName,cNo,cDesc,cType,cDate,cYear)values(90,'90','L A BILL No.XLV of 2010','Amendment of Schedule C','Notif','09/04/2010','2010')");
-// nID jumps from 90 to 100 here, so notification nID values 91 to 99 are never used. Code should
-// not assume notification nIDs are contiguous.
+// nID jumps from 90 to 100 here; 91 and 92 come further down, so notification nID values 93 to 99
+// are never used. Code should not assume notification nIDs are contiguous.
 ob.Execute("insert into tblVATTaxRulesAct(nID,cFileName,cNo,cDesc,cType,cDate,cYear)values(100,'100','Mah Act No VII of 2010','Introduction of Maharasthra Tax Laws (Levy and Amendment) Act, 2010','Notif','19/04/2010','2010')");
 ob.Execute("insert into tblVATTaxRulesAct(nID,cFileName,cNo,cDesc,cType,cDate,cYear)values(101,'101','Mah Act No XII of 2010','Introduction of Maharashtra Value Added Tax (Amendment) Act, 2010','Notif','29/04/2010','2010')");
 ob.Execute("insert into tblVATTaxRulesAct(nID,cFileName,cNo,cDesc,cType,cDate,cYear)values(102,'102','No VAT-1510 CR-53 Taxation-l','Introduction of Maharashtra Value Added Tax (Second Amendment) Rules, 2010','Notif','30/04/2010','2010')");
-ob.Execute("insert into tblVATTaxRulesAct(nID,cFileName,cNo,cDesc,cType,cDate,cYear)values(102,'102','No VAT-1510 CR-63 Taxation-1','Amendment of schedule A','Notif','26/05/2010','2010')");
+ob.Execute("insert into tblVATTaxRulesAct(nID,cFileName,cNo,cDesc,cType,cDate,cYear)values(91,'91','No VAT-1510 CR-63 Taxation-1','Amendment of schedule A','Notif','26/05/2010','2010')");
 ob.Execute("insert into tblVATTaxRulesAct(nID,cFileName,cNo,cDesc,cType,cDate,cYear)values(103,'103','No VAT 1510 CR-64 Taxation-1','E payment mandatory for monthly filers','Notif','26/05/2010','2010')");
-ob.Execute("insert into tblVATTaxRulesAct(nID,cFileName,cNo,cDesc,cType,cDate,cYear)values(103,'103','No VAT 1510 CR-65 Taxation-1','introduction of composition scheme for registered dealers who under takes the construction of flats, dwellings or buildings or premises','Notif','09/07/2010','2010')");
+ob.Execute("insert into tblVATTaxRulesAct(nID,cFileName,cNo,cDesc,cType,cDate,cYear)values(92,'92','No VAT 1510 CR-65 Taxation-1','introduction of composition scheme for registered dealers who under takes the construction of flats, dwellings or buildings or premises','Notif','09/07/2010','2010')");
 ob.Execute("insert into tblVATTaxRulesAct(nID,cFileName,cNo,cDesc,cType,cDate,cYear)values(104,'104','No DC (A & R) PWR JC 2009 6 2 ADM-6','Amendment of notification No. Sr. D.C. (A & R)/PWR/1006/2/Adm-3, dated 6th October 2007 ','Notif','02/01/2010','2010')");
 ob.Execute("insert into tblVATTaxRulesAct(nID,cFileName,cNo,cDesc,cType,cDate,cYear)values(105,'105','No VAT 1510 CR 6 Taxation-1','Insertion of rule 45A in Maharashtra Value Added Tax Rules, 2005','Notif','05/02/2010','2010')");
 ob.Execute("insert into tblVATTaxRulesAct(nID,cFileName,cNo,cDesc,cType,cDate,cYear)values(106,'106','MAHARASHTRA ORDINANCE No II of 2010','Release of Maharashtra Value Added Tax (Amendment) Ordinance, 2010, dated the 5th November 2009','Notif','18/02/2010','2010')");

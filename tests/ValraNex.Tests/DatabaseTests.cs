@@ -24,6 +24,7 @@ namespace ValraNex.Tests
             clsDBConnection con = new clsDBConnection(cPath);
             Assert.Equal("21", con.ExecuteResult("select count(*) from TblPeriodMaster"));
             Assert.Equal("568", con.ExecuteResult("select count(*) from tblVATTaxRulesAct"));
+            Assert.Equal("0", con.ExecuteResult("select count(*) from (select nID from tblVATTaxRulesAct where cType = 'Notif' group by nID, cYear having count(*) > 1) t"));
             Assert.Equal("194", con.ExecuteResult("select count(*) from tblCommoditiMaster"));
             Assert.Equal("419", con.ExecuteResult("select count(*) from tblACodeClassNameNew"));
             Assert.Equal("Annual-HalfYearly", con.ExecuteResult("select cPeriod from TblPeriodMaster where nID = 21"));
