@@ -80,7 +80,7 @@ namespace ValraNex
 
             cCommand = "select * from tblPendingRef where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear;
             dtM2 = dbConn.setDataSet(cCommand, "tblPendingRef");
-            for (i = 0; i < dtM2.Rows.Count - 1; i++)
+            for (i = 0; i < dtM2.Rows.Count; i++)
             {
                 if (i == dtM2.Rows.Count)
                 {
@@ -90,9 +90,9 @@ namespace ValraNex
                 {
                     kd.ctl.Selection.Start = kd.ctl.Tables.GetItem(101).Cells.GetItem(i + 1, 1).Start;
                     kd.ctl.Tables.GetItem(101).Rows.Add(TXTextControl.TableAddPosition.AfterCurrent, 1);
-                    kd.TableText(101, i + 1, 1, ((char)(i + 1)).ToString());
-                    kd.TableText(101, i + 1, 2, Convert.ToString(dtM2.Rows[i + 1]["nAppealNumber"]));
-                    kd.TableText(101, i + 1, 3, Convert.ToString(dtM2.Rows[i + 1]["cNameDealer"]));
+                    kd.TableText(101, i + 1, 1, (i + 1).ToString());
+                    kd.TableText(101, i + 1, 2, Convert.ToString(dtM2.Rows[i]["nAppealNumber"]));
+                    kd.TableText(101, i + 1, 3, Convert.ToString(dtM2.Rows[i]["cNameDealer"]));
                 }
             }
 

@@ -244,6 +244,15 @@ namespace ValraNex.Tests
             Assert.Equal(new[] { "Bhosari Works", "Plot 7, MIDC Bhosari" }, new[] { kd.TableText(100, 7, 2), kd.TableText(100, 7, 3) });
         }
 
+        /// <summary>Form 704 Part I lists every pending appeal of the year, numbered from 1.</summary>
+        [Fact]
+        public void AuditPartOneListsEveryPendingAppeal()
+        {
+            TestData.Insert(con, "tblPendingRef", "nCodeNo", 1, "nFinYear", 2008, "nAppealNumber", 501, "cNameDealer", "Kalyan Steels");
+            KDKWord.KDKWord kd = Shown(() => new Cls704Part1().Report704PartI(false));
+            Assert.Equal(new[] { "1", "501", "Kalyan Steels" }, new[] { kd.TableText(101, 1, 1), kd.TableText(101, 1, 2), kd.TableText(101, 1, 3) });
+        }
+
         /// <summary>Schedule V: each computation row prints once, and the grand total takes the rate-wise subtotal.</summary>
         [Fact]
         public void ScheduleFiveTotalsCountEachRowOnce()
