@@ -369,26 +369,26 @@ namespace ValraNex
                 kd.TableText(109, 10, 4, dbConn.ExecuteResult("select cAmt2 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='parta' and cRowid ='5'"));
 
                 string b = "";
-                // Prefixing "0" makes an empty query result parse as zero, and leaves a plain
-                // number unchanged: "12.5" becomes "012.5", which is 12.5.
-                double b01 = Convert.ToDouble("0" + dbConn.ExecuteResult("select cAmt1 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='parta' and cRowid ='6'"));
-                double b02 = Convert.ToDouble("0" + dbConn.ExecuteResult("select cAmt2 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='parta' and cRowid ='6'"));
+                // Program.val reads an empty query result as zero and keeps a negative amount's
+                // sign: "12.5" gives 12.5 and "-500" gives -500.
+                double b01 = Program.val(dbConn.ExecuteResult("select cAmt1 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='parta' and cRowid ='6'"));
+                double b02 = Program.val(dbConn.ExecuteResult("select cAmt2 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='parta' and cRowid ='6'"));
                 if (b01 != 0 || b02 != 0)
                 {
                     // The caption of row 11 lists only the items that have a nonzero amount in
                     // either column, followed by the free-text items.
                     b = "ET Payable";
                 }
-                double b21 = Convert.ToDouble("0" + dbConn.ExecuteResult("select cAmt1 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='parta' and cRowid ='7'"));
-                double b22 = Convert.ToDouble("0" + dbConn.ExecuteResult("select cAmt2 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='parta' and cRowid ='7'"));
+                double b21 = Program.val(dbConn.ExecuteResult("select cAmt1 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='parta' and cRowid ='7'"));
+                double b22 = Program.val(dbConn.ExecuteResult("select cAmt2 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='parta' and cRowid ='7'"));
                 if (b21 != 0 || b22 != 0)
                 {
                     b = b + " Ex Other";
                 }
-                double b31 = Convert.ToDouble("0" + dbConn.ExecuteResult("select cAmt1 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='parta' and cRowid ='8'"));
-                double b32 = Convert.ToDouble("0" + dbConn.ExecuteResult("select cAmt2 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='parta' and cRowid ='8'"));
-                double b41 = Convert.ToDouble("0" + dbConn.ExecuteResult("select cAmt1 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='parta' and cRowid ='9'"));
-                double b42 = Convert.ToDouble("0" + dbConn.ExecuteResult("select cAmt2 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='parta' and cRowid ='9'"));
+                double b31 = Program.val(dbConn.ExecuteResult("select cAmt1 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='parta' and cRowid ='8'"));
+                double b32 = Program.val(dbConn.ExecuteResult("select cAmt2 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='parta' and cRowid ='8'"));
+                double b41 = Program.val(dbConn.ExecuteResult("select cAmt1 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='parta' and cRowid ='9'"));
+                double b42 = Program.val(dbConn.ExecuteResult("select cAmt2 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='parta' and cRowid ='9'"));
 
                 if (b31 != 0 || b32 != 0)
                 {
@@ -397,8 +397,8 @@ namespace ValraNex
 
                 double b11 = 0.0;
                 double b12 = 0.0;
-                b11 = Convert.ToDouble("0" + dbConn.ExecuteResult("select IIF(ISNULL(Sum(nAmount)),0,Sum(nAmount)) from tblAuditSpecify where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Anyotherparta'"));
-                b12 = Convert.ToDouble("0" + dbConn.ExecuteResult("select IIF(ISNULL(Sum(nAmount2)),0,Sum(nAmount2)) from tblAuditSpecify where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Anyotherparta'"));
+                b11 = Program.val(dbConn.ExecuteResult("select IIF(ISNULL(Sum(nAmount)),0,Sum(nAmount)) from tblAuditSpecify where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Anyotherparta'"));
+                b12 = Program.val(dbConn.ExecuteResult("select IIF(ISNULL(Sum(nAmount2)),0,Sum(nAmount2)) from tblAuditSpecify where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='Anyotherparta'"));
                 // Row 11 is the total of the specified "any other" amounts plus the amounts for
                 // row ids 6 to 9. Row id 9 adds to the total but never to the caption.
                 b11 = b11 + b01 + b21 + b31 + b41;
@@ -495,14 +495,14 @@ namespace ValraNex
 
                 b = "";
 
-                double b11P = Convert.ToDouble("0" + dbConn.ExecuteResult("select cAmt1 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='partb' and cRowid ='5'"));
-                double b12P = Convert.ToDouble("0" + dbConn.ExecuteResult("select cAmt2 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='partb' and cRowid ='5'"));
+                double b11P = Program.val(dbConn.ExecuteResult("select cAmt1 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='partb' and cRowid ='5'"));
+                double b12P = Program.val(dbConn.ExecuteResult("select cAmt2 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='partb' and cRowid ='5'"));
                 if (b11P != 0 || b12P != 0)
                 {
                     b = "Less Ex Credit";
                 }
-                double b21P = Convert.ToDouble("0" + dbConn.ExecuteResult("select cAmt1 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='partb' and cRowid ='6'"));
-                double b22P = Convert.ToDouble("0" + dbConn.ExecuteResult("select cAmt2 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='partb' and cRowid ='6'"));
+                double b21P = Program.val(dbConn.ExecuteResult("select cAmt1 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='partb' and cRowid ='6'"));
+                double b22P = Program.val(dbConn.ExecuteResult("select cAmt2 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='partb' and cRowid ='6'"));
                 if (b21P != 0 || b22P != 0)
                 {
                     b = b + " RAO";
@@ -510,8 +510,8 @@ namespace ValraNex
                 b11 = 0.0;
                 b12 = 0.0;
 
-                b11 = Convert.ToDouble("0" + dbConn.ExecuteResult("select IIF(ISNULL(Sum(nAmount)),0,Sum(nAmount)) from tblAuditSpecify where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='UCST'"));
-                b12 = Convert.ToDouble("0" + dbConn.ExecuteResult("select IIF(ISNULL(Sum(nAmount2)),0,Sum(nAmount2)) from tblAuditSpecify where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='UCST'"));
+                b11 = Program.val(dbConn.ExecuteResult("select IIF(ISNULL(Sum(nAmount)),0,Sum(nAmount)) from tblAuditSpecify where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='UCST'"));
+                b12 = Program.val(dbConn.ExecuteResult("select IIF(ISNULL(Sum(nAmount2)),0,Sum(nAmount2)) from tblAuditSpecify where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='UCST'"));
 
                 // Row 10 adds the specified amounts to the amounts for row ids 5 and 6. Its
                 // caption names only the ids with a nonzero amount.
@@ -532,10 +532,10 @@ namespace ValraNex
 
                 //********************************************
 
-                double b31p = Convert.ToDouble("0" + dbConn.ExecuteResult("select cAmt1 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='partb' and cRowid ='9'"));
-                double b32p = Convert.ToDouble("0" + dbConn.ExecuteResult("select cAmt2 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='partb' and cRowid ='9'"));
-                double b41p = Convert.ToDouble("0" + dbConn.ExecuteResult("select cAmt1 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='partb' and cRowid ='12'"));
-                double b42p = Convert.ToDouble("0" + dbConn.ExecuteResult("select cAmt2 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='partb' and cRowid ='12'"));
+                double b31p = Program.val(dbConn.ExecuteResult("select cAmt1 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='partb' and cRowid ='9'"));
+                double b32p = Program.val(dbConn.ExecuteResult("select cAmt2 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='partb' and cRowid ='9'"));
+                double b41p = Program.val(dbConn.ExecuteResult("select cAmt1 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='partb' and cRowid ='12'"));
+                double b42p = Program.val(dbConn.ExecuteResult("select cAmt2 from tblTableData where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='partb' and cRowid ='12'"));
                 kd.TableText(110, 12, 3, Convert.ToString(b31p));
                 kd.TableText(110, 12, 4, Convert.ToString(b32p));
                 kd.TableText(110, 13, 3, Convert.ToString(b41p));
@@ -619,8 +619,8 @@ namespace ValraNex
                 // 10, and row 12 adds row 11 to that total.
                 b11 = 0.0;
                 b12 = 0.0;
-                b11 = Convert.ToDouble("0" + dbConn.ExecuteResult("select IIF(ISNULL(Sum(nAmount)),0,Sum(nAmount)) from tblAuditSpecify where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='DisANC'"));
-                b12 = Convert.ToDouble("0" + dbConn.ExecuteResult("select IIF(ISNULL(Sum(nAmount2)),0,Sum(nAmount2)) from tblAuditSpecify where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='DisANC'"));
+                b11 = Program.val(dbConn.ExecuteResult("select IIF(ISNULL(Sum(nAmount)),0,Sum(nAmount)) from tblAuditSpecify where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='DisANC'"));
+                b12 = Program.val(dbConn.ExecuteResult("select IIF(ISNULL(Sum(nAmount2)),0,Sum(nAmount2)) from tblAuditSpecify where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableID='DisANC'"));
 
                 b = "";
                 dtM = dbConn.setDataSet("Select * From tblAuditSpecify  where cTableID='DisANC' and nCodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " order by nID", "tblAuditSpecify");

@@ -253,6 +253,16 @@ namespace ValraNex.Tests
             Assert.Equal(new[] { "1", "501", "Kalyan Steels" }, new[] { kd.TableText(101, 1, 1), kd.TableText(101, 1, 2), kd.TableText(101, 1, 3) });
         }
 
+        /// <summary>Form 704 Part I prints a negative amount (a deduction) of part A's "any other" row.</summary>
+        [Fact]
+        public void AuditPartOneTakesANegativeAmount()
+        {
+            TestData.Insert(con, "tblAuditCertification", "nCodeNo", 1, "nFinYear", 2008, "nID", 1);
+            TestData.Insert(con, "tblTableData", "nCodeNo", 1, "nFinYear", 2008, "nID", 1, "cTableID", "parta", "cRowID", "6", "cAmt1", -500, "cAmt2", -500);
+            KDKWord.KDKWord kd = Shown(() => new Cls704Part1().Report704PartI(false));
+            Assert.Equal(new[] { "-500", "-500" }, new[] { kd.TableText(109, 11, 3), kd.TableText(109, 11, 4) });
+        }
+
         /// <summary>Schedule V: each computation row prints once, and the grand total takes the rate-wise subtotal.</summary>
         [Fact]
         public void ScheduleFiveTotalsCountEachRowOnce()
