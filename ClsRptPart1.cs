@@ -67,7 +67,7 @@ namespace ValraNex
             // dSet is reused for each query. Clear empties the rows, but tables merged earlier
             // stay in the set, so every check reads its own named table.
             dSet.Clear();
-            this.dSet.Merge(this.obcon.setDataSet("Select * from tblAuditTable1 where ncodeNo= " + clsCommon.vCodeNo, "tblAuditTable1"));
+            this.dSet.Merge(this.obcon.setDataSet("Select * from tblAuditTable1 where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear, "tblAuditTable1"));
 
             if (this.dSet.Tables["tblAuditTable1"].Rows.Count > 0)
             {
@@ -104,8 +104,7 @@ namespace ValraNex
         
 
             dSet.Clear();
-            // Unlike the query at 68, this one also filters by year, so the return-filing answers
-            // come from the current year's row.
+            // As in the query above, the return-filing answers come from the current year's row.
             this.dSet.Merge(this.obcon.setDataSet("Select * from tblAuditTable1 where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " ", "tblAuditTable1"));
 
             if (this.dSet.Tables["tblAuditTable1"].Rows.Count > 0)
@@ -180,7 +179,7 @@ namespace ValraNex
             }
 
             dSet.Clear();
-            this.dSet.Merge(this.obcon.setDataSet("Select * from tblAuditTable2 where ncodeNo= " + clsCommon.vCodeNo, "tblAuditTable2"));
+            this.dSet.Merge(this.obcon.setDataSet("Select * from tblAuditTable2 where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear, "tblAuditTable2"));
 
             if (this.dSet.Tables["tblAuditTable2"].Rows.Count > 0)
             {

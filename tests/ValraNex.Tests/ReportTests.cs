@@ -263,6 +263,19 @@ namespace ValraNex.Tests
             Assert.Equal(new[] { "-500", "-500" }, new[] { kd.TableText(109, 11, 3), kd.TableText(109, 11, 4) });
         }
 
+        /// <summary>The audit Part I summary takes the certificate numbers and revised-return dates of the year selected, not of another year.</summary>
+        [Fact]
+        public void AuditPartOneSummaryTakesTheSelectedYear()
+        {
+            foreach (int nYear in new[] { 2007, 2008 })
+            {
+                TestData.Insert(con, "tblAuditTable1", "nCodeNo", 1, "nFinYear", nYear, "nID", 1, "cEligiCerNo", "EC" + nYear);
+                TestData.Insert(con, "tblAuditTable2", "nCodeNo", 1, "nFinYear", nYear, "nID", nYear, "cRevisedFrom", "01/04/" + nYear, "cActApp", "VAT");
+            }
+            KDKWord.KDKWord kd = Shown(() => new ClsRptPart1().RptPart1());
+            Assert.Equal(new[] { "EC2008", "01/04/2008" }, new[] { kd.TableText(100, 5, 2), kd.GetFieldText(111) });
+        }
+
         /// <summary>Schedule V: each computation row prints once, and the grand total takes the rate-wise subtotal.</summary>
         [Fact]
         public void ScheduleFiveTotalsCountEachRowOnce()
