@@ -317,7 +317,7 @@ namespace ValraNex
 
             kd.TableText(105, 2, 2, Showrecord(5,6));
             kd.TableText(105, 3, 2, Showrecord(9,10));
-            kd.TableText(105, 4, 2, Showrecord(4,6));
+            kd.TableText(105, 4, 2, Showrecord(4,3));
             kd.TableText(105, 5, 2, Showrecord(8,4));
             kd.TableText(105, 6, 2, Showrecord(7,4));
             kd.TableText(105, 7, 2, Showrecord(14,4));

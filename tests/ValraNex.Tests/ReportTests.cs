@@ -276,6 +276,16 @@ namespace ValraNex.Tests
             Assert.Equal(new[] { "EC2008", "01/04/2008" }, new[] { kd.TableText(100, 5, 2), kd.GetFieldText(111) });
         }
 
+        /// <summary>Form 704 Part II: the local-sales ratio (row 4 of table 105) has the same base in both years' columns.</summary>
+        [Fact]
+        public void AuditPartTwoRatiosOfBothYearsShareTheirBase()
+        {
+            foreach (object[] r in new[] { new object[] { "3", 1000 }, new object[] { "4", 800 }, new object[] { "6", 900 } })
+                TestData.Insert(con, "tblTableData", "nCodeNo", 1, "nFinYear", 2008, "nID", r[0], "cTableID", "BI1", "cRowID", r[0], "cAmt1", r[1], "cAmt2", r[1]);
+            KDKWord.KDKWord kd = Shown(() => new ClsRptPart2().RptPart2());
+            Assert.Equal(new[] { "80.00", "80.00" }, new[] { kd.TableText(105, 4, 2), kd.TableText(105, 4, 3) });
+        }
+
         /// <summary>Schedule V: each computation row prints once, and the grand total takes the rate-wise subtotal.</summary>
         [Fact]
         public void ScheduleFiveTotalsCountEachRowOnce()
