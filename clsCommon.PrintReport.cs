@@ -28,7 +28,7 @@ namespace ValraNex
             kw.ctl.Selection.ParagraphFormat.TabPositions = tabPos;
             kw.ctl.Selection.ParagraphFormat.TabTypes = tabType;
 
-            System.Data.DataTable ClientDt = new System.Data.DataTable();
+            System.Data.DataTable ClientDt = Con.setDataSetParam("Select cDisplayCodeNo, cClientName from tblClientMaster where nCodeNo = ?", "tblClientMaster", vCodeNo);
             if (PrintClientInfo)
             {
                 kw.SelBold(true);

@@ -317,6 +317,15 @@ namespace ValraNex.Tests
             Assert.Equal("14500", kd.TableText(125, 2, 3));
         }
 
+        /// <summary>A grid printed with the client heading starts with the client's name.</summary>
+        [Fact]
+        public void GridPrintHeadsWithTheClientName()
+        {
+            DataGridView g = new DataGridView();
+            g.Columns.Add("cName", "Name");
+            Assert.StartsWith("Shree Ganesh Traders\n", Shown(() => clsCommon.PrintReport(con, g, "Parties", true, false, true)).ctl.Text);
+        }
+
         /// <summary>The challans of a client with no address on file print an empty address.</summary>
         [Fact]
         public void ChallansOfAClientWithoutAnAddressPrint()
