@@ -370,10 +370,10 @@ namespace ValraNex {
                     this.kd.TableText(0x6d, 15, 2, Convert.ToString(this.AmtRef()));
                 }
                 // Row 10 is recomputed from the figures already written into the document. The sum
-                // read back from row 5 has the sum of rows 7 to 9 taken away from it. It therefore
+                // read back from row 6 has the sum of rows 7 to 9 taken away from it. It therefore
                 // depends on those rows being filled first, and it replaces the BalPay value
                 // written earlier.
-                this.kd.TableText(0x6d, 10, 2, Convert.ToString(this.kd.GetSum(0x6d, 2, 5, 5) - this.kd.GetSum(0x6d, 2, 7, 9)));
+                this.kd.TableText(0x6d, 10, 2, Convert.ToString(this.kd.GetSum(0x6d, 2, 6, 6) - this.kd.GetSum(0x6d, 2, 7, 9)));
                 // Row 11 is written only when the annual adjustment is larger than row 10.
                 // Otherwise it keeps whatever the template or earlier writes left there.
                 if (this.obCommon.CalOfAdsutmentTowardsCSTAnnual() > this.kd.GetSum(0x6d, 2, 10, 10)) {

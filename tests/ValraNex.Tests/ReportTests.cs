@@ -235,6 +235,16 @@ namespace ValraNex.Tests
             Assert.Equal("Shree Ganesh Traders", kd.GetFieldText(0x65));
         }
 
+        /// <summary>The annual CST computation's balance payable (row 10) is the total amount payable (row 6) less the credits of rows 7 to 9.</summary>
+        [Fact]
+        public void CstAnnualBalancePayableIsTotalLessCredits()
+        {
+            TestData.Insert(con, "tblTaxableInterstateSale", "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 4, "nID", 1, "cSection", "8(1)", "nRate", 2, "nCSTCollected", 1000);
+            TestData.Insert(con, "tblVATTaxChallanDtl", "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 4, "nID", 1, "cNature", "CST", "cChallanType", "Advance", "nAmtDeposited", 300);
+            KDKWord.KDKWord kd = Shown(() => new ClsRptCSTA().RptCSTA());
+            Assert.Equal(new[] { "1000", "700" }, new[] { kd.TableText(0x6d, 6, 2), kd.TableText(0x6d, 10, 2) });
+        }
+
         /// <summary>Form 704 Part II of a dealer with one audit unit prints that unit.</summary>
         [Fact]
         public void AuditPartTwoPrintsASingleUnit()
