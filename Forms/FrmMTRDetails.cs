@@ -470,9 +470,9 @@ namespace ValraNex.Forms
                 string vAmt3 = Con.ExecuteResult("Select  (nAmtDeposited+nIntAmount+nLateFees) From tblVATTaxChallanDtl Where nCodeNo=" + clsCommon.vCodeNo + " And nFinYear=" + clsCommon.nFyear + " And nPeriod=" + clsCommon.nPeriodID + " And nReturnID=" + clsCommon.nReturnId + " and nID=" + vRecID + "");
                 string vDt = Con.ExecuteResult("Select  cDateofPayment From tblVATTaxChallanDtl Where nCodeNo=" + clsCommon.vCodeNo + " And nFinYear=" + clsCommon.nFyear + " And nPeriod=" + clsCommon.nPeriodID + " And nReturnID=" + clsCommon.nReturnId + " and nID=" + vRecID + "");
                 string nLateFees = Con.ExecuteResult("Select   nLateFees From tblVATTaxChallanDtl Where nCodeNo=" + clsCommon.vCodeNo + " And nFinYear=" + clsCommon.nFyear + " And nPeriod=" + clsCommon.nPeriodID + " And nReturnID=" + clsCommon.nReturnId + " and nID=" + vRecID + "");
-                string nChallanNo = Con.ExecuteResult("Select  cDateofPayment  From tblVATTaxChallanDtl Where nCodeNo=" + clsCommon.vCodeNo + " And nFinYear=" + clsCommon.nFyear + " And nPeriod=" + clsCommon.nPeriodID + " And nReturnID=" + clsCommon.nReturnId + " and nID=" + vRecID + "");
+                string nPayPeriod = Con.ExecuteResult("Select  nPayPeriod  From tblVATTaxChallanDtl Where nCodeNo=" + clsCommon.vCodeNo + " And nFinYear=" + clsCommon.nFyear + " And nPeriod=" + clsCommon.nPeriodID + " And nReturnID=" + clsCommon.nReturnId + " and nID=" + vRecID + "");
 
-                // When no challan matched, an empty date and an empty challan string are passed
+                // When no challan matched, an empty date and an empty payment period are passed
                 // instead of the looked-up values.
                 if (vAmt1 == "")
                 {
@@ -482,7 +482,7 @@ namespace ValraNex.Forms
                 }
                 else
                 {
-                    clsObj.ReportMTR6(Program.val(vAmt1 + ""), Convert.ToString(vDt), Program.val(vAmt2 + ""), Program.val(vAmt3 + ""), nChallanNo, Program.val(nLateFees + ""));
+                    clsObj.ReportMTR6(Program.val(vAmt1 + ""), Convert.ToString(vDt), Program.val(vAmt2 + ""), Program.val(vAmt3 + ""), nPayPeriod, Program.val(nLateFees + ""));
                 }
             }
             else if (FType == "FROM210")

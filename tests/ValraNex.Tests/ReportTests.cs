@@ -327,6 +327,18 @@ namespace ValraNex.Tests
             Assert.Equal("14500", kd.TableText(125, 2, 3));
         }
 
+        /// <summary>The MTR6 (CST Payment) list prints the chosen challan's payment period.</summary>
+        [Fact]
+        public void CstChallanListPrintsThePaymentPeriod()
+        {
+            TestData.Insert(con, "tblVATTaxChallanDtl", "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 4, "nID", 1, "cNature", "CST", "cDateofPayment", "18/05/2008", "nAmtDeposited", 500, "nPayPeriod", 4);
+            Forms.FrmMTRDetails.FType = "MTRCST";
+            Forms.FrmMTRDetails f = new Forms.FrmMTRDetails();
+            f.Show();
+            KDKWord.KDKWord kd = Shown(() => ((Button)f.Controls.Find("button2", true)[0]).PerformClick());
+            Assert.Equal("010408", string.Concat(Enumerable.Range(1, 6).Select(c => kd.TableText(122, 1, c))));
+        }
+
         /// <summary>A grid printed with the client heading starts with the client's name.</summary>
         [Fact]
         public void GridPrintHeadsWithTheClientName()
