@@ -164,10 +164,10 @@ namespace ValraNex
 
 
             }
+            }
 
             kd.ShowWord();
 
-            }
         }
 
        

@@ -339,6 +339,14 @@ namespace ValraNex.Tests
             Assert.Equal("010408", string.Concat(Enumerable.Range(1, 6).Select(c => kd.TableText(122, 1, c))));
         }
 
+        /// <summary>Form 105 of a code with no client particulars is still shown.</summary>
+        [Fact]
+        public void Form105WithoutClientParticularsShows()
+        {
+            con.Execute("delete from tblClientMaster");
+            Shown(() => new ClsRpt105().Report105(new[] { "" }));
+        }
+
         /// <summary>A grid printed with the client heading starts with the client's name.</summary>
         [Fact]
         public void GridPrintHeadsWithTheClientName()
