@@ -331,12 +331,14 @@ namespace ValraNex.Tests
         [Fact]
         public void CstChallanListPrintsThePaymentPeriod()
         {
-            TestData.Insert(con, "tblVATTaxChallanDtl", "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 4, "nID", 1, "cNature", "CST", "cDateofPayment", "18/05/2008", "nAmtDeposited", 500, "nPayPeriod", 4);
+            TestData.Insert(con, "tblVATTaxChallanDtl", "nCodeNo", 1, "nFinYear", 2008, "nPeriod", 4, "nID", 1, "cNature", "CST", "cDateofPayment", "18/05/2008", "nAmtDeposited", 500, "nIntAmount", 0, "nPayPeriod", 4);
             Forms.FrmMTRDetails.FType = "MTRCST";
             Forms.FrmMTRDetails f = new Forms.FrmMTRDetails();
             f.Show();
             KDKWord.KDKWord kd = Shown(() => ((Button)f.Controls.Find("button2", true)[0]).PerformClick());
             Assert.Equal("010408", string.Concat(Enumerable.Range(1, 6).Select(c => kd.TableText(122, 1, c))));
+            // A challan saved without late fees (as the Excel import saves it) totals its deposit.
+            Assert.Equal("500.00", kd.TableText(105, 9, 3));
         }
 
         /// <summary>Form 105 of a code with no client particulars is still shown.</summary>
