@@ -133,9 +133,10 @@ namespace ValraNex
                 if (MessageBox.Show("Are You Sure...????  You want to Import Data !" + "\n" + "After Importing Data All Current Data Will be OverWrite", "Bravetix e MVAT", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk).ToString() == "No")
                     return;
 
-                // This schedule's rows are removed before the source is read and copied in, so the
-                // import replaces rather than appends.
-                od.Execute("delete from tblForm801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + "  and '" + clsCommon.nPeriodID + "' and cTableId = '" + GrdType + "'");
+                // This schedule's rows of the whole year, as its grid shows and saves them, are
+                // removed before the source is read and copied in, so the import replaces rather
+                // than appends.
+                od.Execute("delete from tblForm801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + "  and cTableId = '" + GrdType + "'");
 
                 // Part1 and Part2 sources are summed per TIN, with blank invoice number and date;
                 // other sources keep one row per TIN, invoice number and invoice date.

@@ -413,6 +413,23 @@ namespace ValraNex.Tests
             Assert.Equal("600", con.ExecuteResult("select sum(nTurnoverAmt) from tblOtherTurnover801"));
         }
 
+        /// <summary>'Import From 801' into Annexure J1 (non-audit), run twice for a client with no period
+        /// chosen yet, replaces the rows of the first run, as its message says.</summary>
+        [Fact]
+        public void AnnexureJImportFrom801TwiceKeepsOneCopy()
+        {
+            clsDBConnection con = TestData.NewDatabase();
+            TestData.SelectReturn(con, 1, 2008, 0, 0, 0);
+            TestData.Insert(con, "tblForm801", "nID", 1, "nCodeNo", 1, "nFinYear", 2008, "cTableId", "TreeNodePart1", "cTINCustSupp", "27111111111V", "nTaxAmount", 1000);
+            Frm801.vTypeGrd = "AnnXJ12NonAudit";
+            Frm801 f = new Frm801();
+            TestData.Answering(f.Show);
+            f.GrdType = "TreeNodePart1AnnXJ12NonAudit";
+            for (int n = 0; n < 2; n++)
+                TestData.Answering(() => Call(f, "CmdImport_Click"), DialogResult.Yes);
+            Assert.Equal("1", con.ExecuteResult("select count(*) from tblForm801 where cTableId = 'TreeNodePart1AnnXJ12NonAudit'"));
+        }
+
         [Fact]
         public void CancellationSaves()
         {
