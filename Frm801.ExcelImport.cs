@@ -107,7 +107,9 @@ namespace ValraNex
             try
             {
                 // vTypeGrd picks the import routine by return type; any value not listed falls
-                // back to Import801.
+                // back to Import801. The import runs in one transaction, which a routine rolls
+                // back when a row fails to go in, so its deletes and earlier rows are undone.
+                od.BeginTrans();
                 if (vTypeGrd == "Form801")
                 {
                     Import801OnForm();
@@ -124,9 +126,11 @@ namespace ValraNex
                 {
                     Import801();
                 }
+                od.CommitTrans();
             }
             catch (System.Exception ex)
             {
+                od.RollbackTrans();
                 MessageBox.Show("" + ex.Message.ToString() + "", "Error !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

@@ -135,9 +135,10 @@ namespace ValraNex
                                     }
                                     catch (Exception ex)
                                     {
-                                        // A failed insert stops the import right here. Rows
-                                        // already inserted in this run remain, and the
-                                        // other-turnover row for this run is not written.
+                                        // A failed insert stops the import right here. The
+                                        // rollback undoes this run's deletes and the rows it
+                                        // already inserted, so the stored data stays as it was.
+                                        od.RollbackTrans();
                                         MessageBox.Show(ex.Message.ToString(), "Error !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                         return;
                                     }
@@ -241,6 +242,7 @@ namespace ValraNex
                                     }
                                     catch (Exception ex)
                                     {
+                                        od.RollbackTrans();
                                         MessageBox.Show(ex.Message.ToString(), "Error !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                         return;
                                     }
@@ -332,6 +334,7 @@ namespace ValraNex
                                     }
                                     catch (Exception ex)
                                     {
+                                        od.RollbackTrans();
                                         MessageBox.Show(ex.Message.ToString(), "Error !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                         return;
                                     }
@@ -420,6 +423,7 @@ namespace ValraNex
                                     }
                                     catch (Exception ex)
                                     {
+                                        od.RollbackTrans();
                                         MessageBox.Show(ex.Message.ToString(), "Error !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                         return;
                                     }
@@ -501,6 +505,7 @@ namespace ValraNex
                             }
                             catch (Exception ex)
                             {
+                                od.RollbackTrans();
                                 MessageBox.Show(ex.Message.ToString(), "Error !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 return;
                             }
@@ -590,6 +595,7 @@ namespace ValraNex
                             }
                             catch (Exception ex)
                             {
+                                od.RollbackTrans();
                                 MessageBox.Show(ex.Message.ToString(), "Error !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 return;
                             }

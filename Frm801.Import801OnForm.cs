@@ -71,6 +71,7 @@ namespace ValraNex
 									iCnt = iCnt + 1;
 								} catch (Exception e) {
 									Exception ex = e;
+									od.RollbackTrans();
 									MessageBox.Show(ex.Message, "Error !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 									return;
 								}
@@ -138,6 +139,7 @@ namespace ValraNex
 									iCnt = iCnt + 1;
 								} catch (Exception e) {
 									Exception ex = e;
+									od.RollbackTrans();
 									MessageBox.Show(ex.Message, "Error !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 									return;
 								}
@@ -203,6 +205,7 @@ namespace ValraNex
 									iCnt = iCnt + 1;
 								} catch (Exception e) {
 									Exception ex = e;
+									od.RollbackTrans();
 									MessageBox.Show(ex.Message, "Error !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 									return;
 								}
@@ -267,6 +270,7 @@ namespace ValraNex
 									iCnt = iCnt + 1;
 								} catch (Exception e) {
 									Exception ex = e;
+									od.RollbackTrans();
 									MessageBox.Show(ex.Message, "Error !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 									return;
 								}
@@ -324,6 +328,7 @@ namespace ValraNex
 							iCnt = iCnt + 1;
 						} catch (Exception e) {
 							Exception ex = e;
+							od.RollbackTrans();
 							MessageBox.Show(ex.Message, "Error !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 							return;
 						}
@@ -381,6 +386,7 @@ namespace ValraNex
 							dblOtherTurnover += Program.val(dt.Rows[i]["Purchase from Unregistered Dealer"] + "");
 						} catch (Exception e) {
 							Exception ex = e;
+							od.RollbackTrans();
 							MessageBox.Show(ex.Message, "Error !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 							return;
 						}

@@ -151,10 +151,10 @@ namespace ValraNex
                                     catch (Exception ex)
                                     {
 
-                                        // Rows inserted before the failing one stay in the table,
-                                        // because nothing here wraps the inserts in a transaction.
-                                        // This return also skips the Excel connection close and
-                                        // the other-turnover insert.
+                                        // The rollback undoes this run's deletes and the rows
+                                        // inserted before the failing one. This return also skips
+                                        // the Excel connection close and the other-turnover insert.
+                                        od.RollbackTrans();
                                         MessageBox.Show(ex.Message.ToString(), "Error !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                         return;
                                     }
@@ -254,6 +254,7 @@ namespace ValraNex
                                     catch (Exception ex)
                                     {
 
+                                        od.RollbackTrans();
                                         MessageBox.Show(ex.Message.ToString(), "Error !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                         return;
                                     }
@@ -402,6 +403,7 @@ namespace ValraNex
                                         catch (Exception ex)
                                         {
 
+                                            od.RollbackTrans();
                                             MessageBox.Show(ex.Message.ToString(), "Error !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                             return;
                                         }
@@ -506,6 +508,7 @@ namespace ValraNex
                                         catch (Exception ex)
                                         {
 
+                                            od.RollbackTrans();
                                             MessageBox.Show(ex.Message.ToString(), "Error !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                             return;
                                         }

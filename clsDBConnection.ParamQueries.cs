@@ -23,7 +23,7 @@ namespace ValraNex
 
 		private OleDbCommand ParamCommand(string strQry, object[] values)
 		{
-			OleDbCommand cmd = new OleDbCommand(strQry, Conn);
+			OleDbCommand cmd = new OleDbCommand(strQry, Conn, Tx);
 			foreach (object value in values)
 				cmd.Parameters.AddWithValue("?", value ?? DBNull.Value);
 			return cmd;

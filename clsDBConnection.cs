@@ -38,6 +38,27 @@ namespace ValraNex
 				Conn.Close();
 		}
 
+		// While a transaction is open, the statements run through Execute and the Param
+		// methods take part in it: CommitTrans keeps their changes, RollbackTrans undoes them.
+		OleDbTransaction Tx;
+
+		public void BeginTrans()
+		{
+			Tx=Conn.BeginTransaction();
+		}
+
+		public void CommitTrans()
+		{
+			if(Tx!=null) Tx.Commit();
+			Tx=null;
+		}
+
+		public void RollbackTrans()
+		{
+			if(Tx!=null) Tx.Rollback();
+			Tx=null;
+		}
+
 
 		// This functions returns a DataTable from  query
 		public DataTable setDataSet(string strQry,string strTblName)
@@ -225,7 +246,7 @@ namespace ValraNex
 			{
 				DataTable dTable = new DataTable();
 
-				OleDbCommand cmd = new OleDbCommand(strQry,Conn);
+				OleDbCommand cmd = new OleDbCommand(strQry,Conn,Tx);
 				OleDbDataReader rw = cmd.ExecuteReader() ;
 				dTable.TableName = strTblName;
 				dTable.Load(rw);
@@ -244,7 +265,7 @@ namespace ValraNex
 			{
 				DataTable dTable = new DataTable();
 
-				OleDbCommand cmd = new OleDbCommand(strQry,Conn);
+				OleDbCommand cmd = new OleDbCommand(strQry,Conn,Tx);
 				OleDbDataReader rw = cmd.ExecuteReader() ;
 				dTable.TableName = strTblName;
 				dTable.Load(rw);
@@ -261,7 +282,7 @@ namespace ValraNex
 		{
 			try
 			{
-				OleDbCommand cmd = new OleDbCommand(strQry,Conn);
+				OleDbCommand cmd = new OleDbCommand(strQry,Conn,Tx);
 				cmd.ExecuteNonQuery();
 			}
 			catch(Exception ex)

@@ -413,6 +413,37 @@ namespace ValraNex.Tests
             Assert.Equal("600", con.ExecuteResult("select sum(nTurnoverAmt) from tblOtherTurnover801"));
         }
 
+        /// <summary>A Form 801 Dr/Cr note sheet whose second row has no note date, imported over the
+        /// stored list ('Yes'): the import stops at that row and the stored list and turnover stay.</summary>
+        [Fact]
+        public void Form801ImportStoppedByABadRowKeepsTheStoredList()
+        {
+            clsDBConnection con = Return(0);
+            Row(con, "tblForm801", "nID", 5, "cTableId", "TreeNodePart3", "cTINCustSupp", "27999999999V", "nTaxAmount", 5000);
+            Row(con, "tblOtherTurnover801", "cTableId", "TreeNodePart3", "nTurnoverAmt", 700);
+            HSSFWorkbook wb = new HSSFWorkbook();
+            ISheet sh = wb.CreateSheet("Customer DR&CR");
+            object[][] rows = {
+                new object[] { "Financial year", "Dr note/Cr note ", "Dr note/Cr note Date", "TIN of customer", "Net taxable amount", "Output VAT amount", "Grand Total", "Sales Dr/Cr Note/Goods Return" },
+                new object[] { "2008-2009", "CN-1", "15/05/2008", "27111111111", 1000, 125, 1125, 0 },
+                new object[] { "2008-2009", "CN-2", "", "27222222222", 2000, 250, 2250, 0 } };
+            for (int r = 0; r < rows.Length; r++)
+                for (int c = 0; c < rows[r].Length; c++)
+                {
+                    ICell cell = (sh.GetRow(r) ?? sh.CreateRow(r)).CreateCell(c);
+                    if (rows[r][c] is string) cell.SetCellValue((string)rows[r][c]); else cell.SetCellValue(Convert.ToDouble(rows[r][c]));
+                }
+            string path = Path.Combine(Path.GetTempPath(), "vnx-801-" + Guid.NewGuid().ToString("N") + ".xls");
+            using (FileStream fs = File.Create(path)) wb.Write(fs);
+
+            Frm801.vTypeGrd = "Form801";
+            Frm801 f = new Frm801();
+            TestData.Answering(f.Show);
+            f.GrdType = "TreeNodePart3";
+            TestData.Answering(() => Call(f, "CmdImpEx_Click"), DialogResult.Yes, TestData.Choosing(Get<FileDialog>(f, "openFileDialog1"), path));
+            Assert.Equal(new[] { "27999999999V", "700" }, new[] { con.ExecuteResult("select cTINCustSupp from tblForm801"), con.ExecuteResult("select nTurnoverAmt from tblOtherTurnover801") });
+        }
+
         /// <summary>'Import From 801' into Annexure J1 (non-audit), run twice for a client with no period
         /// chosen yet, replaces the rows of the first run, as its message says.</summary>
         [Fact]
