@@ -532,7 +532,7 @@ namespace ValraNex.Forms
                         if (ValidateSave())
                         {
                             vRecID = Convert.ToInt32(Con.ExecuteResult("Select  iif(isnull(Max(nUserCode)),1,Max(nUserCode)+ 1) as `Maxid` from tblUserLoginID"));
-                            Con.exeSQLQuery("Insert into tblUserLoginID(nUserCode,nUserName,cPassword)values('" + vRecID + "','" + SqlText(this.TxtUserName.Text) + "','" + SqlText(this.TxtNewPassword.Text.Trim()) + "')");
+                            Con.exeSQLQuery("Insert into tblUserLoginID(nUserCode,nUserName,cPassword)values('" + vRecID + "','" + SqlText(this.TxtUserName.Text) + "','" + FrmLoginID.PasswordHash(this.TxtUserName.Text, this.TxtNewPassword.Text.Trim()) + "')");
                             MessageBox.Show("User Create Successfully ", "Bravetix eMVAT", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             vRecID = 0;
                         }
@@ -647,9 +647,9 @@ namespace ValraNex.Forms
             {
                 if (ValidateSave())
                 {
-                    if (Con.ExecuteResult("Select cPassword From tblUserLoginID Where nUserName = '"  + SqlText(CmbUserName.Text) + "' " ) == this.TxtOldPassword.Text.Trim())
+                    if (Con.ExecuteResult("Select cPassword From tblUserLoginID Where nUserName = '"  + SqlText(CmbUserName.Text) + "' " ) == FrmLoginID.PasswordHash(CmbUserName.Text, this.TxtOldPassword.Text.Trim()))
                     {
-                        Con.exeSQLQuery("Update tblUserLoginID set cPassword='" + SqlText(TxtChangeNPass.Text.Trim()) + "' where nUserCode = " + vRecID + "");
+                        Con.exeSQLQuery("Update tblUserLoginID set cPassword='" + FrmLoginID.PasswordHash(CmbUserName.Text, TxtChangeNPass.Text.Trim()) + "' where nUserCode = " + vRecID + "");
                         MessageBox.Show("Password Changed Successfully", "Bravetix eMVAT", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                     else

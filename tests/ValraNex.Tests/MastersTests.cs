@@ -404,7 +404,8 @@ namespace ValraNex.Tests
             Assert.Equal(new[] { "Password Does Not Match" }, Run(f, "CmdOK_Click"));
             Ctl<Control>(f, "TxtConfirmPass").Text = "secret1";
             Assert.Equal(new[] { "User Create Successfully " }, Run(f, "CmdOK_Click"));
-            string cUser = con.ExecuteResult("select nUserName from tblUserLoginID where cPassword = 'secret1'");
+            Assert.Equal("0", con.ExecuteResult("select count(*) from tblUserLoginID where cPassword like '%secret1%'"));
+            string cUser = con.ExecuteResult("select nUserName from tblUserLoginID where nUserCode = 1");
             Assert.Equal("1", con.ExecuteResult("select nID from tblListFill where cType = 'Chk_SEC'"));
             Ctl<Control>(f, "TxtUserName").Text = "clerk";   // a second user in the same session
             Ctl<Control>(f, "TxtNewPassword").Text = "secret3";
