@@ -498,10 +498,10 @@ namespace ValraNex
             HtmlDocument doc = WebBrowserePayment.Document;
             if (WebBrowserePayment.Url.AbsoluteUri.ToLower() == "about:blank")
             {
-                WebBrowserePayment.Navigate("http://mahavat.gov.in/Mahavat/logout.jsp");
+                WebBrowserePayment.Navigate("https://mahavat.gov.in/Mahavat/logout.jsp");
                 Application.DoEvents();
             }
-            if (WebBrowserePayment.Url.AbsoluteUri.ToUpper() == "HTTP://MAHAVAT.GOV.IN/MAHAVAT/HOMECONTROLLER?LOGIN=LOGIN")
+            if (WebBrowserePayment.Url.AbsoluteUri.ToUpper() == "HTTPS://MAHAVAT.GOV.IN/MAHAVAT/HOMECONTROLLER?LOGIN=LOGIN")
             {
                 try
                 {
@@ -517,7 +517,7 @@ namespace ValraNex
                 elButton = WebBrowserePayment.Document.GetElementById("button");
                 elButton.InvokeMember("Click");
             }
-            if (WebBrowserePayment.Url.AbsoluteUri.ToUpper() == "HTTP://MAHAVAT.GOV.IN/MAHAVAT/CONTROLLER?")
+            if (WebBrowserePayment.Url.AbsoluteUri.ToUpper() == "HTTPS://MAHAVAT.GOV.IN/MAHAVAT/CONTROLLER?")
             {
                 string strURL = "";
                 if (WebBrowserePayment.Document.Body.InnerHtml.Contains("tinnumber=" + UName.ToString()))
@@ -540,10 +540,10 @@ namespace ValraNex
                             }
                         }
                     }
-                    WebBrowserePayment.Navigate("http://mahavat.gov.in/e-paymentv2/index.jsp?tino=" + UName.ToString() + "&username=" + strURL.ToString());
+                    WebBrowserePayment.Navigate("https://mahavat.gov.in/e-paymentv2/index.jsp?tino=" + UName.ToString() + "&username=" + strURL.ToString());
                 }
             }
-            if (WebBrowserePayment.Url.AbsoluteUri.ToUpper() == "HTTP://MAHAVAT.GOV.IN/E-PAYMENTV2/E-PAYMENT.JSP")
+            if (WebBrowserePayment.Url.AbsoluteUri.ToUpper() == "HTTPS://MAHAVAT.GOV.IN/E-PAYMENTV2/E-PAYMENT.JSP")
             {
                 try
                 {
@@ -577,7 +577,7 @@ namespace ValraNex
                 {
                 }
             }
-            if (WebBrowserePayment.Url.AbsoluteUri == "http://mahavat.gov.in/Mahavat/index.jsp")
+            if (WebBrowserePayment.Url.AbsoluteUri == "https://mahavat.gov.in/Mahavat/index.jsp")
             {
                 CmdeFileExit.Visible = false;
                 progressBar1.Visible = false;
@@ -662,7 +662,7 @@ namespace ValraNex
         private void CmdeFileExit_Click(object sender, EventArgs e)
         {
             Application.DoEvents();
-            WebBrowserePayment.Navigate("http://mahavat.gov.in");
+            WebBrowserePayment.Navigate("https://mahavat.gov.in");
         }
 
     }

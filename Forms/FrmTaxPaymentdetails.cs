@@ -902,12 +902,12 @@ namespace  ValraNex.Forms
 
             if (WebBrowserePayment.Url.AbsoluteUri.ToLower() == "about:blank")
             {
-                WebBrowserePayment.Navigate("http://mahavat.gov.in/Mahavat/logout.jsp");
+                WebBrowserePayment.Navigate("https://mahavat.gov.in/Mahavat/logout.jsp");
                 System.Windows.Forms.Application.DoEvents();
             }
             else
             {
-            if (WebBrowserePayment.Url.AbsoluteUri.ToUpper() == "HTTP://MAHAVAT.GOV.IN/MAHAVAT/HOMECONTROLLER?LOGIN=LOGIN")
+            if (WebBrowserePayment.Url.AbsoluteUri.ToUpper() == "HTTPS://MAHAVAT.GOV.IN/MAHAVAT/HOMECONTROLLER?LOGIN=LOGIN")
             {
                 try
                 {
@@ -924,7 +924,7 @@ namespace  ValraNex.Forms
                 NextPage.InvokeMember("Click");
             }
 
-            if (WebBrowserePayment.Url.AbsoluteUri.ToUpper() == "HTTP://MAHAVAT.GOV.IN/MAHAVAT/CONTROLLER?")
+            if (WebBrowserePayment.Url.AbsoluteUri.ToUpper() == "HTTPS://MAHAVAT.GOV.IN/MAHAVAT/CONTROLLER?")
             {
                 string JString = "";
 
@@ -949,11 +949,11 @@ namespace  ValraNex.Forms
                             }
                         }
                     }                   
-                    WebBrowserePayment.Navigate("http://e-payment.mahavat.gov.in/e-paymentv2/e-payment.jsp?tino=" + UName.ToString() + "&username=" + JString.ToString());
+                    WebBrowserePayment.Navigate("https://e-payment.mahavat.gov.in/e-paymentv2/e-payment.jsp?tino=" + UName.ToString() + "&username=" + JString.ToString());
                     }
              }
             
-            if (WebBrowserePayment.Url.AbsoluteUri.ToUpper() == "HTTP://MAHAVAT.GOV.IN/E-PAYMENTV2/E-PAYMENT.JSP")
+            if (WebBrowserePayment.Url.AbsoluteUri.ToUpper() == "HTTPS://MAHAVAT.GOV.IN/E-PAYMENTV2/E-PAYMENT.JSP")
             {
                 try
                 {
@@ -1049,7 +1049,7 @@ namespace  ValraNex.Forms
                 { }
             }
 
-            if (WebBrowserePayment.Url.AbsoluteUri == "http://mahavat.gov.in/Mahavat/index.jsp")
+            if (WebBrowserePayment.Url.AbsoluteUri == "https://mahavat.gov.in/Mahavat/index.jsp")
             {
                 CmdeFileExit.Visible = false;           
                 progressBar1.Visible = false;
@@ -1068,7 +1068,7 @@ namespace  ValraNex.Forms
         private void CmdeFileExit_Click(object sender, EventArgs e)
         {
             System.Windows.Forms.Application.DoEvents();
-            WebBrowserePayment.Navigate("http://mahavat.gov.in");
+            WebBrowserePayment.Navigate("https://mahavat.gov.in");
         }
 
         public string CheckBankName(string BankName)
