@@ -635,8 +635,10 @@ namespace ValraNex.Forms {
 
                 SQLSTR = "";
                 // Members are replaced wholesale. Every existing member row for the firm is
-                // deleted and the grid is written back, so member nIDs are reassigned on each
-                // save.
+                // deleted and the grid is written back. A saved member keeps its nID (grid column
+                // 0), so Form 708 rows that name it still find it; a new member is numbered above
+                // nTopID, the highest member nID before the delete, so it takes no kept nID.
+                double nTopID = Program.val(obcon.ExecuteResult("Select Max(nID) from tblConsultantMember"));
                 SQLSTR = "Delete * from tblConsultantMember where  nCID =" + vMaxID;
                 obcon.exeSQLQuery(SQLSTR);
                 SQLSTR = "";
@@ -650,10 +652,11 @@ namespace ValraNex.Forms {
                         // gets 14.
                         DDS.Merge(obcon.setDataSet("Select IIF(ISNULL(Max(nID)),1,Max(nID)+1) as MaxId from tblConsultantMember ", "tblConsultantMember"));
                         if (DDS.Tables["tblConsultantMember"].Rows.Count > 0) {
-                            PMaxID = Convert.ToDouble(DDS.Tables["tblConsultantMember"].Rows[0]["MaxId"]);
+                            PMaxID = Math.Max(Convert.ToDouble(DDS.Tables["tblConsultantMember"].Rows[0]["MaxId"]), nTopID + 1);
                         }
+                        double nMemberID = Program.val(Convert.ToString(GrdDetailOfPP[0, i].Value));
                         SQLSTR = "INSERT INTO tblConsultantMember (nId,nCID,cName,cMemberNo,cStatus) VALUES (" +
-                                  PMaxID + "," + vMaxID + ",'" + SqlText(GrdDetailOfPP[2, i].Value) + "' , '" + SqlText(GrdDetailOfPP[3, i].Value) + "','" + SqlText(GrdDetailOfPP[4, i].Value) + "')";
+                                  (nMemberID > 0 ? nMemberID : PMaxID) + "," + vMaxID + ",'" + SqlText(GrdDetailOfPP[2, i].Value) + "' , '" + SqlText(GrdDetailOfPP[3, i].Value) + "','" + SqlText(GrdDetailOfPP[4, i].Value) + "')";
                         DDS.AcceptChanges();
                         obcon.exeSQLQuery(SQLSTR);
                     }

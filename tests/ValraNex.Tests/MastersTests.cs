@@ -373,6 +373,19 @@ namespace ValraNex.Tests
         }
 
         [Fact]
+        public void ResavedFirmKeepsItsMemberIdsForForm708()
+        {
+            clsDBConnection con = Clients();
+            TestData.Insert(con, "tblConsultant", "nID", 1, "cFirmName", "Patil And Co", "cStatus", "Proprietorship", "cPStatus", "Chartered Accountant");
+            TestData.Insert(con, "tblConsultantMember", "nID", 5, "nCID", 1, "cName", "Mehul Shah", "cStatus", "FCA");
+            TestData.Insert(con, "tblConsultantMember", "nID", 6, "nCID", 2, "cName", "Anil Rao", "cStatus", "ACA");
+            FrmConsultantMaster f = Open<FrmConsultantMaster>();
+            f.GetType().GetMethod("GridConsultInfo_CellDoubleClick_1", Any).Invoke(f, new object[] { f, new DataGridViewCellEventArgs(0, 0) });
+            Assert.Equal(new[] { "Save Successfully " }, Run(f, "CmdSave_Click"));
+            Assert.Equal("5", con.ExecuteResult("select nID from tblConsultantMember where nCID = 1"));
+        }
+
+        [Fact]
         public void SignatoryIsSavedAndABadPanRefused()
         {
             clsDBConnection con = Clients();
