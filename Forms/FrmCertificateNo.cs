@@ -633,7 +633,7 @@ namespace ValraNex.Forms
 				if (this.ChkCha.Checked && contName != "")
 				{
 					// Only the branches below produce a number; combinations that match none of
-					// them, such as all three formats with no separator, leave the cell unchanged.
+					// them, such as the third format alone, leave the cell unchanged.
 					if (this.CmbFormat1.Text == "" && this.CmbFormat2.Text == "" && this.CmbFormat3.Text == "" && this.CmbSep.Text == "")
 					{
 						// Empty contractor names skip these branches, as Substring(0, 1) would throw. With no format and
@@ -644,7 +644,7 @@ namespace ValraNex.Forms
 							i + 1
 						});
 					}
-					else if (this.CmbFormat1.Text != "" && this.CmbFormat2.Text != "" && this.CmbFormat3.Text != "" && this.CmbSep.Text != "")
+					else if (this.CmbFormat1.Text != "" && this.CmbFormat2.Text != "" && this.CmbFormat3.Text != "")
 					{
 						// With "/" and formats 2012-13, 2013-14 and 2014-15, row 3 of "Alpha
 						// Works" gives "A/2012-13/2013-14/2014-15/3".
@@ -739,7 +739,7 @@ namespace ValraNex.Forms
 					// The value is an int, not a string; it is saved through Convert.ToString.
 					this.GrdCerNo[4, i].Value = i + 1;
 				}
-				else if (this.CmbFormat1.Text != "" && this.CmbFormat2.Text != "" && this.CmbFormat3.Text != "" && this.CmbSep.Text != "")
+				else if (this.CmbFormat1.Text != "" && this.CmbFormat2.Text != "" && this.CmbFormat3.Text != "")
 				{
 					this.GrdCerNo[4, i].Value = string.Concat(new object[]
 					{

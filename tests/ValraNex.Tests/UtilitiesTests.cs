@@ -355,6 +355,7 @@ namespace ValraNex.Tests
         [InlineData(true, "/", "2012-13", "A/2012-13/1|B/2012-13/2")]
         [InlineData(false, "-", "2012-13", "2012-13-1|2012-13-2")]
         [InlineData(false, "", "", "1|2")]
+        [InlineData(true, "", "2012-13+2013-14+2014-15", "A2012-132013-142014-151|B2012-132013-142014-152")]
         public void CertificateNumbersAreAssignedAndSaved(bool bInitial, string cSep, string cFormat, string cNumbers)
         {
             clsDBConnection con = TestData.NewDatabase();
@@ -368,7 +369,10 @@ namespace ValraNex.Tests
             FrmCertificateNo f = Open(new FrmCertificateNo());
             Get<CheckBox>(f, "ChkCha").Checked = bInitial;
             Get<ComboBox>(f, "CmbSep").Text = cSep;
-            Get<ComboBox>(f, "CmbFormat1").Text = cFormat;
+            string[] cFormats = (cFormat + "++").Split('+');   // up to three year formats, joined by +
+            Get<ComboBox>(f, "CmbFormat1").Text = cFormats[0];
+            Get<ComboBox>(f, "CmbFormat2").Text = cFormats[1];
+            Get<ComboBox>(f, "CmbFormat3").Text = cFormats[2];
             Run(f, "CmdApply_Click");
             Run(f, "CmdSave_Click");
             Assert.Equal(cNumbers, string.Join("|", con.setDataSet("select cCerfifucateNo from tblCertificateNo where nCodeNo = 1 order by nRecID", "x").Rows.Cast<DataRow>().Select(r => r[0])));
