@@ -148,7 +148,7 @@ namespace ValraNex
 
 
 
-                    ds = od.Execute("select * from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and cTableId = '" + GrdType + " ' ", "tblOtherTurnover801");
+                    ds = od.Execute("select * from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and nPeriod = " + clsCommon.nPeriodID + " and nReturnID = " + clsCommon.nReturnId + " and cTableId = '" + GrdType + "' ", "tblOtherTurnover801");
 
                     if (ds.Rows.Count > 0)
                     {
@@ -210,7 +210,7 @@ namespace ValraNex
 
 
 
-                    ds = od.Execute("select * from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + "  and cTableId = '" + GrdType + " ' ", "tblOtherTurnover801");
+                    ds = od.Execute("select * from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + "  and cTableId = '" + GrdType + "' ", "tblOtherTurnover801");
 
 
                     if (ds.Rows.Count > 0)
@@ -327,7 +327,7 @@ namespace ValraNex
 
                     // Turnover sales is copied as stored text, not through val. The two non-TIN
                     // amounts are normalised by val.
-                    ds = od.Execute("select * from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and  cTableId = '" + GrdType + " ' ", "tblOtherTurnover801",2);
+                    ds = od.Execute("select * from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and  cTableId = '" + GrdType + "' ", "tblOtherTurnover801",2);
 
                     if (ds.Rows.Count > 0)
                     {

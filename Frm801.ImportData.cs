@@ -177,7 +177,7 @@ namespace ValraNex
 
                 /////%%%%%% Other Turnover   
                 string vOtherTurnVal;
-                vOtherTurnVal = "0" + od.ExecuteResult("Select  IIF(ISNULL(Sum(nTurnoverAmt)),0,Sum(nTurnoverAmt)) as `nTurnoverAmt` from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableId = '" + vSchType + " '");
+                vOtherTurnVal = "0" + od.ExecuteResult("Select  IIF(ISNULL(Sum(nTurnoverAmt)),0,Sum(nTurnoverAmt)) as `nTurnoverAmt` from tblOtherTurnover801 where nCodeNo=" + clsCommon.vCodeNo + " and nFinYear=" + clsCommon.nFyear + " and cTableId = '" + vSchType + "'");
 
                 if (vOtherTurnVal != "0" || vOtherTurnVal != "00")
                 {

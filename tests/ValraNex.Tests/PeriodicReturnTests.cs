@@ -337,7 +337,7 @@ namespace ValraNex.Tests
             Assert.Equal(new[] { nDays, nInterest }, new[] { Program.val(Text(f, "TxtDelayInDays")), Program.val(Text(f, "TxtInterestPayable")) });
         }
 
-        /// <summary>A Form 801 list and an Annexure J1 row save and come back when the screen reopens.</summary>
+        /// <summary>A Form 801 list and an Annexure J1 row, with the other turnover, save and come back when the screen reopens.</summary>
         [Theory]
         [InlineData("Form801", 1, "S-101")]
         [InlineData("AnnXJ1RR", 3, "27111111111")]
@@ -356,10 +356,13 @@ namespace ValraNex.Tests
             g[3, 0].Value = "27111111111";
             g[4, 0].Value = "5000";
             g[5, 0].Value = "625";
+            Get<Control>(f, "TxtTurnoverSales").Text = "700";
             TestData.Answering(() => Call(f, "CmdSave_Click"));
             f.Close();
 
-            g = Get<DataGridView>(Open(new Frm801()), "GrdForm801");
+            f = Open(new Frm801());
+            g = Get<DataGridView>(f, "GrdForm801");
+            Assert.Equal("700", Text(f, "TxtTurnoverSales"));
             Assert.Equal("1", con.ExecuteResult("select count(*) from tblForm801"));
             Assert.Equal(cFirst, Convert.ToString(g[nCol, 0].Value));
             Assert.Equal("5625", Convert.ToString(g[6, 0].Value));
