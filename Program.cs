@@ -52,6 +52,7 @@ namespace ValraNex
             {
                 if ((Convert.ToInt16(Con.ExecuteResult("Select count(*) from tblUserLoginID")) > 0))
                 {
+                    FrmLoginID.HashStoredPasswords(Con);
                     FrmLoginID objfrmLI = new FrmLoginID();
                     DialogResult drRes = objfrmLI.ShowDialog();
                     if (drRes == DialogResult.Cancel)

@@ -487,6 +487,7 @@ namespace ValraNex.Forms
         private void FrmUserLoginID_Load(object sender, EventArgs e)
         {
             CenterToScreen();
+            FrmLoginID.HashStoredPasswords(Con);
             DT = Con.Execute("Select nID From  tblListFill Where cType = 'Chk_SEC'", "DATANEW");
             if (DT.Rows.Count > 0)
             {
