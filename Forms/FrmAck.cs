@@ -26,7 +26,7 @@ namespace ValraNex.Forms
 
             if (this.CmdClose.Text == "Close" || this.CmdClose.Text == "&Close")
             {
-                this.webBrowser1.Navigate("http://mahavat.gov.in");
+                this.webBrowser1.Navigate("https://mahavat.gov.in");
             }
             else
             {
@@ -50,12 +50,12 @@ namespace ValraNex.Forms
             HtmlDocument doc = webBrowser1.Document;
             if (webBrowser1.Url.AbsoluteUri.ToLower() == "about:blank")
             {
-                webBrowser1.Navigate("HTTP://mahavat.gov.in/Mahavat/HomeController?login=login");
+                webBrowser1.Navigate("HTTPS://mahavat.gov.in/Mahavat/HomeController?login=login");
                 System.Windows.Forms.Application.DoEvents();
                 return;
             }
 
-            if (webBrowser1.Url.AbsoluteUri.ToUpper() == "HTTP://MAHAVAT.GOV.IN/MAHAVAT/HOMECONTROLLER?LOGIN=LOGIN")
+            if (webBrowser1.Url.AbsoluteUri.ToUpper() == "HTTPS://MAHAVAT.GOV.IN/MAHAVAT/HOMECONTROLLER?LOGIN=LOGIN")
             {
                 if (this.vUserName == "")
                 {
@@ -87,14 +87,14 @@ namespace ValraNex.Forms
                 element.InvokeMember("Click");
             }
 
-            if (webBrowser1.Url.AbsoluteUri.ToUpper() == "HTTP://MAHAVAT.GOV.IN/MAHAVAT/HOMECONTROLLER?LOGIN=LOGIN")
+            if (webBrowser1.Url.AbsoluteUri.ToUpper() == "HTTPS://MAHAVAT.GOV.IN/MAHAVAT/HOMECONTROLLER?LOGIN=LOGIN")
                 return;
 
             if (url.Length >= 64)
             {
-                if (webBrowser1.Url.AbsoluteUri.ToUpper().Substring(0, 59) == "HTTP://MAHAVAT.GOV.IN/DEALER_ACKMENU/ERETURNS_ACK?TINNUMBER=".ToUpper() ||
-                    webBrowser1.Url.AbsoluteUri.ToUpper().Substring(0, 55) == "HTTP://MAHAVAT.GOV.IN/DEALER_ACKMENU/EREG_ACK?TINNUMBER=".ToUpper() ||
-                    webBrowser1.Url.AbsoluteUri.ToUpper().Substring(0, 61) == "HTTP://MAHAVAT.GOV.IN/DEALER_ACKMENU/EREGFORM_PRINT?TINNUMBER=".ToUpper())
+                if (webBrowser1.Url.AbsoluteUri.ToUpper().Substring(0, 59) == "HTTPS://MAHAVAT.GOV.IN/DEALER_ACKMENU/ERETURNS_ACK?TINNUMBER=".ToUpper() ||
+                    webBrowser1.Url.AbsoluteUri.ToUpper().Substring(0, 55) == "HTTPS://MAHAVAT.GOV.IN/DEALER_ACKMENU/EREG_ACK?TINNUMBER=".ToUpper() ||
+                    webBrowser1.Url.AbsoluteUri.ToUpper().Substring(0, 61) == "HTTPS://MAHAVAT.GOV.IN/DEALER_ACKMENU/EREGFORM_PRINT?TINNUMBER=".ToUpper())
                 {
                     this.CmdClose.Text = "Back";
                 }
@@ -105,12 +105,12 @@ namespace ValraNex.Forms
                 this.CmdClose.Text = "Close";
             }
 
-            if (e.Url.ToString().ToUpper().Equals("HTTP://MAHAVAT.GOV.IN/MAHAVAT/CONTROLLER?"))
+            if (e.Url.ToString().ToUpper().Equals("HTTPS://MAHAVAT.GOV.IN/MAHAVAT/CONTROLLER?"))
             {
-                webBrowser1.Navigate("http://mahavat.gov.in/Mahavat/DealerView.jsp");
+                webBrowser1.Navigate("https://mahavat.gov.in/Mahavat/DealerView.jsp");
             }
 
-            if (e.Url.ToString().ToUpper().Equals("HTTP://MAHAVAT.GOV.IN/MAHAVAT/DEALERVIEW.JSP"))
+            if (e.Url.ToString().ToUpper().Equals("HTTPS://MAHAVAT.GOV.IN/MAHAVAT/DEALERVIEW.JSP"))
             {
                 string cUserName = "";
                 string cTin = "";
@@ -142,33 +142,33 @@ namespace ValraNex.Forms
                         }
                     }
                 }
-                webBrowser1.Navigate("http://mahavat.gov.in/Dealer_ackmenu/Dealer_ackmenu.jsp?tin=" + cTin + "&username=" + cUserName.ToString());
+                webBrowser1.Navigate("https://mahavat.gov.in/Dealer_ackmenu/Dealer_ackmenu.jsp?tin=" + cTin + "&username=" + cUserName.ToString());
             }
 
-            if (e.Url.ToString().ToUpper().Equals("HTTP://MAHAVAT.GOV.IN/DEALER_ACKMENU/DEALER_ACKMENU.JSP"))
+            if (e.Url.ToString().ToUpper().Equals("HTTPS://MAHAVAT.GOV.IN/DEALER_ACKMENU/DEALER_ACKMENU.JSP"))
             {
-                webBrowser1.Navigate("http://MAHAVAT.GOV.IN/Dealer_ackmenu/Dealer_ackmenu.jsp?tinnumber=" + this.vUserName + "&username=SOFTWARE SOLUTION");
+                webBrowser1.Navigate("https://MAHAVAT.GOV.IN/Dealer_ackmenu/Dealer_ackmenu.jsp?tinnumber=" + this.vUserName + "&username=SOFTWARE SOLUTION");
             }
             if (url.Length >= 64)
             {
-                if (webBrowser1.Url.AbsoluteUri.ToUpper().Substring(0, "http://MAHAVAT.GOV.IN/Dealer_ackmenu/ereturns_ack?tinnumber=".Length) == "http://MAHAVAT.GOV.IN/Dealer_ackmenu/ereturns_ack?tinnumber=".ToUpper())
+                if (webBrowser1.Url.AbsoluteUri.ToUpper().Substring(0, "https://MAHAVAT.GOV.IN/Dealer_ackmenu/ereturns_ack?tinnumber=".Length) == "https://MAHAVAT.GOV.IN/Dealer_ackmenu/ereturns_ack?tinnumber=".ToUpper())
                 {
                     this.CmdClose.Text = "Back";
                 }
-                if (webBrowser1.Url.AbsoluteUri.ToUpper().Substring(0, "http://MAHAVAT.GOV.IN/Dealer_ackmenu/cform_ack?tinnumber=".Length) == "http://MAHAVAT.GOV.IN/Dealer_ackmenu/cform_ack?tinnumber=".ToUpper())
+                if (webBrowser1.Url.AbsoluteUri.ToUpper().Substring(0, "https://MAHAVAT.GOV.IN/Dealer_ackmenu/cform_ack?tinnumber=".Length) == "https://MAHAVAT.GOV.IN/Dealer_ackmenu/cform_ack?tinnumber=".ToUpper())
                 {
                     this.CmdClose.Text = "Back";
                 }
-                if (webBrowser1.Url.AbsoluteUri.ToUpper().Substring(0, "http://MAHAVAT.GOV.IN/Dealer_ackmenu/E704ackldge?tinnumber=".Length) == "http://MAHAVAT.GOV.IN/Dealer_ackmenu/E704ackldge?tinnumber=".ToUpper())
+                if (webBrowser1.Url.AbsoluteUri.ToUpper().Substring(0, "https://MAHAVAT.GOV.IN/Dealer_ackmenu/E704ackldge?tinnumber=".Length) == "https://MAHAVAT.GOV.IN/Dealer_ackmenu/E704ackldge?tinnumber=".ToUpper())
                 {
                     this.CmdClose.Text = "Back";
                 }
-                if (webBrowser1.Url.AbsoluteUri.ToUpper().Substring(0, "http://MAHAVAT.GOV.IN/Dealer_ackmenu/Form501_ack?tinnumber=".Length) == "http://MAHAVAT.GOV.IN/Dealer_ackmenu/Form501_ack?tinnumber=".ToUpper())
+                if (webBrowser1.Url.AbsoluteUri.ToUpper().Substring(0, "https://MAHAVAT.GOV.IN/Dealer_ackmenu/Form501_ack?tinnumber=".Length) == "https://MAHAVAT.GOV.IN/Dealer_ackmenu/Form501_ack?tinnumber=".ToUpper())
                 {
                     this.CmdClose.Text = "Back";
                 }
             }
-            if (e.Url.ToString().ToUpper().Equals("HTTP://MAHAVAT.GOV.IN/MAHAVAT/INDEX.JSP"))
+            if (e.Url.ToString().ToUpper().Equals("HTTPS://MAHAVAT.GOV.IN/MAHAVAT/INDEX.JSP"))
             {
                 FrmEFiling objEFiling = new FrmEFiling();
                 clsCommon.CloseAllForm(objEFiling);
@@ -188,7 +188,7 @@ namespace ValraNex.Forms
 
         private void btnReload_Click(object sender, EventArgs e)
         {
-            webBrowser1.Navigate("HTTP://mahavat.gov.in/Mahavat/HomeController?login=login");
+            webBrowser1.Navigate("HTTPS://mahavat.gov.in/Mahavat/HomeController?login=login");
         }
 
         protected override void Dispose(bool disposing)
