@@ -383,6 +383,22 @@ namespace ValraNex.Tests
             Assert.Equal("0", con.ExecuteResult("select count(*) from tblForm801"));
         }
 
+        /// <summary>An .xls workbook with one sheet of the given rows (text or numbers), as a Form 801 import reads it.</summary>
+        private static string Sheet801(string cSheet, params object[][] rows)
+        {
+            HSSFWorkbook wb = new HSSFWorkbook();
+            ISheet sh = wb.CreateSheet(cSheet);
+            for (int r = 0; r < rows.Length; r++)
+                for (int c = 0; c < rows[r].Length; c++)
+                {
+                    ICell cell = (sh.GetRow(r) ?? sh.CreateRow(r)).CreateCell(c);
+                    if (rows[r][c] is string) cell.SetCellValue((string)rows[r][c]); else cell.SetCellValue(Convert.ToDouble(rows[r][c]));
+                }
+            string path = Path.Combine(Path.GetTempPath(), "vnx-801-" + Guid.NewGuid().ToString("N") + ".xls");
+            using (FileStream fs = File.Create(path)) wb.Write(fs);
+            return path;
+        }
+
         /// <summary>A Form 801 / Annexure J sheet imported twice on one screen, the second time appended
         /// ('No'), keeps both imports' rows and adds up their other turnover.</summary>
         [Theory]
@@ -393,18 +409,9 @@ namespace ValraNex.Tests
         public void Form801ImportAppendAddsToTheTurnover(string cType, string cGrd, string cSheet, string cTin)
         {
             clsDBConnection con = Return(0);
-            HSSFWorkbook wb = new HSSFWorkbook();
-            ISheet sh = wb.CreateSheet(cSheet);
-            object[] head = { "Financial year", cTin, "Net taxable amount", "Output VAT amount", "Grand Total", "OtherLocal Taxable Sales" };
-            object[] row = { "2008-2009", "27111111111", 1000, 125, 1125, 300 };
-            for (int c = 0; c < head.Length; c++)
-            {
-                (sh.GetRow(0) ?? sh.CreateRow(0)).CreateCell(c).SetCellValue((string)head[c]);
-                ICell cell = (sh.GetRow(1) ?? sh.CreateRow(1)).CreateCell(c);
-                if (row[c] is string) cell.SetCellValue((string)row[c]); else cell.SetCellValue(Convert.ToDouble(row[c]));
-            }
-            string path = Path.Combine(Path.GetTempPath(), "vnx-801-" + Guid.NewGuid().ToString("N") + ".xls");
-            using (FileStream fs = File.Create(path)) wb.Write(fs);
+            string path = Sheet801(cSheet,
+                new object[] { "Financial year", cTin, "Net taxable amount", "Output VAT amount", "Grand Total", "OtherLocal Taxable Sales" },
+                new object[] { "2008-2009", "27111111111", 1000, 125, 1125, 300 });
 
             Frm801.vTypeGrd = cType;
             Frm801 f = new Frm801();
@@ -424,20 +431,10 @@ namespace ValraNex.Tests
             clsDBConnection con = Return(0);
             Row(con, "tblForm801", "nID", 5, "cTableId", "TreeNodePart3", "cTINCustSupp", "27999999999V", "nTaxAmount", 5000);
             Row(con, "tblOtherTurnover801", "cTableId", "TreeNodePart3", "nTurnoverAmt", 700);
-            HSSFWorkbook wb = new HSSFWorkbook();
-            ISheet sh = wb.CreateSheet("Customer DR&CR");
-            object[][] rows = {
+            string path = Sheet801("Customer DR&CR",
                 new object[] { "Financial year", "Dr note/Cr note ", "Dr note/Cr note Date", "TIN of customer", "Net taxable amount", "Output VAT amount", "Grand Total", "Sales Dr/Cr Note/Goods Return" },
                 new object[] { "2008-2009", "CN-1", "15/05/2008", "27111111111", 1000, 125, 1125, 0 },
-                new object[] { "2008-2009", "CN-2", "", "27222222222", 2000, 250, 2250, 0 } };
-            for (int r = 0; r < rows.Length; r++)
-                for (int c = 0; c < rows[r].Length; c++)
-                {
-                    ICell cell = (sh.GetRow(r) ?? sh.CreateRow(r)).CreateCell(c);
-                    if (rows[r][c] is string) cell.SetCellValue((string)rows[r][c]); else cell.SetCellValue(Convert.ToDouble(rows[r][c]));
-                }
-            string path = Path.Combine(Path.GetTempPath(), "vnx-801-" + Guid.NewGuid().ToString("N") + ".xls");
-            using (FileStream fs = File.Create(path)) wb.Write(fs);
+                new object[] { "2008-2009", "CN-2", "", "27222222222", 2000, 250, 2250, 0 });
 
             Frm801.vTypeGrd = "Form801";
             Frm801 f = new Frm801();
