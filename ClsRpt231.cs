@@ -446,10 +446,10 @@ namespace ValraNex
                     kd.TableText(115, 7, 3, Convert.ToString(clsCommon.NilReturn(oDataSet.Tables["tblInputTaxCredit"].Rows[0]["nEntryTax"].ToString())));
                     // Row 9 totals the credit side, rows 3-8 of table 115.
                     kd.TableText(115, 9, 3, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(kd.GetSum(115, 3, 3, 8)))));
-                    kd.TableText(115, 13, 3, Convert.ToString(clsCommon.NilReturn(oDataSet.Tables["tblInputTaxCredit"].Rows[0]["nAdjMVAT"].ToString())));
-                    kd.TableText(115, 15, 3, Convert.ToString(clsCommon.NilReturn(oDataSet.Tables["tblInputTaxCredit"].Rows[0]["nETPayable"].ToString())));
-                    kd.TableText(115, 16, 3, Convert.ToString(clsCommon.NilReturn(oDataSet.Tables["tblInputTaxCredit"].Rows[0]["nAmtSalesTax"].ToString())));
-                    kd.TableText(115, 17, 3, Convert.ToString(clsCommon.NilReturn(oDataSet.Tables["tblInputTaxCredit"].Rows[0]["nInterestPayable"].ToString())));
+                    kd.TableText(115, 12, 3, Convert.ToString(clsCommon.NilReturn(oDataSet.Tables["tblInputTaxCredit"].Rows[0]["nAdjMVAT"].ToString())));
+                    kd.TableText(115, 14, 3, Convert.ToString(clsCommon.NilReturn(oDataSet.Tables["tblInputTaxCredit"].Rows[0]["nETPayable"].ToString())));
+                    kd.TableText(115, 15, 3, Convert.ToString(clsCommon.NilReturn(oDataSet.Tables["tblInputTaxCredit"].Rows[0]["nAmtSalesTax"].ToString())));
+                    kd.TableText(115, 16, 3, Convert.ToString(clsCommon.NilReturn(oDataSet.Tables["tblInputTaxCredit"].Rows[0]["nInterestPayable"].ToString())));
                     kd.TableText(115, 18, 3, Convert.ToString(clsCommon.NilReturn(Convert.ToString(VatLateFee.VATTaxLateFeeAmount()))));
                     kd.TableText(101, 1, 3, Convert.ToString(clsCommon.NilReturn(oDataSet.Tables["tblInputTaxCredit"].Rows[0]["nExcessCrFwd"].ToString())));
                     // The excess credit carried forward is kept in taxpay. It is taken off the

@@ -599,10 +599,10 @@ namespace ValraNex
                     // Row 9 becomes the sum of rows 3 to 8 and replaces the value from the RAO
                     // query written earlier.
                     kd.TableText(115, 9, 3, Convert.ToString(clsCommon.NilReturn(Convert.ToDouble(kd.GetSum(115, 3, 3, 8)))));
-                    kd.TableText(115, 13, 3, Convert.ToString(clsCommon.NilReturn(dtttest.Rows[0]["nAdjMVAT"].ToString())));
-                    kd.TableText(115, 15, 3, Convert.ToString(clsCommon.NilReturn(dtttest.Rows[0]["nETPayable"].ToString())));
-                    kd.TableText(115, 16, 3, Convert.ToString(clsCommon.NilReturn(dtttest.Rows[0]["nAmtSalesTax"].ToString())));
-                    kd.TableText(115, 17, 3, Convert.ToString(clsCommon.NilReturn(dtttest.Rows[0]["nInterestPayable"].ToString())));
+                    kd.TableText(115, 12, 3, Convert.ToString(clsCommon.NilReturn(dtttest.Rows[0]["nAdjMVAT"].ToString())));
+                    kd.TableText(115, 14, 3, Convert.ToString(clsCommon.NilReturn(dtttest.Rows[0]["nETPayable"].ToString())));
+                    kd.TableText(115, 15, 3, Convert.ToString(clsCommon.NilReturn(dtttest.Rows[0]["nAmtSalesTax"].ToString())));
+                    kd.TableText(115, 16, 3, Convert.ToString(clsCommon.NilReturn(dtttest.Rows[0]["nInterestPayable"].ToString())));
                     kd.TableText(115, 18, 3, Convert.ToString(clsCommon.NilReturn(Convert.ToString(clsVat.VATTaxLateFeeAmount()))));
                 }
                 else
@@ -628,8 +628,7 @@ namespace ValraNex
                     kd.TableText(101, 1, 3, Convert.ToString(clsCommon.NilReturn(dtttest.Rows[0]["nExcessCrFwd"].ToString())));
                     ndExcetRedit = Convert.ToDouble(dtttest.Rows[0]["nExcessCrFwd"].ToString());
                 }
-                // Row 13 is replaced here by the CST adjustment, overriding nAdjMVAT written
-                // above.
+                // Row 13 is the CST adjustment, written whether or not a credit row exists.
                 kd.TableText(115, 13, 3, Convert.ToString(clsCommon.NilReturn(obCalc.CalOfAdsutmentTowardsCSTforSchedule2())));
 
 

@@ -120,11 +120,11 @@ namespace ValraNex
                     kc.SetFieldText(241, TblData.Tables["tblClientMaster"].Rows[0]["cSepretCode"].ToString().Substring(0, 1));
                     kc.SetFieldText(242, TblData.Tables["tblClientMaster"].Rows[0]["cSepretCode"].ToString().Substring(1));
                 }
-                // cPin goes one character per cell into cells 5 to 10 of table 115. The value
-                // needs at least 6 characters or Substring throws.
+                // cPin goes one character per cell into cells 5 to 10 of table 115; a shorter or
+                // empty PIN leaves the rest blank.
                 for (i = 5; i <= 10; i++)
                 {
-                    StrCode = TblData.Tables["tblClientMaster"].Rows[0]["cPin"].ToString().Substring(i - 5, 1);
+                    StrCode = TblData.Tables["tblClientMaster"].Rows[0]["cPin"].ToString().PadRight(6).Substring(i - 5, 1);
                     kc.TableText(115, 1, i, StrCode);
                 }
                 TblData.Merge(dbr.setDataSet("Select * from tblReturnTaxPeriod where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod=" + clsCommon.nPeriodID + "  and nReturnID =" + clsCommon.nReturnId, "tblReturnTaxPeriod"));

@@ -144,9 +144,9 @@ namespace ValraNex
 
                 for (i = 5; i <= 10; i++)
                 {
-                    // Writes the PIN one digit per cell into columns 5 to 10. cPin needs at least
-                    // 6 characters, or Substring throws.
-                    PinDigit = MyDS.Tables["tblClientMaster"].Rows[0]["cPin"].ToString().Substring(i - 5, 1);
+                    // Writes the PIN one digit per cell into columns 5 to 10; a shorter or empty
+                    // PIN leaves the rest blank.
+                    PinDigit = MyDS.Tables["tblClientMaster"].Rows[0]["cPin"].ToString().PadRight(6).Substring(i - 5, 1);
                     Rpt233.TableText(115, 1, i, PinDigit); //Pin
                 }
 

@@ -95,11 +95,11 @@ namespace ValraNex
                     word.SetFieldText(241, dset.Tables["tblClientMaster"].Rows[0]["cSepretCode"].ToString().Substring(0, 1));
                     word.SetFieldText(242, dset.Tables["tblClientMaster"].Rows[0]["cSepretCode"].ToString().Substring(1));
                 }
-                // The PIN goes one character per cell, into cells 5 to 10 of table 115. cPin needs
-                // at least 6 characters, or Substring throws.
+                // The PIN goes one character per cell, into cells 5 to 10 of table 115. A shorter
+                // or empty cPin leaves the rest blank.
                 for (i = 5; i <= 10; i++)
                 {
-                    str = dset.Tables["tblClientMaster"].Rows[0]["cPin"].ToString().Substring(i - 5, 1);
+                    str = dset.Tables["tblClientMaster"].Rows[0]["cPin"].ToString().PadRight(6).Substring(i - 5, 1);
                     word.TableText(115, 1, i, str);
                 }
                 dset.Merge(db.setDataSet("Select * from tblReturnTaxPeriod where ncodeNo= " + clsCommon.vCodeNo + " and nFinYear =" + clsCommon.nFyear + " and nPeriod=" + clsCommon.nPeriodID + "  and nReturnID =" + clsCommon.nReturnId, "tblReturnTaxPeriod"));

@@ -83,6 +83,9 @@ namespace ValraNex.Tests
             kd = Shown(() => new ClsRpt231().Report231());
             Assert.Equal(new[] { "8375", "400", "7975" }, new[] { kd.TableText(114, 2, 4), kd.TableText(114, 3, 4), kd.TableText(114, 8, 4) });
             Assert.Equal(new[] { "7975", "2846", "NIL" }, new[] { kd.TableText(115, 3, 3), kd.TableText(115, 18, 3), kd.TableText(115, 19, 3) });
+            con.Execute("update tblInputTaxCredit set nAdjMVAT = 50, nInterestPayable = 100");   // both count as liabilities
+            kd = Shown(() => new ClsRpt231().Report231());
+            Assert.Equal(new[] { "50", "100", "14400", "2696" }, new[] { kd.TableText(115, 12, 3), kd.TableText(115, 16, 3), kd.TableText(115, 17, 3), kd.TableText(115, 18, 3) });
         }
 
         /// <summary>The VAT computation adds a rate's unregistered-dealer purchases to that rate's line only.</summary>
@@ -129,6 +132,9 @@ namespace ValraNex.Tests
             KDKWord.KDKWord kd = Shown(() => new ClsRpt231Annual().Report231Annual());
             Assert.Equal(new[] { "50000", "2000" }, new[] { kd.TableText(111, 2, 3), kd.TableText(111, 2, 4) });
             Assert.Equal(new[] { "3000", "NIL" }, new[] { kd.TableText(115, 18, 3), kd.TableText(115, 19, 3) });
+            con.Execute("update tblInputTaxCredit set nInterestPayable = 100");
+            kd = Shown(() => new ClsRpt231Annual().Report231Annual());
+            Assert.Equal(new[] { "100", "2900" }, new[] { kd.TableText(115, 16, 3), kd.TableText(115, 18, 3) });
         }
 
         // Annual 233: retail turnover in rupees and paise is shown net of its deductions.
@@ -171,6 +177,11 @@ namespace ValraNex.Tests
             Assert.Equal(new[] { "a", "12A" }, new[] { kd.GetFieldText(101), kd.GetFieldText(103) });
             kd = Shown(() => new ClsRpt233Annual().Report233Annual());
             Assert.Equal(new[] { "a", "12A" }, new[] { kd.GetFieldText(101), kd.GetFieldText(103) });
+            con.Execute("update tblClientMaster set cPIN = '4110' where nCodeNo = 1");   // a short PIN fills the cells it has
+            kd = Shown(() => new ClsRpt233().Report233());
+            Assert.Equal("4110", string.Concat(Enumerable.Range(5, 6).Select(i => kd.TableText(115, 1, i))).Trim());
+            kd = Shown(() => new ClsRpt233Annual().Report233Annual());
+            Assert.Equal("4110", string.Concat(Enumerable.Range(5, 6).Select(i => kd.TableText(115, 1, i))).Trim());
         }
 
         /// <summary>Form 101: each bank account after the first has a table of its own, and two equal threshold dates print that date.</summary>
