@@ -14,6 +14,8 @@ namespace ValraNex.Forms
 
 	public partial class FrmRemImport : System.Windows.Forms.Form
 	{
+		// The sheet's dates and the year end are written day first.
+		static readonly System.Globalization.CultureInfo DayFirst = System.Globalization.CultureInfo.GetCultureInfo("en-GB");
 		private void CmdProceed_Click(object sender, System.EventArgs e)
 		{
 			System.Data.DataTable dtTemp = new System.Data.DataTable();
@@ -62,13 +64,12 @@ namespace ValraNex.Forms
 			{
 				nDays = 0;
 				// The period end date is joined from separate day, month and year cells as
-				// "d/m/yyyy". It is parsed with the current culture, so it only reads correctly
-				// under a day-first date format.
-				dFromDate = Convert.ToDateTime(((Range)xSheet.Cells[17,24]).Value2 + "/" + ((Range)xSheet.Cells[17,26]).Value2 + "/" + ((Range)xSheet.Cells[17,28]).Value2);
+				// "d/m/yyyy", and read day first whatever the machine's date format.
+				dFromDate = Convert.ToDateTime(((Range)xSheet.Cells[17,24]).Value2 + "/" + ((Range)xSheet.Cells[17,26]).Value2 + "/" + ((Range)xSheet.Cells[17,28]).Value2, DayFirst);
 				// The financial year ends on 31 March of nFyear + 1. For nFyear 2012 that is
 				// 31/03/2013, and a return period ending 30/06/2013 gives -91 days and is
 				// rejected.
-				dToDate = Convert.ToDateTime("31/03/" + (clsCommon.nFyear + 1));
+				dToDate = Convert.ToDateTime("31/03/" + (clsCommon.nFyear + 1), DayFirst);
 				Ts = dToDate - dFromDate;
 				nDays = Convert.ToDouble(Ts.TotalDays.ToString());
 				if(Convert.ToInt32(nDays)<0)
@@ -100,8 +101,8 @@ namespace ValraNex.Forms
 				nDays = 0;
 				// FORM_231 keeps the same fields as Form_III_(E), but two rows lower (row 19
 				// instead of 17, and TIN in column 8 instead of 9).
-				dFromDate = Convert.ToDateTime(((Range)xSheet.Cells[19,24]).Value2 + "/" + ((Range)xSheet.Cells[19,26]).Value2 + "/" + ((Range)xSheet.Cells[19,28]).Value2);
-				dToDate = Convert.ToDateTime("31/03/" + (clsCommon.nFyear + 1));
+				dFromDate = Convert.ToDateTime(((Range)xSheet.Cells[19,24]).Value2 + "/" + ((Range)xSheet.Cells[19,26]).Value2 + "/" + ((Range)xSheet.Cells[19,28]).Value2, DayFirst);
+				dToDate = Convert.ToDateTime("31/03/" + (clsCommon.nFyear + 1), DayFirst);
 				Ts = dToDate - dFromDate;
 				nDays = Convert.ToDouble(Ts.TotalDays.ToString());
 				if(Convert.ToInt32(nDays)<0)

@@ -169,14 +169,19 @@ namespace ValraNex.Tests
 
         [Theory]
         [InlineData(31, 3, 2013, TIN, " Import Successfully ")]                                     // last day of FY 2012-13
+        [InlineData(31, 3, 2013, TIN, " Import Successfully ", "en-US")]                            // on a month-first machine too
         [InlineData(30, 4, 2013, TIN, "This Rem File Not Relate to This Financial Year !")]         // a later year's period
         [InlineData(30, 6, 2012, "27999999999V", "This TIN No. Not Match With This Client's TIN No.!")]
-        public void RemChecksPeriodAndTin(int nDay, int nMonth, int nYear, string cTin, string cLast)
+        public void RemChecksPeriodAndTin(int nDay, int nMonth, int nYear, string cTin, string cLast, string cCulture = "en-GB")
         {
             clsDBConnection con = TestData.NewDatabase();
             TestData.SelectReturn(con, 1, 2012, 17, 0, 1);
             string path = Form231(nDay, nMonth, nYear, 4, 8, cTin, 23, 22, 5000);
-            List<string> shown = Run(Open<FrmRemImport>(path, true, "ChkCompNetTurn"), "CmdProceed_Click");
+            System.Globalization.CultureInfo was = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.GetCultureInfo(cCulture);
+            List<string> shown;
+            try { shown = Run(Open<FrmRemImport>(path, true, "ChkCompNetTurn"), "CmdProceed_Click"); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = was; }
             Assert.Equal(cLast, shown.Last());
             Assert.Equal(cLast.Contains("Success") ? "5000" : "", Amt(con, "tblTableData", "cTableID='NetTurnoverofSalesLiableSchedule1'"));
         }
