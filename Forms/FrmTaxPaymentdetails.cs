@@ -1202,6 +1202,8 @@ namespace  ValraNex.Forms
             if (Program.val(TxtLateFees.Text) != 1000 && Program.val(TxtLateFees.Text) != 2000 && Program.val(TxtLateFees.Text) != 5000)
             {
                 MessageBox.Show("Only 1000/- or 2000/- or 5000/- Allowed as late fees", "Bravetix eMVAT", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                TxtLateFees.Text = "0";
+                TxtAmtDeposited_Leave(sender, e);
                 return;
             }
         }

@@ -279,6 +279,9 @@ namespace ValraNex.Tests
             Assert.Equal("150", Text(f, "TxtIntrestAmt"));   // 60 days late at 1.25 % a month
             TestData.Answering(() => Call(f, "CmdSave_Click"));
             Assert.Equal(6150, new ClsVAT().VATTaxChallanAmount());
+            Get<Control>(f, "TxtLateFees").Text = "300";   // not one of the fees the form allows
+            Assert.Contains("Only 1000/- or 2000/- or 5000/- Allowed as late fees", TestData.Answering(() => Call(f, "TxtLateFees_Leave")));
+            Assert.Equal("0", Text(f, "TxtLateFees"));
         }
 
         [Fact]
