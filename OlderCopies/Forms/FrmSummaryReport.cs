@@ -7,7 +7,6 @@ namespace ValraNex.Forms
 {
     public partial class FrmSummaryReport : Form
     {
-        private System.ComponentModel.IContainer components = null;
         clsDBConnection obcon = new clsDBConnection();
         ClsSummaryDesign ClsSum = new ClsSummaryDesign();
         clsCommon obCommon = new clsCommon();
